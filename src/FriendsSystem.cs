@@ -1,0 +1,6 @@
+using UnityEngine;
+using MineNix;
+
+public partial class FriendsSystem : ModuleBase
+{
+}

@@ -1,0 +1,42 @@
+/// <summary>
+/// Numbers are explicit, so a new panel needs its own unused value; Null (34) follows the last
+/// panel.
+/// </summary>
+public enum PanelType
+{
+    LoadingPanel = 0,
+    WhiteLoadPanel = 1,
+    LoginPanel = 2,
+    ServerPanel = 3,
+    ShortLoad = 4,
+    CloudLoadPanel = 5,
+    NullPanel = 6,
+    LowTip = 7,
+    SeleTip = 8,
+    FoceTip = 9,
+    StartGamePanel = 10,
+    MainCityPanel = 11,
+    RevivalPanel = 12,
+    LosePanel = 13,
+    ChapterPanel = 14,
+    VerificationPanel = 15,
+    WarmTwoPanel = 16,
+    SLGMainPanel = 17,
+    ClothStorePanel = 18,
+    TaskStagePanel = 19,
+    ChangeSkinPanel = 20,
+    UpResultPanel = 21,
+    StoreGetPanel = 22,
+    BackpackPanel = 23,
+    ItemInfoTipPanel = 24,
+    BulletinPanel = 25,
+    OperatingInstructionsPanel = 26,
+    SetGamePanel = 27,
+    TurntablePanel = 28,
+    DailySigninPanel = 29,
+    AchieveRewardPanel = 30,
+    AtatisticPanel = 31,
+    GetItemPanel = 32,
+    GetRoleShowPanel = 33,
+    Null = 34,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Wraps a single byte holding up to eight flag bits.
+/// </summary>
+public struct StatusFlags
+{
+	public byte Bits;
+}
