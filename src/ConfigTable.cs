@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GameAnalyticsSDK.MiniJSON;
 using UnityEngine;
 using Sirenix.OdinInspector;
 /// <summary>

@@ -1,5 +1,4 @@
 using MineNix;
-using CSProtocol;
 [KeyNameAttribute2("missItem")]
 public class GameLevelListener : ModuleBoundBase { 
  	private IntPair2 condition;

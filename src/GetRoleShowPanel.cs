@@ -1,9 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DataApp.Data;
 using Social;
 using LitJson;
-using NativeShare;
+using static NativeShare;
 using MineNix;
 
 public class GetRoleShowPanel : UIPanelBase

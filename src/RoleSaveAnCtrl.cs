@@ -5,13 +5,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 using MineNix;
-using MineNix.DataBase;
-using MineNix.DataBase.Business;
-using MineNix.DataBase.Business.Lottery;
-using MineNix.Disconfig;
-using MineNix.Framework;
-using MineNix.Proto.Lottery.Service;
-using MineNix.UI;
 
 public class RoleSaveAnCtrl : MonoBehaviour
 {

@@ -1,4 +1,3 @@
-using YLCommon;
 using UnityEngine;
 using MineNix;
 /// <summary>

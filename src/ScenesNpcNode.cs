@@ -7,7 +7,6 @@ using UnityEngine.Rendering;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using MineNix;
-using YLGame;
 
 /// <summary>
 /// Pooled NPC standing on a land tile; it keeps m_MapLandCtrl so it can take itself out of that

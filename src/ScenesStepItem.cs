@@ -1,6 +1,5 @@
 using UnityEngine;
 using MineNix;
-using YLGame;
 
 
 /// <summary>

@@ -61,14 +61,14 @@ namespace MineNix
 
             if (message == AdResult.VideoError)
             {
-                ManagerBase<MessageManager>.Instance().SendMessage(MessageId.Event_Ad_RewardFailure, null);
+                ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Ad_RewardFailure, null);
             }
 
             if (message == AdResult.AdShow)
             {
                 // AdShow is treated as the reward point, and listeners of this event grant the
                 // sign-in reward.
-                ManagerBase<MessageManager>.Instance().SendMessage(MessageId.Event_Ad_DayShowVideo, null);
+                ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Ad_DayShowVideo, null);
             }
         }
 
@@ -105,11 +105,11 @@ namespace MineNix
 
             if (message == AdResult.VideoError)
             {
-                ManagerBase<MessageManager>.Instance().SendMessage(MessageId.Event_Ad_RewardFailure, null);
+                ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Ad_RewardFailure, null);
             }
             if (message == AdResult.AdShow)
             {
-                ManagerBase<MessageManager>.Instance().SendMessage(MessageId.Event_Ad_VideoTime, null);
+                ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Ad_VideoTime, null);
             }
         }
 
@@ -150,7 +150,7 @@ namespace MineNix
 
             if (message == AdResult.VideoError)
             {
-                ManagerBase<MessageManager>.Instance().SendMessage(MessageId.Event_Ad_RewardFailure, null);
+                ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Ad_RewardFailure, null);
             }
 
             // This one-shot action runs on every callback result, not only on reward, and is then
@@ -176,12 +176,12 @@ namespace MineNix
 
             if (message == AdResult.VideoError)
             {
-                ManagerBase<MessageManager>.Instance().SendMessage(MessageId.Event_Ad_RewardFailure, null);
+                ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Ad_RewardFailure, null);
             }
 
             if (message == AdResult.AdShow)
             {
-                ManagerBase<MessageManager>.Instance().SendMessage(MessageId.Event_Ad_Revival, null);
+                ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Ad_Revival, null);
             }
         }
 
@@ -263,11 +263,11 @@ namespace MineNix
 
             if (message == AdResult.VideoError)
             {
-                ManagerBase<MessageManager>.Instance().SendMessage(MessageId.Event_Ad_RewardFailure, null);
+                ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Ad_RewardFailure, null);
             }
             if (message == AdResult.AdShow)
             {
-                ManagerBase<MessageManager>.Instance().SendMessage(MessageId.Event_Ad_NowIncome, null);
+                ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Ad_NowIncome, null);
             }
         }
 
@@ -310,14 +310,14 @@ namespace MineNix
 
             if (message == AdResult.VideoError)
             {
-                ManagerBase<MessageManager>.Instance().SendMessage(MessageId.Event_Ad_RewardFailure, null);
+                ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Ad_RewardFailure, null);
             }
 
             // This is logged for every result on this slot, not only AdShow.
             Debug.LogWarning("Ad_Turntable");
             if (message == AdResult.AdShow)
             {
-                ManagerBase<MessageManager>.Instance().SendMessage(MessageId.Event_Ad_Turntable, null);
+                ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Ad_Turntable, null);
             }
         }
 

@@ -16,7 +16,7 @@ namespace MineNix
         private bool needCallPress = false;//是否需要长按回调
         private bool isCallOnce = false;//是否只立即执行一次
         private float holdingTime = 0;//按住计时
-        private PressCallback OnPress;
+        private ObjectActiveHandler OnPress;
         private Button ButtonComponenet;
         private bool ispressing = false;//是否处于按下状态
         private Vector2 size;//宽高
@@ -157,63 +157,63 @@ namespace MineNix
                 dataTouch = eventData;
             }
         }
-        public void RemovePressListener(PressCallback handle)
+        public void RemovePressListener(ObjectActiveHandler handle)
         {
             OnPress -= handle;
         }
-        public void AddOnPressListener(PressCallback handle)
+        public void AddOnPressListener(ObjectActiveHandler handle)
         {
             OnPress += handle;
         }
-        public void SubscribeToPressA(PressCallback handle)
+        public void SubscribeToPressA(ObjectActiveHandler handle)
         {
             OnPress += handle;
         }
-        public void SubscribeToPressB(PressCallback handle)
+        public void SubscribeToPressB(ObjectActiveHandler handle)
         {
             OnPress += handle;
         }
-        public void SubscribeToPressC(PressCallback handle)
+        public void SubscribeToPressC(ObjectActiveHandler handle)
         {
             OnPress += handle;
         }
-        public void SubscribeToPressD(PressCallback handle)
+        public void SubscribeToPressD(ObjectActiveHandler handle)
         {
             OnPress += handle;
         }
-        public void SubscribeToPressE(PressCallback handle)
+        public void SubscribeToPressE(ObjectActiveHandler handle)
         {
             OnPress += handle;
         }
-        public void UnsubscribeFromPressA(PressCallback handle)
+        public void UnsubscribeFromPressA(ObjectActiveHandler handle)
         {
             OnPress -= handle;
         }
-        public void UnsubscribeFromPressB(PressCallback handle)
+        public void UnsubscribeFromPressB(ObjectActiveHandler handle)
         {
             OnPress -= handle;
         }
-        public void UnsubscribeFromPressC(PressCallback handle)
+        public void UnsubscribeFromPressC(ObjectActiveHandler handle)
         {
             OnPress -= handle;
         }
-        public void UnsubscribeFromPressD(PressCallback handle)
+        public void UnsubscribeFromPressD(ObjectActiveHandler handle)
         {
             OnPress -= handle;
         }
-        public void UnsubscribeFromPressE(PressCallback handle)
+        public void UnsubscribeFromPressE(ObjectActiveHandler handle)
         {
             OnPress -= handle;
         }
-        public void UnsubscribeFromPressF(PressCallback handle)
+        public void UnsubscribeFromPressF(ObjectActiveHandler handle)
         {
             OnPress -= handle;
         }
-        public void UnsubscribeFromPressG(PressCallback handle)
+        public void UnsubscribeFromPressG(ObjectActiveHandler handle)
         {
             OnPress -= handle;
         }
-        public void UnsubscribeFromPressH(PressCallback handle)
+        public void UnsubscribeFromPressH(ObjectActiveHandler handle)
         {
             OnPress -= handle;
         }

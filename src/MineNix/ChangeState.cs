@@ -205,7 +205,7 @@ namespace MineNix
             StopCoroutine(ChangeSeceneAsync(_seceneNum));
             yield return new WaitForEndOfFrame();
             print("场景切换完成");
-            ManagerBase<MessageManager>.Instance().SendMessage(MessageId.Event_LoadFinish, null);
+            ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_LoadFinish, null);
         }
         #endregion
 
@@ -276,7 +276,7 @@ namespace MineNix
             StopCoroutine(ChangeSeceneAsync(_seceneNum));
             yield return new WaitForEndOfFrame();
             print("场景切换完成");
-            ManagerBase<MessageManager>.Instance().SendMessage(MessageId.Event_LoadFinish, null);
+            ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_LoadFinish, null);
         }
         private void ApplyLevelState(GameState npcDensity)
         {

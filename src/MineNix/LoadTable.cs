@@ -99,7 +99,7 @@ namespace MineNix
             else
             {
                 print("完成读表");
-                MessageManager.Instance().SendMessage(MessageId.Event_LoadTableFinish);
+                MessageManager.Instance().SendMessage(GameEventId.Event_LoadTableFinish);
             }
         }
     }

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using TorreVex;
 
 //加载界面
 namespace MineNix
@@ -22,8 +21,8 @@ namespace MineNix
 
         public void OnEnable()
         {
-            ManagerBase<MessageManager>.Instance().Register(MessageId.Event_LoadTableFinish, LoadValueAll);
-            ManagerBase<MessageManager>.Instance().Register(MessageId.Event_LoadFinish, LoadValueAll);
+            ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_LoadTableFinish, LoadValueAll);
+            ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_LoadFinish, LoadValueAll);
             loadingImg = transform.GetChild(0).gameObject.GetComponent<Image>();
             // Random.Range with ints excludes the upper bound, so index stays valid; an empty
             // sprite list would throw here.
@@ -33,8 +32,8 @@ namespace MineNix
 
         public void OnDisable()
         {
-            ManagerBase<MessageManager>.Instance().Remove(MessageId.Event_LoadTableFinish, LoadValueAll);
-            ManagerBase<MessageManager>.Instance().Remove(MessageId.Event_LoadFinish, LoadValueAll);
+            ManagerBase<MessageManager>.Instance().Remove(GameEventId.Event_LoadTableFinish, LoadValueAll);
+            ManagerBase<MessageManager>.Instance().Remove(GameEventId.Event_LoadFinish, LoadValueAll);
             // Reset so the next time the panel is shown it starts from an empty bar.
             loadingImg.fillAmount = 0;
             timing = 0;

@@ -28,9 +28,9 @@ namespace MineNix
 		public override void LeaveUI()
 		{
 			base.LeaveUI();
-			ManagerBase<MessageManager>.Instance().Remove(MessageId.Net_UserLogin, OnUserLogin);
-			ManagerBase<MessageManager>.Instance().Remove(MessageId.Event_Data_ServerListUpdate, OnServerListUpdate);
-			ManagerBase<MessageManager>.Instance().Remove(MessageId.Net_WXSuccess, OnWeChatLoginSuccess);
+			ManagerBase<MessageManager>.Instance().Remove(GameEventId.Net_UserLogin, OnUserLogin);
+			ManagerBase<MessageManager>.Instance().Remove(GameEventId.Event_Data_ServerListUpdate, OnServerListUpdate);
+			ManagerBase<MessageManager>.Instance().Remove(GameEventId.Net_WXSuccess, OnWeChatLoginSuccess);
 			m_TongYi.onClick.RemoveListener(HideCMDPanel);
 			m_CMDBtn.onClick.RemoveListener(ShowCMDPanel);
 		}
@@ -56,9 +56,9 @@ namespace MineNix
 		{
 			// The base class always receives null, so any param passed to EnterUI is ignored.
 			base.EnterUI(null);
-			ManagerBase<MessageManager>.Instance().Register(MessageId.Net_UserLogin, OnUserLogin);
-			ManagerBase<MessageManager>.Instance().Register(MessageId.Event_Data_ServerListUpdate, OnServerListUpdate);
-			ManagerBase<MessageManager>.Instance().Register(MessageId.Net_WXSuccess, OnWeChatLoginSuccess);
+			ManagerBase<MessageManager>.Instance().Register(GameEventId.Net_UserLogin, OnUserLogin);
+			ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_Data_ServerListUpdate, OnServerListUpdate);
+			ManagerBase<MessageManager>.Instance().Register(GameEventId.Net_WXSuccess, OnWeChatLoginSuccess);
 			// The agree button only hides the command panel, and m_CMDBtn only shows it.
 			m_TongYi.onClick.AddListener(HideCMDPanel);
 			m_CMDBtn.onClick.AddListener(ShowCMDPanel);

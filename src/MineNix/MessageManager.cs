@@ -5,7 +5,7 @@ using UnityEngine;
 namespace MineNix
 {
     /// <summary>
-    /// Message hub holding two independent tables, one keyed by local MessageId and one by server
+    /// Message hub holding two independent tables, one keyed by local GameEventId and one by server
     /// NetMessageId. Each posted payload goes to every subscriber of that id, in subscription
     /// order.
     /// </summary>
@@ -15,7 +15,7 @@ namespace MineNix
         /// Client routes. A key's list is created on first subscribe and stays in the dictionary
         /// even after Remove empties it; only the Clear methods drop keys.
         /// </summary>
-        private Dictionary<MessageId, List<CallbackHolder>> routes = new Dictionary<MessageId, List<CallbackHolder>>();
+        private Dictionary<GameEventId, List<CallbackHolder>> routes = new Dictionary<GameEventId, List<CallbackHolder>>();
 
         private Dictionary<NetMessageId, List<CallbackHolder>> serverRoutes =
             new Dictionary<NetMessageId, List<CallbackHolder>>();
@@ -25,7 +25,7 @@ namespace MineNix
         /// </summary>
         /// <param name="what">消息类型</param>
         /// <param name="action"></param>
-        public void Register(MessageId what, Action<object> action)
+        public void Register(GameEventId what, Action<object> action)
         {
             CallbackHolder route = new CallbackHolder(action);
             // Nothing is checked for duplicates or null. Each call appends a new holder, even for
@@ -38,7 +38,7 @@ namespace MineNix
         /// </summary>
         /// <param name="what">消息类型</param>
         /// <param name="action"></param>
-        public void AddClientCallback(MessageId what, Action<object> action)
+        public void AddClientCallback(GameEventId what, Action<object> action)
         {
             CallbackHolder route = new CallbackHolder(action);
             AddUser(what, route);
@@ -60,7 +60,7 @@ namespace MineNix
         /// </summary>
         /// <param name="what">消息类型</param>
         /// <param name="action"></param>
-        public void Remove(MessageId what, Action<object> action)
+        public void Remove(GameEventId what, Action<object> action)
         {
             if (routes.ContainsKey(what))
             {
@@ -78,7 +78,7 @@ namespace MineNix
         /// </summary>
         /// <param name="what">消息类型</param>
         /// <param name="action"></param>
-        public void RemoveClientListenerWhenShared(MessageId what, Action<object> action)
+        public void RemoveClientListenerWhenShared(GameEventId what, Action<object> action)
         {
             if (routes.ContainsKey(what))
             {
@@ -113,7 +113,7 @@ namespace MineNix
         /// </summary>
         /// <param name="what">消息类型</param>
         /// <param name="obj">消息</param>
-        public void SendMessage(MessageId what, object obj)
+        public void SendMessage(GameEventId what, object obj)
         {
             // Subscribers never receive null. Each call without a payload gets a fresh object, so
             // two sends never share one payload and no subscriber can compare it against a shared
@@ -135,11 +135,11 @@ namespace MineNix
         }
 
 
-        public void TriggerMessage(MessageId what)
+        public void TriggerMessage(GameEventId what)
         {
             SendMessage(what,null);
         }
-        public void DispatchClientMessage(MessageId what, object obj)
+        public void DispatchClientMessage(GameEventId what, object obj)
         {
             if (obj == null)
                 obj = new object();
@@ -159,12 +159,12 @@ namespace MineNix
         /// 发送消息
         /// </summary>
         /// <param name="what">消息类型</param>
-        public void SendMessage(MessageId what)
+        public void SendMessage(GameEventId what)
         {
             SendMessage(what, null);
         }
 
-        public void BroadcastMessage(MessageId what)
+        public void BroadcastMessage(GameEventId what)
         {
             SendMessage(what,null);
         }
@@ -216,7 +216,7 @@ namespace MineNix
         /// </summary>
         /// <param name="what"></param>
         /// <param name="messageRoute"></param>
-        private void AddUser(MessageId what, CallbackHolder messageRoute)
+        private void AddUser(GameEventId what, CallbackHolder messageRoute)
         {
             if (routes.ContainsKey(what))
             {
@@ -298,7 +298,7 @@ namespace MineNix
         /// <summary>
         /// 消息处理函数（函数派发消息调度器）
         /// </summary>
-        public static string MessageCallbackFuncName(MessageId what)
+        public static string MessageCallbackFuncName(GameEventId what)
         {
             // The handler name is built from the text after the last underscore of the enum name.
             // For example, "Login_Success" gives "OnSuccess" and "A_B_C" gives "OnC".
@@ -317,7 +317,7 @@ namespace MineNix
         /// <summary>
         /// 注册发送消息事件
         /// </summary>
-        public void AddClientListener(MessageId what, Action<object> action)
+        public void AddClientListener(GameEventId what, Action<object> action)
         {
             CallbackHolder route = new CallbackHolder(action);
             AddClientListenerRoute(what, route);
@@ -336,7 +336,7 @@ namespace MineNix
 
         #region 主方法
 
-        private void AddClientListenerRoute(MessageId what, CallbackHolder messageRoute)
+        private void AddClientListenerRoute(GameEventId what, CallbackHolder messageRoute)
         {
             if (routes.ContainsKey(what))
             {

@@ -7,7 +7,7 @@ using MineNix;
 
 public class NetMessage
 {
-	public int MessageId;
+	public int GameEventId;
 	/// <summary>
 	/// An empty array rather than null, so a message built without a payload still hands handlers a
 	/// usable array.
@@ -44,7 +44,7 @@ namespace MineNix
 		public void EnqueueFirstMessage(byte[] data, int msgId)
 		{
 			NetMessage msgToData = new NetMessage();
-			msgToData.MessageId = msgId;
+			msgToData.GameEventId = msgId;
 			msgToData.Payload = data;
 			this.receivedMessages.Add(msgToData);
 		}
@@ -91,14 +91,14 @@ namespace MineNix
 		public void EnqueueSecondMessage(byte[] data, int msgId)
 		{
 			NetMessage msgToData = new NetMessage();
-			msgToData.MessageId = msgId;
+			msgToData.GameEventId = msgId;
 			msgToData.Payload = data;
 			this.receivedMessages.Add(msgToData);
 		}
 		public void EnqueueThirdMessage(byte[] data, int msgId)
 		{
 			var msgToData = new NetMessage();
-			msgToData.MessageId = msgId;
+			msgToData.GameEventId = msgId;
 			msgToData.Payload = data;
 			this.receivedMessages.Add(msgToData);
 		}
@@ -113,7 +113,7 @@ namespace MineNix
         public void EnqueueFourthMessage(byte[] data, int msgId)
 		{
 			var msgToData = new NetMessage();
-			msgToData.MessageId = msgId;
+			msgToData.GameEventId = msgId;
 			msgToData.Payload = data;
 			this.receivedMessages.Add(msgToData);
 		}
@@ -151,21 +151,21 @@ namespace MineNix
 		public void EnqueueFifthMessage(byte[] data, int msgId)
 		{
 			NetMessage msgToData = new NetMessage();
-			msgToData.MessageId = msgId;
+			msgToData.GameEventId = msgId;
 			msgToData.Payload = data;
 			this.receivedMessages.Add(msgToData);
 		}
 		public void EnqueueSixthMessage(byte[] data, int msgId)
 		{
 			NetMessage msgToData = new NetMessage();
-			msgToData.MessageId = msgId;
+			msgToData.GameEventId = msgId;
 			msgToData.Payload = data;
 			this.receivedMessages.Add(msgToData);
 		}
 		public void EnqueueSeventhMessage(byte[] data, int msgId)
 		{
 			NetMessage msgToData = new NetMessage();
-			msgToData.MessageId = msgId;
+			msgToData.GameEventId = msgId;
 			msgToData.Payload = data;
 			this.receivedMessages.Add(msgToData);
 		}
@@ -191,7 +191,7 @@ namespace MineNix
 		public void EnqueueEighthMessage(byte[] data, int msgId)
 		{
 			NetMessage msgToData = new NetMessage();
-			msgToData.MessageId = msgId;
+			msgToData.GameEventId = msgId;
 			msgToData.Payload = data;
 			this.receivedMessages.Add(msgToData);
 		}
@@ -232,10 +232,10 @@ namespace MineNix
                     NetMessage toData = receivedMessages[num];
                     try
                     {
-                        Debug.Log("接到消息：" + toData.MessageId);
+                        Debug.Log("接到消息：" + toData.GameEventId);
                         // The int id is cast straight to NetMessageId without a range check, so an
                         // id the enum does not name is passed on unchanged.
-                        ManagerBase<MessageManager>.Instance().SendServerMsg((NetMessageId)toData.MessageId, toData.Payload);
+                        ManagerBase<MessageManager>.Instance().SendServerMsg((NetMessageId)toData.GameEventId, toData.Payload);
                     }
                     catch (Exception ex)
                     {
@@ -268,7 +268,7 @@ namespace MineNix
 		public void EnqueueTenthMessage(byte[] data, int msgId)
 		{
 			NetMessage msgToData = new NetMessage();
-			msgToData.MessageId = msgId;
+			msgToData.GameEventId = msgId;
 			msgToData.Payload = data;
 			this.receivedMessages.Add(msgToData);
 		}
@@ -303,7 +303,7 @@ namespace MineNix
 		public void EnqueueNinthMessage(byte[] data, int msgId)
 		{
 			NetMessage msgToData = new NetMessage();
-			msgToData.MessageId = msgId;
+			msgToData.GameEventId = msgId;
 			msgToData.Payload = data;
 			this.receivedMessages.Add(msgToData);
 		}
@@ -325,7 +325,7 @@ namespace MineNix
 		public void NetReceive(byte[] data, int msgId)
 		{
 			NetMessage msgToData = new NetMessage();
-			msgToData.MessageId = msgId;
+			msgToData.GameEventId = msgId;
 			msgToData.Payload = data;
 			this.receivedMessages.Add(msgToData);
 		}
@@ -333,7 +333,7 @@ namespace MineNix
         public void EnqueueEleventhMessage(byte[] data, int msgId)
 		{
 			NetMessage msgToData = new NetMessage();
-			msgToData.MessageId = msgId;
+			msgToData.GameEventId = msgId;
 			msgToData.Payload = data;
 			this.receivedMessages.Add(msgToData);
 		}
@@ -347,7 +347,7 @@ namespace MineNix
 		public void EnqueueTwelfthMessage(byte[] data, int msgId)
 		{
 			NetMessage msgToData = new NetMessage();
-			msgToData.MessageId = msgId;
+			msgToData.GameEventId = msgId;
 			msgToData.Payload = data;
 			this.receivedMessages.Add(msgToData);
 		}
@@ -376,7 +376,7 @@ namespace MineNix
 		public void EnqueueFourteenthMessage(byte[] data, int msgId)
 		{
 			NetMessage msgToData = new NetMessage();
-			msgToData.MessageId = msgId;
+			msgToData.GameEventId = msgId;
 			msgToData.Payload = data;
 			this.receivedMessages.Add(msgToData);
 		}
@@ -391,14 +391,14 @@ namespace MineNix
 		public void EnqueueFifteenthMessage(byte[] data, int msgId)
 		{
 			NetMessage msgToData = new NetMessage();
-			msgToData.MessageId = msgId;
+			msgToData.GameEventId = msgId;
 			msgToData.Payload = data;
 			this.receivedMessages.Add(msgToData);
 		}
 		public void EnqueueSixteenthMessage(byte[] data, int msgId)
 		{
 			NetMessage msgToData = new NetMessage();
-			msgToData.MessageId = msgId;
+			msgToData.GameEventId = msgId;
 			msgToData.Payload = data;
 			this.receivedMessages.Add(msgToData);
 		}
@@ -455,7 +455,7 @@ namespace MineNix
 		public void EnqueueThirteenthMessage(byte[] data, int msgId)
 		{
 			NetMessage msgToData = new NetMessage();
-			msgToData.MessageId = msgId;
+			msgToData.GameEventId = msgId;
 			msgToData.Payload = data;
 			this.receivedMessages.Add(msgToData);
 		}

@@ -46,7 +46,7 @@ namespace MineNix
                     // The sprite covers the whole texture with a centred pivot, so a 640x480 photo
                     // gives a 640x480 sprite.
                     Sprite mySprite = Sprite.Create(myTexture, new Rect(0f, 0f, (float)myTexture.width, (float)myTexture.height), new Vector2(0.5f, 0.5f));
-                    ManagerBase<MessageManager>.Instance().SendMessage(MessageId.Event_Tool_PhotoGet, mySprite);
+                    ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Tool_PhotoGet, mySprite);
                 }
             }
         }

@@ -16,30 +16,30 @@ namespace MineNix
             // Removal builds a new delegate, which matches the registered one because delegate
             // equality compares the target instance and the method. This only works while the same
             // panel instance is the one that registered.
-            ManagerBase<MessageManager>.Instance().Remove((MessageId)(-11), new System.Action<object>(HandleDifficultyChanged));
+            ManagerBase<MessageManager>.Instance().Remove((GameEventId)(-11), new System.Action<object>(HandleDifficultyChanged));
         }
         public override void OnRemoteConfigSubscribe(object data)
         {
             base.ShowOnOpen(null);
             print("getRemoteConfigsContentAsString");
-            ManagerBase<MessageManager>.Instance().AddClientCallback((MessageId)(-108), new System.Action<object>(HandleCustomDimensionsConfigured));
+            ManagerBase<MessageManager>.Instance().AddClientCallback((GameEventId)(-108), new System.Action<object>(HandleCustomDimensionsConfigured));
         }
         public override void HidePanel(object data)
         {
             base.EnterUI(null);
             print("读表有问题，已有id");
-            ManagerBase<MessageManager>.Instance().AddClientCallback((MessageId)(-112), new System.Action<object>(HandleDashEvent));
+            ManagerBase<MessageManager>.Instance().AddClientCallback((GameEventId)(-112), new System.Action<object>(HandleDashEvent));
         }
         public override void OnLoadFinishSubscribe()
         {
             base.OnPanelRefresh();
-            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((MessageId)(-58), new System.Action<object>(OnLoadFinish));
+            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((GameEventId)(-58), new System.Action<object>(OnLoadFinish));
         }
         public override void HideOnClose(object data)
         {
             base.ShowPanel(null);
             print("h");
-            ManagerBase<MessageManager>.Instance().AddClientCallback(MessageId.Event_Achieve_RoleDead, new System.Action<object>(HandleLoopToggle));
+            ManagerBase<MessageManager>.Instance().AddClientCallback(GameEventId.Event_Achieve_RoleDead, new System.Action<object>(HandleLoopToggle));
         }
         /// <summary>
         /// Opening subscribes OnLoadFinish to Event_ShortLoadFinish. The base step runs before the
@@ -52,33 +52,33 @@ namespace MineNix
             print("注册短load");
             // The matching removal is in LeaveUI, which uses the same message id and handler. Both
             // must change together, or the handler stays registered after the panel closes.
-            ManagerBase<MessageManager>.Instance().Register(MessageId.Event_ShortLoadFinish, new System.Action<object>(OnLoadFinish));
+            ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_ShortLoadFinish, new System.Action<object>(OnLoadFinish));
         }
         public override void OnNpcSubscribe()
         {
             base.OnPanelFocus();
-            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((MessageId)(-31), new System.Action<object>(HandleEmptyEvent));
+            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((GameEventId)(-31), new System.Action<object>(HandleEmptyEvent));
         }
         public override void OnMoveCountChanged(object data)
         {
             base.HidePanel(null);
             print("m_MoveNum===");
-            ManagerBase<MessageManager>.Instance().AddClientCallback(MessageId.Event_Data_FriendNumUpdate, new System.Action<object>(HandleAnswerRight));
+            ManagerBase<MessageManager>.Instance().AddClientCallback(GameEventId.Event_Data_FriendNumUpdate, new System.Action<object>(HandleAnswerRight));
         }
         public override void OnDataLoadedCleanup()
         {
             base.OnPanelUpdated();
-            ManagerBase<MessageManager>.Instance().Remove((MessageId)(-115), new System.Action<object>(OnLoadFinish));
+            ManagerBase<MessageManager>.Instance().Remove((GameEventId)(-115), new System.Action<object>(OnLoadFinish));
         }
         public override void OnPanelLoaded()
         {
             base.OnPanelPause();
-            ManagerBase<MessageManager>.Instance().Remove(MessageId.Event_Game_StartGameRun, new System.Action<object>(HandleProgressionEvent));
+            ManagerBase<MessageManager>.Instance().Remove(GameEventId.Event_Game_StartGameRun, new System.Action<object>(HandleProgressionEvent));
         }
         public override void OnSlgStartSubscribe()
         {
             base.OnPanelDisabled();
-            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared(MessageId.SLG_StartGame, new System.Action<object>(HandleWidthChanged));
+            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared(GameEventId.SLG_StartGame, new System.Action<object>(HandleWidthChanged));
         }
         /// <summary>
         /// The base leave step runs first, then the finish handler is unsubscribed. Later finish
@@ -89,60 +89,60 @@ namespace MineNix
             base.LeaveUI();
             // Removing a handler that was never registered depends on MessageManager.Remove. This
             // panel does not check for it.
-            ManagerBase<MessageManager>.Instance().Remove(MessageId.Event_ShortLoadFinish, new System.Action<object>(OnLoadFinish));
+            ManagerBase<MessageManager>.Instance().Remove(GameEventId.Event_ShortLoadFinish, new System.Action<object>(OnLoadFinish));
         }
         public override void OnSetObjSubscribe(object data)
         {
             base.ShowPanel(null);
             print("SetObj");
-            ManagerBase<MessageManager>.Instance().AddClientListener((MessageId)(-62), new System.Action<object>(HandleBuffUpdated));
+            ManagerBase<MessageManager>.Instance().AddClientListener((GameEventId)(-62), new System.Action<object>(HandleBuffUpdated));
         }
         public override void OnTransitionSubscribe()
         {
             base.OnPanelFocus();
-            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared(MessageId.Land_IsTransition, new System.Action<object>(HandleDataUpdated));
+            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared(GameEventId.Land_IsTransition, new System.Action<object>(HandleDataUpdated));
         }
         public override void OnThrowFlyUnsubscribe()
         {
             base.OnPanelRefresh();
-            ManagerBase<MessageManager>.Instance().Remove(MessageId.Event_Achieve_ThrowFly, new System.Action<object>(HandleClothesListChanged));
+            ManagerBase<MessageManager>.Instance().Remove(GameEventId.Event_Achieve_ThrowFly, new System.Action<object>(HandleClothesListChanged));
         }
         public override void OnRewardSubscribe()
         {
             base.OnPanelResume();
-            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((MessageId)(-14), new System.Action<object>(HandleBuffUpdated));
+            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((GameEventId)(-14), new System.Action<object>(HandleBuffUpdated));
         }
         public override void OnUnloadCleanup()
         {
             base.OnPanelDestroyed();
-            ManagerBase<MessageManager>.Instance().Remove((MessageId)(-86), new System.Action<object>(HandleBuffUpdated));
+            ManagerBase<MessageManager>.Instance().Remove((GameEventId)(-86), new System.Action<object>(HandleBuffUpdated));
         }
         public override void OnGoldAchieveSubscribe()
         {
             base.OnPanelResume();
-            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared(MessageId.Event_Achieve_GetGold, new System.Action<object>(HandleLoopToggle));
+            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared(GameEventId.Event_Achieve_GetGold, new System.Action<object>(HandleLoopToggle));
         }
         public override void OnPanelPause()
         {
             base.OnPanelOpened();
-            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((MessageId)(-28), new System.Action<object>(HandleWidthChanged));
+            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((GameEventId)(-28), new System.Action<object>(HandleWidthChanged));
         }
         public override void OnRoleUnlockCleanup()
         {
             base.OnPanelHidden();
-            ManagerBase<MessageManager>.Instance().Remove(MessageId.Event_Game_UnlockRole, new System.Action<object>(HandleRewardItemShown));
+            ManagerBase<MessageManager>.Instance().Remove(GameEventId.Event_Game_UnlockRole, new System.Action<object>(HandleRewardItemShown));
         }
         public override void OnDuplicateInit(object data)
         {
             base.ShowOnRefresh(null);
             print("init duplicate type dictionary {0}");
-            ManagerBase<MessageManager>.Instance().AddClientListener(MessageId.Event_Data_UserUpdate, new System.Action<object>(HandleNewLine));
+            ManagerBase<MessageManager>.Instance().AddClientListener(GameEventId.Event_Data_UserUpdate, new System.Action<object>(HandleNewLine));
         }
         public override void OnNodeRegister(object data)
         {
             base.ShowOnResume(null);
             print("node");
-            ManagerBase<MessageManager>.Instance().Register(MessageId.Event_Achieve_UnlockNpc, new System.Action<object>(HandleAchieveIdChanged));
+            ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_Achieve_UnlockNpc, new System.Action<object>(HandleAchieveIdChanged));
         }
         /// <summary>
         /// ShowOnRefresh is virtual. OnDuplicateInit and OnUnityPlayerSubscribe reach this override
@@ -152,7 +152,7 @@ namespace MineNix
         {
             base.HideOnClose(null);
             print("被删掉了");
-            ManagerBase<MessageManager>.Instance().AddClientListener((MessageId)(-11), new System.Action<object>(HandleCustomDimensionsConfigured));
+            ManagerBase<MessageManager>.Instance().AddClientListener((GameEventId)(-11), new System.Action<object>(HandleCustomDimensionsConfigured));
         }
         public override void OnUnityPlayerSubscribe(object data)
         {
@@ -160,89 +160,89 @@ namespace MineNix
             print("com.unity3d.player.UnityPlayer");
             // OnLoadFinish is also attached to other message ids in this class. Any of them closes
             // and hides the panel the same way as the short-load finish message.
-            ManagerBase<MessageManager>.Instance().Register((MessageId)(-82), new System.Action<object>(OnLoadFinish));
+            ManagerBase<MessageManager>.Instance().Register((GameEventId)(-82), new System.Action<object>(OnLoadFinish));
         }
         public override void OnIceUpdateSubscribe()
         {
             base.OnPanelShown();
-            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((MessageId)110, new System.Action<object>(HandleIcePhysicalChanged));
+            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((GameEventId)110, new System.Action<object>(HandleIcePhysicalChanged));
         }
         public override void OnProgressionSubscribe()
         {
             base.LeaveUI();
-            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((MessageId)(-107), new System.Action<object>(HandleProgressionEvent));
+            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((GameEventId)(-107), new System.Action<object>(HandleProgressionEvent));
         }
         public override void OnChangeRoleSubscribe(object data)
         {
             base.HideOnDisable(null);
             print("_instance:");
-            ManagerBase<MessageManager>.Instance().AddClientCallback(MessageId.Event_Game_ChangeRole, new System.Action<object>(HandleClothesListChanged));
+            ManagerBase<MessageManager>.Instance().AddClientCallback(GameEventId.Event_Game_ChangeRole, new System.Action<object>(HandleClothesListChanged));
         }
         public override void OnUserUpdateSubscribe()
         {
             base.OnPanelPause();
-            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((MessageId)(-48), new System.Action<object>(HandleClothesListChanged));
+            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((GameEventId)(-48), new System.Action<object>(HandleClothesListChanged));
         }
         public override void OnLanguageSubscribe(object data)
         {
             base.HideOnExit(null);
             print("-");
             // Another route into OnLoadFinish. A message on this id also closes the panel.
-            ManagerBase<MessageManager>.Instance().AddClientListener((MessageId)(-26), new System.Action<object>(OnLoadFinish));
+            ManagerBase<MessageManager>.Instance().AddClientListener((GameEventId)(-26), new System.Action<object>(OnLoadFinish));
         }
         public override void OnSoundSubscribe(object data)
         {
             base.HideOnDisable(null);
             print("s");
-            ManagerBase<MessageManager>.Instance().AddClientCallback((MessageId)(-15), new System.Action<object>(HandleDashEvent));
+            ManagerBase<MessageManager>.Instance().AddClientCallback((GameEventId)(-15), new System.Action<object>(HandleDashEvent));
         }
         public override void OnDataCleanup()
         {
             base.OnPanelRefresh();
-            ManagerBase<MessageManager>.Instance().Remove((MessageId)(-48), new System.Action<object>(HandleCustomDimensionsConfigured));
+            ManagerBase<MessageManager>.Instance().Remove((GameEventId)(-48), new System.Action<object>(HandleCustomDimensionsConfigured));
         }
         public override void OnMainSceneSubscribe(object data)
         {
             base.ShowOnOpen(null);
             print("MainScenes");
-            ManagerBase<MessageManager>.Instance().AddClientCallback((MessageId)(-97), new System.Action<object>(HandleLoopToggle));
+            ManagerBase<MessageManager>.Instance().AddClientCallback((GameEventId)(-97), new System.Action<object>(HandleLoopToggle));
         }
         public override void OnAchieveSubscribe()
         {
             base.OnPanelShown();
-            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((MessageId)(-4), new System.Action<object>(HandleAchieveIdChanged));
+            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((GameEventId)(-4), new System.Action<object>(HandleAchieveIdChanged));
         }
         public override void OnIceUnsubscribe()
         {
             base.OnPanelDestroyed();
-            ManagerBase<MessageManager>.Instance().Remove((MessageId)(-68), new System.Action<object>(HandleIcePhysicalChanged));
+            ManagerBase<MessageManager>.Instance().Remove((GameEventId)(-68), new System.Action<object>(HandleIcePhysicalChanged));
         }
         public override void OnBattleGoldUnsubscribe()
         {
             base.OnPanelDisabled();
-            ManagerBase<MessageManager>.Instance().Remove(MessageId.Event_Game_BattleGoldUpdate, new System.Action<object>(HandleAchieveIdChanged));
+            ManagerBase<MessageManager>.Instance().Remove(GameEventId.Event_Game_BattleGoldUpdate, new System.Action<object>(HandleAchieveIdChanged));
         }
         public override void OnWeChatLoginSubscribe(object data)
         {
             base.HideOnClose(null);
             print("OnCLickWeChatLogin");
-            ManagerBase<MessageManager>.Instance().AddClientListener((MessageId)(-108), new System.Action<object>(HandleBuffUpdated));
+            ManagerBase<MessageManager>.Instance().AddClientListener((GameEventId)(-108), new System.Action<object>(HandleBuffUpdated));
         }
         public override void OnStartGameSubscribe()
         {
             base.OnPanelFocus();
-            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((MessageId)(-118), new System.Action<object>(HandleProgressionEvent));
+            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((GameEventId)(-118), new System.Action<object>(HandleProgressionEvent));
         }
         public override void OnBonusSubscribe()
         {
             base.OnPanelDisabled();
-            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((MessageId)(-9), new System.Action<object>(HandleEmptyEvent));
+            ManagerBase<MessageManager>.Instance().RemoveClientListenerWhenShared((GameEventId)(-9), new System.Action<object>(HandleEmptyEvent));
         }
         public override void HideOnExit(object data)
         {
             base.HidePanel(null);
             print("SystemAbility");
-            ManagerBase<MessageManager>.Instance().AddClientListener((MessageId)(-60), new System.Action<object>(HandleClothesListChanged));
+            ManagerBase<MessageManager>.Instance().AddClientListener((GameEventId)(-60), new System.Action<object>(HandleClothesListChanged));
         }
         /// <summary>
         /// This override replaces the base shown step. Handlers below that call OnPanelShown() run
@@ -251,30 +251,30 @@ namespace MineNix
         public override void OnPanelShown()
         {
             base.OnPanelClosing();
-            ManagerBase<MessageManager>.Instance().Remove((MessageId)(-31), new System.Action<object>(HandleWidthChanged));
+            ManagerBase<MessageManager>.Instance().Remove((GameEventId)(-31), new System.Action<object>(HandleWidthChanged));
         }
         public override void OnInfluenceSubscribe(object data)
         {
             base.EnterUI(null);
             print("https://eid.shumaidata.com");
-            ManagerBase<MessageManager>.Instance().AddClientListener(MessageId.Test_SetInfluence, new System.Action<object>(HandleAnswerRight));
+            ManagerBase<MessageManager>.Instance().AddClientListener(GameEventId.Test_SetInfluence, new System.Action<object>(HandleAnswerRight));
         }
         public override void OnBattleGoldCleanup()
         {
             base.OnPanelLoaded();
-            ManagerBase<MessageManager>.Instance().Remove(MessageId.Event_Game_BattleGoldUpdate, new System.Action<object>(HandleCustomDimensionsConfigured));
+            ManagerBase<MessageManager>.Instance().Remove(GameEventId.Event_Game_BattleGoldUpdate, new System.Action<object>(HandleCustomDimensionsConfigured));
         }
         public override void OnUnlockRoleSubscribe(object data)
         {
             base.HideOnClose(null);
             print("isLoop");
-            ManagerBase<MessageManager>.Instance().Register(MessageId.Event_Game_UnlockRole, new System.Action<object>(HandleToggleOn));
+            ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_Game_UnlockRole, new System.Action<object>(HandleToggleOn));
         }
         public override void HideOnDisable(object data)
         {
             base.ShowOnOpen(null);
             print("/");
-            ManagerBase<MessageManager>.Instance().AddClientListener((MessageId)(-35), new System.Action<object>(HandleAnswerRight));
+            ManagerBase<MessageManager>.Instance().AddClientListener((GameEventId)(-35), new System.Action<object>(HandleAnswerRight));
         }
         /// <summary>
         /// Handlers that call OnPanelHidden() run this override, which goes to the base enabled
@@ -283,7 +283,7 @@ namespace MineNix
         public override void OnPanelHidden()
         {
             base.OnPanelEnabled();
-            ManagerBase<MessageManager>.Instance().Remove(MessageId.Event_Game_TopDis, new System.Action<object>(HandleProgressionEvent));
+            ManagerBase<MessageManager>.Instance().Remove(GameEventId.Event_Game_TopDis, new System.Action<object>(HandleProgressionEvent));
         }
 
         /// <summary>

@@ -17,8 +17,8 @@ namespace MineNix
         public override void EnterUI(object args)
         {
             base.EnterUI(null);
-            ManagerBase<MessageManager>.Instance().Register(MessageId.Event_LoadTableFinish, LoadValueAll);
-            ManagerBase<MessageManager>.Instance().Register(MessageId.Event_LoadFinish, LoadValueAll);
+            ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_LoadTableFinish, LoadValueAll);
+            ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_LoadFinish, LoadValueAll);
             isFinish = false;
             // Read once on entry, because the bar only moves and its width never changes.
             Long = m_PercentBar.GetComponent<RectTransform>().sizeDelta.x;
@@ -27,8 +27,8 @@ namespace MineNix
         public override void LeaveUI()
         {
             base.LeaveUI();
-            ManagerBase<MessageManager>.Instance().Remove(MessageId.Event_LoadTableFinish, LoadValueAll);
-            ManagerBase<MessageManager>.Instance().Remove(MessageId.Event_LoadFinish, LoadValueAll);
+            ManagerBase<MessageManager>.Instance().Remove(GameEventId.Event_LoadTableFinish, LoadValueAll);
+            ManagerBase<MessageManager>.Instance().Remove(GameEventId.Event_LoadFinish, LoadValueAll);
             SetBarOffset(0f, Long);
             Timer = 0f;
         }

@@ -18,7 +18,7 @@ namespace MineNix
             ManagerBase<TypeManager>.Instance().Init();
             ManagerBase<ResManager>.Instance().Init();
             ManagerBase<ResManager>.Instance().StartLoadTable();
-            ManagerBase<MessageManager>.Instance().Register(MessageId.Event_LoadTableFinish, OnLoadTableFinish);
+            ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_LoadTableFinish, OnLoadTableFinish);
         }
 
         private void StartEnterGameDelay()
@@ -37,7 +37,7 @@ namespace MineNix
             StartEnterGameDelay();
             // Unregistering here keeps a later table-finish event from initialising the managers
             // again and starting a second entry delay.
-            ManagerBase<MessageManager>.Instance().Remove(MessageId.Event_LoadTableFinish, OnLoadTableFinish);
+            ManagerBase<MessageManager>.Instance().Remove(GameEventId.Event_LoadTableFinish, OnLoadTableFinish);
         }
 
         //进入游戏

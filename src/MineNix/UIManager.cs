@@ -126,7 +126,7 @@ namespace MineNix
                     var panelType = showUIStack.Pop();
                     if (PanelConfigTable.GetPanelPrefabPath(panelType).GetResourceKind06() == UiState.Load)
                     {
-                        MessageManager.Instance().SendMessage(MessageId.Event_ShortLoadFinish, null);
+                        MessageManager.Instance().SendMessage(GameEventId.Event_ShortLoadFinish, null);
                     }
                     else
                     {
@@ -147,7 +147,7 @@ namespace MineNix
                     Debug.Log("关闭的UI：" + panelType);
                     if (PanelConfigTable.GetPanelPrefabPath(panelType).GetResourceKind06() == UiState.Load)
                     {
-                        MessageManager.Instance().SendMessage(MessageId.Event_ShortLoadFinish, null);
+                        MessageManager.Instance().SendMessage(GameEventId.Event_ShortLoadFinish, null);
                     }
                     else
                     {
@@ -203,7 +203,7 @@ namespace MineNix
                 OpenPanel(panelType, uiData, mPaneOrder + mMaxUINum, data);
             }
             // Sent for every type whose config exists, even when no branch above matched its kind.
-            MessageManager.Instance().SendMessage(MessageId.Event_Mgr_ShowUI, panelType);
+            MessageManager.Instance().SendMessage(GameEventId.Event_Mgr_ShowUI, panelType);
         }
 
         /// <summary>

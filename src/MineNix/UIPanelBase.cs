@@ -1,4 +1,3 @@
-using CompressAndResouceSystem;
 using UnityEngine;
 
 namespace MineNix
@@ -259,7 +258,7 @@ namespace MineNix
 		/// <summary>
 		/// Throws NullReferenceException if no manager setter has run yet.
 		/// </summary>
-		public T GetModule<T>() where T : ManagerModule
+		public T GetModule<T>() where T : ModuleBase
 		{
 			return dataManager.GetModule<T>();
 		}

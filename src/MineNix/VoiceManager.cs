@@ -130,7 +130,7 @@ namespace MineNix
             audioSource.Play();
         }
 
-        private void ShortVoiceShow(SoundKind type, string SoundName, GameObject parnet = null)
+        private void ShortVoiceShow(AudioType type, string SoundName, GameObject parnet = null)
         {
             if (null == parnet)
             {
@@ -146,7 +146,7 @@ namespace MineNix
             go.AddComponent<SoundCtrl>().OnSoundInit();
         }
 
-        private GameObject CreateLongSoundGo(SoundKind type, string SoundName, Transform trans, bool isloop)
+        private GameObject CreateLongSoundGo(AudioType type, string SoundName, Transform trans, bool isloop)
         {
             AudioClip sound = GetlongSoundClip(type, SoundName);
             if (null == sound)
@@ -168,7 +168,7 @@ namespace MineNix
             return obj;
         }
 
-        AudioClip GetlongSoundClip(SoundKind type, string name)
+        AudioClip GetlongSoundClip(AudioType type, string name)
         {
             // Only an exactly empty name is rejected here; a null name goes on to Resources.Load.
             if (name == string.Empty)
@@ -180,11 +180,11 @@ namespace MineNix
                 // Short and long sounds share the Voice/Sound folder; the Bgm kind reads
                 // Voice/VoiceLong, which is a different folder from the one the background music
                 // uses.
-                case SoundKind.Sound:
-                case SoundKind.Long:
+                case AudioType.Sound:
+                case AudioType.Long:
                     AudioClip soundClip = Resources.Load("Voice/Sound/" + name, typeof(AudioClip)) as AudioClip;
                     return soundClip;
-                case SoundKind.Bgm:
+                case AudioType.Bgm:
                     AudioClip longclip = Resources.Load("Voice/VoiceLong/" + name, typeof(AudioClip)) as AudioClip;
                     return longclip;
                 default:
@@ -286,7 +286,7 @@ namespace MineNix
         /// <param name="id">配表id</param>
         public void ShowShort(int id)
         {
-            SoundKind voiceType = SoundKind.Sound;
+            AudioType voiceType = AudioType.Sound;
             ConfigRow config = TableRegistry<VoiceConfigTable>.Instance.RetrieveRow(id);
             Debug.Log("sound==" + id);
 
@@ -317,7 +317,7 @@ namespace MineNix
                 return;
             }
 
-            GameObject go = CreateLongSoundGo(SoundKind.Long, name, transform, isLoop);
+            GameObject go = CreateLongSoundGo(AudioType.Long, name, transform, isLoop);
 
             if (null == go)
             {
