@@ -23,5 +23,9 @@ public enum AchievementKind
 	NpcUpLv2,
 	BuildHouse,
 	UnlockNpc,
-	NULL
+	NULL,
+	corpse,
+	inBattleGetBonusGold,
+	inBattleGetDiamond,
+	recordNum
 }

@@ -6,4 +6,5 @@ public enum AdResult
     Complete = 0,
     VideoError = 1,
     AdClose = 2,
+    AdShow = 3,
 }

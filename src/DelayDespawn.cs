@@ -35,6 +35,17 @@ public class DelayDespawn : MonoBehaviour
 		this.tagart = _transform;
 	}
 	
+	/// <summary>
+	/// Other names callers use for DelayTime.
+	/// </summary>
+	public void BeginTimer(Transform _transform, float _time) => DelayTime(_transform, _time);
+	public void RearmTimer(Transform _transform, float _time) => DelayTime(_transform, _time);
+	public void ReplaceTimer(Transform _transform, float _time) => DelayTime(_transform, _time);
+	public void ResetTimer(Transform _transform, float _time) => DelayTime(_transform, _time);
+	public void RestartTimer(Transform _transform, float _time) => DelayTime(_transform, _time);
+	public void ScheduleTimer(Transform _transform, float _time) => DelayTime(_transform, _time);
+	public void StartTimer(Transform _transform, float _time) => DelayTime(_transform, _time);
+	
 	private void DespawnTarget()
 	{
 		// Cleared before the callback runs, so the callback can call DelayTime again to re-arm the

@@ -8,5 +8,6 @@ public enum GameStateEvent
 	gameOver,
 	showStart,
 	showStop,
+	gameRun,
 	NULL
 }

@@ -1,6 +1,6 @@
 /// <summary>
 /// Numbers are explicit, so a new panel needs its own unused value; Null (34) follows the last
-/// panel.
+/// configured panel; the ids after it have no prefab.
 /// </summary>
 public enum PanelType
 {
@@ -39,4 +39,9 @@ public enum PanelType
     GetItemPanel = 32,
     GetRoleShowPanel = 33,
     Null = 34,
+    AchieveScoreUI = 35,
+    DayVideoPanel = 36,
+    GetProp = 37,
+    MapPanel = 38,
+    SkillPanel = 39,
 }

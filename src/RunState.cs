@@ -6,5 +6,8 @@ public enum RunState
 	stop,
 	run,
 	leave,
+	finish,
+	pause,
+	seek,
 	NULL
 }

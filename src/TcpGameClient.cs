@@ -74,7 +74,9 @@ public class TcpGameClient
         {
             if (Instance.mThread != null)
             {
-                Instance.mThread.Abort();
+                // Thread.Abort throws on .NET 5 and later; clearing mRunning and closing the
+                // socket below ends ReceiveLoop instead.
+                Instance.mRunning = false;
             }
             Instance.CloseSocket();
             Instance = null;
@@ -162,7 +164,9 @@ public class TcpGameClient
     {
         if (mThread != null)
         {
-            mThread.Abort();
+            // Thread.Abort throws on .NET 5 and later; clearing mRunning and closing the socket
+            // below ends ReceiveLoop instead.
+            mRunning = false;
         }
         this.CloseSocket();
     }

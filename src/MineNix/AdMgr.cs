@@ -211,6 +211,11 @@ namespace MineNix
             });
         }
 
+        public void LoadRevivalWithCallback(Action<bool, string> action)
+        {
+            LoadRevivalAd(action);
+        }
+
 
         public void ShowBannerAd()
         {

@@ -33,13 +33,13 @@ namespace MineNix
         private GameState _state = GameState.LogoState;
         public GameState CurrentState { get => _state; set => _state = value; }
         /// <summary>
-        /// Releases spawn pool 16 before the state is stored, so pooled objects from the old scene
-        /// go before the lookup and load start.
+        /// Returns the pooled objects before the state is stored, so pooled objects from the old
+        /// scene go before the lookup and load start.
         /// </summary>
         public void ChangeToResourceFailState(GameState npcDensity)
         {
             if (npcDensity == _state) { return; }
-            ManagerBase<PoolCtrl>.Instance().ReleaseSpawnPool16();
+            ManagerBase<PoolCtrl>.Instance().CloseAll();
 
             ApplyResourceFailState(npcDensity);
         }
@@ -63,7 +63,7 @@ namespace MineNix
 
             // The scene name comes from the config entry for this state; the lookup is keyed by
             // state, so each state maps to one scene.
-            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById03((uint)_state).EHOBHFAHGKF;
+            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById03((uint)_state).ResourceName;
             Debug.Log("场景名：" + _resDesc);
 
             // Goes through the empty-scene path, which frees memory first.
@@ -90,13 +90,12 @@ namespace MineNix
             return ChangeSeceneAsync(_seceneNum);
         }
         /// <summary>
-        /// Uses the FindEntryById16 table, not the one ApplyStateAndLoadScene uses, so the same
-        /// state can resolve to a different scene here.
+        /// Uses the same scene lookup as ApplyStateAndLoadScene, but loads through OverSceneV2.
         /// </summary>
         void ApplyResourceFailState(GameState npcDensity)
         {
             _state = npcDensity;
-            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById16((uint)_state).EHOBHFAHGKF;
+            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById03((uint)_state).ResourceName;
             Debug.Log($"Validation fail - resource event - itemType: Cannot be (null), empty or above 64 characters. String: {_resDesc}");
 
             OverSceneV2(_resDesc);
@@ -107,8 +106,8 @@ namespace MineNix
         /// </summary>
         private void OverSceneV2(string _sceneNum)
         {
-            ManagerBase<GameManager>.Instance().ReleaseMemory6();
-            ManagerBase<GameManager>.Instance().DoNothing9();
+            ManagerBase<GameManager>.Instance().GCClear();
+            ManagerBase<GameManager>.Instance().GCEnable();
 
             StartCoroutine(WaitThenLoadScene(_sceneNum));
         }
@@ -132,12 +131,12 @@ namespace MineNix
 
         #region 加载服装阻塞状态
         /// <summary>
-        /// Releases spawn pool 20 but shares the load path of OnChangeState.
+        /// Returns the pooled objects but shares the load path of OnChangeState.
         /// </summary>
         public void ChangeToSceneState(GameState npcDensity)
         {
             if (npcDensity == _state) { return; }
-            ManagerBase<PoolCtrl>.Instance().ReleaseSpawnPool20();
+            ManagerBase<PoolCtrl>.Instance().CloseAll();
             ApplyStateAndLoadScene(npcDensity);
         }
         /// <summary>
@@ -145,8 +144,8 @@ namespace MineNix
         /// </summary>
         private void OverSceneV4(string _sceneNum)
         {
-            ManagerBase<GameManager>.Instance().ReleaseMemory11();
-            ManagerBase<GameManager>.Instance().DoNothing12();
+            ManagerBase<GameManager>.Instance().GCClear();
+            ManagerBase<GameManager>.Instance().GCEnable();
             StartCoroutine(WaitThenSwitchScene(_sceneNum));
         }
 
@@ -165,12 +164,12 @@ namespace MineNix
 
         #region 服装展示
         /// <summary>
-        /// Releases spawn pool 10 and resolves the scene through FindEntryById29.
+        /// Returns the pooled objects, then resolves and loads the scene through OverSceneV2.
         /// </summary>
         public void ChangeStateWithPoolClear(GameState npcDensity)
         {
             if (npcDensity == _state) { return; }
-            ManagerBase<PoolCtrl>.Instance().ReleaseSpawnPool10();
+            ManagerBase<PoolCtrl>.Instance().CloseAll();
             ApplyPoolClearState(npcDensity);
         }
         public void UpdateCurrentState(GameState npcDensity)
@@ -181,13 +180,12 @@ namespace MineNix
 
         #region 退出登录回到登录界面
         /// <summary>
-        /// Releases spawn pool 10 like ChangeStateWithPoolClear, but resolves the scene through
-        /// FindEntryById12.
+        /// Returns the pooled objects like ChangeStateWithPoolClear, but loads through OverSceneV4.
         /// </summary>
         public void ChangeToLevelState(GameState npcDensity)
         {
             if (npcDensity == _state) { return; }
-            ManagerBase<PoolCtrl>.Instance().ReleaseSpawnPool10();
+            ManagerBase<PoolCtrl>.Instance().CloseAll();
             ApplyLevelState(npcDensity);
         }
         #endregion
@@ -231,7 +229,7 @@ namespace MineNix
             _state = npcDensity;
 
 
-            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById29((uint)_state).EHOBHFAHGKF;
+            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById03((uint)_state).ResourceName;
 
             Debug.Log("npcDensity" + _resDesc);
 
@@ -282,7 +280,7 @@ namespace MineNix
         {
             _state = npcDensity;
 
-            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById12((uint)_state).EHOBHFAHGKF;
+            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById03((uint)_state).ResourceName;
             Debug.Log("Lv." + _resDesc);
 
             OverSceneV4(_resDesc);

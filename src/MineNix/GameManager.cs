@@ -23,6 +23,22 @@ namespace MineNix
 			}
 		}
 
+		public bool IsGmEnabled => Enabled;
+
+		public bool IsTestMode => Enabled;
+
+		public bool KFCILHOLPHA => Enabled;
+
+		public bool GetEnabled13()
+		{
+			return Enabled;
+		}
+
+		public bool GetEnabled17()
+		{
+			return Enabled;
+		}
+
 		public void GCEnable()
 		{
 		}

@@ -18,6 +18,18 @@ namespace MineNix {
 
             StartCoroutine(getWWW(_server, _Action));
         }
+        public void RequestBoxRatio(){
+            GetBulletin();
+        }
+        public void RequestClearSkills(){
+            GetBulletin();
+        }
+        public void RequestIdCheck(){
+            GetBulletin();
+        }
+        public void RequestInterimData(){
+            GetBulletin();
+        }
         private void GongGao(string json)
         {
             JsonData jd = JsonMapper.ToObject(json);
@@ -52,7 +64,7 @@ namespace MineNix {
             }
             string chapter = jd["chapter"].ToJson();
             JsonData data = JsonMapper.ToObject(jd["data"].ToJson());
-            ManagerBase<DataManager>.Instance().GetModule<ChapterProgressManager>().SetBulletData(int.Parse(chapter), data);
+            ManagerBase<DataManager>.Instance().GetModule<ChapterProgressManager>().LoadChapterTexts(int.Parse(chapter), data);
         }
         /*发送跑马灯*/
         public void SendBulletScreen(int chapter,int distance,string text){

@@ -157,11 +157,11 @@ namespace MineNix
             GameObject temp = GameObject.Instantiate(this.m_LowGroup.GetChild(1).gameObject, m_LowGroup);
             Vector2 tempSize = temp.transform.GetChild(1).GetComponent<RectTransform>().sizeDelta;
             var text = temp.transform.GetChild(0).GetComponent<Text>();
-            var textLength = TextWidthMeasurer.MeasureStringWidthB(text, str) + 53;
+            var textLength = TextWidthMeasurer.MeasureStringWidthG(text, str) + 53;
             if (str.Contains("\\f"))
             {
                 var temp_String = "resumeTimer";
-                textLength -= TextWidthMeasurer.MeasureStringWidthB(text, temp_String);
+                textLength -= TextWidthMeasurer.MeasureStringWidthG(text, temp_String);
             }
             temp.transform.GetChild(1).GetComponent<RectTransform>().sizeDelta = new Vector2(textLength, tempSize.y);
             temp.transform.GetChild(0).GetComponent<Text>().text = str;
@@ -176,11 +176,11 @@ namespace MineNix
             GameObject temp = GameObject.Instantiate(this.m_LowGroup.GetChild(1).gameObject, m_LowGroup);
             Vector2 tempSize = temp.transform.GetChild(1).GetComponent<RectTransform>().sizeDelta;
             var text = temp.transform.GetChild(0).GetComponent<Text>();
-            var textLength = TextWidthMeasurer.MeasureStringWidthL(text, str) + 49;
+            var textLength = TextWidthMeasurer.MeasureStringWidthG(text, str) + 49;
             if (str.Contains(""))
             {
                 var temp_String = "++++++++++++++index=";
-                textLength -= TextWidthMeasurer.MeasureStringWidthE(text, temp_String);
+                textLength -= TextWidthMeasurer.MeasureStringWidthG(text, temp_String);
             }
             temp.transform.GetChild(1).GetComponent<RectTransform>().sizeDelta = new Vector2(textLength, tempSize.y);
             temp.transform.GetChild(0).GetComponent<Text>().text = str;
@@ -197,11 +197,11 @@ namespace MineNix
             GameObject temp = GameObject.Instantiate(this.m_LowGroup.GetChild(0).gameObject, m_LowGroup);
             Vector2 tempSize = temp.transform.GetChild(1).GetComponent<RectTransform>().sizeDelta;
             var text = temp.transform.GetChild(1).GetComponent<Text>();
-            var textLength = TextWidthMeasurer.MeasureStringWidthL(text, str) + 1727;
+            var textLength = TextWidthMeasurer.MeasureStringWidthG(text, str) + 1727;
             if (str.Contains("被删掉了"))
             {
                 var temp_String = "key";
-                textLength -= TextWidthMeasurer.MeasureStringWidthM(text, temp_String);
+                textLength -= TextWidthMeasurer.MeasureStringWidthG(text, temp_String);
             }
             temp.transform.GetChild(0).GetComponent<RectTransform>().sizeDelta = new Vector2(textLength, tempSize.y);
             temp.transform.GetChild(0).GetComponent<Text>().text = str;
@@ -218,7 +218,7 @@ namespace MineNix
             if (str.Contains("请求打开的UI是："))
             {
                 var temp_String = "half";
-                textLength -= TextWidthMeasurer.MeasureStringWidthF(text, temp_String);
+                textLength -= TextWidthMeasurer.MeasureStringWidthG(text, temp_String);
             }
             temp.transform.GetChild(1).GetComponent<RectTransform>().sizeDelta = new Vector2(textLength, tempSize.y);
             temp.transform.GetChild(0).GetComponent<Text>().text = str;
@@ -231,11 +231,11 @@ namespace MineNix
             GameObject temp = GameObject.Instantiate(this.m_LowGroup.GetChild(0).gameObject, m_LowGroup);
             Vector2 tempSize = temp.transform.GetChild(0).GetComponent<RectTransform>().sizeDelta;
             var text = temp.transform.GetChild(1).GetComponent<Text>();
-            var textLength = TextWidthMeasurer.MeasureStringWidthM(text, str) + 17;
+            var textLength = TextWidthMeasurer.MeasureStringWidthG(text, str) + 17;
             if (str.Contains("DelayEffect"))
             {
                 var temp_String = "icon";
-                textLength -= TextWidthMeasurer.MeasureStringWidthL(text, temp_String);
+                textLength -= TextWidthMeasurer.MeasureStringWidthG(text, temp_String);
             }
             temp.transform.GetChild(0).GetComponent<RectTransform>().sizeDelta = new Vector2(textLength, tempSize.y);
             temp.transform.GetChild(0).GetComponent<Text>().text = str;
@@ -253,7 +253,7 @@ namespace MineNix
             {
                 if (currentLowTip.transform.GetChild(1).GetComponent<Text>().text == str)
                 {
-                    currentLowTip.GetComponent<LowTipMove>().RearmTimer();
+                    currentLowTip.GetComponent<LowTipMove>().RefreshTime();
                 }
                 else
                 {
@@ -276,7 +276,7 @@ namespace MineNix
             {
                 if (currentLowTip.transform.GetChild(0).GetComponent<Text>().text == str)
                 {
-                    currentLowTip.GetComponent<LowTipMove>().RestartCountdown();
+                    currentLowTip.GetComponent<LowTipMove>().RefreshTime();
                 }
                 else
                 {
@@ -299,7 +299,7 @@ namespace MineNix
             {
                 if (currentLowTip.transform.GetChild(0).GetComponent<Text>().text == str)
                 {
-                    currentLowTip.GetComponent<LowTipMove>().ResetLifetime();
+                    currentLowTip.GetComponent<LowTipMove>().RefreshTime();
                 }
                 else
                 {
@@ -318,7 +318,7 @@ namespace MineNix
             {
                 if (currentLowTip.transform.GetChild(1).GetComponent<Text>().text == str)
                 {
-                    currentLowTip.GetComponent<LowTipMove>().PostponeExpiry();
+                    currentLowTip.GetComponent<LowTipMove>().RefreshTime();
                 }
                 else
                 {
@@ -337,7 +337,7 @@ namespace MineNix
             {
                 if (currentLowTip.transform.GetChild(1).GetComponent<Text>().text == str)
                 {
-                    currentLowTip.GetComponent<LowTipMove>().RearmTimer();
+                    currentLowTip.GetComponent<LowTipMove>().RefreshTime();
                 }
                 else
                 {
@@ -379,7 +379,7 @@ namespace MineNix
             {
                 if (currentLowTip.transform.GetChild(0).GetComponent<Text>().text == str)
                 {
-                    currentLowTip.GetComponent<LowTipMove>().RenewLifetime();
+                    currentLowTip.GetComponent<LowTipMove>().RefreshTime();
                 }
                 else
                 {
@@ -398,7 +398,7 @@ namespace MineNix
             {
                 if (currentLowTip.transform.GetChild(1).GetComponent<Text>().text == str)
                 {
-                    currentLowTip.GetComponent<LowTipMove>().ReviveLifetime();
+                    currentLowTip.GetComponent<LowTipMove>().RefreshTime();
                 }
                 else
                 {
@@ -417,7 +417,7 @@ namespace MineNix
             {
                 if (currentLowTip.transform.GetChild(0).GetComponent<Text>().text == str)
                 {
-                    currentLowTip.GetComponent<LowTipMove>().SnapBackTimer();
+                    currentLowTip.GetComponent<LowTipMove>().RefreshTime();
                 }
                 else
                 {

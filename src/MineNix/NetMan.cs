@@ -30,7 +30,7 @@ namespace MineNix
 		{
 			if (TcpGameClient.Instance != null)
 			{
-				TcpGameClient.Instance.AbortAndResetSession();
+				TcpGameClient.Instance.AbortAndClose();
 			}
 		}
 		public void SendPacketFirst(byte[] data, int msgId)
@@ -60,7 +60,7 @@ namespace MineNix
 		{
 			if (TcpGameClient.Instance != null)
 			{
-				TcpGameClient.Instance.AbortAndDisconnect();
+				TcpGameClient.Instance.AbortAndClose();
 			}
 		}
 		/// <summary>
@@ -81,12 +81,12 @@ namespace MineNix
 			}
 		}
 		/// <summary>
-		/// Forwards to SendRawPacket, not SendPacket; despite the name this goes out through the
-		/// connection rather than into the receive queue.
+		/// Forwards to SendPacket; despite the name this goes out through the connection rather
+		/// than into the receive queue.
 		/// </summary>
 		public void ReceivePacketFirst(byte[] data, int msgId)
 		{
-			TcpGameClient.Instance.SendRawPacket(data, msgId);
+			TcpGameClient.Instance.SendPacket(data, msgId);
 		}
 		public void EnqueueSecondMessage(byte[] data, int msgId)
 		{
@@ -134,14 +134,13 @@ namespace MineNix
 		{
 		}
 		/// <summary>
-		/// Uses AbortAndReset, which differs from AbortAndResetSession used by ConnectClient and
-		/// ReconnectClient.
+		/// Closes the client with AbortAndClose, as ConnectClient and ReconnectClient do.
 		/// </summary>
 		public void ResumeClient()
 		{
 			if (TcpGameClient.Instance != null)
 			{
-				TcpGameClient.Instance.AbortAndReset();
+				TcpGameClient.Instance.AbortAndClose();
 			}
 		}
 
@@ -199,19 +198,19 @@ namespace MineNix
 		{
 			if (TcpGameClient.Instance != null)
 			{
-				TcpGameClient.Instance.AbortAndResetSession();
+				TcpGameClient.Instance.AbortAndClose();
 			}
 		}
 
         public void ReceivePacketSecond(byte[] data, int msgId)
 		{
-			TcpGameClient.Instance.SendRawPacket(data, msgId);
+			TcpGameClient.Instance.SendPacket(data, msgId);
 		}
 		public void RefreshClient()
 		{
 			if (TcpGameClient.Instance != null)
 			{
-				TcpGameClient.Instance.AbortAndReset();
+				TcpGameClient.Instance.AbortAndClose();
 			}
 		}
         /// <summary>
@@ -255,7 +254,7 @@ namespace MineNix
 		{
 			if (TcpGameClient.Instance != null)
 			{
-				TcpGameClient.Instance.AbortAndDisconnect();
+				TcpGameClient.Instance.AbortAndClose();
 			}
 		}
 		public void ShutdownClient()
@@ -276,7 +275,7 @@ namespace MineNix
 		{
 			if (TcpGameClient.Instance != null)
 			{
-				TcpGameClient.Instance.AbortAndReset();
+				TcpGameClient.Instance.AbortAndClose();
 			}
 		}
 		public void CloseHook()
@@ -309,13 +308,13 @@ namespace MineNix
 		}
 		public void ReceivePacketThird(byte[] data, int msgId)
 		{
-			TcpGameClient.Instance.SendRawPacket(data, msgId);
+			TcpGameClient.Instance.SendPacket(data, msgId);
 		}
 		public void WakeClient()
 		{
 			if (TcpGameClient.Instance != null)
 			{
-				TcpGameClient.Instance.AbortAndReset();
+				TcpGameClient.Instance.AbortAndClose();
 			}
 		}
 		/// <summary>
@@ -407,7 +406,7 @@ namespace MineNix
 		}
 		public void ReceivePacketFourth(byte[] data, int msgId)
 		{
-			TcpGameClient.Instance.SendRawPacket(data, msgId);
+			TcpGameClient.Instance.SendPacket(data, msgId);
 		}
 		public void SendPacketSixth(byte[] data, int msgId)
 		{
@@ -423,11 +422,11 @@ namespace MineNix
 
         public void ReceivePacketFifth(byte[] data, int msgId)
 		{
-			TcpGameClient.Instance.SendRawPacket(data, msgId);
+			TcpGameClient.Instance.SendPacket(data, msgId);
 		}
 		public void ReceivePacketSixth(byte[] data, int msgId)
 		{
-			TcpGameClient.Instance.SendRawPacket(data, msgId);
+			TcpGameClient.Instance.SendPacket(data, msgId);
 		}
 		public void NotifyResetHook()
 		{
@@ -437,12 +436,12 @@ namespace MineNix
 		{
 			if (TcpGameClient.Instance != null)
 			{
-				TcpGameClient.Instance.AbortAndReset();
+				TcpGameClient.Instance.AbortAndClose();
 			}
 		}
 		public void ReceivePacketSeventh(byte[] data, int msgId)
 		{
-			TcpGameClient.Instance.SendRawPacket(data, msgId);
+			TcpGameClient.Instance.SendPacket(data, msgId);
 		}
 		/// <summary>
 		/// Calls TcpGameClient.Instance without a null check, unlike the lifecycle methods, so
@@ -473,7 +472,7 @@ namespace MineNix
 		}
 		public void ReceivePacketEighth(byte[] data, int msgId)
 		{
-			TcpGameClient.Instance.SendRawPacket(data, msgId);
+			TcpGameClient.Instance.SendPacket(data, msgId);
 		}
 		public void StopClient()
 		{

@@ -27,46 +27,46 @@ namespace MineNix
 
         public void ProcessLoadTableStageA()
         {
-            lt.StartCsvLoad6();
+            lt.Init();
         }
         public void ProcessLoadTableStageB()
         {
-            lt.StartDownload7();
+            lt.Init();
         }
         public void ProcessLoadTableStageC()
         {
-            lt.StartCsvLoad8();
+            lt.Init();
         }
         public void ProcessLoadTableStageD()
         {
-            lt.StartLoad3();
+            lt.Init();
         }
         public void ProcessLoadTableStageE()
         {
-            lt.StartDownload3();
+            lt.Init();
         }
         public void ProcessLoadTableStageF()
         {
-            lt.StartCsvLoad10();
+            lt.Init();
         }
         /// <summary>
-        /// Calls the same loader step as stage F, so running F then G runs that step twice.
+        /// Calls the same loader step as stage F; like every stage it starts the table load.
         /// </summary>
         public void ProcessLoadTableStageG()
         {
-            lt.StartCsvLoad10();
+            lt.Init();
         }
         public void ProcessLoadTableStageH()
         {
-            lt.StartDownload5();
+            lt.Init();
         }
         public void ProcessLoadTableStageI()
         {
-            lt.StartDownload2();
+            lt.Init();
         }
         public void ProcessLoadTableStageJ()
         {
-            lt.StartCsvLoad1();
+            lt.Init();
         }
 
         /// <summary>

@@ -190,20 +190,35 @@ namespace MineNix
                 mAllPanelItem[panelType].GetPanelObject10().GetComponent<Canvas>().sortingOrder = mPaneOrder + 200;
                 mAllPanelItem[panelType].GetPanel17().EnterUI(data);
             }
-            else if (uiData.GetResourceKind06() == UiState.Single)
+            else if (uiData.GetResourceKind06() == UiState.Normal)
             {
-                // A Single panel replaces the whole stack and starts again at order 0.
+                // A Normal panel replaces the whole stack and starts again at order 0.
                 CloseUI(true);
                 OpenPanel(panelType, uiData, 0, data);
             }
             else if(uiData.GetResourceKind06() == UiState.Window)
             {
                 // Each Window is drawn 10 above the current top. For example, orders 0, 10, 20 for
-                // a Single panel followed by two Windows.
+                // a Normal panel followed by two Windows.
                 OpenPanel(panelType, uiData, mPaneOrder + mMaxUINum, data);
             }
             // Sent for every type whose config exists, even when no branch above matched its kind.
             MessageManager.Instance().SendMessage(GameEventId.Event_Mgr_ShowUI, panelType);
+        }
+
+        public void ShowDayVideoPanel(PanelType panelType, object data = null)
+        {
+            ShowUI(panelType, data);
+        }
+
+        public void ShowNamedPanel(PanelType panelType, object data = null)
+        {
+            ShowUI(panelType, data);
+        }
+
+        public void StopSkill(PanelType panelType, object data = null)
+        {
+            ShowUI(panelType, data);
         }
 
         /// <summary>
@@ -214,6 +229,26 @@ namespace MineNix
             PanelCallbacks callbacks = new PanelCallbacks();
             callbacks.Label = label;
             ShowUI(PanelType.LowTip, callbacks);
+        }
+
+        public void ShowLowTip(string label)
+        {
+            ShowTip(label);
+        }
+
+        public void ShowSelectTip(string label)
+        {
+            ShowTip(label);
+        }
+
+        public void ShowShortLoadPanel(string label)
+        {
+            ShowTip(label);
+        }
+
+        public void ShowCloudLoadPanel(string label)
+        {
+            ShowTip(label);
         }
 
         /// <summary>
@@ -420,13 +455,13 @@ namespace MineNix
             {
                 var uiData = PanelConfigTable.GetPanelPrefabPath(panelType);
                 panelObject[panelType].GetPanelBase().LeaveUI();
-                // For preloaded kinds the object is hidden but kept. Single and Window panels are
+                // For preloaded kinds the object is hidden but kept. Normal and Window panels are
                 // destroyed and unregistered, which lets the same type open again later.
                 if (uiData.GetResourceKind06() == UiState.Load || uiData.GetResourceKind06() == UiState.Show)
                 {
                     panelObject[panelType].GetPanelBodyObject().SetActive(false);
                 }
-                else if (uiData.GetResourceKind06() == UiState.Single || uiData.GetResourceKind06() == UiState.Window)
+                else if (uiData.GetResourceKind06() == UiState.Normal || uiData.GetResourceKind06() == UiState.Window)
                 {
                     // Destroys the root object that was instantiated from the prefab in OpenPanel.
                     Destroy(panelObject[panelType].GetPanelHostObject());

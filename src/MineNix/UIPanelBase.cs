@@ -66,16 +66,15 @@ namespace MineNix
 		/// </summary>
 		public void OpenSubPanel(PanelType panelType, object data = null)
 		{
-			uiManager.ShowDayVideoPanel(panelType, data);
+			uiManager.ShowUI(panelType, data);
 		}
 
 		/// <summary>
-		/// ClearBlocker, ClearOverlay and ClearMask all make the same RestartPanelStack(false)
-		/// call.
+		/// ClearBlocker, ClearOverlay and ClearMask all make the same CloseUI(false) call.
 		/// </summary>
 		public void ClearBlocker()
 		{
-			uiManager.RestartPanelStack(false);
+			uiManager.CloseUI(false);
 		}
 
 		public Canvas GetAssetBundleCanvas()
@@ -99,7 +98,7 @@ namespace MineNix
 
 		public void OpenChildPanel(PanelType panelType, object data = null)
 		{
-			uiManager.ShowDayVideoPanel(panelType, data);
+			uiManager.ShowUI(panelType, data);
 		}
 
 		public virtual void HideOnLeave(object data = null)
@@ -147,7 +146,7 @@ namespace MineNix
 
 		public void OpenOverlayPanel(PanelType panelType, object data = null)
 		{
-			uiManager.ShowDayVideoPanel(panelType, data);
+			uiManager.ShowUI(panelType, data);
 		}
 
 		public Canvas GetGoldCanvas()
@@ -166,7 +165,7 @@ namespace MineNix
 
 		public void PushPanel(PanelType panelType, object data = null)
 		{
-			uiManager.OpenIconPanel(panelType, data);
+			uiManager.ShowUI(panelType, data);
 		}
 
 		public void ShowNestedUI(PanelType panelType, object data = null)
@@ -180,12 +179,12 @@ namespace MineNix
 		}
 
 		/// <summary>
-		/// ResetFocus, ResetCursor, ResetInput and ResetScroll all make the same
-		/// PopPanelStack(false) call.
+		/// ResetFocus, ResetCursor, ResetInput and ResetScroll all make the same CloseUI(false)
+		/// call.
 		/// </summary>
 		public void ResetFocus()
 		{
-			uiManager.PopPanelStack(false);
+			uiManager.CloseUI(false);
 		}
 
 		public virtual void OnPanelClosing()
@@ -204,7 +203,7 @@ namespace MineNix
 
 		public void ResetNavigation()
 		{
-			uiManager.UnwindBusinessStack(false);
+			uiManager.CloseUI(false);
 		}
 
 		public virtual void OnPanelResume()
@@ -242,7 +241,7 @@ namespace MineNix
 
 		public void ResetCursor()
 		{
-			uiManager.PopPanelStack(false);
+			uiManager.CloseUI(false);
 		}
 
 		public virtual void HideOnDisable(object data = null)
@@ -252,7 +251,7 @@ namespace MineNix
 
 		public void ResetInput()
 		{
-			uiManager.PopPanelStack(false);
+			uiManager.CloseUI(false);
 		}
 
 		/// <summary>
@@ -279,17 +278,17 @@ namespace MineNix
 
 		public void ResetScroll()
 		{
-			uiManager.PopPanelStack(false);
+			uiManager.CloseUI(false);
 		}
 
 		public void ClearOverlay()
 		{
-			uiManager.RestartPanelStack(false);
+			uiManager.CloseUI(false);
 		}
 
 		public void SendToPanel(PanelType panelType, object data = null)
 		{
-			uiManager.ShowNamedPanel(panelType, data);
+			uiManager.ShowUI(panelType, data);
 		}
 
 		public virtual void InitPanel(UIManager manager, DataManager dataSource)
@@ -304,11 +303,11 @@ namespace MineNix
 
 		/// <summary>
 		/// ConfirmPanel and the OpenConfirm... methods all pass panelType and data to the same
-		/// StopSkill call.
+		/// ShowUI call.
 		/// </summary>
 		public void ConfirmPanel(PanelType panelType, object data = null)
 		{
-			uiManager.StopSkill(panelType, data);
+			uiManager.ShowUI(panelType, data);
 		}
 
 		public Canvas GetPostCanvas()
@@ -355,7 +354,7 @@ namespace MineNix
 
 		public void OpenConfirmDialog(PanelType panelType, object data = null)
 		{
-			uiManager.StopSkill(panelType, data);
+			uiManager.ShowUI(panelType, data);
 		}
 
 		public virtual void LinkManagers(UIManager manager, DataManager dataSource)
@@ -366,7 +365,7 @@ namespace MineNix
 
 		public void OpenConfirmPopup(PanelType panelType, object data = null)
 		{
-			uiManager.StopSkill(panelType, data);
+			uiManager.ShowUI(panelType, data);
 		}
 
 		public virtual void ShowOnFocus(object data = null)
@@ -429,12 +428,12 @@ namespace MineNix
 
 		public void OpenMessagePanel(PanelType panelType, object data = null)
 		{
-			uiManager.OpenRewardPanel(panelType, data);
+			uiManager.ShowUI(panelType, data);
 		}
 
 		public void ClearMask()
 		{
-			uiManager.RestartPanelStack(false);
+			uiManager.CloseUI(false);
 		}
 
 		public virtual void OnPanelDisabled()
@@ -448,12 +447,603 @@ namespace MineNix
 
 		public void OpenConfirmBox(PanelType panelType, object data = null)
 		{
-			uiManager.StopSkill(panelType, data);
+			uiManager.ShowUI(panelType, data);
 		}
 
 		public virtual void ShowOnRefresh(object data = null)
 		{
 			base.gameObject.SetActive(value: true);
+		}
+
+		/// <summary>
+		/// Hooks the panels override; the base does nothing for them.
+		/// </summary>
+		public virtual void BindUIData(object data = null)
+		{
+		}
+
+		public virtual void ClearUI()
+		{
+		}
+
+		public virtual void CloseUI2()
+		{
+		}
+
+		public virtual void DestroyUI()
+		{
+		}
+
+		public virtual void HideLoseResult(object data = null)
+		{
+		}
+
+		public virtual void HideUI(object data = null)
+		{
+		}
+
+		public virtual void Initialize(object data = null)
+		{
+		}
+
+		public virtual void OnAccountLinked(object data = null)
+		{
+		}
+
+		public virtual void OnAccountUnlinked(object data = null)
+		{
+		}
+
+		public virtual void OnAchieveSubscribe()
+		{
+		}
+
+		public virtual void OnAnimationEnd()
+		{
+		}
+
+		public virtual void OnBackPressed()
+		{
+		}
+
+		public virtual void OnBattleGoldCleanup()
+		{
+		}
+
+		public virtual void OnBattleGoldUnsubscribe()
+		{
+		}
+
+		public virtual void OnBonusSubscribe()
+		{
+		}
+
+		public virtual void OnButtonClicked(object data = null)
+		{
+		}
+
+		public virtual void OnCancelRequested()
+		{
+		}
+
+		public virtual void OnChangeRoleSubscribe(object data = null)
+		{
+		}
+
+		public virtual void OnCleanupUI()
+		{
+		}
+
+		public virtual void OnCoJoinUnsubscribe()
+		{
+		}
+
+		public virtual void OnDataChanged(object data = null)
+		{
+		}
+
+		public virtual void OnDataCleanup()
+		{
+		}
+
+		public virtual void OnDataLoadedCleanup()
+		{
+		}
+
+		public virtual void OnDestroyUI()
+		{
+		}
+
+		public virtual void OnDetachSecondary()
+		{
+		}
+
+		public virtual void OnDisposeUI()
+		{
+		}
+
+		public virtual void OnDuplicateInit(object data = null)
+		{
+		}
+
+		public virtual void OnEnterForeground(object data = null)
+		{
+		}
+
+		public virtual void OnEnterInitFeatured(object data = null)
+		{
+		}
+
+		public virtual void OnEnterInitPrimary(object data = null)
+		{
+		}
+
+		public virtual void OnEnterInitRecent(object data = null)
+		{
+		}
+
+		public virtual void OnEnterInitShowAll(object data = null)
+		{
+		}
+
+		public virtual void OnEnterPauseTipLine0(object data = null)
+		{
+		}
+
+		public virtual void OnEnterRefreshFeatured(object data = null)
+		{
+		}
+
+		public virtual void OnEnterRefreshPinned(object data = null)
+		{
+		}
+
+		public virtual void OnEnterRefreshPrimary(object data = null)
+		{
+		}
+
+		public virtual void OnEnterRefreshSecondary(object data = null)
+		{
+		}
+
+		public virtual void OnEnterRefreshUnread(object data = null)
+		{
+		}
+
+		public virtual void OnEnterSetAll(object data = null)
+		{
+		}
+
+		public virtual void OnEnterSetFeatured(object data = null)
+		{
+		}
+
+		public virtual void OnEnterSetPinned(object data = null)
+		{
+		}
+
+		public virtual void OnEnterSetPinnedAll(object data = null)
+		{
+		}
+
+		public virtual void OnEnterSetRecent(object data = null)
+		{
+		}
+
+		public virtual void OnEnterSetSecondary(object data = null)
+		{
+		}
+
+		public virtual void OnEnterShowAll(object data = null)
+		{
+		}
+
+		public virtual void OnEnterShowTipLine0(object data = null)
+		{
+		}
+
+		public virtual void OnErrorShown(object data = null)
+		{
+		}
+
+		public virtual void OnExitUI()
+		{
+		}
+
+		public virtual void OnFocusGained(object data = null)
+		{
+		}
+
+		public virtual void OnFocusLost(object data = null)
+		{
+		}
+
+		public virtual void OnGameEnded()
+		{
+		}
+
+		public virtual void OnGameResumed()
+		{
+		}
+
+		public virtual void OnGameStarted()
+		{
+		}
+
+		public virtual void OnGoldAchieveSubscribe()
+		{
+		}
+
+		public virtual void OnHelpRequested()
+		{
+		}
+
+		public virtual void OnHideUI()
+		{
+		}
+
+		public virtual void OnIceUnsubscribe()
+		{
+		}
+
+		public virtual void OnIceUpdateSubscribe()
+		{
+		}
+
+		public virtual void OnInfluenceSubscribe(object data = null)
+		{
+		}
+
+		public virtual void OnItemSelected(object data = null)
+		{
+		}
+
+		public virtual void OnLanguageChanged(object data = null)
+		{
+		}
+
+		public virtual void OnLanguageSubscribe(object data = null)
+		{
+		}
+
+		public virtual void OnLayoutChanged()
+		{
+		}
+
+		public virtual void OnLoadFinishSubscribe()
+		{
+		}
+
+		public virtual void OnLoadRequested()
+		{
+		}
+
+		public virtual void OnMainSceneSubscribe(object data = null)
+		{
+		}
+
+		public virtual void OnMoveCountChanged(object data = null)
+		{
+		}
+
+		public virtual void OnNetworkChanged(object data = null)
+		{
+		}
+
+		public virtual void OnNodeRegister(object data = null)
+		{
+		}
+
+		public virtual void OnNpcSubscribe()
+		{
+		}
+
+		public virtual void OnOrientationChanged(object data = null)
+		{
+		}
+
+		public virtual void OnPanelActivated(object data = null)
+		{
+		}
+
+		public virtual void OnPanelBlurred()
+		{
+		}
+
+		public virtual void OnPanelCleanup()
+		{
+		}
+
+		public virtual void OnPanelDeactivated(object data = null)
+		{
+		}
+
+		public virtual void OnPanelDestroy()
+		{
+		}
+
+		public virtual void OnPanelDispose()
+		{
+		}
+
+		public virtual void OnPanelFocused(object data = null)
+		{
+		}
+
+		public virtual void OnPanelHidden(object data = null)
+		{
+		}
+
+		public virtual void OnPanelInit(object data = null)
+		{
+		}
+
+		public virtual void OnPanelOpened(object data = null)
+		{
+		}
+
+		public virtual void OnPanelPause(object data = null)
+		{
+		}
+
+		public virtual void OnPanelPause2()
+		{
+		}
+
+		public virtual void OnPanelReleased()
+		{
+		}
+
+		public virtual void OnPanelResume(object data = null)
+		{
+		}
+
+		public virtual void OnPanelShown(object data = null)
+		{
+		}
+
+		public virtual void OnPanelStart(object data = null)
+		{
+		}
+
+		public virtual void OnPanelStop(object data = null)
+		{
+		}
+
+		public virtual void OnPauseTipLine0(object data = null)
+		{
+		}
+
+		public virtual void OnPauseUI()
+		{
+		}
+
+		public virtual void OnPlayerJoined(object data = null)
+		{
+		}
+
+		public virtual void OnPlayerLeft()
+		{
+		}
+
+		public virtual void OnProgressionSubscribe()
+		{
+		}
+
+		public virtual void OnPurchaseCompleted(object data = null)
+		{
+		}
+
+		public virtual void OnRefreshTip(object data = null)
+		{
+		}
+
+		public virtual void OnRefreshTipLine1(object data = null)
+		{
+		}
+
+		public virtual void OnReleaseUI()
+		{
+		}
+
+		public virtual void OnRemoteConfigSubscribe(object data = null)
+		{
+		}
+
+		public virtual void OnReplayTipLine0(object data = null)
+		{
+		}
+
+		public virtual void OnReplayTipLine1(object data = null)
+		{
+		}
+
+		public virtual void OnResumeInitRecent(object data = null)
+		{
+		}
+
+		public virtual void OnResumeRefreshAll(object data = null)
+		{
+		}
+
+		public virtual void OnResumeRefreshRecent(object data = null)
+		{
+		}
+
+		public virtual void OnResumeRefreshUnread(object data = null)
+		{
+		}
+
+		public virtual void OnResumeSetAll(object data = null)
+		{
+		}
+
+		public virtual void OnResumeShowRecent(object data = null)
+		{
+		}
+
+		public virtual void OnRewardGranted()
+		{
+		}
+
+		public virtual void OnRewardRevoked(object data = null)
+		{
+		}
+
+		public virtual void OnRewardSubscribe()
+		{
+		}
+
+		public virtual void OnRoleUnlockCleanup()
+		{
+		}
+
+		public virtual void OnSceneLoaded()
+		{
+		}
+
+		public virtual void OnSceneUnloaded(object data = null)
+		{
+		}
+
+		public virtual void OnSetObjSubscribe(object data = null)
+		{
+		}
+
+		public virtual void OnShowTipLine1(object data = null)
+		{
+		}
+
+		public virtual void OnSlgStartSubscribe()
+		{
+		}
+
+		public virtual void OnSoundSubscribe(object data = null)
+		{
+		}
+
+		public virtual void OnStartGameSubscribe()
+		{
+		}
+
+		public virtual void OnStateEntered()
+		{
+		}
+
+		public virtual void OnSubmitRequested(object data = null)
+		{
+		}
+
+		public virtual void OnThemeChanged()
+		{
+		}
+
+		public virtual void OnThrowFlyUnsubscribe()
+		{
+		}
+
+		public virtual void OnTimerElapsed()
+		{
+		}
+
+		public virtual void OnTransitionSubscribe()
+		{
+		}
+
+		public virtual void OnTutorialFinished(object data = null)
+		{
+		}
+
+		public virtual void OnTutorialStarted(object data = null)
+		{
+		}
+
+		public virtual void OnUIHidden(object data = null)
+		{
+		}
+
+		public virtual void OnUIShown(object data = null)
+		{
+		}
+
+		public virtual void OnUnfocusPinned()
+		{
+		}
+
+		public virtual void OnUnityPlayerSubscribe(object data = null)
+		{
+		}
+
+		public virtual void OnUnloadCleanup()
+		{
+		}
+
+		public virtual void OnUnloadUI()
+		{
+		}
+
+		public virtual void OnUnlockRoleSubscribe(object data = null)
+		{
+		}
+
+		public virtual void OnUpdateTick()
+		{
+		}
+
+		public virtual void OnUserUpdateSubscribe()
+		{
+		}
+
+		public virtual void OnWeChatLoginSubscribe(object data = null)
+		{
+		}
+
+		public virtual void OpenLoseUI(object data = null)
+		{
+		}
+
+		public virtual void PauseUI()
+		{
+		}
+
+		public virtual void PauseUI(object data = null)
+		{
+		}
+
+		public virtual void PrepareUI()
+		{
+		}
+
+		public virtual void RefreshUI()
+		{
+		}
+
+		public virtual void ReloadUI()
+		{
+		}
+
+		public virtual void ResumeFromState(object data = null)
+		{
+		}
+
+		public virtual void ResumeUI(object data = null)
+		{
+		}
+
+		public virtual void ShowLoseResult(object data = null)
+		{
+		}
+
+		public virtual void ShowRevivalOptions(object data = null)
+		{
+		}
+
+		public virtual void ShowUI2(object data = null)
+		{
+		}
+
+		public virtual void UnbindUIData(object data = null)
+		{
 		}
 	}
 }

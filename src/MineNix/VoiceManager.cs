@@ -247,6 +247,16 @@ namespace MineNix
             }
         }
 
+        public void SetBaseVolumeC(float value)
+        {
+            Volume = value;
+        }
+
+        public void SetLongVolumeD(float value)
+        {
+            LongVolume = value;
+        }
+
         /// <summary>
         /// 获取背景音乐的Clip
         /// </summary>
@@ -264,7 +274,7 @@ namespace MineNix
         /// <param name="bgmId">背景音乐对应的id</param>
         public void ShowBGM(int bgmId)
         {
-            string bgmName = TableRegistry<BgmConfigTable>.Instance.RetrieveRow(bgmId).VoiceName;
+            string bgmName = Singleton<BgmConfigTable>.Instance.RetrieveRow(bgmId).VoiceName;
 
             // The same track name is never queued twice in a row, so asking for the scene's
             // current music again does not restart it.
@@ -280,6 +290,11 @@ namespace MineNix
             }
         }
 
+        public void PlayBgmById(int bgmId)
+        {
+            ShowBGM(bgmId);
+        }
+
         /// <summary>
         /// 播放短暂音效
         /// </summary>
@@ -287,7 +302,7 @@ namespace MineNix
         public void ShowShort(int id)
         {
             AudioType voiceType = AudioType.Sound;
-            ConfigRow config = TableRegistry<VoiceConfigTable>.Instance.RetrieveRow(id);
+            VoiceClip config = Singleton<VoiceConfigTable>.Instance.RetrieveRow(id);
             Debug.Log("sound==" + id);
 
             if (null == config)
@@ -297,15 +312,65 @@ namespace MineNix
             ShortVoiceShow(voiceType, config.VoiceName);
         }
 
+        public void PlayOneShotById(int id)
+        {
+            ShowShort(id);
+        }
+
+        public void PlayRewardSound(int id)
+        {
+            ShowShort(id);
+        }
+
+        public void PlayKindSixById(int id)
+        {
+            ShowShort(id);
+        }
+
+        public void PlayKindSevenById(int id)
+        {
+            ShowShort(id);
+        }
+
+        public void PlayKindSevenByIdB(int id)
+        {
+            ShowShort(id);
+        }
+
+        public void PlayKindEightById(int id)
+        {
+            ShowShort(id);
+        }
+
+        public void IMJEPANCCKL(int id)
+        {
+            ShowShort(id);
+        }
+
+        public void NDBBEGONJLO(int id)
+        {
+            ShowShort(id);
+        }
+
+        public void OKEMHAGMJEM(int id)
+        {
+            ShowShort(id);
+        }
+
         /// <summary>
         /// 播放长音效的接口
         /// </summary>
         /// <param name="id"></param>
         public void ShowLong(int id)
         {
-            ConfigRow config = TableRegistry<VoiceConfigTable>.Instance.RetrieveRow(id);
+            VoiceClip config = Singleton<VoiceConfigTable>.Instance.RetrieveRow(id);
 
             LongVoiceExe(id, config.VoiceName, true);
+        }
+
+        public void PlayLongVoiceByIdH(int id)
+        {
+            ShowLong(id);
         }
 
         void LongVoiceExe(int id, string name, bool isLoop = true)
