@@ -102,8 +102,8 @@ namespace MineNix
             {
                 if (serverRoutes[what].Count > 0 && action != null)
                 {
-                    // Entries whose target is null are skipped and never removed by this call.
-                    serverRoutes[what].RemoveAll(kIt => kIt.GetTarget18() != null && kIt.GetTarget18().Equals(action));
+                    // Matches by delegate equality like Remove; server routes hold delegates only.
+                    serverRoutes[what].RemoveAll(kIt => kIt.GetCallback21() == action);
                 }
             }
         }
