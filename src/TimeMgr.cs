@@ -38,8 +38,8 @@ public class TimeMgr : ManagerBase<TimeMgr>
 
     public void SetTimeScale(float speed)
     {
-        // The scale is applied only when the music state is set. The chosen value is kept in
-        // timeScaleSetValue.
+        // The scale is applied only when the battle's run state is set. The chosen value is kept
+        // in timeScaleSetValue.
         if (ManagerLocator.DataStore.GetModule<BattleUnit>().State != RunState.NULL)
         {
             timeScaleSetValue = speed;
