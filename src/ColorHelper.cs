@@ -12,11 +12,6 @@ public class ColorHelper {
         ColorUtility.TryParseHtmlString("#" + value, out a);
         return a;
     }
-    public static Color ParseBgmAltColor(string value) => ParseHashColor(value);
-    public static Color ParseLevelTableDoneColor(string value) => ParseHashColor(value);
-    public static Color ParseTableErrorAltColor(string value) => ParseHashColor(value);
-    public static Color ParseTempObjUnderObjColor(string value) => ParseHashColor(value);
-    public static Color ParseUnlockAltColor(string value) => ParseHashColor(value);
     public static Color NormalizeRgbaColor(int r,int g,int b,int alpha = 255) {
         // Example: 128 becomes about 0.502.
         return new Color(r / 255f, g / 255f, b / 255f, alpha / 255f);

@@ -27,46 +27,46 @@ namespace MineNix
 
         public void ProcessLoadTableStageA()
         {
-            lt.Init();
+            lt.StartCsvLoad6();
         }
         public void ProcessLoadTableStageB()
         {
-            lt.Init();
+            lt.StartDownload7();
         }
         public void ProcessLoadTableStageC()
         {
-            lt.Init();
+            lt.StartCsvLoad8();
         }
         public void ProcessLoadTableStageD()
         {
-            lt.Init();
+            lt.StartLoad3();
         }
         public void ProcessLoadTableStageE()
         {
-            lt.Init();
+            lt.StartDownload3();
         }
         public void ProcessLoadTableStageF()
         {
-            lt.Init();
+            lt.StartCsvLoad10();
         }
         /// <summary>
-        /// Calls the same loader step as stage F; like every stage it starts the table load.
+        /// Calls the same loader step as stage F, so running F then G runs that step twice.
         /// </summary>
         public void ProcessLoadTableStageG()
         {
-            lt.Init();
+            lt.StartCsvLoad10();
         }
         public void ProcessLoadTableStageH()
         {
-            lt.Init();
+            lt.StartDownload5();
         }
         public void ProcessLoadTableStageI()
         {
-            lt.Init();
+            lt.StartDownload2();
         }
         public void ProcessLoadTableStageJ()
         {
-            lt.Init();
+            lt.StartCsvLoad1();
         }
 
         /// <summary>
