@@ -58,10 +58,8 @@ public class ChanceRoller
     /// </summary>
     public static int CalculateOccurrenceNum(List<IdValuePair> weights) => PickWeightedId(weights);
     public static int GPEEGNGAKFP(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int GetOneRandomByWeight(List<IdValuePair> weights) => PickWeightedId(weights);
     public static bool MHEPOKNEIKK(float chance) => RollChance(chance);
     public static int PickByWeight(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int PickRandomId(List<IdValuePair> weights) => PickWeightedId(weights);
     public static int RandomGet(List<IdValuePair> weights) => PickWeightedId(weights);
     public static int Roll(List<IdValuePair> weights) => PickWeightedId(weights);
     public static int RollAny(List<IdValuePair> weights) => PickWeightedId(weights);
@@ -83,7 +81,6 @@ public class ChanceRoller
     public static int RollTry(List<IdValuePair> weights) => PickWeightedId(weights);
     public static int RollValue(List<IdValuePair> weights) => PickWeightedId(weights);
     public static int RollWeighted(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollWeightedId(List<IdValuePair> weights) => PickWeightedId(weights);
 
     public ChanceRoller()
     {

@@ -38,12 +38,6 @@ public class DelayDespawn : MonoBehaviour
 	/// <summary>
 	/// Other names callers use for DelayTime.
 	/// </summary>
-	public void BeginTimer(Transform _transform, float _time) => DelayTime(_transform, _time);
-	public void RearmTimer(Transform _transform, float _time) => DelayTime(_transform, _time);
-	public void ReplaceTimer(Transform _transform, float _time) => DelayTime(_transform, _time);
-	public void ResetTimer(Transform _transform, float _time) => DelayTime(_transform, _time);
-	public void RestartTimer(Transform _transform, float _time) => DelayTime(_transform, _time);
-	public void ScheduleTimer(Transform _transform, float _time) => DelayTime(_transform, _time);
 	public void StartTimer(Transform _transform, float _time) => DelayTime(_transform, _time);
 	
 	private void DespawnTarget()

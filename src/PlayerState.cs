@@ -1,5 +1,5 @@
 /// <summary>
-/// NULL is last so the real states keep values 0 through 7.
+/// NULL is last so the real states keep values 0 through 5.
 /// </summary>
 public enum PlayerState
 {
@@ -9,7 +9,5 @@ public enum PlayerState
 	dead,
 	topAfter,
 	goToNpc,
-	LAND,
-	endOfJump,
 	NULL
 }

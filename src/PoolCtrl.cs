@@ -36,24 +36,6 @@ public class PoolCtrl : MineNix.ManagerBase<PoolCtrl>
         return scenePool.Spawn(prefabs[key]);
     }
 
-    /// <summary>
-    /// Other names callers use for ShowObj.
-    /// </summary>
-    public Transform SpawnAtKey(string path) => ShowObj(path);
-    public Transform SpawnHKey(string path) => ShowObj(path);
-    public Transform SpawnKeyMinus12(string path) => ShowObj(path);
-    public Transform SpawnKeyMinus33(string path) => ShowObj(path);
-    public Transform SpawnKeyMinus35(string path) => ShowObj(path);
-    public Transform SpawnKeyMinus37(string path) => ShowObj(path);
-    public Transform SpawnKeyMinus62(string path) => ShowObj(path);
-    public Transform SpawnKeyMinus82(string path) => ShowObj(path);
-    public Transform SpawnKeyMinus99(string path) => ShowObj(path);
-    public Transform SpawnNKey(string path) => ShowObj(path);
-    public Transform SpawnPercentKey(string path) => ShowObj(path);
-    public Transform SpawnPlusKey(string path) => ShowObj(path);
-    public Transform SpawnQuotedKey(string path) => ShowObj(path);
-    public Transform SpawnTKey(string path) => ShowObj(path);
-
     public void DesObj(Transform obj)
     {
         if (scenePool != null)
@@ -74,16 +56,7 @@ public class PoolCtrl : MineNix.ManagerBase<PoolCtrl>
     /// <summary>
     /// Other names callers use for DesObj.
     /// </summary>
-    public void DespawnExtraType(Transform obj) => DesObj(obj);
-    public void DespawnFatigueSkill(Transform obj) => DesObj(obj);
-    public void DespawnGotCoinEffect(Transform obj) => DesObj(obj);
-    public void DespawnInterim(Transform obj) => DesObj(obj);
-    public void DespawnLimitSpeed(Transform obj) => DesObj(obj);
-    public void DespawnNoType(Transform obj) => DesObj(obj);
     public void DespawnPauseClick(Transform obj) => DesObj(obj);
-    public void DespawnStartGamePanel(Transform obj) => DesObj(obj);
-    public void DespawnWithErrorLog(Transform obj) => DesObj(obj);
-    public void DespawnWrongTableEntry(Transform obj) => DesObj(obj);
 
     public void CloseAll()
     {

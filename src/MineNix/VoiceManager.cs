@@ -290,11 +290,6 @@ namespace MineNix
             }
         }
 
-        public void PlayBgmById(int bgmId)
-        {
-            ShowBGM(bgmId);
-        }
-
         /// <summary>
         /// 播放短暂音效
         /// </summary>
@@ -310,36 +305,6 @@ namespace MineNix
                 return;
             }
             ShortVoiceShow(voiceType, config.VoiceName);
-        }
-
-        public void PlayOneShotById(int id)
-        {
-            ShowShort(id);
-        }
-
-        public void PlayRewardSound(int id)
-        {
-            ShowShort(id);
-        }
-
-        public void PlayKindSixById(int id)
-        {
-            ShowShort(id);
-        }
-
-        public void PlayKindSevenById(int id)
-        {
-            ShowShort(id);
-        }
-
-        public void PlayKindSevenByIdB(int id)
-        {
-            ShowShort(id);
-        }
-
-        public void PlayKindEightById(int id)
-        {
-            ShowShort(id);
         }
 
         public void IMJEPANCCKL(int id)
@@ -366,11 +331,6 @@ namespace MineNix
             VoiceClip config = TableRegistry<VoiceConfigTable>.Instance.RetrieveRow(id);
 
             LongVoiceExe(id, config.VoiceName, true);
-        }
-
-        public void PlayLongVoiceByIdH(int id)
-        {
-            ShowLong(id);
         }
 
         void LongVoiceExe(int id, string name, bool isLoop = true)
