@@ -13,7 +13,7 @@ public class AbilityTable : Singleton<AbilityTable>
         ConfigTable5 dataHelper = new ConfigTable5();
         dataHelper.LoadCsvRowTable(path);
 
-        int count = dataHelper.GetRowCount();
+        int count = dataHelper.RowCount();
         for (int i = 0; i < count; i++)
         {
 

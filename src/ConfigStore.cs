@@ -11,7 +11,7 @@ public class ConfigStore : Singleton<ConfigStore>
         // A fresh table is parsed on each call, so no row data survives between loads. Only
         // Entries keeps the results.
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSlgMainTable(tableText);
+        table.LoadCsvRowTable(tableText);
         // The loop starts at row 0, so every parsed row, including the first, is read as data.
         for (int row = 0; row < table.RowTotal(); row++)
         {
@@ -113,7 +113,7 @@ public class ConfigStore : Singleton<ConfigStore>
     {
         base.OnTick(tableText);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadCameraTable(tableText);
+        table.LoadCsvRowTable(tableText);
         // The loop starts at row 0, so every row counts as data.
         for (int row = 0; row < table.RowLength(); row++)
         {
@@ -227,7 +227,7 @@ public class ConfigStore : Singleton<ConfigStore>
     {
         base.OnReset(tableText);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadMainSceneTable(tableText);
+        table.LoadCsvRowTable(tableText);
         // The loop starts at row 1, so the first parsed row is never turned into an entry. With a
         // RowCount of 5, rows 1 to 4 become four entries.
         for (int row = 1; row < table.RowCount(); row++)
@@ -397,7 +397,7 @@ public class ConfigStore : Singleton<ConfigStore>
     {
         base.OnSave(tableText);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadCameraTable(tableText);
+        table.LoadCsvRowTable(tableText);
         // The loop starts at row 1, so the first row is skipped. Compare LoadInfoTable, which uses
         // the same RowTotal bound but starts at 0.
         for (int row = 1; row < table.RowTotal(); row++)
@@ -449,7 +449,7 @@ public class ConfigStore : Singleton<ConfigStore>
     {
         base.OnConnect(tableText);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadAdTable(tableText);
+        table.LoadCsvRowTable(tableText);
         // The loop starts at row 1, so the first parsed row never becomes an entry.
         for (int row = 1; row < table.RowSize(); row++)
         {
@@ -542,7 +542,7 @@ public class ConfigStore : Singleton<ConfigStore>
     {
         base.OnExit(tableText);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadAdTable(tableText);
+        table.LoadCsvRowTable(tableText);
         // The loop starts at row 1. Only rows 1 up to RowMax minus 1 are stored.
         for (int row = 1; row < table.RowMax(); row++)
         {
@@ -558,7 +558,7 @@ public class ConfigStore : Singleton<ConfigStore>
     {
         base.OnSave(tableText);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadMainSceneTable(tableText);
+        table.LoadCsvRowTable(tableText);
         // The loop starts at row 0, so every row is treated as data.
         for (int row = 0; row < table.RowNumber(); row++)
         {
@@ -583,7 +583,7 @@ public class ConfigStore : Singleton<ConfigStore>
     {
         base.OnStart(tableText);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadCameraTable(tableText);
+        table.LoadCsvRowTable(tableText);
         // The loop starts at row 0 here, while LoadPhotoTable starts at 1 with the same RowTotal
         // bound.
         for (int row = 0; row < table.RowTotal(); row++)
@@ -685,7 +685,7 @@ public class ConfigStore : Singleton<ConfigStore>
     {
         base.OnDisconnect(tableText);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadPauseTable(tableText);
+        table.LoadCsvRowTable(tableText);
         // The loop starts at row 1, so the first row of the parsed table is skipped.
         for (int row = 1; row < table.RowNumber(); row++)
         {
@@ -772,7 +772,7 @@ public class ConfigStore : Singleton<ConfigStore>
     {
         base.OnExit(tableText);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadPauseTable(tableText);
+        table.LoadCsvRowTable(tableText);
         // The loop starts at row 0, so all rows are stored.
         for (int row = 0; row < table.RowLength(); row++)
         {
@@ -843,7 +843,7 @@ public class ConfigStore : Singleton<ConfigStore>
     {
         base.OnSave(tableText);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadPauseTable(tableText);
+        table.LoadCsvRowTable(tableText);
         // The loop starts at row 1, so the first row is skipped. An empty table, with a RowMax of
         // 0, runs no iterations.
         for (int row = 1; row < table.RowMax(); row++)
@@ -1020,7 +1020,7 @@ public class ConfigStore : Singleton<ConfigStore>
     {
         base.OnSave(tableText);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSkillTable(tableText);
+        table.LoadCsvRowTable(tableText);
         // The loop starts at row 0, so all rows are stored.
         for (int row = 0; row < table.RowMax(); row++)
         {
@@ -1036,7 +1036,7 @@ public class ConfigStore : Singleton<ConfigStore>
     {
         base.OnActivate(tableText);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadAdTable(tableText);
+        table.LoadCsvRowTable(tableText);
         // The loop starts at row 0. Ids already present from other tables are rejected with an
         // error.
         for (int row = 0; row < table.RowQuantity(); row++)

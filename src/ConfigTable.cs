@@ -36,7 +36,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnTick(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadAdTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		// Starts at row 0, so the first row returned by the table object is read as data.
 		for (int i = 0; i < table.RowSize(); i++)
 		{
@@ -57,7 +57,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnStart(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadAdTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		// Starts at row 1, so row 0 is never turned into a record; loaders that start at 0 include
 		// it.
 		for (int i = 1; i < table.RowAmount(); i++)
@@ -159,7 +159,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnTick(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadCameraTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		for (int i = 0; i < table.RowLength(); i++)
 		{
 			int nodeId = table.GetCell<int>(i, "motionCoin");
@@ -225,7 +225,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnError(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadAdTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		for (int i = 0; i < table.RowTotal(); i++)
 		{
 			int nodeId = table.GetCell<int>(i, "\"}");
@@ -267,7 +267,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnStart(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadSkillTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		// Starts at 1 like OnDisconnect, so the first row of this table is not loaded.
 		for (int i = 1; i < table.RowLength(); i++)
 		{
@@ -282,7 +282,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnError(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadSlgMainTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		for (int i = 1; i < table.RowQuantity(); i++)
 		{
 			int nodeId = table.GetCell<int>(i, "UILayer/RevivalPanel");
@@ -376,7 +376,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnDisconnect(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadCameraTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		for (int i = 0; i < table.RowLength(); i++)
 		{
 			int nodeId = table.GetCell<int>(i, "物品读表完成");
@@ -390,7 +390,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnError(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadAdTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		// Skips row 0, unlike LoadQuoteRows, which uses the same RowTotal bound but starts at 0.
 		for (int i = 1; i < table.RowTotal(); i++)
 		{
@@ -451,7 +451,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnStop(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadCameraTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		for (int i = 0; i < table.RowCount(); i++)
 		{
 			int nodeId = table.GetCell<int>(i, "isStart");
@@ -544,7 +544,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnSave(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadMainSceneTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		for (int i = 0; i < table.RowCount(); i++)
 		{
 			int nodeId = table.GetCell<int>(i, "papaqqqqqqqqqqqqqq");
@@ -622,7 +622,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnConnect(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadAdTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		for (int i = 0; i < table.RowMax(); i++)
 		{
 			int nodeId = table.GetCell<int>(i, "\nCPAPI:{\"cmd\":\"Search\", \"text\":\"");
@@ -742,7 +742,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnStop(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadSlgMainTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		for (int i = 0; i < table.RowAmount(); i++)
 		{
 			int nodeId = table.GetCell<int>(i, "playerEnergy");
@@ -756,7 +756,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnDisconnect(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadSlgMainTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		for (int i = 0; i < table.RowNumber(); i++)
 		{
 			int nodeId = table.GetCell<int>(i, "Validation fail - progression event: Invalid progression status.");
@@ -812,7 +812,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnPause(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadMainSceneTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		for (int i = 1; i < table.RowLength(); i++)
 		{
 			int nodeId = table.GetCell<int>(i, "hurtThrowNum");
@@ -916,7 +916,7 @@ public class ConfigTable : Singleton<ConfigTable>
 		ConfigTable5 table = new ConfigTable5();
 		// Row count here comes from RowQuantity on the table object; loop bounds differ between
 		// loaders, so check which count method matches the load call when changing one.
-		table.LoadPauseTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		// Row 0 is skipped in this loader as well.
 		for (int i = 1; i < table.RowQuantity(); i++)
 		{
@@ -931,7 +931,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnConnect(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadMainSceneTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		for (int i = 0; i < table.RowTotal(); i++)
 		{
 			int nodeId = table.GetCell<int>(i, "^(wwan|wifi|lan|offline)$");
@@ -983,7 +983,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnPause(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadCameraTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		for (int i = 0; i < table.RowLength(); i++)
 		{
 			int nodeId = table.GetCell<int>(i, "setEnabledErrorReporting");
@@ -997,7 +997,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnPause(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadSlgMainTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		for (int i = 0; i < table.RowLength(); i++)
 		{
 			// Cell keys are passed as given to GetCell; a key the table does not hold behaves
@@ -1016,7 +1016,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnActivate(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadPauseTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		for (int i = 1; i < table.RowLength(); i++)
 		{
 			int nodeId = table.GetCell<int>(i, "configureAvailableCustomDimensions03");

@@ -25,7 +25,7 @@ public class ConfigTable10 : Singleton<ConfigTable10>
             base.OnInit(tablePath);
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(tablePath);
-        for (int i = 0; i < table.GetRowCount(); i++)
+        for (int i = 0; i < table.RowCount(); i++)
         {
             int clothId = table.GetCell<int>(i, "clothId");
             int startSkill = table.GetCell<int>(i, "startSkill");

@@ -51,7 +51,7 @@ public class ConfigTable11 : Singleton<ConfigTable11>
 	public override void OnRefresh(string path)
 	{
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadCameraTable(path);
+		table.LoadCsvRowTable(path);
 		int num = 1;
 		// Row 0 is skipped, so a table with only one row adds nothing.
 		while (num < table.RowQuantity())
@@ -75,7 +75,7 @@ public class ConfigTable11 : Singleton<ConfigTable11>
 	public override void OnStop(string path)
 	{
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadAdTable(path);
+		table.LoadCsvRowTable(path);
 		for (int i = 1; i < table.RowQuantity(); i++)
 		{
 			int id = table.GetCell<int>(i, "whitespace");

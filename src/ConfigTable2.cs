@@ -34,7 +34,7 @@ public class ConfigTable2 : Singleton<ConfigTable2> {
     public override void OnInit(string tableText) {
         ConfigTable5 table=new ConfigTable5();
         table.LoadCsvTable(tableText);
-        for (int i = 0; i < table.GetRowCount(); i++) {
+        for (int i = 0; i < table.RowCount(); i++) {
             // Each column is read by header name; a renamed header breaks every row.
             uint sceneId = table.GetCell<uint>(i, "SceneID");
             string desc = table.GetCell<string>(i, "Desc");

@@ -25,7 +25,7 @@ public class ConfigTable3 : Singleton<ConfigTable3> {
 		base.OnInit(tableText);
 		ConfigTable5 table = new ConfigTable5();
 		table.LoadCsvRowTable(tableText);
-		for (int i = 0; i < table.GetRowCount(); i++) {
+		for (int i = 0; i < table.RowCount(); i++) {
 			int clothStoreId = table.GetCell<int>(i, "clothStoreId");
 			int threeFitId = table.GetCell<int>(i, "threeFitId");
 			int fourFitId = table.GetCell<int>(i, "fourFitId");

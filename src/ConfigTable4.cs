@@ -25,7 +25,7 @@ public class ConfigTable4 : Singleton<ConfigTable4> {
 	{
 		base.OnResume(data);
 		ConfigTable5 table=new ConfigTable5();
-		table.LoadMainSceneTable(data);
+		table.LoadCsvRowTable(data);
 		for(int i=1;i<table.RowTotal();i++)
 		{
 			int id=table.GetCell<int>(i,"GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW");
@@ -54,7 +54,7 @@ public class ConfigTable4 : Singleton<ConfigTable4> {
 	{
 		base.OnResume(data);
 		ConfigTable5 table=new ConfigTable5();
-		table.LoadSkillTable(data);
+		table.LoadCsvRowTable(data);
 		// RowNumber bounds this loop, and other loaders use RowTotal, RowMax, RowLength, RowCount
 		// or RowQuantity. Keep each loader paired with the count method it already uses.
 		for(int i=0;i<table.RowNumber();i++)
@@ -298,7 +298,7 @@ public class ConfigTable4 : Singleton<ConfigTable4> {
 	{
 		base.OnDisconnect(data);
 		ConfigTable5 table=new ConfigTable5();
-		table.LoadSlgMainTable(data);
+		table.LoadCsvRowTable(data);
 		for(int i=1;i<table.RowNumber();i++)
 		{
 			int id=table.GetCell<int>(i,"triggerType");
@@ -359,7 +359,7 @@ public class ConfigTable4 : Singleton<ConfigTable4> {
 	{
 		base.OnError(data);
 		ConfigTable5 table=new ConfigTable5();
-		table.LoadSlgMainTable(data);
+		table.LoadCsvRowTable(data);
 		for(int i=1;i<table.RowLength();i++)
 		{
 			int id=table.GetCell<int>(i,"开始状态，服装ID=");
@@ -420,7 +420,7 @@ public class ConfigTable4 : Singleton<ConfigTable4> {
 	{
 		base.OnUpdate(data);
 		ConfigTable5 table=new ConfigTable5();
-		table.LoadPauseTable(data);
+		table.LoadCsvRowTable(data);
 		for(int i=1;i<table.RowNumber();i++)
 		{
 			int id=table.GetCell<int>(i,"无此场景ID：");
@@ -503,7 +503,7 @@ public class ConfigTable4 : Singleton<ConfigTable4> {
 	{
 		base.OnSave(data);
 		ConfigTable5 table=new ConfigTable5();
-		table.LoadCameraTable(data);
+		table.LoadCsvRowTable(data);
 		for(int i=0;i<table.RowMax();i++)
 		{
 			int id=table.GetCell<int>(i,"新手读表完成");
@@ -522,7 +522,7 @@ public class ConfigTable4 : Singleton<ConfigTable4> {
 	{
 		base.OnDispose(data);
 		ConfigTable5 table=new ConfigTable5();
-		table.LoadSlgMainTable(data);
+		table.LoadCsvRowTable(data);
 		for(int i=0;i<table.RowMax();i++)
 		{
 			int id=table.GetCell<int>(i,"stageRoleId");
@@ -568,7 +568,7 @@ public class ConfigTable4 : Singleton<ConfigTable4> {
 	{
 		base.OnExit(data);
 		ConfigTable5 table=new ConfigTable5();
-		table.LoadSkillTable(data);
+		table.LoadCsvRowTable(data);
 		for(int i=1;i<table.RowMax();i++)
 		{
 			int id=table.GetCell<int>(i,"?");
@@ -629,7 +629,7 @@ public class ConfigTable4 : Singleton<ConfigTable4> {
 	{
 		base.OnInit(data);
 		ConfigTable5 table=new ConfigTable5();
-		table.LoadSlgMainTable(data);
+		table.LoadCsvRowTable(data);
 		for(int i=1;i<table.RowQuantity();i++)
 		{
 			int id=table.GetCell<int>(i,"getABTestingId");
@@ -685,7 +685,7 @@ public class ConfigTable4 : Singleton<ConfigTable4> {
 	{
 		base.OnEnter(data);
 		ConfigTable5 table=new ConfigTable5();
-		table.LoadCameraTable(data);
+		table.LoadCsvRowTable(data);
 		for(int i=0;i<table.RowCount();i++)
 		{
 			int id=table.GetCell<int>(i,"id");
@@ -719,7 +719,7 @@ public class ConfigTable4 : Singleton<ConfigTable4> {
 	{
 		base.OnUpdate(data);
 		ConfigTable5 table=new ConfigTable5();
-		table.LoadMainSceneTable(data);
+		table.LoadCsvRowTable(data);
 		for(int i=1;i<table.RowMax();i++)
 		{
 			int id=table.GetCell<int>(i,"Validation fail - business event - itemId: Cannot contain other characters than A-z, 0-9, -_., ()!?. String: ");
@@ -750,7 +750,7 @@ public class ConfigTable4 : Singleton<ConfigTable4> {
 	{
 		base.OnStart(data);
 		ConfigTable5 table=new ConfigTable5();
-		table.LoadCameraTable(data);
+		table.LoadCsvRowTable(data);
 		for(int i=1;i<table.RowCount();i++)
 		{
 			int id=table.GetCell<int>(i,"icePhysicalNum");
@@ -890,7 +890,7 @@ public class ConfigTable4 : Singleton<ConfigTable4> {
 	{
 		base.OnDispose(data);
 		ConfigTable5 table=new ConfigTable5();
-		table.LoadSkillTable(data);
+		table.LoadCsvRowTable(data);
 		for(int i=0;i<table.RowNumber();i++)
 		{
 			int id=table.GetCell<int>(i,"Init cache {0} : {1}");

@@ -103,7 +103,7 @@ public class ConfigTable5
         string lName = this.rowList[row].GetCellValue<string>(this.headerIndexDict[lPara]);
         if(mCount > row && VerifyHeader(this.headerIndexDict, lPara))
         {
-            return ColorHelper.ParseLevelTableDoneColor(lName);
+            return ColorHelper.ParseHashColor(lName);
         }
         Debug.LogError("data"+ row +"系统级能力表"+key);
         return Color.blue;      
@@ -127,7 +127,7 @@ public class ConfigTable5
         string lName = this.rowList[row].GetCellValue<string>(this.headerIndexDict[lPara]);
         if(mCount > row && CheckHeader(this.headerIndexDict, lPara))
         {
-            return ColorHelper.ParseUnlockAltColor(lName);
+            return ColorHelper.ParseHashColor(lName);
         }
         Debug.LogError("随机添加任务"+row+"OnCLickWeChatLogin"+key);
         return Color.blue;      
@@ -155,7 +155,7 @@ public class ConfigTable5
         string lName = this.rowList[row].GetCellValue<string>(this.headerIndexDict[lPara]);
         if(mCount > row && HasHeader(this.headerIndexDict, lPara))
         {
-            return ColorHelper.ParseBgmAltColor(lName);
+            return ColorHelper.ParseHashColor(lName);
         }
         Debug.LogError("isLeft"+row+""+key);
         return Color.blue;      
@@ -337,7 +337,7 @@ public class ConfigTable5
         string lName = rowList[row].GetCellValue<string>(headerIndexDict[lPara]);
         if(mCount > row && ContainsHeader(headerIndexDict, lPara))
         {
-            return ColorHelper.ParseUnlockAltColor(lName);
+            return ColorHelper.ParseHashColor(lName);
         }
         Debug.LogError("等待死亡"+row+"Validation fail - resource event - amount: Float amount cannot be 0 or negative. Value: "+key);
         return Color.blue;      
@@ -489,7 +489,7 @@ public class ConfigTable5
         string lName = rowList[row].GetCellValue<string>(headerIndexDict[lPara]);
         if(mCount > row && VerifyHeader(headerIndexDict, lPara))
         {
-            return ColorHelper.ParseTempObjUnderObjColor(lName);
+            return ColorHelper.ParseHashColor(lName);
         }
         Debug.LogError("每日签到读表完成"+row+"isMove"+key);
         return Color.blue;      
@@ -505,7 +505,7 @@ public class ConfigTable5
         string lName = rowList[row].GetCellValue<string>(headerIndexDict[lPara]);
         if(mCount > row && HasHeader(headerIndexDict, lPara))
         {
-            return ColorHelper.ParseTableErrorAltColor(lName);
+            return ColorHelper.ParseHashColor(lName);
         }
         Debug.LogError("GA:AverageFPS"+row+"Validation fail - ad event - adAction: Ad action was unsupported value."+key);
         return Color.blue;      

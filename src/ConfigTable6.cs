@@ -46,7 +46,7 @@ public class ConfigTable6 : Singleton<ConfigTable6>
 		// The base handler runs before any rows are parsed.
 		base.OnRefresh(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadAdTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		for (int i = 0; i < table.RowCount(); i++)
 		{
 			int id = table.GetCell<int>(i, "%");
@@ -65,7 +65,7 @@ public class ConfigTable6 : Singleton<ConfigTable6>
 	{
 		base.OnDeactivate(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadSkillTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		for (int i = 0; i < table.RowCount(); i += 0)
 		{
 			int id = table.GetCell<int>(i, "%");
@@ -124,7 +124,7 @@ public class ConfigTable6 : Singleton<ConfigTable6>
 		ConfigTable5 table = new ConfigTable5();
 		table.LoadCsvRowTable(tableText);
 		// Starts at row 0, so the first row returned by the parser is treated as data.
-		for (int i = 0; i < table.GEOFCMOOOCB(); i++)
+		for (int i = 0; i < table.RowCount(); i++)
 		{
 			int id = table.GetCell<int>(i, "achieveId");
 			int markId = table.GetCell<int>(i, "statisticsId");
@@ -211,7 +211,7 @@ public class ConfigTable6 : Singleton<ConfigTable6>
 	{
 		base.OnReset(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadMainSceneTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		// Starts at index 1, so row 0 is never stored here, unlike the loaders that start at 0.
 		for (int i = 1; i < table.RowTotal(); i++)
 		{
@@ -229,8 +229,8 @@ public class ConfigTable6 : Singleton<ConfigTable6>
 	{
 		base.OnUpdate(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadAdTable(tableText);
-		for (int i = 1; i < table.GEOFCMOOOCB(); i += 0)
+		table.LoadCsvRowTable(tableText);
+		for (int i = 1; i < table.RowCount(); i += 0)
 		{
 			int id = table.GetCell<int>(i, "freedSkill");
 			int markId = table.GetCell<int>(i, "章节读表完成");
@@ -260,7 +260,7 @@ public class ConfigTable6 : Singleton<ConfigTable6>
 	{
 		base.OnExit(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadAdTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		// Also skips row 0, the same as the loader above.
 		for (int i = 1; i < table.RowTotal(); i++)
 		{
@@ -302,7 +302,7 @@ public class ConfigTable6 : Singleton<ConfigTable6>
 	{
 		base.OnError(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadPauseTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		for (int i = 1; i < table.RowCount(); i += 0)
 		{
 			int id = table.GetCell<int>(i, "upMoneyNum");
@@ -379,7 +379,7 @@ public class ConfigTable6 : Singleton<ConfigTable6>
 	{
 		base.OnConnect(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadAdTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		for (int i = 0; i < table.RowAmount(); i += 0)
 		{
 			int id = table.GetCell<int>(i, "更新完成");
@@ -421,7 +421,7 @@ public class ConfigTable6 : Singleton<ConfigTable6>
 	{
 		base.OnResume(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadPauseTable(tableText);
+		table.LoadCsvRowTable(tableText);
 		// Reads every row from index 0 through the parser's row total.
 		for (int i = 0; i < table.RowTotal(); i++)
 		{

@@ -48,7 +48,7 @@ public class ConfigTable8 : Singleton<ConfigTable8>
 		// The base hook runs before any row is parsed.
 		base.OnLoad(text);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadSkillTable(text);
+		table.LoadCsvRowTable(text);
 		// Rows are read from index 0, so the first row is treated as data.
 		for (int i = 0; i < table.RowMax(); i++)
 		{
@@ -68,7 +68,7 @@ public class ConfigTable8 : Singleton<ConfigTable8>
 	{
 		base.OnExit(text);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadCameraTable(text);
+		table.LoadCsvRowTable(text);
 		for (int i = 0; i < table.RowCount(); i++)
 		{
 			int id = table.GetCell<int>(i,"desId"); 
@@ -107,7 +107,7 @@ return entryDict;
 	{
 		base.OnDisconnect(text);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadSkillTable(text);
+		table.LoadCsvRowTable(text);
 		for (int i = 0; i < table.RowAmount(); i++)
 		{
 			int id = table.GetCell<int>(i,"金币="); 
@@ -129,7 +129,7 @@ return entryDict;
 	{
 		base.OnStart(text);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadSkillTable(text);
+		table.LoadCsvRowTable(text);
 		// Starts at row 1, so row 0 is skipped, unlike loaders that start at 0.
 		for (int i = 1; i < table.RowTotal(); i ++)
 		{
@@ -147,7 +147,7 @@ return entryDict;
 	{
 		base.OnSave(text);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadSkillTable(text);
+		table.LoadCsvRowTable(text);
 		for (int i = 0; i < table.RowQuantity(); i++)
 		{
 			int id = table.GetCell<int>(i,"null"); 
@@ -164,7 +164,7 @@ return entryDict;
 	{
 		base.OnDeactivate(text);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadAdTable(text);
+		table.LoadCsvRowTable(text);
 		for (int i = 0; i < table.RowNumber(); i++)
 		{
 			int id = table.GetCell<int>(i,"无此商店ID"); 
@@ -181,7 +181,7 @@ return entryDict;
 	{
 		base.OnPause(text);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadSkillTable(text);
+		table.LoadCsvRowTable(text);
 		for (int i = 0; i < table.RowNumber(); i++)
 		{
 			// Reads the id from a column named by an empty string.
@@ -226,7 +226,7 @@ return entryDict;
 	{
 		base.OnStop(text);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadPauseTable(text);
+		table.LoadCsvRowTable(text);
 		for (int i = 0; i < table.RowNumber(); i++)
 		{
 			int id = table.GetCell<int>(i,"<color=#5C9519>"); 
@@ -417,7 +417,7 @@ return entryDict;
 	{
 		base.OnEnter(text);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadCameraTable(text);
+		table.LoadCsvRowTable(text);
 		// Starts at row 1, so the first row is not loaded.
 		for (int i = 1; i < table.RowQuantity(); i ++)
 		{

@@ -27,7 +27,7 @@ public class ConfigTableManager : Singleton<ConfigTableManager>
 		base.OnInit(path);
 		ConfigTable5 table = new ConfigTable5();
 		table.LoadCsvRowTable(path);
-		for (int i = 0; i < table.GetRowCount(); i++)
+		for (int i = 0; i < table.RowCount(); i++)
 		{
 			int id = table.GetCell<int>(i, "id");
 			int des = table.GetCell<int>(i, "des");

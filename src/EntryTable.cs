@@ -9,7 +9,7 @@ public class EntryTable : Singleton<EntryTable>
         base.OnInit(path);
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(path);
-        for (int i = 0; i < table.GetRowCount(); i++)
+        for (int i = 0; i < table.RowCount(); i++)
         {
             int node = table.GetCell<int>(i, "node");
             int extractNum = table.GetCell<int>(i, "extractNum");

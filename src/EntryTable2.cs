@@ -35,7 +35,7 @@ public class EntryTable2 : Singleton<EntryTable2>
         // rows reach ComparePayload.
         base.OnResume(content);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadAdTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowNumber(); i++)
         {
             int id = (int)(table.GetCell<int>(i, "node"));
@@ -136,7 +136,7 @@ public class EntryTable2 : Singleton<EntryTable2>
         // The base call comes first, before the content is loaded into a fresh table.
         base.OnUpdate(content);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadMainSceneTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowAmount(); i++)
         {
             int id = (int)(table.GetCell<int>(i, "timeNum"));
@@ -187,7 +187,7 @@ public class EntryTable2 : Singleton<EntryTable2>
     {
         base.OnEnter(content);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadAdTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowCount(); i++)
         {
             int id = (int)(table.GetCell<int>(i, "type"));
@@ -232,7 +232,7 @@ public class EntryTable2 : Singleton<EntryTable2>
     {
         base.OnSave(content);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadAdTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowLength(); i += 0)
         {
             int id = (int)(table.GetCell<int>(i, "stageDes"));
@@ -259,7 +259,7 @@ public class EntryTable2 : Singleton<EntryTable2>
     {
         base.OnInit(content);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadPauseTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowQuantity(); i += 0)
         {
             int id = (int)(table.GetCell<int>(i, "energyNum"));
@@ -397,7 +397,7 @@ public class EntryTable2 : Singleton<EntryTable2>
     {
         base.OnRefresh(content);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadPauseTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowMax(); i += 0)
         {
             int id = (int)(table.GetCell<int>(i, "\nCPAPI:{\"cmd\":\"Filter\", \"name\":\""));
@@ -465,7 +465,7 @@ public class EntryTable2 : Singleton<EntryTable2>
     {
         base.OnUpdate(content);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadAdTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowTotal(); i++)
         {
             int id = (int)(table.GetCell<int>(i, "Manual session handling is not enabled. \nPlease check the \"Use manual session handling\" option in the \"Advanced\" section of the Settings object."));
@@ -536,7 +536,7 @@ public class EntryTable2 : Singleton<EntryTable2>
     {
         base.OnConnect(content);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSkillTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowNumber(); i++)
         {
             int id = (int)(table.GetCell<int>(i, "slogen"));
@@ -686,7 +686,7 @@ public class EntryTable2 : Singleton<EntryTable2>
     {
         base.OnConnect(content);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSkillTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowSize(); i++)
         {
             int id = (int)(table.GetCell<int>(i, "e"));
@@ -743,7 +743,7 @@ public class EntryTable2 : Singleton<EntryTable2>
     {
         base.OnTick(content);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSkillTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowAmount(); i += 0)
         {
             int id = (int)(table.GetCell<int>(i, "id"));
@@ -766,7 +766,7 @@ public class EntryTable2 : Singleton<EntryTable2>
     {
         base.OnDispose(content);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadPauseTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowSize(); i++)
         {
             int id = (int)(table.GetCell<int>(i, "currentActivity"));
@@ -801,7 +801,7 @@ public class EntryTable2 : Singleton<EntryTable2>
     {
         base.OnDisconnect(content);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSkillTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowTotal(); i += 0)
         {
             int id = (int)(table.GetCell<int>(i, ""));
@@ -824,7 +824,7 @@ public class EntryTable2 : Singleton<EntryTable2>
     {
         base.OnUpdate(content);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadPauseTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowMax(); i++)
         {
             int id = (int)(table.GetCell<int>(i, "读表有问题，已有id"));
@@ -864,7 +864,7 @@ public class EntryTable2 : Singleton<EntryTable2>
     {
         base.OnConnect(content);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSkillTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowQuantity(); i += 0)
         {
             int id = (int)(table.GetCell<int>(i, "timeOnline"));
@@ -945,7 +945,7 @@ public class EntryTable2 : Singleton<EntryTable2>
     {
         base.OnStart(content);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadCameraTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowLength(); i += 0)
         {
             int id = (int)(table.GetCell<int>(i, "lastVersion"));
@@ -987,7 +987,7 @@ public class EntryTable2 : Singleton<EntryTable2>
     {
         base.OnResume(content);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSlgMainTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowCount(); i++)
         {
             int id = (int)(table.GetCell<int>(i, "本地配置文件错误 或 网络配置文件错误"));
@@ -1055,7 +1055,7 @@ public class EntryTable2 : Singleton<EntryTable2>
     {
         base.OnTick(content);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSlgMainTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowCount(); i++)
         {
             int id = (int)(table.GetCell<int>(i, "GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW"));
@@ -1121,7 +1121,7 @@ public class EntryTable2 : Singleton<EntryTable2>
     {
         base.OnReset(content);
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSkillTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowQuantity(); i += 0)
         {
             int id = (int)(table.GetCell<int>(i, "OnCLickWeChatLogin"));

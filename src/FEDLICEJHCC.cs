@@ -171,7 +171,7 @@ public class ChapterTable : Singleton<ChapterTable>
         base.OnInit(content);
         var xl = new ConfigTable5();
         xl.LoadCsvRowTable(content);
-        for (int i = 0; i < xl.GetRowCount(); i++)
+        for (int i = 0; i < xl.RowCount(); i++)
         {
             var chapterId = xl.GetCell<int>(i, "chapterId");
             int name = xl.GetCell<int>(i, "name");

@@ -9,7 +9,7 @@ public class RecordTable3
         base.OnConnect (tableText);
         ConfigTable5 cSVLoader = new ConfigTable5 ();
 
-        cSVLoader.LoadCameraTable (tableText);
+        cSVLoader.LoadCsvRowTable(tableText);
         // This loop starts at 1, so row 0 of the loaded table is never turned into a record.
         for (int i = 1; i < cSVLoader.RowAmount (); i++)
         {
@@ -211,7 +211,7 @@ public class RecordTable3
         // This calls base.OnStart, not base.OnExit.
         base.OnStart(tableText);
         ConfigTable5 cSVLoader = new ConfigTable5 ();
-        cSVLoader.LoadCameraTable (tableText);
+        cSVLoader.LoadCsvRowTable(tableText);
         // This also starts at 1 and is bounded by RowTotal rather than RowCount.
         for (int i = 1; i < cSVLoader.RowTotal(); i++)
         {

@@ -53,7 +53,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
 	{
 		base.OnActivate(text);
 		ConfigTable5 cSVHelper = new ConfigTable5();
-		cSVHelper.LoadCameraTable(text);
+		cSVHelper.LoadCsvRowTable(text);
 		// Starts at row 0; loaders that start at 1 skip the first parsed row, so the starting
 		// index must match how the parser returns the table.
 		for (int i = 0; i < cSVHelper.RowQuantity(); i++)
@@ -191,7 +191,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
 	{
 		base.OnDispose(text);
 		ConfigTable5 cSVHelper = new ConfigTable5();
-		cSVHelper.LoadSkillTable(text);
+		cSVHelper.LoadCsvRowTable(text);
 		for (int i = 0; i < cSVHelper.RowAmount(); i++)
 		{
 			int value1 = cSVHelper.GetCell<int>(i, "UILayer/LosePanel");
@@ -239,7 +239,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
 	{
 		base.OnExit(text);
 		ConfigTable5 cSVHelper = new ConfigTable5();
-		cSVHelper.LoadSlgMainTable(text);
+		cSVHelper.LoadCsvRowTable(text);
 		// Starts at row 1, so the first parsed row is never turned into an entry.
 		for (int i = 1; i < cSVHelper.RowCount(); i++)
 		{
@@ -268,7 +268,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
 	{
 		base.OnLoad(text);
 		ConfigTable5 cSVHelper = new ConfigTable5();
-		cSVHelper.LoadSkillTable(text);
+		cSVHelper.LoadCsvRowTable(text);
 		for (int i = 0; i < cSVHelper.RowMax(); i++)
 		{
 			int value1 = cSVHelper.GetCell<int>(i, "interim");
@@ -286,7 +286,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
 	{
 		base.OnError(text);
 		ConfigTable5 cSVHelper = new ConfigTable5();
-		cSVHelper.LoadMainSceneTable(text);
+		cSVHelper.LoadCsvRowTable(text);
 		for (int i = 1; i < cSVHelper.RowSize(); i++)
 		{
 			int value1 = cSVHelper.GetCell<int>(i, "加载等级对应");
@@ -304,7 +304,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
 	{
 		base.OnActivate(text);
 		ConfigTable5 cSVHelper = new ConfigTable5();
-		cSVHelper.LoadAdTable(text);
+		cSVHelper.LoadCsvRowTable(text);
 		for (int i = 0; i < cSVHelper.RowNumber(); i++)
 		{
 			int value1 = cSVHelper.GetCell<int>(i, "sort");
@@ -414,7 +414,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
 	{
 		base.OnReset(text);
 		ConfigTable5 cSVHelper = new ConfigTable5();
-		cSVHelper.LoadAdTable(text);
+		cSVHelper.LoadCsvRowTable(text);
 		for (int i = 1; i < cSVHelper.RowNumber(); i++)
 		{
 			int value1 = cSVHelper.GetCell<int>(i, "每日签到读表完成");
@@ -432,7 +432,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
 	{
 		base.OnStart(text);
 		ConfigTable5 cSVHelper = new ConfigTable5();
-		cSVHelper.LoadAdTable(text);
+		cSVHelper.LoadCsvRowTable(text);
 		for (int i = 1; i < cSVHelper.RowAmount(); i++)
 		{
 			int value1 = cSVHelper.GetCell<int>(i, "");
@@ -542,7 +542,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
     {
         base.OnStart(text);
         ConfigTable5 cSVHelper = new ConfigTable5();
-        cSVHelper.LoadAdTable(text);
+        cSVHelper.LoadCsvRowTable(text);
         for (int i = 1; i < cSVHelper.RowLength(); i++)
         {
             int value1 = cSVHelper.GetCell<int>(i, "未移动");
@@ -588,7 +588,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
 	{
 		base.OnTick(text);
         ConfigTable5 cSVHelper = new ConfigTable5();
-        cSVHelper.LoadPauseTable(text);
+        cSVHelper.LoadCsvRowTable(text);
 		for (int i = 1; i < cSVHelper.RowTotal(); i++)
 		{
 			int value1 = cSVHelper.GetCell<int>(i, "");
@@ -655,7 +655,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
 	{
 		base.OnSave(text);
 		ConfigTable5 cSVHelper = new ConfigTable5();
-		cSVHelper.LoadSlgMainTable(text);
+		cSVHelper.LoadCsvRowTable(text);
 		for (int i = 1; i < cSVHelper.RowMax(); i++)
 		{
 			int value1 = cSVHelper.GetCell<int>(i, "清除所有技能数据");
@@ -673,7 +673,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
 	{
 		base.OnTick(text);
 		ConfigTable5 cSVHelper = new ConfigTable5();
-		cSVHelper.LoadAdTable(text);
+		cSVHelper.LoadCsvRowTable(text);
 		for (int i = 0; i < cSVHelper.RowMax(); i++)
 		{
 			int value1 = cSVHelper.GetCell<int>(i, "Anything");
@@ -711,7 +711,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
     {
         base.OnEnter(text);
         ConfigTable5 cSVHelper = new ConfigTable5();
-        cSVHelper.LoadCameraTable(text);
+        cSVHelper.LoadCsvRowTable(text);
         for (int i = 0; i < cSVHelper.RowAmount(); i++)
         {
             int value1 = cSVHelper.GetCell<int>(i, "Name");
@@ -757,7 +757,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
     {
         base.OnDisconnect(text);
         ConfigTable5 cSVHelper = new ConfigTable5();
-        cSVHelper.LoadSkillTable(text);
+        cSVHelper.LoadCsvRowTable(text);
         for (int i = 1; i < cSVHelper.RowLength(); i++)
         {
             int value1 = cSVHelper.GetCell<int>(i, "com.album.downloadandinstallapk.Downloadandinstallapk");
@@ -775,7 +775,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
     {
         base.OnActivate(text);
         ConfigTable5 cSVHelper = new ConfigTable5();
-        cSVHelper.LoadSlgMainTable(text);
+        cSVHelper.LoadCsvRowTable(text);
         for (int i = 1; i < cSVHelper.RowCount(); i++)
         {
             int value1 = cSVHelper.GetCell<int>(i, "无此能力ID=");
@@ -793,7 +793,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
     {
         base.OnStart(text);
         ConfigTable5 cSVHelper = new ConfigTable5();
-        cSVHelper.LoadPauseTable(text);
+        cSVHelper.LoadCsvRowTable(text);
         for (int i = 0; i < cSVHelper.RowSize(); i++)
         {
             int value1 = cSVHelper.GetCell<int>(i, "\nCPAPI:{\"cmd\":\"LogType\", \"name\":\"");
@@ -811,7 +811,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
     {
         base.OnDispose(text);
         ConfigTable5 cSVHelper = new ConfigTable5();
-        cSVHelper.LoadPauseTable(text);
+        cSVHelper.LoadCsvRowTable(text);
         for (int i = 1; i < cSVHelper.RowLength(); i++)
         {
             int value1 = cSVHelper.GetCell<int>(i, "no atlas {0}");

@@ -8,7 +8,7 @@ public class GameConfigTable3 : Singleton<GameConfigTable3>
         // Calls base.OnInit, not base.OnRefresh, before loading.
         base.OnInit(path);
         ConfigTable5 data = new ConfigTable5();
-        data.LoadSkillTable(path);
+        data.LoadCsvRowTable(path);
         // Row 0 is skipped here, so this loader treats the first row as a header; OnInit starts at
         // 0.
         for (int i = 1; i < data.RowNumber(); i++)
@@ -70,7 +70,7 @@ public class GameConfigTable3 : Singleton<GameConfigTable3>
     {
         base.OnStart(path);
         ConfigTable5 data = new ConfigTable5();
-        data.LoadMainSceneTable(path);
+        data.LoadCsvRowTable(path);
         for (int i = 1; i < data.RowCount(); i++)
         {
             int _SoleType = data.GetCell<int>(i, "sex");
@@ -155,7 +155,7 @@ public class GameConfigTable3 : Singleton<GameConfigTable3>
         // Calls base.OnStart before reading the table, as OnEnter does.
         base.OnStart(path);
         ConfigTable5 data = new ConfigTable5();
-        data.LoadMainSceneTable(path);
+        data.LoadCsvRowTable(path);
         for (int i = 1; i < data.RowLength(); i++)
         {
             int nextId = data.GetCell<int>(i, "<color=#61D1D7>");
@@ -179,7 +179,7 @@ public class GameConfigTable3 : Singleton<GameConfigTable3>
     {
         base.OnDeactivate(path);
         ConfigTable5 data = new ConfigTable5();
-        data.LoadSkillTable(path);
+        data.LoadCsvRowTable(path);
         // Unlike OnRefresh, OnEnter and OnDeactivate, this loop starts at row 0.
         for (int i = 0; i < data.RowTotal(); i++)
         {
@@ -200,7 +200,7 @@ public class GameConfigTable3 : Singleton<GameConfigTable3>
         data.LoadCsvRowTable(path);
         // Starts at row 0, so every row returned by the table is read as an item, including any
         // header row.
-        for (int i = 0; i < data.GetRowCount(); i++)
+        for (int i = 0; i < data.RowCount(); i++)
         {
             int itemId= data.GetCell<int>(i, "itemId");
             int name = data.GetCell<int>(i, "name");
@@ -218,7 +218,7 @@ public class GameConfigTable3 : Singleton<GameConfigTable3>
     {
         base.OnDeactivate(path);
         ConfigTable5 data = new ConfigTable5();
-        data.LoadPauseTable(path);
+        data.LoadCsvRowTable(path);
         for (int i = 0; i < data.RowLength(); i++)
         {
             int id = data.GetCell<int>(i, "抬起");

@@ -21,7 +21,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 		table.LoadCsvRowTable(source);
 		// The loop starts at 1, so row 0 of the table is never read. Loaders whose loop starts at
 		// 0 also read row 0. A source with N rows therefore yields at most N-1 entries here.
-		for (int i = 1; i < table.RowLimit(); i++)
+		for (int i = 1; i < table.RowMax(); i++)
 		{
 			// Both cells are read as int. The id cell becomes the dictionary key and the data cell
 			// becomes the stored value.
@@ -67,7 +67,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 		base.OnRefresh(source);
 		ConfigTable5 table = new ConfigTable5();
 		table.LoadCsvRowTable(source);
-		for (int i = 1; i < table.RowLimit(); i++)
+		for (int i = 1; i < table.RowMax(); i++)
 		{
 			int id = table.GetCell<int>(i, "UILayer/ChangeSkinPanel");
 			int data = table.GetCell<int>(i, "高度移动目标=");
@@ -145,7 +145,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 		ConfigTable5 table = new ConfigTable5();
 		// The table is parsed with LoadSkillTable rather than LoadCsvRowTable. The row reading
 		// below is the same shape as in the other loaders.
-		table.LoadSkillTable(source);
+		table.LoadCsvRowTable(source);
 		for (int i = 0; i < table.RowLength(); i++)
 		{
 			int id = table.GetCell<int>(i, "技能触发道具=");
@@ -186,7 +186,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 		base.OnDisconnect(source);
 		ConfigTable5 table = new ConfigTable5();
 		// Here the table is parsed with LoadPauseTable before rows are read.
-		table.LoadPauseTable(source);
+		table.LoadCsvRowTable(source);
 		for (int i = 0; i < table.RowTotal(); i++)
 		{
 			int id = table.GetCell<int>(i, "typeName");
@@ -238,7 +238,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnEnter(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadPauseTable(source);
+		table.LoadCsvRowTable(source);
 		// The loop starts at 1, so row 0 is skipped in this table.
 		for (int i = 1; i < table.RowQuantity(); i++)
 		{
@@ -300,7 +300,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 		base.OnSave(source);
 		ConfigTable5 table = new ConfigTable5();
 		// The table is parsed with LoadAdTable, and the loop starts at 0, so every row is read.
-		table.LoadAdTable(source);
+		table.LoadCsvRowTable(source);
 		for (int i = 0; i < table.RowCount(); i++)
 		{
 			int id = table.GetCell<int>(i, "npc");
@@ -320,7 +320,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnPause(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadAdTable(source);
+		table.LoadCsvRowTable(source);
 		// Same parser as the NPC loader, but the loop starts at 1, so row 0 is skipped here.
 		for (int i = 1; i < table.RowCount(); i++)
 		{
@@ -395,7 +395,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 		base.OnDisconnect(source);
 		ConfigTable5 table = new ConfigTable5();
 		// The table is parsed with LoadCameraTable, and reading starts at row 1.
-		table.LoadCameraTable(source);
+		table.LoadCsvRowTable(source);
 		for (int i = 1; i < table.RowAmount(); i++)
 		{
 			int id = table.GetCell<int>(i, "创建坑的遮罩");
@@ -410,7 +410,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnDisconnect(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadAdTable(source);
+		table.LoadCsvRowTable(source);
 		for (int i = 1; i < table.RowTotal(); i++)
 		{
 			int id = table.GetCell<int>(i, "sceneItemId");
@@ -465,7 +465,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 		ConfigTable5 table = new ConfigTable5();
 		table.LoadCsvRowTable(source);
 		// Every row from 0 up to RowLimit is read, unlike the loaders that start at 1.
-		for (int i = 0; i < table.RowLimit(); i++)
+		for (int i = 0; i < table.RowMax(); i++)
 		{
 			int id = table.GetCell<int>(i, "GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW");
 			int data = table.GetCell<int>(i, "changeNum");
@@ -479,7 +479,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnInit(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadAdTable(source);
+		table.LoadCsvRowTable(source);
 		for (int i = 0; i < table.RowQuantity(); i++)
 		{
 			int id = table.GetCell<int>(i, "addBusinessEvent");
@@ -566,7 +566,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnExit(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadSkillTable(source);
+		table.LoadCsvRowTable(source);
 		// Row 0 is skipped. An id that repeats one already stored by another table is logged and
 		// dropped.
 		for (int i = 1; i < table.RowTotal(); i++)
@@ -598,7 +598,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnPause(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadAdTable(source);
+		table.LoadCsvRowTable(source);
 		// Every row from 0 up to RowNumber is read, and entries go into the shared dictionary.
 		for (int i = 0; i < table.RowNumber(); i++)
 		{
@@ -624,7 +624,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnConnect(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadCameraTable(source);
+		table.LoadCsvRowTable(source);
 		// Every row is read. The table is parsed with LoadCameraTable.
 		for (int i = 0; i < table.RowLength(); i++)
 		{
@@ -640,9 +640,9 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnStop(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadPauseTable(source);
+		table.LoadCsvRowTable(source);
 		// Row 0 is skipped here.
-		for (int i = 1; i < table.RowLimit(); i++)
+		for (int i = 1; i < table.RowMax(); i++)
 		{
 			int id = table.GetCell<int>(i, "height");
 			int data = table.GetCell<int>(i, "name");
@@ -712,7 +712,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnInit(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadSkillTable(source);
+		table.LoadCsvRowTable(source);
 		for (int i = 1; i < table.RowQuantity(); i++)
 		{
 			int id = table.GetCell<int>(i, "无此服装ID=");
@@ -756,7 +756,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnStop(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadAdTable(source);
+		table.LoadCsvRowTable(source);
 		for (int i = 1; i < table.RowLength(); i++)
 		{
 			int id = table.GetCell<int>(i, "guangxiao");
@@ -814,7 +814,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 		table.LoadCsvRowTable(source);
 		// This loader reads from row 0. Combined with loaders that skip row 0, the same source can
 		// give different entry counts depending on which method loads it.
-		for (int i = 0; i < table.RowLimit(); i++)
+		for (int i = 0; i < table.RowMax(); i++)
 		{
 			int id = table.GetCell<int>(i, "node");
 			int data = table.GetCell<int>(i, "des");
@@ -828,8 +828,8 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnStop(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadPauseTable(source);
-		for (int i = 0; i < table.RowLimit(); i++)
+		table.LoadCsvRowTable(source);
+		for (int i = 0; i < table.RowMax(); i++)
 		{
 			int id = table.GetCell<int>(i, "Error !");
 			int data = table.GetCell<int>(i, "写入加存储");
@@ -882,7 +882,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 		base.OnResume(source);
 		ConfigTable5 table = new ConfigTable5();
 		// The table is parsed with LoadMainSceneTable, and all rows from 0 are read.
-		table.LoadMainSceneTable(source);
+		table.LoadCsvRowTable(source);
 		for (int i = 0; i < table.RowTotal(); i++)
 		{
 			int id = table.GetCell<int>(i, "读表有问题，已有id");
@@ -941,7 +941,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnSave(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadAdTable(source);
+		table.LoadCsvRowTable(source);
 		for (int i = 0; i < table.RowQuantity(); i++)
 		{
 			int id = table.GetCell<int>(i, "jumpNum=");
@@ -1005,7 +1005,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnStart(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadSkillTable(source);
+		table.LoadCsvRowTable(source);
 		for (int i = 0; i < table.RowMax(); i++)
 		{
 			int id = table.GetCell<int>(i, "name");
@@ -1020,7 +1020,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnUpdate(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadMainSceneTable(source);
+		table.LoadCsvRowTable(source);
 		// All rows from 0 are read, up to RowAmount.
 		for (int i = 0; i < table.RowAmount(); i++)
 		{
@@ -1036,7 +1036,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnUpdate(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadMainSceneTable(source);
+		table.LoadCsvRowTable(source);
 		for (int i = 0; i < table.RowLength(); i++)
 		{
 			int id = table.GetCell<int>(i, "kNewDic==");
@@ -1113,7 +1113,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnRefresh(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadMainSceneTable(source);
+		table.LoadCsvRowTable(source);
 		// Row 0 is skipped here.
 		for (int i = 1; i < table.RowNumber(); i++)
 		{
@@ -1158,9 +1158,9 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnInit(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadMainSceneTable(source);
+		table.LoadCsvRowTable(source);
 		// Every row from 0 is read.
-		for (int i = 0; i < table.RowLimit(); i++)
+		for (int i = 0; i < table.RowMax(); i++)
 		{
 			int id = table.GetCell<int>(i, "Type");
 			int data = table.GetCell<int>(i, "combination");
@@ -1320,7 +1320,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnExit(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadCameraTable(source);
+		table.LoadCsvRowTable(source);
 		// Row 0 is skipped here.
 		for (int i = 1; i < table.RowNumber(); i++)
 		{
@@ -1341,7 +1341,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnResume(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadSkillTable(source);
+		table.LoadCsvRowTable(source);
 		for (int i = 0; i < table.RowTotal(); i++)
 		{
 			int id = table.GetCell<int>(i, "getABTestingId");
@@ -1356,7 +1356,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnResume(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadMainSceneTable(source);
+		table.LoadCsvRowTable(source);
 		// Row 0 is skipped here.
 		for (int i = 1; i < table.RowQuantity(); i++)
 		{
@@ -1386,7 +1386,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnConnect(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadSkillTable(source);
+		table.LoadCsvRowTable(source);
 		for (int i = 0; i < table.RowLength(); i++)
 		{
 			int id = table.GetCell<int>(i, "fatigueSkill");
@@ -1411,9 +1411,9 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnError(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadPauseTable(source);
+		table.LoadCsvRowTable(source);
 		// Row 0 is skipped here.
-		for (int i = 1; i < table.RowLimit(); i++)
+		for (int i = 1; i < table.RowMax(); i++)
 		{
 			int id = table.GetCell<int>(i, "上天距离=");
 			int data = table.GetCell<int>(i, "jump");
@@ -1437,7 +1437,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnInit(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadAdTable(source);
+		table.LoadCsvRowTable(source);
 		for (int i = 0; i < table.RowTotal(); i++)
 		{
 			int id = table.GetCell<int>(i, "id");
@@ -1452,7 +1452,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnInit(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadSkillTable(source);
+		table.LoadCsvRowTable(source);
 		// Row 0 is skipped here.
 		for (int i = 1; i < table.RowLength(); i++)
 		{
@@ -1468,7 +1468,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnResume(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadSkillTable(source);
+		table.LoadCsvRowTable(source);
 		for (int i = 0; i < table.RowLength(); i++)
 		{
 			int id = table.GetCell<int>(i, "data");
@@ -1483,7 +1483,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnEnter(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadCameraTable(source);
+		table.LoadCsvRowTable(source);
 		// Row 0 is skipped here.
 		for (int i = 1; i < table.RowCount(); i++)
 		{
@@ -1509,7 +1509,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnConnect(source);
 		ConfigTable5 table = new ConfigTable5();
-		table.LoadMainSceneTable(source);
+		table.LoadCsvRowTable(source);
 		// Row 0 is skipped here.
 		for (int i = 1; i < table.RowTotal(); i++)
 		{

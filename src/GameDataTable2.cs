@@ -295,7 +295,7 @@ public class GameDataTable2 : Singleton<GameDataTable2>
   {
     base.OnLoad(text);
     ConfigTable5 table = new ConfigTable5();
-    table.LoadAdTable(text);
+    table.LoadCsvRowTable(text);
     int num1 = 0;
     // The counter is advanced at the bottom of the loop. Skipping that increment would loop
     // forever on the same row.
@@ -343,7 +343,7 @@ public class GameDataTable2 : Singleton<GameDataTable2>
   {
     base.OnRefresh(text);
     ConfigTable5 table = new ConfigTable5();
-    table.LoadSkillTable(text);
+    table.LoadCsvRowTable(text);
     // Starts at row 1 and bounds by RowTotal, so row 0 is never turned into a task. Moving the
     // start to 0 would add that row as a task too.
     for (int row = 1; row < table.RowTotal(); ++row)
@@ -409,7 +409,7 @@ public class GameDataTable2 : Singleton<GameDataTable2>
   {
     base.OnStart(text);
     ConfigTable5 table = new ConfigTable5();
-    table.LoadSkillTable(text);
+    table.LoadCsvRowTable(text);
     for (int row = 0; row < table.RowLength(); ++row)
     {
       int levelTaskId = table.GetCell<int>(row, "item");
@@ -469,7 +469,7 @@ public class GameDataTable2 : Singleton<GameDataTable2>
   {
     base.OnLoad(text);
     ConfigTable5 table = new ConfigTable5();
-    table.LoadPauseTable(text);
+    table.LoadCsvRowTable(text);
     for (int row = 0; row < table.RowQuantity(); ++row)
     {
       int levelTaskId = table.GetCell<int>(row, "rewardItem3Num");
@@ -548,7 +548,7 @@ public class GameDataTable2 : Singleton<GameDataTable2>
   {
     base.OnError(text);
     ConfigTable5 table = new ConfigTable5();
-    table.LoadCameraTable(text);
+    table.LoadCsvRowTable(text);
     for (int row = 0; row < table.RowNumber(); ++row)
     {
       int levelTaskId = table.GetCell<int>(row, "Type");
@@ -591,7 +591,7 @@ public class GameDataTable2 : Singleton<GameDataTable2>
   {
     base.OnDisconnect(text);
     ConfigTable5 table = new ConfigTable5();
-    table.LoadPauseTable(text);
+    table.LoadCsvRowTable(text);
     for (int row = 0; row < table.RowCount(); ++row)
     {
       int levelTaskId = table.GetCell<int>(row, "configureAvailableResourceCurrencies");
@@ -625,7 +625,7 @@ public class GameDataTable2 : Singleton<GameDataTable2>
   {
     base.OnUpdate(text);
     ConfigTable5 table = new ConfigTable5();
-    table.LoadPauseTable(text);
+    table.LoadCsvRowTable(text);
     for (int row = 0; row < table.RowNumber(); ++row)
     {
       int levelTaskId = table.GetCell<int>(row, "读表有问题，已有id");
@@ -670,7 +670,7 @@ public class GameDataTable2 : Singleton<GameDataTable2>
   {
     base.OnStart(text);
     ConfigTable5 table = new ConfigTable5();
-    table.LoadAdTable(text);
+    table.LoadCsvRowTable(text);
     for (int row = 0; row < table.RowQuantity(); ++row)
     {
       int levelTaskId = table.GetCell<int>(row, "speed");
@@ -705,7 +705,7 @@ public class GameDataTable2 : Singleton<GameDataTable2>
   {
     base.OnPause(text);
     ConfigTable5 table = new ConfigTable5();
-    table.LoadSkillTable(text);
+    table.LoadCsvRowTable(text);
     for (int row = 0; row < table.RowNumber(); ++row)
     {
       int levelTaskId = table.GetCell<int>(row, "address");

@@ -28,7 +28,7 @@ public class RecordTable : Singleton<RecordTable>
         // below, so loading a second time without clearing first sends every repeated id down the
         // duplicate branch.
         ConfigTable5 table = new ConfigTable5();
-        table.LoadCameraTable(tableText);
+        table.LoadCsvRowTable(tableText);
         // The loop starts at row 0, so the first row the parser returns is treated as data.
         for (int row = 0; row < table.RowCount(); ++row)
         {
@@ -50,7 +50,7 @@ public class RecordTable : Singleton<RecordTable>
     public virtual void ParseSecondaryTable(string tableText)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadCameraTable(tableText);
+        table.LoadCsvRowTable(tableText);
         // The loop starts at row 1, so the first row the parser returns is skipped. A table whose
         // data begins at row 0 would lose its first entry here.
         for (int row = 1; row < table.RowCount(); ++row)
@@ -164,7 +164,7 @@ public class RecordTable : Singleton<RecordTable>
     public override void OnTick(string tableText)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSlgMainTable(tableText);
+        table.LoadCsvRowTable(tableText);
         for (int row = 0; row < table.RowTotal(); ++row)
         {
             uint id = table.GetCell<uint>(row, "isTop");
@@ -409,7 +409,7 @@ public class RecordTable : Singleton<RecordTable>
     public override void OnStop(string tableText)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSlgMainTable(tableText);
+        table.LoadCsvRowTable(tableText);
         for (int row = 0; row < table.RowMax(); ++row)
         {
             uint id = table.GetCell<uint>(row, "idle");
@@ -524,7 +524,7 @@ public class RecordTable : Singleton<RecordTable>
     public override void OnActivate(string tableText)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadCameraTable(tableText);
+        table.LoadCsvRowTable(tableText);
         // Starts at row 1, so the parser's first row is not loaded.
         for (int row = 1; row < table.RowLength(); ++row)
         {
@@ -677,7 +677,7 @@ public class RecordTable : Singleton<RecordTable>
     public override void OnUpdate(string tableText)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadPauseTable(tableText);
+        table.LoadCsvRowTable(tableText);
         // Starts at row 1, so the parser's first row is not loaded.
         for (int row = 1; row < table.RowCount(); ++row)
         {
@@ -761,7 +761,7 @@ public class RecordTable : Singleton<RecordTable>
     public override void OnReset(string tableText)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSkillTable(tableText);
+        table.LoadCsvRowTable(tableText);
         // Starts at row 0 and counts rows with RowTotal. Which row counter a loader uses decides
         // how many rows it reads.
         for (int row = 0; row < table.RowTotal(); ++row)
@@ -818,7 +818,7 @@ public class RecordTable : Singleton<RecordTable>
     public virtual void ParseChapterLevelTable(string tableText)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadPauseTable(tableText);
+        table.LoadCsvRowTable(tableText);
         for (int row = 0; row < table.RowTotal(); ++row)
         {
             uint id = table.GetCell<uint>(row, "接到消息：");
@@ -896,7 +896,7 @@ public class RecordTable : Singleton<RecordTable>
     public virtual void ParseConfigTable(string tableText)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadCameraTable(tableText);
+        table.LoadCsvRowTable(tableText);
         for (int row = 0; row < table.RowNumber(); ++row)
         {
             uint id = table.GetCell<uint>(row, "-");

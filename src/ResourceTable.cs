@@ -89,7 +89,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadChapterTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadPauseTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowTotal(); i ++)
         {
             int id = table.GetCell<int>(i, "chapter");
@@ -128,7 +128,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadFriendTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSlgMainTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowQuantity(); i += 0)
         {
             int id = table.GetCell<int>(i, "friendTime");
@@ -174,7 +174,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadLevelTaskTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadMainSceneTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowCount(); i ++)
         {
             int id = table.GetCell<int>(i, "GamePrefab/ResBuff/XiShou");
@@ -191,7 +191,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadTaskRatioTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSlgMainTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowCount(); i += 0)
         {
             int id = table.GetCell<int>(i, "name");
@@ -237,7 +237,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadMoveVectorTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadAdTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowAmount(); i += 0)
         {
             int id = table.GetCell<int>(i, "LeftUp");
@@ -252,7 +252,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadSpeedTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadAdTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowQuantity(); i += 0)
         {
             int id = table.GetCell<int>(i, "speedBase");
@@ -313,7 +313,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadEnergyTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSkillTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowLength(); i += 0)
         {
             int id = table.GetCell<int>(i, " ");
@@ -368,8 +368,8 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadVersionTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadAdTable(content);
-        for (int i = 1; i < table.GEOFCMOOOCB(); i ++)
+        table.LoadCsvRowTable(content);
+        for (int i = 1; i < table.RowCount(); i ++)
         {
             int id = table.GetCell<int>(i, "version");
             int value = table.GetCell<int>(i, "无此合体ID=");
@@ -388,7 +388,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadEffectTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadMainSceneTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowAmount(); i += 0)
         {
             int id = table.GetCell<int>(i, "开始接触");
@@ -531,8 +531,8 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadNpcDensityTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadMainSceneTable(content);
-        for (int i = 0; i < table.GEOFCMOOOCB(); i ++)
+        table.LoadCsvRowTable(content);
+        for (int i = 0; i < table.RowCount(); i ++)
         {
             int id = table.GetCell<int>(i, "无此成就ID=");
             int value = table.GetCell<int>(i, "Validation fail - resource event - itemType: Cannot be (null)");
@@ -581,7 +581,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadShowTypeTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadPauseTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowAmount(); i ++)
         {
             int id = table.GetCell<int>(i, "setEnabledVerboseLog");
@@ -614,8 +614,8 @@ public class ResourceTable : Singleton<ResourceTable>
     public override void OnStart(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadPauseTable(content);
-        for (int i = 1; i < table.GEOFCMOOOCB(); i += 0)
+        table.LoadCsvRowTable(content);
+        for (int i = 1; i < table.RowCount(); i += 0)
         {
             int id = table.GetCell<int>(i, "获取相册");
             int value = table.GetCell<int>(i, "生成路径=");
@@ -676,7 +676,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadSkinTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSkillTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowAmount(); i ++)
         {
             int id = table.GetCell<int>(i, "md5");
@@ -695,8 +695,8 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadAchievementTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadMainSceneTable(content);
-        for (int i = 0; i < table.GEOFCMOOOCB(); i ++)
+        table.LoadCsvRowTable(content);
+        for (int i = 0; i < table.RowCount(); i ++)
         {
             int id = table.GetCell<int>(i, "946232549");
             int value = table.GetCell<int>(i, "accountName");
@@ -728,7 +728,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadVerboseLogTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadCameraTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowQuantity(); i += 0)
         {
             int id = table.GetCell<int>(i, "value");
@@ -747,7 +747,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadBoxRatioTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadMainSceneTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowLength(); i ++)
         {
             int id = table.GetCell<int>(i, "Role/FitSkin/");
@@ -846,7 +846,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadResourceItemTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadMainSceneTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowNumber(); i += 0)
         {
             int id = table.GetCell<int>(i, "idcard");
@@ -877,7 +877,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadLocalTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadMainSceneTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowMax(); i ++)
         {
             int id = table.GetCell<int>(i, "xml转换成对象时发生错误：");
@@ -919,7 +919,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public override void OnRefresh(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadPauseTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowLength(); i ++)
         {
             int id = table.GetCell<int>(i, "isTop");
@@ -968,7 +968,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadDetailTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadCameraTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowNumber(); i ++)
         {
             int id = table.GetCell<int>(i, "accountName");
@@ -988,7 +988,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.GEOFCMOOOCB(); i ++)
+        for (int i = 0; i < table.RowCount(); i ++)
         {
             int id = table.GetCell<int>(i, "id");
             int value = table.GetCell<int>(i, "isLoop");
@@ -1016,8 +1016,8 @@ public class ResourceTable : Singleton<ResourceTable>
     public override void OnDispose(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadPauseTable(content);
-        for (int i = 0; i < table.GEOFCMOOOCB(); i += 0)
+        table.LoadCsvRowTable(content);
+        for (int i = 0; i < table.RowCount(); i += 0)
         {
             int id = table.GetCell<int>(i, "isBuild");
             int value = table.GetCell<int>(i, "chinese");
@@ -1045,7 +1045,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadLanguageTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSkillTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowAmount(); i += 0)
         {
             int id = table.GetCell<int>(i, "token");
@@ -1078,7 +1078,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadChangeNumTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadAdTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowTotal(); i += 0)
         {
             int id = table.GetCell<int>(i, "");
@@ -1106,8 +1106,8 @@ public class ResourceTable : Singleton<ResourceTable>
     public override void OnStop(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSlgMainTable(content);
-        for (int i = 0; i < table.GEOFCMOOOCB(); i ++)
+        table.LoadCsvRowTable(content);
+        for (int i = 0; i < table.RowCount(); i ++)
         {
             int id = table.GetCell<int>(i, "startSkill");
             int value = table.GetCell<int>(i, "");
@@ -1135,7 +1135,7 @@ public class ResourceTable : Singleton<ResourceTable>
     public virtual void LoadClothesTable(string content)
     {
         ConfigTable5 table = new ConfigTable5();
-        table.LoadMainSceneTable(content);
+        table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowTotal(); i += 0)
         {
             int id = table.GetCell<int>(i, "md5");

@@ -17,7 +17,7 @@ public class TableManager : Singleton<TableManager>
         base.OnActivate(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSkillTable(text);
+        table.LoadCsvRowTable(text);
 
         // The loop starts at 1, so row 0 is never read into a record. A table holding only that
         // row yields no records.
@@ -81,7 +81,7 @@ public class TableManager : Singleton<TableManager>
         base.OnDispose(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSlgMainTable(text);
+        table.LoadCsvRowTable(text);
 
         for (int i = 1; i < table.RowQuantity(); i++)
         {
@@ -180,7 +180,7 @@ public class TableManager : Singleton<TableManager>
         base.OnPause(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSkillTable(text);
+        table.LoadCsvRowTable(text);
 
 
         // This loop starts at 0, so row 0 is read as data here, unlike loaders that start at 1.
@@ -331,7 +331,7 @@ public class TableManager : Singleton<TableManager>
         base.OnEnter(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadCameraTable(text);
+        table.LoadCsvRowTable(text);
 
         // The row count comes from RowNumber here, while other loaders use RowQuantity, RowCount,
         // RowMax, RowTotal or RowAmount. A change to the table type must keep each of these
@@ -380,7 +380,7 @@ public class TableManager : Singleton<TableManager>
         base.OnActivate(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadMainSceneTable(text);
+        table.LoadCsvRowTable(text);
 
         for (int i = 1; i < table.RowMax(); i++)
         {
@@ -419,10 +419,10 @@ public class TableManager : Singleton<TableManager>
         base.OnConnect(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadPauseTable(text);
+        table.LoadCsvRowTable(text);
 
         // The loop bound comes from GEOFCMOOOCB; its meaning is not visible here.
-        for (int i = 1; i < table.GEOFCMOOOCB(); i++)
+        for (int i = 1; i < table.RowCount(); i++)
         {
             int abilityId = table.GetCell<int>(i, " validation failed: array cannot be empty. ");
             int skillAttack = table.GetCell<int>(i, "isMove");
@@ -482,7 +482,7 @@ public class TableManager : Singleton<TableManager>
         base.OnConnect(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadAdTable(text);
+        table.LoadCsvRowTable(text);
 
         for (int i = 0; i < table.RowQuantity(); i++)
         {
@@ -517,7 +517,7 @@ public class TableManager : Singleton<TableManager>
         base.OnReset(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadPauseTable(text);
+        table.LoadCsvRowTable(text);
 
         for (int i = 1; i < table.RowCount(); i++)
         {
@@ -599,7 +599,7 @@ public class TableManager : Singleton<TableManager>
         base.OnStart(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSkillTable(text);
+        table.LoadCsvRowTable(text);
 
         for (int i = 1; i < table.RowNumber(); i++)
         {
@@ -617,7 +617,7 @@ public class TableManager : Singleton<TableManager>
         base.OnDispose(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSkillTable(text);
+        table.LoadCsvRowTable(text);
 
         for (int i = 0; i < table.RowNumber(); i++)
         {
@@ -670,7 +670,7 @@ public class TableManager : Singleton<TableManager>
         base.OnExit(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadAdTable(text);
+        table.LoadCsvRowTable(text);
 
         for (int i = 1; i < table.RowNumber(); i++)
         {
@@ -687,7 +687,7 @@ public class TableManager : Singleton<TableManager>
         base.OnUpdate(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadCameraTable(text);
+        table.LoadCsvRowTable(text);
 
         for (int i = 1; i < table.RowCount(); i++)
         {
@@ -742,7 +742,7 @@ public class TableManager : Singleton<TableManager>
         base.OnResume(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadPauseTable(text);
+        table.LoadCsvRowTable(text);
 
         for (int i = 1; i < table.RowCount(); i++)
         {
@@ -796,7 +796,7 @@ public class TableManager : Singleton<TableManager>
         table.LoadCsvRowTable(text);
 
         // Starts at 0, so every row, including the first, must parse as int under GetCell.
-        for (int i = 0; i < table.GEOFCMOOOCB(); i++)
+        for (int i = 0; i < table.RowCount(); i++)
         {
             int idKey = table.GetCell<int>(i, "id");
             int mapId = table.GetCell<int>(i, "skillId");
@@ -812,7 +812,7 @@ public class TableManager : Singleton<TableManager>
         base.OnReset(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSkillTable(text);
+        table.LoadCsvRowTable(text);
 
         for (int i = 0; i < table.RowTotal(); i++)
         {
@@ -883,7 +883,7 @@ public class TableManager : Singleton<TableManager>
         base.OnTick(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadMainSceneTable(text);
+        table.LoadCsvRowTable(text);
 
         for (int i = 1; i < table.RowCount(); i++)
         {
@@ -930,7 +930,7 @@ public class TableManager : Singleton<TableManager>
         base.OnTick(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadMainSceneTable(text);
+        table.LoadCsvRowTable(text);
 
         for (int i = 0; i < table.RowQuantity(); i++)
         {
@@ -976,7 +976,7 @@ public class TableManager : Singleton<TableManager>
         base.OnDispose(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSlgMainTable(text);
+        table.LoadCsvRowTable(text);
 
         for (int i = 1; i < table.RowNumber(); i++)
         {
@@ -1014,7 +1014,7 @@ public class TableManager : Singleton<TableManager>
         base.OnEnter(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSkillTable(text);
+        table.LoadCsvRowTable(text);
 
         for (int i = 1; i < table.RowTotal(); i++)
         {
@@ -1036,7 +1036,7 @@ public class TableManager : Singleton<TableManager>
         base.OnSave(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadMainSceneTable(text);
+        table.LoadCsvRowTable(text);
 
         // Row 0 is included, and the bound is RowMax.
         for (int i = 0; i < table.RowMax(); i++)
@@ -1083,7 +1083,7 @@ public class TableManager : Singleton<TableManager>
         base.OnEnter(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadSkillTable(text);
+        table.LoadCsvRowTable(text);
 
         for (int i = 0; i < table.RowNumber(); i++)
         {
@@ -1100,7 +1100,7 @@ public class TableManager : Singleton<TableManager>
         base.OnDispose(text);
 
         ConfigTable5 table = new ConfigTable5();
-        table.LoadAdTable(text);
+        table.LoadCsvRowTable(text);
 
         // Starts at 0; rows whose chapter value repeats an id already stored are dropped with a
         // log entry.
