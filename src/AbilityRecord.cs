@@ -35,6 +35,18 @@ public class AbilityTable3 : Singleton<AbilityTable3>
         UnityEngine.Debug.Log("无此建筑能力ID=" + id);
         return null;
     }
+    public AbilityRecord FindAbilityById(int id) => FindBuildingAbility(id);
+    public AbilityRecord FindDetailRecord(int id) => FindBuildingAbility(id);
+    public AbilityRecord FindEffectRecord(int id) => FindBuildingAbility(id);
+    public AbilityRecord FindLightRecord(int id) => FindBuildingAbility(id);
+    public AbilityRecord FindNamePattern(int id) => FindBuildingAbility(id);
+    public AbilityRecord FindNamedRecord(int id) => FindBuildingAbility(id);
+    public AbilityRecord FindRecordById(int id) => FindBuildingAbility(id);
+    public AbilityRecord FindRecordOrNull(int id) => FindBuildingAbility(id);
+    public AbilityRecord FindSignatureRecord(int id) => FindBuildingAbility(id);
+    public AbilityRecord FindSkinPanel(int id) => FindBuildingAbility(id);
+    public AbilityRecord FindSpeedUpRecord(int id) => FindBuildingAbility(id);
+    public AbilityRecord FindWarmPanel(int id) => FindBuildingAbility(id);
 
     public override void OnInit(string text)
     {
@@ -65,6 +77,8 @@ public class AbilityRecord : EventHandlerBase
 {
     public int Id;
     public int Description;
+    public int DescId => Description;
+    public int DescriptionId => Description;
     public int Type;
     public float AbilityNum;
     public List<int> TargetIds = new List<int>();

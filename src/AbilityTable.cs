@@ -73,6 +73,9 @@ public class AbilityTable : Singleton<AbilityTable>
         Debug.Log("无此好友能力ID" + id);
         return null;
     }
+    public AbilityEntry FetchEntry(int id) => ReadEntry(id);
+    public AbilityEntry HoldEntry(int id) => ReadEntry(id);
+    public AbilityEntry LookupEntry(int id) => ReadEntry(id);
 }
 
 
@@ -81,6 +84,7 @@ public class AbilityEntry : EventHandlerBase
 
     public int Id;
     public int Description;
+    public int TextId => Description;
     public int Type;
     public List<int> TargetIds = new List<int>();
     public float Amount;

@@ -9,6 +9,7 @@ public class ConfigRow : EventHandlerBase
 	public int MarkId;
 
 	public int NameId;
+	public int nameId => NameId;
 
 	public int Kind;
 

@@ -11,6 +11,8 @@ public class ConfigTableManager : Singleton<ConfigTableManager>
 		// Returns the live dictionary, so callers' changes affect every lookup.
 		return Entries;
 	}
+	public Dictionary<int, ShopItem> GetTurntableDescriptions() => GetAllItems();
+	public Dictionary<int, ShopItem> GetTurntableItems() => GetAllItems();
 
 	public ShopItem GetItem(int id)
 	{
@@ -21,6 +23,7 @@ public class ConfigTableManager : Singleton<ConfigTableManager>
 		// Returns null for an unknown id.
 		return null;
 	}
+	public ShopItem GetShopItem(int id) => GetItem(id);
 
 	public override void OnInit(string path)
 	{

@@ -222,8 +222,10 @@ public class ChapterData : EventHandlerBase
 {
     public int Id;
     public int NameId;
+    public int Name => NameId;
     public string Icon;
     public List<int> LevelIds;
+    public List<int> IPLLHNLLNCB => LevelIds;
     public string BgmName;
     public float SpeedUp;
     public float LimitSpeed;

@@ -76,6 +76,9 @@ public class FriendConfigTable : Singleton<FriendConfigTable>
             return null;
         }
     }
+    public FriendInfo FindEntry(int id) => FindEntryFromPrimaryMap(id);
+    public FriendInfo FindEntryFromSecondaryMap(int id) => FindEntryFromPrimaryMap(id);
+    public FriendInfo FindEntryFromTertiaryMap(int id) => FindEntryFromPrimaryMap(id);
 
     public override void RecycleObjects()
     {
@@ -95,9 +98,13 @@ public class FriendInfo : EventHandlerBase
     public List<int> UpMoneyNums;
     public List<int> UpLoveNums;
     public List<int> FriendAbilities;
+    public List<int> PDPMLODPFOC => FriendAbilities;
     public int IncomeTime;
+    public int EGNLHFMLADH => IncomeTime;
     public float IncomeNum;
+    public float AGGNJDHAAHI => IncomeNum;
     public int FatigueNum;
+    public int AMIKLKENBEI => FatigueNum;
 
     public FriendInfo(int _friendId, int _name, string _iconPath, int _friendDescribe, int _skillDes, int _mapDes, int _friendItem, List<int> _upItemNumList, List<int> _upMoneyNumList, List<int> _upLoveNumList, List<int> _friendAbilityList, int _incomeTime, float _incomeNum, int _fatigueNum)
     {

@@ -44,6 +44,7 @@ public class RecordTable3
     {
         return recordDict;
     }
+    public Dictionary<int, TableRecord> GetCheckInDic() => GetRecords();
     
     public Dictionary<int, TableRecord> GetRecordMap ()
     {
@@ -112,6 +113,8 @@ public class RecordTable3
     {
         return recordDict [id];
     }
+    public TableRecord FJFKNMOEOHK(int id) => GetRecord(id);
+    public TableRecord GetCheckInData(int id) => GetRecord(id);
 
     /// <summary>
     /// Every loader funnels rows through here. The key is dailyTaskId, so the first row with a
@@ -155,6 +158,7 @@ public class RecordTable3
     {
         return recordDict [id];
     }
+    public TableRecord GetCurrentDailySigninById(int id) => GetRecordById(id);
 
     public virtual void ReleaseObjects()
     {
@@ -293,14 +297,20 @@ public class TableRecord
 {
     public int dailyTaskId; // 任务id
     public int quality; // 日期描述
+    public int DayTextKey => quality;
     public int itemName; // 货币名称
+    public int id => itemName;
     public int des; // 信件内容
     public string icon; // icon
+    public string IconName => icon;
     /// <summary>
     /// Only 0, 1 and 2 are described. Other values are stored unchecked.
     /// </summary>
     public int describe; // 类型(0：体力，1：金币，2：钻石)
+    public int BIOHIFOOHKI => describe;
+    public int type => describe;
     public int itemNum; // 领取货币数量
+    public int EIGOJBPOEFD => itemNum;
 
     /// <summary>
     /// Values are copied in parameter order with no validation. An itemNum of zero or less is kept

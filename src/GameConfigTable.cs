@@ -29,6 +29,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
 	{
 		return entries;
 	}
+	public Dictionary<int, TriggerEntry> AHOAOHLMDEE() => GetEntries();
 
 	/// <summary>
 	/// Returns null rather than throwing when the id is absent, so callers must check the result.

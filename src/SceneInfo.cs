@@ -6,6 +6,7 @@ public class SceneInfo : EventHandlerBase
     public string Description = "";
     public string Name = "";
     public string ResourceName = "";
+    public string EHOBHFAHGKF => ResourceName;
     public int SceneType;
     /// <summary>
     /// Fields are public and mutable, so the constructor only sets initial values; null arguments

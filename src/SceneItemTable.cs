@@ -52,6 +52,8 @@ public class SceneItemTable : Singleton<SceneItemTable>
         Debug.Log("无此场景物品ID" + id);
         return null;
     }
+    public SceneItemRow FindEffectRow(int id) => FindSceneObjectRow(id);
+    public SceneItemRow FindNpcDensityRow(int id) => FindSceneObjectRow(id);
 
     public string GetScenesItemPath(int id)
     {
@@ -78,7 +80,10 @@ public class SceneItemRow : EventHandlerBase
 {//场景道具
     public int SceneItemId;
     public string Tags;
+    public string m_Tag => Tags;
     public string SubTag;
+    public string m_ScenesItemTag => SubTag;
+    public string showType => SubTag;
     public string Icon;
     public float Speed;
 

@@ -76,6 +76,15 @@ namespace MineNix
             WebRequestBatch _assets = ResManager.Instance().LoadAseDicAsync(_keyList);
             StartCoroutine(GetInitTabs(_assets));
         }
+        public void StartCsvLoad1() => AddGroup4Load();
+        public void StartCsvLoad10() => AddGroup4Load();
+        public void StartCsvLoad6() => AddGroup4Load();
+        public void StartCsvLoad8() => AddGroup4Load();
+        public void StartDownload2() => AddGroup4Load();
+        public void StartDownload3() => AddGroup4Load();
+        public void StartDownload5() => AddGroup4Load();
+        public void StartDownload7() => AddGroup4Load();
+        public void StartLoad3() => AddGroup4Load();
 
         IEnumerator GetInitTabs(WebRequestBatch _assets)
         {
