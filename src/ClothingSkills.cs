@@ -7,10 +7,13 @@ public class ClothingSkills : EventHandlerBase
   public int ClothId;
 
   public int StartSkill;
+  public int NHEPACKLJNA => StartSkill;
 
   public int NormalSkill;
+  public int EBCCJEKCNJE => NormalSkill;
 
   public int FatigueSkill;
+  public int OOBKFDNJFFP => FatigueSkill;
 
   /// <summary>
   /// Argument order is cloth, start, normal, fatigue; swapping ints of the same type compiles
