@@ -11,6 +11,8 @@ public class ConfigTableManager : Singleton<ConfigTableManager>
 		// Returns the live dictionary, so callers' changes affect every lookup.
 		return Entries;
 	}
+	public Dictionary<int, ShopItem> GetTurntableDescriptions() => GetAllItems();
+	public Dictionary<int, ShopItem> GetTurntableItems() => GetAllItems();
 
 	public ShopItem GetItem(int id)
 	{
@@ -21,13 +23,14 @@ public class ConfigTableManager : Singleton<ConfigTableManager>
 		// Returns null for an unknown id.
 		return null;
 	}
+	public ShopItem GetShopItem(int id) => GetItem(id);
 
 	public override void OnInit(string path)
 	{
 		base.OnInit(path);
 		ConfigTable5 table = new ConfigTable5();
 		table.LoadCsvRowTable(path);
-		for (int i = 0; i < table.GetRowCount(); i++)
+		for (int i = 0; i < table.RowCount(); i++)
 		{
 			int id = table.GetCell<int>(i, "id");
 			int des = table.GetCell<int>(i, "des");

@@ -9,7 +9,7 @@ public class RecordTable3
         base.OnConnect (tableText);
         ConfigTable5 cSVLoader = new ConfigTable5 ();
 
-        cSVLoader.LoadCameraTable (tableText);
+        cSVLoader.LoadCsvRowTable(tableText);
         // This loop starts at 1, so row 0 of the loaded table is never turned into a record.
         for (int i = 1; i < cSVLoader.RowAmount (); i++)
         {
@@ -44,6 +44,7 @@ public class RecordTable3
     {
         return recordDict;
     }
+    public Dictionary<int, TableRecord> GetCheckInDic() => GetRecords();
     
     public Dictionary<int, TableRecord> GetRecordMap ()
     {
@@ -112,6 +113,8 @@ public class RecordTable3
     {
         return recordDict [id];
     }
+    public TableRecord FJFKNMOEOHK(int id) => GetRecord(id);
+    public TableRecord GetCheckInData(int id) => GetRecord(id);
 
     /// <summary>
     /// Every loader funnels rows through here. The key is dailyTaskId, so the first row with a
@@ -155,6 +158,7 @@ public class RecordTable3
     {
         return recordDict [id];
     }
+    public TableRecord GetCurrentDailySigninById(int id) => GetRecordById(id);
 
     public virtual void ReleaseObjects()
     {
@@ -211,7 +215,7 @@ public class RecordTable3
         // This calls base.OnStart, not base.OnExit.
         base.OnStart(tableText);
         ConfigTable5 cSVLoader = new ConfigTable5 ();
-        cSVLoader.LoadCameraTable (tableText);
+        cSVLoader.LoadCsvRowTable(tableText);
         // This also starts at 1 and is bounded by RowTotal rather than RowCount.
         for (int i = 1; i < cSVLoader.RowTotal(); i++)
         {
@@ -293,14 +297,23 @@ public class TableRecord
 {
     public int dailyTaskId; // 任务id
     public int quality; // 日期描述
+    public int DayTextKey => quality;
     public int itemName; // 货币名称
+    public int BIOHIFOOHKI => itemName;
     public int des; // 信件内容
     public string icon; // icon
+    public string IconName => icon;
+    public string OJKDLIIDFBC => icon;
     /// <summary>
     /// Only 0, 1 and 2 are described. Other values are stored unchecked.
     /// </summary>
     public int describe; // 类型(0：体力，1：金币，2：钻石)
+    public int GDFMGPJNFFK => describe;
+    public int type => describe;
     public int itemNum; // 领取货币数量
+    public int EIGOJBPOEFD => itemNum;
+    public int id => itemNum;
+    public int JABBLKILKJN => itemNum;
 
     /// <summary>
     /// Values are copied in parameter order with no validation. An itemNum of zero or less is kept
