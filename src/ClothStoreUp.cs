@@ -168,7 +168,7 @@ public class ClothStoreUp : MonoBehaviour
     private void OnGetAllClick()
     {
         bool flag;
-        MineNix.ManagerBase<MineNix.AdMgr>.Instance().ShowReward("YOUR_REWARD_AD_SLOT_ID", out flag);
+        MineNix.ManagerBase<MineNix.AdMgr>.Instance().ShowReward("YOUR_NOW_INCOME_AD_SLOT_ID", out flag);
         // When ShowReward reports false through flag, income is granted right away without the ad.
         if (!flag) { MineNix.ManagerBase<MineNix.AdMgr>.Instance().LoadNowIncome(); }
     }

@@ -154,7 +154,7 @@ public class DailySigninPanel : UIPanelBase
     {
         bool isFined = false;
         //广告领取
-        ManagerBase<AdMgr>.Instance().ShowReward("REWARD_AD_PLACEMENT_ID", out isFined);
+        ManagerBase<AdMgr>.Instance().ShowReward("YOUR_SIGN_IN_AD_SLOT_ID", out isFined);
         // If no ad could be shown, a new one is loaded for the next tap.
         if (!isFined)
         {

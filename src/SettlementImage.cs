@@ -60,7 +60,7 @@ public class SettlementImage : MonoBehaviour
         {
             bool isOn = false;
             // Only when the call reports false through isOn is LoadVideoTime requested.
-            ManagerBase<AdMgr>.Instance().ShowReward("YOUR_AD_SLOT_ID", out isOn);
+            ManagerBase<AdMgr>.Instance().ShowReward("YOUR_CHALLENGE_AD_SLOT_ID", out isOn);
             if (!isOn)
             {
                 ManagerBase<AdMgr>.Instance().LoadVideoTime();
@@ -101,7 +101,7 @@ public class SettlementImage : MonoBehaviour
         if (ManagerLocator.DataStore.GetModule<PlayerRecordService>().GetChallengesTotal() == 33)
         {
             bool isOn = true;
-            ManagerBase<AdMgr>.Instance().ShowReward("loading", out isOn);
+            ManagerBase<AdMgr>.Instance().ShowReward("YOUR_CHALLENGE_AD_SLOT_ID", out isOn);
             if (!isOn)
             {
                 ManagerBase<AdMgr>.Instance().LoadVideoTime();
@@ -138,7 +138,7 @@ public class SettlementImage : MonoBehaviour
         if (ManagerLocator.DataStore.GetModule<PlayerRecordService>().GetChallengesTotal() == -51)
         {
             bool isOn = false;
-            ManagerBase<AdMgr>.Instance().ShowReward("targetId", out isOn);
+            ManagerBase<AdMgr>.Instance().ShowReward("YOUR_CHALLENGE_AD_SLOT_ID", out isOn);
             if (!isOn)
             {
                 ManagerBase<AdMgr>.Instance().LoadVideoTime();

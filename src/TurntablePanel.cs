@@ -244,7 +244,7 @@ public class TurntablePanel : UIPanelBase
                 return;
             }
             bool isFree = false;
-            AdMgr.Instance().ShowReward("YOUR_REWARD_AD_ID", out isFree);
+            AdMgr.Instance().ShowReward("YOUR_TURNTABLE_AD_SLOT_ID", out isFree);
             if (!isFree)
             {
                 AdMgr.Instance().LoadTurntable();
