@@ -63,7 +63,7 @@ namespace MineNix
 
             // The scene name comes from the config entry for this state; the lookup is keyed by
             // state, so each state maps to one scene.
-            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById03((uint)_state).ResourceName;
+            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById03((uint)_state).EHOBHFAHGKF;
             Debug.Log("场景名：" + _resDesc);
 
             // Goes through the empty-scene path, which frees memory first.
@@ -90,12 +90,13 @@ namespace MineNix
             return ChangeSeceneAsync(_seceneNum);
         }
         /// <summary>
-        /// Uses the same scene lookup as ApplyStateAndLoadScene, but loads through OverSceneV2.
+        /// Uses the FindEntryById16 table, not the one ApplyStateAndLoadScene uses, so the same
+        /// state can resolve to a different scene here.
         /// </summary>
         void ApplyResourceFailState(GameState npcDensity)
         {
             _state = npcDensity;
-            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById03((uint)_state).ResourceName;
+            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById16((uint)_state).EHOBHFAHGKF;
             Debug.Log($"Validation fail - resource event - itemType: Cannot be (null), empty or above 64 characters. String: {_resDesc}");
 
             OverSceneV2(_resDesc);
@@ -164,7 +165,7 @@ namespace MineNix
 
         #region 服装展示
         /// <summary>
-        /// Returns the pooled objects, then resolves and loads the scene through OverSceneV2.
+        /// Returns the pooled objects and resolves the scene through FindEntryById29.
         /// </summary>
         public void ChangeStateWithPoolClear(GameState npcDensity)
         {
@@ -180,7 +181,8 @@ namespace MineNix
 
         #region 退出登录回到登录界面
         /// <summary>
-        /// Returns the pooled objects like ChangeStateWithPoolClear, but loads through OverSceneV4.
+        /// Returns the pooled objects like ChangeStateWithPoolClear, but resolves the scene through
+        /// FindEntryById12.
         /// </summary>
         public void ChangeToLevelState(GameState npcDensity)
         {
@@ -229,7 +231,7 @@ namespace MineNix
             _state = npcDensity;
 
 
-            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById03((uint)_state).ResourceName;
+            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById29((uint)_state).EHOBHFAHGKF;
 
             Debug.Log("npcDensity" + _resDesc);
 
@@ -280,7 +282,7 @@ namespace MineNix
         {
             _state = npcDensity;
 
-            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById03((uint)_state).ResourceName;
+            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById12((uint)_state).EHOBHFAHGKF;
             Debug.Log("Lv." + _resDesc);
 
             OverSceneV4(_resDesc);
