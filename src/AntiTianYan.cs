@@ -65,7 +65,7 @@ public partial class AntiTianYan : MonoBehaviour
     {
       // On failure the callback is never called; only the tip is shown.
       response = (HttpWebResponse)exception.Response;
-      string message = MessageTable.CLOHNOAGKEC(109);
+      string message = LocalizedTextLookup.CLOHNOAGKEC(109);
       MineNix.ManagerBase<MineNix.UIManager>.Instance().ShowTip(message);
     }
   }

@@ -194,20 +194,20 @@ public class ResourceLoadHelper
     {
         return ResManager.Instance().GetSpriteFromCacheOrAtlas(
             "此场景未添加遮罩",
-            Singleton<ConfigTable9>.Instance.GetSceneMask(levelId).SpriteName,
+            Singleton<ConfigTable9>.Instance.GetSceneMask(levelId).StageIcon,
             "code"
         );
     }
 
     /// <summary>
-    /// Reads SpriteName from the ResUi record for levelId, which is loaded from the ResUISprites
+    /// Reads the stage icon name from the ResUi record for levelId, which is loaded from the ResUISprites
     /// atlas.
     /// </summary>
     public static Sprite LoadResUiSpriteByLevel(int levelId)
     {
         return ResManager.Instance().GetSprite(
             "AtlasUI/ResUISprites",
-            Singleton<ConfigTable9>.Instance.GetResUiRecord(levelId).SpriteName,
+            Singleton<ConfigTable9>.Instance.GetResUiRecord(levelId).StageIcon,
             "HttpWeb"
         );
     }
@@ -1076,13 +1076,13 @@ public class ResourceLoadHelper
     }
 
     /// <summary>
-    /// Reads SpriteName from the login record for levelId.
+    /// Reads the stage icon name from the login record for levelId.
     /// </summary>
     public static Sprite LoadLoginSprite(int levelId)
     {
         return ResManager.Instance().GetSpriteFromAtlasC(
             "登陆成功",
-            Singleton<ConfigTable9>.Instance.GetLoginRecord(levelId).SpriteName,
+            Singleton<ConfigTable9>.Instance.GetLoginRecord(levelId).StageIcon,
             "CallGetDownloadedSize"
         );
     }
@@ -1149,13 +1149,13 @@ public class ResourceLoadHelper
     }
 
     /// <summary>
-    /// Reads SpriteName from the level task row for levelId.
+    /// Reads the stage icon name from the level task row for levelId.
     /// </summary>
     public static Sprite LoadLevelTaskSprite(int levelId)
     {
         return ResManager.Instance().GetSpriteFromAtlasC(
             "关卡任务读表完成",
-            Singleton<ConfigTable9>.Instance.GetLevelTask(levelId).SpriteName,
+            Singleton<ConfigTable9>.Instance.GetLevelTask(levelId).StageIcon,
             "id"
         );
     }
@@ -1170,13 +1170,13 @@ public class ResourceLoadHelper
     }
 
     /// <summary>
-    /// Reads SpriteName from the restart record for levelId.
+    /// Reads the stage icon name from the restart record for levelId.
     /// </summary>
     public static Sprite LoadStartAgainSprite(int levelId)
     {
         return ResManager.Instance().GetSpriteFromAtlasE(
             "-",
-            Singleton<ConfigTable9>.Instance.GetRestartRecord(levelId).SpriteName,
+            Singleton<ConfigTable9>.Instance.GetRestartRecord(levelId).StageIcon,
             "StartAgain"
         );
     }
