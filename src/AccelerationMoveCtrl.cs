@@ -89,7 +89,7 @@ public class AccelerationMoveCtrl : MoveCtrlBase
     //根据触屏回调
     private void RunCallBack(object ecMsg)
     {
-        if (playerMove.CurrentState != RoleStatu.Alive)
+        if (playerMove.CurrentState != PlayerState.run)
         {
             return;
         }
@@ -173,7 +173,7 @@ public class AccelerationMoveCtrl : MoveCtrlBase
         {
             // Clearing the value while not alive keeps the character from moving on with leftover
             // speed once it becomes alive again.
-            if (playerMove.CurrentState != RoleStatu.Alive)
+            if (playerMove.CurrentState != PlayerState.run)
             {
                 m_NowAcceleraNum = 0;
                 return;

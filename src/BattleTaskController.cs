@@ -64,14 +64,14 @@ public class BattleTaskController : ModuleBoundBase
 	{
 		base.AttachSlot29(slot);
 		ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_BattleTask, OnBattleTask);
-		string config = Entity.DefaultRoleData;
+		string config = Entity.ExtraType;
 		ParseFilterK(config);
 	}
 	public override void AttachSlot29(int slot)
 	{
 		base.AttachSlot14(slot);
 		ManagerBase<MessageManager>.Instance().AddClientListener(GameEventId.BattleTask_Update, OnBattleTaskUpdate);
-		string config = Entity.DefaultRoleData;
+		string config = Entity.ExtraType;
 		ParseFilterH(config);
 	}
 	private void ParseFilterD(string config)
@@ -85,7 +85,7 @@ public class BattleTaskController : ModuleBoundBase
 	{
 		base.AttachSlot14(slot);
 		ManagerBase<MessageManager>.Instance().AddClientListener(GameEventId.SLG_StartGame, OnSlgStartGame);
-		string config = Entity.DefaultRoleData;
+		string config = Entity.ExtraType;
 		ParseFilterBrace(config);
 	}
 	/// <summary>
@@ -116,7 +116,7 @@ public class BattleTaskController : ModuleBoundBase
 	{
 		base.AttachSlot22(slot);
 		ManagerBase<MessageManager>.Instance().AddClientCallback(GameEventId.DB_Data91, OnDataEvent);
-		string config = Entity.DefaultRoleData;
+		string config = Entity.ExtraType;
 		ParseFilterD(config);
 	}
 	private bool PassVariant2(TaskKey key)
@@ -143,14 +143,14 @@ public class BattleTaskController : ModuleBoundBase
 	{
 		base.AttachSlot09(slot);
 		ManagerBase<MessageManager>.Instance().AddClientCallback(GameEventId.DB_Data101, OnDataEvent101);
-		string config = Entity.DefaultRoleData;
+		string config = Entity.ExtraType;
 		ParseFilterBrace(config);
 	}
 	public override void AttachSlot07(int slot)
 	{
 		base.AttachSlot11(slot);
 		ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_Ad_Turntable, OnAdTurntable);
-		string config = Entity.DefaultRoleData;
+		string config = Entity.ExtraType;
 		ParseFilterP(config);
 	}
 	private bool BlockGroup(TaskKey key)
@@ -177,7 +177,7 @@ public class BattleTaskController : ModuleBoundBase
 	{
 		base.AttachSlot09(slot);
 		ManagerBase<MessageManager>.Instance().AddClientCallback(GameEventId.Net_ServerList, OnServerList);
-		string config = Entity.DefaultRoleData;
+		string config = Entity.ExtraType;
 		ParseFilterSwapped(config);
 	}
 	/// <summary>
@@ -239,7 +239,7 @@ public class BattleTaskController : ModuleBoundBase
 	{
 		base.AttachSlot14(slot);
 		ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_Achieve_ThrowFly, OnThrowFly);
-		string config = Entity.DefaultRoleData;
+		string config = Entity.ExtraType;
 		ParseFilterUnderscore(config);
 	}
 	private bool PassVariant4(TaskKey key)
@@ -282,7 +282,7 @@ public class BattleTaskController : ModuleBoundBase
 	{
 		base.AttachSlot08(slot);
 		ManagerBase<MessageManager>.Instance().AddClientListener(GameEventId.DB_Data88, OnDataEvent);
-		string config = Entity.DefaultRoleData;
+		string config = Entity.ExtraType;
 		ParseFilterSwapped(config);
 	}
 	/// <summary>

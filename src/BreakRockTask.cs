@@ -13,7 +13,7 @@ public class BreakRockTask : ModuleBoundBase
     {
         base.AttachSlot14(_key);
         ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_Achieve_BreakRock, PlusTaskFinishNumberEvent_BreakRock);
-        string description = Entity.DefaultRoleData;
+        string description = Entity.ExtraType;
         init_Paras(description);
     }
 

@@ -8,7 +8,7 @@ public class DistanceTriggerTask : StagePanelBase {
         // Key is set before the base initialization runs.
         Key = GameEventId.Event_Task_DistanceNum;
         base.InitializeFromKey(id, onComplete);
-        ParseParameters(State.Parameters);
+        ParseParameters(State.ExtraType);
     }
 
     private void ParseParameters(string parameters) {

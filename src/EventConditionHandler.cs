@@ -28,13 +28,13 @@ public class EventConditionHandler : ModuleBoundBase {
     }
     /// <summary>
     /// Each entry point does three things in order: run the slot setup, subscribe a handler to one
-    /// game event, then parse the filter from DefaultConfig.DefaultRoleData. The handler reads the
+    /// game event, then parse the filter from Entity.ExtraType. The handler reads the
     /// filter only when an event is delivered.
     /// </summary>
     public virtual void EnterLandTransition(Int32 id) {
         AttachSlot04(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Land_IsTransition, new Action<System.Object>(OnPauseStep4B));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterK1(config);
     }
     /// <summary>
@@ -61,13 +61,13 @@ public class EventConditionHandler : ModuleBoundBase {
     public virtual void EnterSecondaryEvent(Int32 id) {
         AttachSlot15(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Hero_Create, new Action<System.Object>(OnRewindStep7));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterN0(config);
     }
     public override void AttachSlot13(Int32 id) {
         AttachSlot29(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Event_Game_NowDisable, new Action<System.Object>(OnPauseStep4A));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterN0(config);
     }
     /// <summary>
@@ -84,7 +84,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public virtual void EnterNegativeEventGate(Int32 id) {
         AttachSlot22(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Println, new Action<System.Object>(OnRewindStep3));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterB0(config);
     }
     private void ParseFilterL1(String config) {
@@ -95,7 +95,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public virtual void EnterDelayedEvent(Int32 id) {
         base.AttachSlot16(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Science_Read, new Action<System.Object>(OnRewindStep7));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterK0(config);
     }
     /// <summary>
@@ -141,7 +141,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public override void AttachSlot11(Int32 id) {
         AttachSlot09(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_Achieve_MissRock, new Action<System.Object>(OnPauseStep2));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterL1(config);
     }
     private Boolean IsMismatchB(IndexPair pair) {
@@ -153,13 +153,13 @@ public class EventConditionHandler : ModuleBoundBase {
     public virtual void EnterRoleUnlockEvent(Int32 id) {
         AttachSlot06(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Event_Game_UnlockRole, new Action<System.Object>(OnPauseStep));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterB0Alt(config);
     }
     public virtual void EnterDelayedUnlockEvent(Int32 id) {
         base.AttachSlot11(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Pon_QQ, new Action<System.Object>(OnRewindStep8));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterZ0(config);
     }
     private void ParseFilterE1(String config) {
@@ -187,7 +187,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public override void AttachSlot03(Int32 id) {
         AttachSlot19(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Artifact_ProRateAdd, new Action<System.Object>(OnRewindStep5A));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterK1(config);
     }
     private void OnAdvanceStep7(System.Object data) {
@@ -199,7 +199,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public virtual void EnterJumpAchievement(Int32 id) {
         AttachSlot10(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_Achieve_JumpNum, new Action<System.Object>(OnRewindStepA));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterE1Alt(config);
     }
     private void OnSeekStep(System.Object data) {
@@ -229,7 +229,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public virtual void EnterSkillStage(Int32 id) {
         AttachSlot28(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Talent_AddSkill1, new Action<System.Object>(OnRewindStep7));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterByte0(config);
     }
     private void OnRewindStep7(System.Object data) {
@@ -262,7 +262,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public virtual void EnterServerListUpdate(Int32 id) {
         AttachSlot12(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_Data_ServerListUpdate, new Action<System.Object>(OnRewindStep8));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterBracket0(config);
     }
     private void OnRewindStepA(System.Object data) {
@@ -279,7 +279,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public virtual void EnterBreakRockTask(Int32 id) {
         AttachSlot23(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_Task_BreakRock, new Action<System.Object>(OnSeekStep));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterL0(config);
     }
     /// <summary>
@@ -301,13 +301,13 @@ public class EventConditionHandler : ModuleBoundBase {
     public virtual void EnterAdVideoTask(Int32 id) {
         AttachSlot01(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_Ad_VideoTime, new Action<System.Object>(OnPauseStep2));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterB0Alt(config);
     }
     public virtual void EnterGetGoldTask(Int32 id) {
         AttachSlot19(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Event_Task_GetGold, new Action<System.Object>(OnResumeStep3));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterK1(config);
     }
     private Boolean IsMatchB(IndexPair pair) {
@@ -331,7 +331,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public virtual void EnterTeamTaskAlt(Int32 id) {
         AttachSlot04(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Get_Gold, new Action<System.Object>(OnResumeStep3));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterE1(config);
     }
     /// <summary>
@@ -346,7 +346,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public virtual void EnterTeamFitTask(Int32 id) {
         base.AttachSlot16(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Event_Task_TeamFit, new Action<System.Object>(OnResumeStep2));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterF0(config);
     }
     /// <summary>
@@ -356,7 +356,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public virtual void EnterFallbackTask(Int32 id) {
         base.AttachSlot13(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.RecommendHighMap3, new Action<System.Object>(OnRewindStepA));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterBrace1(config);
     }
     private void OnAdvanceStep4(System.Object data) {
@@ -378,7 +378,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public override void AttachSlot25(Int32 id) {
         AttachSlot01(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.CastTormentInter, new Action<System.Object>(OnRewindStep5C));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterK0(config);
     }
     private Boolean IsMatchC(IndexPair pair) {
@@ -390,7 +390,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public virtual void EnterLandTransitionRetry(Int32 id) {
         AttachSlot27(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Land_IsTransition, new Action<System.Object>(OnSeekStep));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterB0(config);
     }
     private void ParseFilterByte0(String config) {
@@ -412,13 +412,13 @@ public class EventConditionHandler : ModuleBoundBase {
     public virtual void EnterCustomTask(Int32 id) {
         AttachSlot26(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.On_UISyn, new Action<System.Object>(OnRewindStepB));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterE1(config);
     }
     public virtual void EnterCustomTaskAlt(Int32 id) {
         AttachSlot22(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.UnlockStory, new Action<System.Object>(OnRewindStep8));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterDollar1(config);
     }
     /// <summary>
@@ -427,7 +427,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public override void AttachSlot14(Int32 id) {
         base.AttachSlot14(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_Achieve_GetGold, new Action<System.Object>(OnRewindStepA));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterUnderscore0(config);
     }
     private Boolean IsMatchD(IndexPair pair) {
@@ -465,7 +465,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public override void AttachSlot21(Int32 id) {
         AttachSlot17(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.CastSkill, new Action<System.Object>(OnAdvanceStep7));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterF0(config);
     }
     private void ParseFilterZ0(String config) {
@@ -486,7 +486,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public virtual void EnterSecondaryTask(Int32 id) {
         base.AttachSlot03(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.ExpandLand, new Action<System.Object>(OnAdvanceStep3));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterL1(config);
     }
     private void OnRewindStepB(System.Object data) {
@@ -498,7 +498,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public virtual void EnterAbsorbGoldSkill(Int32 id) {
         AttachSlot07(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Skill_AbsorGold, new Action<System.Object>(OnSeekStep));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterZ0(config);
     }
     private void ParseFilterE1Alt(String config) {
@@ -514,13 +514,13 @@ public class EventConditionHandler : ModuleBoundBase {
     public virtual void EnterRewardTask(Int32 id) {
         AttachSlot18(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.AddDragonSoul, new Action<System.Object>(OnAdvanceStep4));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterBracket0(config);
     }
     public virtual void EnterSetInfluenceTest(Int32 id) {
         AttachSlot29(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Test_SetInfluence, new Action<System.Object>(OnRewindStep5B));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterDollar1(config);
     }
     /// <summary>
@@ -531,7 +531,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public override void AttachSlot16(Int32 id) {
         AttachSlot20(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.CallBigCounter_10s, new Action<System.Object>(OnResumeStep2));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterG0(config);
     }
     /// <summary>
@@ -541,7 +541,7 @@ public class EventConditionHandler : ModuleBoundBase {
     public virtual void EnterGetGoldAltTask(Int32 id) {
         AttachSlot04(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Gold_Change, new Action<System.Object>(OnAdvanceStep7));
-        String config = DefaultConfig.DefaultRoleData;
+        String config = Entity.ExtraType;
         ParseFilterC1(config);
     }
 }

@@ -32,7 +32,7 @@ public class EventRouter2 : StagePanelBase
 
     /// <summary>
     /// The Raise methods share one order: set Key, run a base initialiser, then parse
-    /// ConfigKeys.Parameters. Key must be set first so the base setup sees the event code for this
+    /// State.ExtraType. Key must be set first so the base setup sees the event code for this
     /// entry point.
     /// </summary>
     public virtual void RaiseTestSetBackNum(int stageId, System.Action<StageResult> onComplete)
@@ -43,7 +43,7 @@ public class EventRouter2 : StagePanelBase
         base.Initialize(stageId,onComplete);
         // Parsing runs after base setup, so the parameter string is read once the stage number and
         // callback are already stored.
-        ParseDollar2(ConfigKeys.Parameters);
+        ParseDollar2(State.ExtraType);
     }
 
     /// <summary>
@@ -84,7 +84,7 @@ public class EventRouter2 : StagePanelBase
         // Uses the base InitializeFromKey rather than this class's override, so the key set on the
         // line above is kept rather than replaced with Event_Task_PitDeadNum.
         base.InitializeFromKey(stageId,onComplete);
-        ParseDelimiterI(ConfigKeys.Parameters);
+        ParseDelimiterI(State.ExtraType);
     }
 
     private void ParseDelimiterN(string text)
@@ -103,7 +103,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = GameEventId.Skill_AddDurableNum;
         base.InitializeFromKey(stageId,onComplete);
-        ParseDelimiterC2(ConfigKeys.Parameters);
+        ParseDelimiterC2(State.ExtraType);
     }
 
     public virtual void RaiseCodeNeg85(int stageId, System.Action<StageResult> onComplete)
@@ -115,7 +115,7 @@ public class EventRouter2 : StagePanelBase
         base.Initialize(stageId,onComplete);
         // ParseBracket2 and ParseBracket call the same splitter, so either could be used here with
         // the same effect.
-        ParseBracket2(ConfigKeys.Parameters);
+        ParseBracket2(State.ExtraType);
     }
 
     private void ParseDollar(string text)
@@ -128,7 +128,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = GameEventId.SLG_Build;
         base.Initialize(stageId,onComplete);
-        ParseZ(ConfigKeys.Parameters);
+        ParseZ(State.ExtraType);
     }
 
     protected virtual void DispatchPrimary03(System.Object message)
@@ -167,14 +167,14 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = (GameEventId)(-54);
         base.Initialize(stageId,onComplete);
-        ParseDelimiterK(ConfigKeys.Parameters);
+        ParseDelimiterK(State.ExtraType);
     }
 
     public virtual void RaiseCodeNeg59(int stageId, System.Action<StageResult> onComplete)
     {
         this.Key = (GameEventId)(-59);
         base.InitializeFromKey(stageId,onComplete);
-        ParseDollar(ConfigKeys.Parameters);
+        ParseDollar(State.ExtraType);
     }
 
     private void ParseDelimiterK(string text)
@@ -202,14 +202,14 @@ public class EventRouter2 : StagePanelBase
         // InitializeFromSlot is not overridden here, so this goes straight to the base setup with
         // the key set just above.
         base.InitializeFromSlot(stageId,onComplete);
-        ParseDollar3(ConfigKeys.Parameters);
+        ParseDollar3(State.ExtraType);
     }
 
     public virtual void RaiseEventGameFavorUiPos(int stageId, System.Action<StageResult> onComplete)
     {
         this.Key = GameEventId.Event_Game_FavorUIPos;
         base.InitializeFromKey(stageId,onComplete);
-        ParseDelimiterS2(ConfigKeys.Parameters);
+        ParseDelimiterS2(State.ExtraType);
     }
 
     protected virtual void DispatchTertiary06(System.Object message)
@@ -242,7 +242,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = (GameEventId)(-13);
         base.Initialize(stageId,onComplete);
-        ParseDelimiterL3(ConfigKeys.Parameters);
+        ParseDelimiterL3(State.ExtraType);
     }
 
     private void ParseUnderscore(string text)
@@ -272,7 +272,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = (GameEventId)(-99);
         base.Initialize(stageId,onComplete);
-        ParseDelimiterH(ConfigKeys.Parameters);
+        ParseDelimiterH(State.ExtraType);
     }
 
     protected virtual void DispatchQuaternary08(System.Object message)
@@ -317,7 +317,7 @@ public class EventRouter2 : StagePanelBase
         // Calls the base InitializeFromIndex directly, so the -48 key from this class's override
         // is not applied and Event_Game_HeavenlyTrigger stays in place.
         base.InitializeFromIndex(stageId,onComplete);
-        ParseDelimiterE(ConfigKeys.Parameters);
+        ParseDelimiterE(State.ExtraType);
     }
 
     protected virtual void DispatchSecondary11(System.Object message)
@@ -335,7 +335,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = (GameEventId)(-74);
         base.InitializeFromKey(stageId,onComplete);
-        ParseDelimiterE2(ConfigKeys.Parameters);
+        ParseDelimiterE2(State.ExtraType);
     }
 
     protected virtual void DispatchSecondary12(System.Object message)
@@ -353,21 +353,21 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = GameEventId.Event_Game_StartTouch;
         base.Initialize(stageId,onComplete);
-        ParseBracket2(ConfigKeys.Parameters);
+        ParseBracket2(State.ExtraType);
     }
 
     public virtual void RaiseCodeNeg9(int stageId, System.Action<StageResult> onComplete)
     {
         this.Key = (GameEventId)(-9);
         base.InitializeFromIndex(stageId,onComplete);
-        ParseDelimiterH2(ConfigKeys.Parameters);
+        ParseDelimiterH2(State.ExtraType);
     }
 
     public virtual void RaiseCodeNeg112(int stageId, System.Action<StageResult> onComplete)
     {
         this.Key = (GameEventId)(-112);
         base.Initialize(stageId,onComplete);
-        ParseDelimiterD2(ConfigKeys.Parameters);
+        ParseDelimiterD2(State.ExtraType);
     }
 
     private void ParseDelimiterE(string text)
@@ -473,7 +473,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = (GameEventId)(-14);
         base.InitializeFromKey(stageId,onComplete);
-        ParseDelimiterS(ConfigKeys.Parameters);
+        ParseDelimiterS(State.ExtraType);
     }
 
     /// <summary>
@@ -488,14 +488,14 @@ public class EventRouter2 : StagePanelBase
         // and never return.
         base.InitializeFromIndex(stageId,onComplete);
         // Uses ParseDelimiterE2, the same E splitter that RaiseCodeNeg74 and RaiseCodePos120 use.
-        ParseDelimiterE2(ConfigKeys.Parameters);
+        ParseDelimiterE2(State.ExtraType);
     }
 
     public virtual void RaiseCodeNeg56(int stageId, System.Action<StageResult> onComplete)
     {
         this.Key = (GameEventId)(-56);
         base.InitializeFromSlot(stageId,onComplete);
-        ParseDelimiterF(ConfigKeys.Parameters);
+        ParseDelimiterF(State.ExtraType);
     }
 
     /// <summary>
@@ -512,7 +512,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = (GameEventId)(-124);
         base.InitializeFromIndex(stageId,onComplete);
-        ParseUnderscore2(ConfigKeys.Parameters);
+        ParseUnderscore2(State.ExtraType);
     }
 
     private void ParseDollar3(string text)
@@ -525,7 +525,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = (GameEventId)(-5);
         base.Initialize(stageId,onComplete);
-        ParseDollar5(ConfigKeys.Parameters);
+        ParseDollar5(State.ExtraType);
     }
 
     private void ParseDelimiterC3(string text)
@@ -569,7 +569,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = GameEventId.Event_Data_FriendNumUpdate;
         base.InitializeFromIndex(stageId,onComplete);
-        ParseDelimiterK2(ConfigKeys.Parameters);
+        ParseDelimiterK2(State.ExtraType);
     }
 
     private void ParseDelimiterD(string text)
@@ -582,14 +582,14 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = (GameEventId)(-32);
         base.InitializeFromKey(stageId,onComplete);
-        ParseDelimiterK(ConfigKeys.Parameters);
+        ParseDelimiterK(State.ExtraType);
     }
 
     public virtual void RaiseEventTaskJumpNum(int stageId, System.Action<StageResult> onComplete)
     {
         this.Key = GameEventId.Event_Task_JumpNum;
         base.InitializeFromKey(stageId,onComplete);
-        ParseDelimiterO2(ConfigKeys.Parameters);
+        ParseDelimiterO2(State.ExtraType);
     }
 
     protected virtual void DispatchTertiary24(System.Object message)
@@ -607,7 +607,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = (GameEventId)(-23);
         base.Initialize(stageId,onComplete);
-        ParseDelimiterL(ConfigKeys.Parameters);
+        ParseDelimiterL(State.ExtraType);
     }
 
     private void ParseDelimiterL2(string text)
@@ -620,14 +620,14 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = (GameEventId)(-6);
         base.InitializeFromIndex(stageId,onComplete);
-        ParseDollar4(ConfigKeys.Parameters);
+        ParseDollar4(State.ExtraType);
     }
 
     public virtual void RaiseCodeNeg93(int stageId, System.Action<StageResult> onComplete)
     {
         this.Key = (GameEventId)(-93);
         base.InitializeFromSlot(stageId,onComplete);
-        ParseDelimiterD3(ConfigKeys.Parameters);
+        ParseDelimiterD3(State.ExtraType);
     }
 
     protected virtual void DispatchPrimary20(System.Object message)
@@ -684,14 +684,14 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = GameEventId.Event_Game_Death;
         base.InitializeFromKey(stageId,onComplete);
-        ParseDelimiterB(ConfigKeys.Parameters);
+        ParseDelimiterB(State.ExtraType);
     }
 
     public virtual void RaiseCodeNeg103(int stageId, System.Action<StageResult> onComplete)
     {
         this.Key = (GameEventId)(-103);
         base.InitializeFromIndex(stageId,onComplete);
-        ParseDelimiterF2(ConfigKeys.Parameters);
+        ParseDelimiterF2(State.ExtraType);
     }
 
     protected virtual void DispatchQuaternary23(System.Object message)
@@ -720,14 +720,14 @@ public class EventRouter2 : StagePanelBase
         base.InitializeFromKey(stageId,onComplete);
         // Parses with the underscore splitter, the same one RaiseCodeNeg27 uses through
         // ParseUnderscore.
-        ParseUnderscore(ConfigKeys.Parameters);
+        ParseUnderscore(State.ExtraType);
     }
 
     public virtual void RaiseCodeNeg27(int stageId, System.Action<StageResult> onComplete)
     {
         this.Key = (GameEventId)(-27);
         base.InitializeFromSlot(stageId,onComplete);
-        ParseUnderscore(ConfigKeys.Parameters);
+        ParseUnderscore(State.ExtraType);
     }
 
     private void ParseDelimiterL3(string text)
@@ -751,7 +751,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = GameEventId.Event_GameState;
         base.InitializeFromSlot(stageId,onComplete);
-        ParseBraceOpen(ConfigKeys.Parameters);
+        ParseBraceOpen(State.ExtraType);
     }
 
     private void ParseDelimiterI(string text)
@@ -775,7 +775,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = GameEventId.Event_LoadTableFinish;
         base.InitializeFromIndex(stageId,onComplete);
-        ParseDelimiterM3(ConfigKeys.Parameters);
+        ParseDelimiterM3(State.ExtraType);
     }
 
     private void ParseDelimiterM2(string text)
@@ -805,7 +805,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = (GameEventId)(-29);
         base.InitializeFromIndex(stageId,onComplete);
-        ParseDelimiterH(ConfigKeys.Parameters);
+        ParseDelimiterH(State.ExtraType);
     }
 
     protected virtual void DispatchPrimary27(System.Object message)
@@ -836,7 +836,7 @@ public class EventRouter2 : StagePanelBase
         // negative; it is still cast without a named member.
         this.Key = (GameEventId)120;
         base.InitializeFromSlot(stageId,onComplete);
-        ParseDelimiterE2(ConfigKeys.Parameters);
+        ParseDelimiterE2(State.ExtraType);
     }
 
     protected virtual void DispatchSecondary29(System.Object message)
@@ -854,7 +854,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = GameEventId.Test_ShowPanningSpeed;
         base.InitializeFromSlot(stageId,onComplete);
-        ParseDelimiterD2(ConfigKeys.Parameters);
+        ParseDelimiterD2(State.ExtraType);
     }
 
     protected virtual void DispatchSecondary30(System.Object message)
@@ -929,7 +929,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = (GameEventId)(-122);
         base.InitializeFromKey(stageId,onComplete);
-        ParseDelimiterK(ConfigKeys.Parameters);
+        ParseDelimiterK(State.ExtraType);
     }
 
     private void ParseDollar4(string text)
@@ -948,7 +948,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = (GameEventId)(-116);
         base.InitializeFromSlot(stageId,onComplete);
-        ParseDollar(ConfigKeys.Parameters);
+        ParseDollar(State.ExtraType);
     }
 
     private void ParseDelimiterK2(string text)
@@ -995,7 +995,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = (GameEventId)(-109);
         base.InitializeFromKey(stageId,onComplete);
-        ParseDollar2(ConfigKeys.Parameters);
+        ParseDollar2(State.ExtraType);
     }
 
     private void ParseDelimiterE2(string text)
@@ -1019,14 +1019,14 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = (GameEventId)(-100);
         base.InitializeFromSlot(stageId,onComplete);
-        ParseZ(ConfigKeys.Parameters);
+        ParseZ(State.ExtraType);
     }
 
     public virtual void RaiseCodeNeg60(int stageId, System.Action<StageResult> onComplete)
     {
         this.Key = (GameEventId)(-60);
         base.Initialize(stageId,onComplete);
-        ParseDelimiterL3(ConfigKeys.Parameters);
+        ParseDelimiterL3(State.ExtraType);
     }
 
     private void ParseDelimiterS2(string text)
@@ -1045,14 +1045,14 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = GameEventId.Net_ServerList;
         base.InitializeFromIndex(stageId,onComplete);
-        ParseDelimiterS2(ConfigKeys.Parameters);
+        ParseDelimiterS2(State.ExtraType);
     }
 
     public virtual void RaiseEventAchieveUpHouse(int stageId, System.Action<StageResult> onComplete)
     {
         this.Key = GameEventId.Event_Achieve_UpHouse;
         base.Initialize(stageId,onComplete);
-        ParseDelimiterD2(ConfigKeys.Parameters);
+        ParseDelimiterD2(State.ExtraType);
     }
 
     protected virtual void DispatchQuaternary42(System.Object message)
@@ -1082,7 +1082,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = GameEventId.Event_Achieve_MissRock;
         base.InitializeFromSlot(stageId,onComplete);
-        ParseBracket2(ConfigKeys.Parameters);
+        ParseBracket2(State.ExtraType);
     }
 
     protected virtual void DispatchTertiary37(System.Object message)
@@ -1113,14 +1113,14 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = (GameEventId)(-58);
         base.Initialize(stageId,onComplete);
-        ParseDelimiterB(ConfigKeys.Parameters);
+        ParseDelimiterB(State.ExtraType);
     }
 
     public virtual void RaiseCodeNeg44(int stageId, System.Action<StageResult> onComplete)
     {
         this.Key = (GameEventId)(-44);
         base.InitializeFromSlot(stageId,onComplete);
-        ParseBracket(ConfigKeys.Parameters);
+        ParseBracket(State.ExtraType);
     }
 
     private void ParseDelimiterM3(string text)
@@ -1150,7 +1150,7 @@ public class EventRouter2 : StagePanelBase
     {
         this.Key = (GameEventId)(-75);
         base.Initialize(stageId,onComplete);
-        ParseDelimiterD(ConfigKeys.Parameters);
+        ParseDelimiterD(State.ExtraType);
     }
 
     protected virtual void DispatchPrimary40(System.Object message)

@@ -20,7 +20,7 @@ public class EventTriggerFeature : ModuleBoundBase
         base.AttachSlot14(value);
         // The handler is registered before the parameters are parsed.
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_Achieve_RoleDead, new System.Action<System.Object>(OnRoleDead));
-        string a = Entity.DefaultRoleData;
+        string a = Entity.ExtraType;
         ParseParams(a);
     }
 

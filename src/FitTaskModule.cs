@@ -46,7 +46,7 @@ public class FitTaskModule : ModuleBoundBase {
         // The base call runs before the listener is registered and before the target is parsed.
         base.AttachSlot22(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_Game_StartTouch, new System.Action<object>(OnTouchEvent));
-        string a = DefaultConfig.DefaultRoleData;
+        string a = Entity.ExtraType;
         // Underscore form takes fields 0, 1 and 2 in order. For example, "3_7_10" gives Kind 3,
         // Group 7 and Amount 10.
         ParseTargetByUnderscore(a);
@@ -96,7 +96,7 @@ public class FitTaskModule : ModuleBoundBase {
     public override void AttachSlot19(int id) {
         base.AttachSlot17(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register((GameEventId)(-113), new System.Action<object>(OnFitInfo));
-        string a = DefaultConfig.DefaultRoleData;
+        string a = Entity.ExtraType;
         ParseTargetByDelimiterH(a);
     }
     private void OnFitCheck(object data) {
@@ -108,7 +108,7 @@ public class FitTaskModule : ModuleBoundBase {
     public override void AttachSlot06(int id) {
         base.AttachSlot05(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener((GameEventId)126, new System.Action<object>(OnTouchEvent));
-        string a = DefaultConfig.DefaultRoleData;
+        string a = Entity.ExtraType;
         ParseTargetByDelimiterJ(a);
     }
     private void ParseTargetByDelimiterJ(string config) {
@@ -123,7 +123,7 @@ public class FitTaskModule : ModuleBoundBase {
     public override void AttachSlot25(int id) {
         base.AttachSlot18(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Event_Task_JumpNum, new System.Action<object>(OnJumpNum));
-        string a = DefaultConfig.DefaultRoleData;
+        string a = Entity.ExtraType;
         ParseTargetByDelimiterK(a);
     }
     private bool IsKindMismatch3(TaskTarget received) {
@@ -150,7 +150,7 @@ public class FitTaskModule : ModuleBoundBase {
     public virtual void OnEnterMissEvent(int id) {
         base.AttachSlot20(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Event_Achieve_MissRock, new System.Action<object>(OnMissEvent));
-        string a = DefaultConfig.DefaultRoleData;
+        string a = Entity.ExtraType;
         ParseTargetByDelimiterE(a);
     }
     private void OnTouchEvent(object data) {
@@ -193,13 +193,13 @@ public class FitTaskModule : ModuleBoundBase {
     public override void AttachSlot22(int id) {
         base.AttachSlot25(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener((GameEventId)111, new System.Action<object>(OnFitCheck));
-        string a = DefaultConfig.DefaultRoleData;
+        string a = Entity.ExtraType;
         ParseTargetByDelimiterH(a);
     }
     public virtual void OnEnterFitEvent(int id) {
         base.AttachSlot04(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register((GameEventId)(-97), new System.Action<object>(OnFitCheck));
-        string a = DefaultConfig.DefaultRoleData;
+        string a = Entity.ExtraType;
         ParseTargetByDelimiterB(a);
     }
     public override void AttachSlot14(int id) {
@@ -207,7 +207,7 @@ public class FitTaskModule : ModuleBoundBase {
         // Config is parsed after registration, so an event raised in between would be compared
         // against the previous target.
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_Achieve_FitInfo, new System.Action<object>(OnFitInfo));
-        string a = DefaultConfig.DefaultRoleData;
+        string a = Entity.ExtraType;
         ParseTargetByUnderscore(a);
     }
     public FitTaskModule() {
@@ -215,13 +215,13 @@ public class FitTaskModule : ModuleBoundBase {
     public override void AttachSlot15(int id) {
         base.AttachSlot13(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Event_Achieve_UnlockNpc, new System.Action<object>(OnMissEvent));
-        string a = DefaultConfig.DefaultRoleData;
+        string a = Entity.ExtraType;
         ParseTargetByDelimiterS(a);
     }
     public override void AttachSlot12(int id) {
         base.AttachSlot11(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener((GameEventId)(-10), new System.Action<object>(OnFitInfo));
-        string a = DefaultConfig.DefaultRoleData;
+        string a = Entity.ExtraType;
         ParseTargetByDelimiterO(a);
     }
     private void ParseTargetByDelimiterH(string config) {

@@ -100,7 +100,7 @@ public class GameCtrl : MonoBehaviour
         MineNix.ManagerBase<TimeMgr>.Instance().OnGameStart();
         // RunState is set here through ManagerLocator.DataStore and again in InitGameState through
         // the DataManager.
-        ManagerLocator.DataStore.GetModule<BattleUnit>().RunState = RunState.run;
+        ManagerLocator.DataStore.GetModule<BattleUnit>().State = RunState.run;
         MineNix.ManagerBase<MineNix.DataManager>.Instance().GetModule<BattleUnit>().SyncElapsedTime();
         MineNix.ManagerBase<MineNix.UIManager>.Instance().ShowUI(PanelType.MainCityPanel, null);
         InitGameState();
@@ -112,7 +112,7 @@ public class GameCtrl : MonoBehaviour
         // Every per-run value goes back to zero or false so a replay does not carry over gold,
         // scale, level or stamina.
         gameDataModuel.Gold = 0;
-        gameDataModuel.RunState = RunState.run;
+        gameDataModuel.State = RunState.run;
         gameDataModuel.Scale = 0f;
         gameDataModuel.MaxScale = 0f;
         gameDataModuel.IsActive = false;
@@ -135,7 +135,7 @@ public class GameCtrl : MonoBehaviour
         // this method.
         poolCtrl.OnCreatPool();//本方法第一执行
         int stageId = MineNix.ManagerBase<MineNix.DataManager>.Instance().GetModule<ChapterProgressManager>().CurrentStage;
-        StageConfig LevelData = Singleton<ConfigTable9>.Instance.GetStageConfig(stageId);
+        StageConfig LevelData = Singleton<ConfigTable9>.Instance.GetStage(stageId);
         List<int> calculateIdList = new List<int>();
         // A random terrain entry contributes every id in its InterimList; an id listed twice is
         // requested twice, so the pool ends up holding that many copies.

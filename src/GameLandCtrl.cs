@@ -78,7 +78,7 @@ public class GameLandCtrl : MonoBehaviour
 
     private List<GameObject> IniRockObjList(PlayerChildCtrl pPlayerChildCtrl, GameObject gameObject, int num, int type)
     {
-        string path = Singleton<ConfigTable9>.Instance.GetRockSpritePath(type);
+        string path = Singleton<ConfigTable9>.Instance.GetSceneName(type);
         return CreateItem(pPlayerChildCtrl, gameObject, num, path);
     }
 
@@ -274,7 +274,7 @@ public class GameLandCtrl : MonoBehaviour
             }
             else
             {
-                npcId = ChanceRoller.GetOneRandomByWeight(npcList);
+                npcId = ChanceRoller.PickWeightedId(npcList);
             }
             // Called for every spawned id, whether forced or rolled, before the NPC is created.
             m_ScenesCtrl.m_RandomNpcObj.SetTwoWeight(npcId);

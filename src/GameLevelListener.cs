@@ -6,7 +6,7 @@ public class GameLevelListener : ModuleBoundBase {
 		{
 			base.AttachSlot14(id);
 			ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_Achieve_MissRock, OnMissRock);
-			string a = Entity.DefaultRoleData;
+			string a = Entity.ExtraType;
 			ParseCondition(a);
 		}
 	private void OnMissRock(object data)

@@ -712,9 +712,9 @@ public class GameRandomNpc : MonoBehaviour
         // addWight is the rarity multiplier: the boost plus the skill value, falling back to 1
         // when the sum is not positive. For example, a boost of 0.5 plus 1.0 gives 1.5, so a
         // quality-2 NPC with weight 100 gets 150.
-        float boost = ManagerLocator.AbilityModule.NEGGBBGFGIM(BoostType.rareNpcRise);
+        float boost = ManagerLocator.AbilityModule.GetAbilityOrDefault0(BoostType.rareNpcRise);
 
-        float pp = ManagerLocator.CatalogAccess.Skill.LHHOENAOCHO;
+        float pp = ManagerLocator.CatalogAccess.Skill.rarePro;
 
         float addWight = boost + pp;
 
@@ -752,9 +752,9 @@ public class GameRandomNpc : MonoBehaviour
 
         List<IdValuePair> NWPair = new List<IdValuePair>();
 
-        float boost = ManagerLocator.AbilityModule.MHAOENFFFPB(BoostType.NULL);
+        float boost = ManagerLocator.AbilityModule.GetAbilityOrDefault0(BoostType.NULL);
 
-        float pp = ManagerLocator.CatalogAccess.GetSkill().LHHOENAOCHO;
+        float pp = ManagerLocator.CatalogAccess.GetSkill().rarePro;
 
         float addWight = boost + pp;
 
@@ -788,9 +788,9 @@ public class GameRandomNpc : MonoBehaviour
 
         List<IdValuePair> NWPair = new List<IdValuePair>();
 
-        float boost = ManagerLocator.GetAbilityModuleFromData().NEGGBBGFGIM(BoostType.freeReviva);
+        float boost = ManagerLocator.GetAbilityModuleFromData().GetAbilityOrDefault0(BoostType.freeReviva);
 
-        float pp = ManagerLocator.CatalogAccess.GetSkill().LHHOENAOCHO;
+        float pp = ManagerLocator.CatalogAccess.GetSkill().rarePro;
 
         float addWight = boost + pp;
 

@@ -32,9 +32,9 @@ public class HouseCreateTask : ModuleBoundBase
         base.AttachSlot27(index);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance()
             .Register(GameEventId.Event_Achieve_HouseListen, OnHouseListener);
-        // DefaultRoleData is the achievement's parameter text. The parse below takes its target id
+        // ExtraType is the achievement's parameter text. The parse below takes its target id
         // from it.
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseFirstByI(param);
     }
 
@@ -43,7 +43,7 @@ public class HouseCreateTask : ModuleBoundBase
         base.AttachSlot14(index);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance()
             .Register(GameEventId.Event_Achieve_CreatHouse, OnCreateHouse);
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseFirstByUnderscore(param);
     }
 
@@ -52,7 +52,7 @@ public class HouseCreateTask : ModuleBoundBase
         base.AttachSlot07(index);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance()
             .AddClientCallback(GameEventId.Test_SetJumpNowNum, OnJumpNowNum);
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseFirstByL(param);
     }
 
@@ -91,7 +91,7 @@ public class HouseCreateTask : ModuleBoundBase
         base.AttachSlot26(index);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance()
             .AddClientCallback(GameEventId.Event_Game_FlagChange, OnFlagChange);
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseFirstByJ(param);
     }
 
@@ -109,7 +109,7 @@ public class HouseCreateTask : ModuleBoundBase
         base.AttachSlot04(index);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance()
             .AddClientCallback(GameEventId.Event_Game_SwingAngle, OnSwingAngle);
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseSecondByI(param);
     }
 
@@ -129,7 +129,7 @@ public class HouseCreateTask : ModuleBoundBase
         base.AttachSlot05(index);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance()
             .AddClientCallback(GameEventId.Event_Achieve_UnlockAll, OnUnlock);
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseSecondByUnderscore(param);
     }
 
@@ -142,7 +142,7 @@ public class HouseCreateTask : ModuleBoundBase
         base.AttachSlot17(index);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance()
             .AddClientCallback(GameEventId.Event_Game_Reserved111, OnReservedCallback);
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseFirstByL(param);
     }
 
@@ -180,7 +180,7 @@ public class HouseCreateTask : ModuleBoundBase
         base.AttachSlot05(index);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance()
             .AddClientListener(GameEventId.Event_Game_FlagChange, OnFlagListener);
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseSecondByC(param);
     }
 
@@ -189,7 +189,7 @@ public class HouseCreateTask : ModuleBoundBase
         base.AttachSlot21(index);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance()
             .Register(GameEventId.Event_Game_Reserved90, OnReservedEvent);
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseSecondByI(param);
     }
 
@@ -234,7 +234,7 @@ public class HouseCreateTask : ModuleBoundBase
         base.AttachSlot19(index);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance()
             .Register(GameEventId.Event_Game_RoleCtrlUpdate, OnRoleCtrlUpdate);
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseFirstByL(param);
     }
 
@@ -243,7 +243,7 @@ public class HouseCreateTask : ModuleBoundBase
         base.AttachSlot27(index);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance()
             .AddClientListener(GameEventId.Event_Game_SendBulletSuccess, OnSendBulletSuccess);
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseFirstByL(param);
     }
 
@@ -297,7 +297,7 @@ public class HouseCreateTask : ModuleBoundBase
         base.AttachSlot27(index);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance()
             .Register(GameEventId.Event_Game_Message115, OnReservedEvent);
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseFirstByC(param);
     }
 
@@ -348,7 +348,7 @@ public class HouseCreateTask : ModuleBoundBase
         base.AttachSlot16(index);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance()
             .Register(GameEventId.Event_Achieve_UnlockNpc, OnUnlock);
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseFirstByJ(param);
     }
 
@@ -380,7 +380,7 @@ public class HouseCreateTask : ModuleBoundBase
         base.AttachSlot02(index);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance()
             .AddClientListener(GameEventId.Event_Task_GetGold, OnGetGold);
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseFirstByUnderscore(param);
     }
 

@@ -23,7 +23,7 @@ public class HouseUpgradeTask : ModuleBoundBase
         // The handler registered here is HandleAdvanceStep6, whose check always passes, so every
         // house upgrade event advances step 6 whatever its target.
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_House_Upgrade, HandleAdvanceStep6);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         // Takes field 1 of the split, so the config needs at least two fields or indexing throws;
         // a non-numeric field makes Int32.Parse throw.
         ParseTargetN1(config);
@@ -42,7 +42,7 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot25(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.BattleTask_Update, HandleResumeStep2);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetUnderscore0(config);
     }
 
@@ -81,7 +81,7 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot25(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_Stage_Enter, HandlePauseStep);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetO0(config);
     }
 
@@ -137,7 +137,7 @@ public class HouseUpgradeTask : ModuleBoundBase
         // The handler is registered before the config is parsed, so an event raised in between
         // would read whatever filter was set earlier, or none if _filter is still null.
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Event_Ad_DayShowVideo, HandleAdvanceStep6);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetDollar1(config);
     }
 
@@ -153,7 +153,7 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot27(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Test_SetAcceleraLimit, HandlePauseStepB);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetDollar0(config);
     }
 
@@ -161,7 +161,7 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot20(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Test_SetSpeed, HandleResumeStep3);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetUnderscore1(config);
     }
 
@@ -178,7 +178,7 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot12(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_Task_TeamFit, HandleRewindStep8);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetB0(config);
     }
 
@@ -217,7 +217,7 @@ public class HouseUpgradeTask : ModuleBoundBase
         // HandleAdvanceStep7 acts only on mismatching ids, so a game state event carrying the same
         // target does nothing.
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Event_GameState, HandleAdvanceStep7);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetUnderscore1(config);
     }
 
@@ -225,7 +225,7 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot17(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Effect_CameraShake, HandlePauseStep2);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetUnderscore1(config);
     }
 
@@ -239,7 +239,7 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot25(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_Bonus_Unlock, HandleRewindStep);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetR0(config);
     }
 
@@ -252,7 +252,7 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot14(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Event_Bonus_Collect, HandlePauseStep3);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetB0(config);
     }
 
@@ -277,7 +277,7 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot23(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_SpeedBoost_Apply, HandleResumeStep3);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetS0(config);
     }
 
@@ -309,7 +309,7 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot13(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Test_NowSpeed, HandleResumeStep2B);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetDollar1(config);
     }
 
@@ -326,7 +326,7 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot04(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Event_Ad_Revival, HandlePauseStepB);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetB0(config);
     }
 
@@ -343,7 +343,7 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot14(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_Achieve_UpHouse, HandleRewindStep);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         // Same underscore split as ParseTargetUnderscore0, reading field 0.
         ParseTargetUnderscore0B(config);
     }
@@ -360,7 +360,7 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot02(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Event_Game_SendBulletSuccess, HandleAdvanceStep6B);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetN1(config);
     }
 
@@ -396,7 +396,7 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot02(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Event_Ad_NowIncome, HandleResumeStep3B);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetR0(config);
     }
 
@@ -404,7 +404,7 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot03(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Event_Game_Revival, HandlePauseStep2);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetUnderscore1(config);
     }
 
@@ -446,7 +446,7 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot06(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.SceneItem_Sand_AddSpeed, HandleAdvanceStep6B);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetUnderscore1(config);
     }
 
@@ -479,14 +479,14 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot12(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Event_Coins_Gain, HandleResumeStep3B);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetS0(config);
     }
     public override void AttachSlot01(int id)
     {
         base.AttachSlot16(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Test_SetJumpNowNum, HandlePauseStep2B);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetM1(config);
     }
 
@@ -508,7 +508,7 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot25(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Event_Task_Attach, HandlePauseStep3);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetUnderscore0(config);
     }
 
@@ -527,7 +527,7 @@ public class HouseUpgradeTask : ModuleBoundBase
         // Event_House_Upgrade is also registered in AttachSlot18; this callback's check is always
         // false.
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Event_House_Upgrade, HandleRewindStep4);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetR0(config);
     }
 
@@ -544,7 +544,7 @@ public class HouseUpgradeTask : ModuleBoundBase
     {
         base.AttachSlot29(id);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Event_House_Refresh, HandleRewindStep2);
-        string config = DefaultConfig.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseTargetM1(config);
     }
 

@@ -18,11 +18,11 @@ public class IceLandItem : ScenesItemBase
     /// release notifies only the most recent caller.
     /// </summary>
     Action speedCallback;
-    public override void KAIDHPCNHIH()
+    public void KAIDHPCNHIH()
     {
         base.NotifyRoleStateChange();
     }
-    public override void GFLLANKCEIP()
+    public void GFLLANKCEIP()
     {
         base.ReportRoleDeath();
     }
@@ -43,7 +43,7 @@ public class IceLandItem : ScenesItemBase
         // release sends that larger amount negated.
         addedSpeed = 1067f;
     }
-    public override void POCJMJALDLA()
+    public void POCJMJALDLA()
     {
         base.ReportAbilityAndPhoto();
     }
@@ -60,7 +60,7 @@ public class IceLandItem : ScenesItemBase
         addedSpeed += speed;
         MessageManager.Instance().SendMessage(GameEventId.Event_Ad_GeneralHammerIncreaseChance, speed);
     }
-    public override void PODIMHEKIOO()
+    public void PODIMHEKIOO()
     {
         base.ReportRoleJump();
     }
@@ -71,15 +71,15 @@ public class IceLandItem : ScenesItemBase
         addedSpeed += speed;
         MessageManager.Instance().DispatchClientMessage(GameEventId.Test_NowSpeed, speed);
     }
-    public override void MMOILGOJHKP()
+    public void MMOILGOJHKP()
     {
         base.ReportRoleJump();
     }
-    public override void JABHOGNLNNM()
+    public void JABHOGNLNNM()
     {
         base.ReportBuildAndVideo();
     }
-    public override void MNLOJNKPOCJ()
+    public void MNLOJNKPOCJ()
     {
         base.ReportBuildAndVideo();
     }
@@ -90,23 +90,23 @@ public class IceLandItem : ScenesItemBase
         addedSpeed += speed;
         MessageManager.Instance().SendMessage(GameEventId.Test_SpeedNum, speed);
     }
-    public override void EHONAIKMGAM()
+    public void EHONAIKMGAM()
     {
         ReleaseSpeedB();
     }
-    public override void JFBAFBHFHPC()
+    public void JFBAFBHFHPC()
     {
         ReleaseSpeedC();
     }
-    public override void ONHIFAGNAGL()
+    public void ONHIFAGNAGL()
     {
         ReleaseRoleDeadSpeed();
     }
-    public override void EMCBGHAIHPH()
+    public void EMCBGHAIHPH()
     {
         base.ReportRoleChange();
     }
-    public override void CAIPDCAIBPM()
+    public void CAIPDCAIBPM()
     {
         ReleaseRevivalSpeed();
     }
@@ -142,11 +142,11 @@ public class IceLandItem : ScenesItemBase
         MessageManager.Instance().DispatchClientMessage(GameEventId.Skill_AddDurableNum, -addedSpeed);
         addedSpeed = 937f;
     }
-    public override void NGKJIKKOHMN()
+    public void NGKJIKKOHMN()
     {
         ReleaseSpeedF();
     }
-    public override void NHJAOGFEGBI()
+    public void NHJAOGFEGBI()
     {
         ReleaseDurableSpeed();
     }
@@ -162,7 +162,7 @@ public class IceLandItem : ScenesItemBase
         MessageManager.Instance().SendMessage(GameEventId.SLG_GamePanelTouchHandler, -addedSpeed);
         addedSpeed = 769f;
     }
-    public override void DHEKLAPNLOF()
+    public void DHEKLAPNLOF()
     {
         base.ReportWaitDeath();
     }
@@ -176,11 +176,11 @@ public class IceLandItem : ScenesItemBase
     {
         ReleaseRedSpeed();
     }
-    public override void PKNALKOFAGP()
+    public void PKNALKOFAGP()
     {
         ReleaseRedSpeed();
     }
-    public override void MPBFKBALBAA()
+    public void MPBFKBALBAA()
     {
         base.ReportJumpAchievement();
     }
@@ -196,7 +196,7 @@ public class IceLandItem : ScenesItemBase
         MessageManager.Instance().SendMessage(GameEventId.SceneItem_SetHPNum, -addedSpeed);
         addedSpeed = 1317f;
     }
-    public override void DFCOLBBGIBI()
+    public void DFCOLBBGIBI()
     {
         base.ReportJumpAchievement();
     }
@@ -212,39 +212,39 @@ public class IceLandItem : ScenesItemBase
         MessageManager.Instance().SendMessage(GameEventId.Event_Achieve_RoleDead, -addedSpeed);
         addedSpeed = 305f;
     }
-    public override void BCMBJGJLDNE()
+    public void BCMBJGJLDNE()
     {
         ReleaseSpeedE();
     }
-    public override void IENPAKHPMIM()
+    public void IENPAKHPMIM()
     {
         base.ReportRoleJump();
     }
-    public override void MDMONLPAAKM()
+    public void MDMONLPAAKM()
     {
         ReleaseSpeedB();
     }
-    public override void COHMKKDJNDF()
+    public void COHMKKDJNDF()
     {
         ReleaseRevivalSpeed();
     }
-    public override void JICPPFLOLEM()
+    public void JICPPFLOLEM()
     {
         ReleaseRoleCtrlSpeed();
     }
-    public override void JFFKKIHJMOE()
+    public void JFFKKIHJMOE()
     {
         ReleaseRoleCtrlSpeed();
     }
-    public override void JAAPOLGAGPI()
+    public void JAAPOLGAGPI()
     {
         ReleaseRoleCtrlSpeed();
     }
-    public override void HEFDLGPFJFA()
+    public void HEFDLGPFJFA()
     {
         ReleaseRevivalSpeed();
     }
-    public override void BIMNMEMCANE()
+    public void BIMNMEMCANE()
     {
         base.NotifyRoleStateChange();
     }
@@ -252,31 +252,31 @@ public class IceLandItem : ScenesItemBase
     {
         base.SelfDead();
     }
-    public override void LLGGFBOFPFC()
+    public void LLGGFBOFPFC()
     {
         base.SelfDead();
     }
-    public override void DDNONJJCIPF()
+    public void DDNONJJCIPF()
     {
         ReleaseRoleCtrlSpeed();
     }
-    public override void FBKFGKENNNB()
+    public void FBKFGKENNNB()
     {
         ReleaseSpeedH();
     }
-    public override void GJODPFHDFBE()
+    public void GJODPFHDFBE()
     {
         ReleaseSpeedE();
     }
-    public override void MELGADIEFDF()
+    public void MELGADIEFDF()
     {
         ReleaseInfluenceSpeed();
     }
-    public override void MMCEHDCIGMB()
+    public void MMCEHDCIGMB()
     {
         ReleaseInfluenceSpeed();
     }
-    public override void BADMIDJKINK()
+    public void BADMIDJKINK()
     {
         ReleaseInfluenceSpeed();
     }
@@ -288,7 +288,7 @@ public class IceLandItem : ScenesItemBase
         addedSpeed += speed;
         MessageManager.Instance().DispatchClientMessage(GameEventId.Event_Ad_RewardFailure, speed);
     }
-    public override void OEOIDIDAADO()
+    public void OEOIDIDAADO()
     {
         base.SelfDead();
     }
@@ -298,19 +298,19 @@ public class IceLandItem : ScenesItemBase
         MessageManager.Instance().DispatchClientMessage(GameEventId.Test_SetInfluence, -addedSpeed);
         addedSpeed = 599f;
     }
-    public override void MHCLIPKHFDF()
+    public void MHCLIPKHFDF()
     {
         base.ReportWaitDeath();
     }
-    public override void KFFBCPNEPLL()
+    public void KFFBCPNEPLL()
     {
         base.ReportWaitDeath();
     }
-    public override void HKLLIMHANPP()
+    public void HKLLIMHANPP()
     {
         base.NotifyServerListRequest();
     }
-    public override void POEJBNGLDBE()
+    public void POEJBNGLDBE()
     {
         base.ReportRoleJump();
     }
@@ -320,7 +320,7 @@ public class IceLandItem : ScenesItemBase
         MessageManager.Instance().DispatchClientMessage(GameEventId.SceneItem_CheckCollectionNum, -addedSpeed);
         addedSpeed = 1373f;
     }
-    public override void NNCDCOEBAGI()
+    public void NNCDCOEBAGI()
     {
         ReleaseRoleCtrlSpeed();
     }
@@ -350,7 +350,7 @@ public class IceLandItem : ScenesItemBase
         // themselves.
         MessageManager.Instance().SendMessage(GameEventId.SceneItem_Sand_AddSpeed, speed);
     }
-    public override void IIGDHFCCPFE()
+    public void IIGDHFCCPFE()
     {
         base.ReportRoleJump();
     }
@@ -372,7 +372,7 @@ public class IceLandItem : ScenesItemBase
         addedSpeed += speed;
         MessageManager.Instance().SendMessage(GameEventId.SLG_GamePanelStart, speed);
     }
-    public override void BGIKCHAHLFP()
+    public void BGIKCHAHLFP()
     {
         ReleaseRoleDeadSpeed();
     }
@@ -485,39 +485,39 @@ public class IceLandItem : ScenesItemBase
         addedSpeed += speed;
         MessageManager.Instance().DispatchClientMessage(GameEventId.SceneItem_Ice_AddSpeed, speed);
     }
-    public override void LAJKCFONNNE()
+    public void LAJKCFONNNE()
     {
         ReleaseSpeedC();
     }
-    public override void MOHEGHODOCE()
+    public void MOHEGHODOCE()
     {
         base.ReportWaitDeath();
     }
-    public override void EBPPCEDBADA()
+    public void EBPPCEDBADA()
     {
         ReleaseSpeedB();
     }
-    public override void KLDJAHAPAAM()
+    public void KLDJAHAPAAM()
     {
         base.ReportJumpAchievement();
     }
-    public override void PCGJGGKDJEG()
+    public void PCGJGGKDJEG()
     {
         ReleaseSpeedE();
     }
-    public override void IBHPGHKEFMJ()
+    public void IBHPGHKEFMJ()
     {
         ReleaseDurableSpeed();
     }
-    public override void DNLIONJLFLA()
+    public void DNLIONJLFLA()
     {
         ReleaseDurableSpeed();
     }
-    public override void OPGEDOJGMPB()
+    public void OPGEDOJGMPB()
     {
         ReleaseSpeedD();
     }
-    public override void EEJBLNFNCGO()
+    public void EEJBLNFNCGO()
     {
         ReleaseSpeedA();
     }
@@ -539,7 +539,7 @@ public class IceLandItem : ScenesItemBase
     {
         ReleaseSpeedD();
     }
-    public override void HHKNEBGDDFC()
+    public void HHKNEBGDDFC()
     {
         base.ReportAbilityAndPhoto();
     }

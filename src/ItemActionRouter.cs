@@ -48,10 +48,11 @@ public class ItemActionRouter
         // The tag and the tracker are joined with no separator.
         Debug.Log("info" + item.Tracker);
         // The key is built by concatenating Tracker, then Priority, then Version, in that order.
-        // It must match the key the timer was registered under, or the removal finds nothing. When
-        // Tracker is a string, for example "x" with Priority 3 and Version 2, the key is "x32".
-        // Different fields can run together into the same key, for example "x3" with Priority 2.
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        // It must match the key the timer was registered under, or the removal finds nothing. Tracker
+        // goes in by name, as SkillCtrl registers it: "state" with Priority 3 and Version 2 gives
+        // "state32". Different fields can run together into the same key, for example Priority 32
+        // with Version 1 and Priority 3 with Version 21.
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         // Track handlers call RemoveTimerEntries, while Remove handlers call RemoveTimeObj on the
         // same form of key. Keep each handler on the call it already uses, because the two are
         // separate TimeMgr operations.
@@ -117,7 +118,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("LeftUp" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimeObj(timerKey);
         // This must stay the last step, so that a callback that re-registers a timer under the
         // same key is not removed straight away.
@@ -130,7 +131,7 @@ public class ItemActionRouter
         WorkItem item = ((WorkItem)data);
         // Debug.Log logs this text literally, followed by the tracker.
         Debug.Log("SharedImg_{0}.png" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimeObj(timerKey);
         RelayFourteen(data);
     }
@@ -140,7 +141,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("UILayer/BackpackPanel" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimeObj(timerKey);
         RelaySeven(data);
     }
@@ -150,7 +151,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("掉落死亡" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimerEntries(timerKey);
         RelayNine(data);
     }
@@ -175,7 +176,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("height" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimerEntries(timerKey);
         RelaySeventeen(data);
     }
@@ -224,7 +225,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("Role/Skin/" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimeObj(timerKey);
         // This relays through RelayFour, which has the same effect as calling OnComplete directly.
         RelayFour(data);
@@ -250,7 +251,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("读表有问题，已有id" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimeObj(timerKey);
         RelaySeven(data);
     }
@@ -287,7 +288,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("idcard" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimerEntries(timerKey);
         RelaySeventeen(data);
     }
@@ -326,7 +327,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("node" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimerEntries(timerKey);
         RelaySix(data);
     }
@@ -351,7 +352,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("friendAbilityList" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimerEntries(timerKey);
         RelayFourteen(data);
     }
@@ -379,7 +380,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("friendItem" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimeObj(timerKey);
         RelayTwo(data);
     }
@@ -389,7 +390,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("UILayer/TaskStagePanel" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimerEntries(timerKey);
         RelayTwelve(data);
     }
@@ -449,7 +450,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("equipList" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimerEntries(timerKey);
         RelayFifteen(data);
     }
@@ -459,7 +460,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("base移除类型===" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimeObj(timerKey);
         RelayFifteen(data);
     }
@@ -496,7 +497,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("triggerType" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimeObj(timerKey);
         RelayTen(data);
     }
@@ -506,7 +507,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("获取相册" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimerEntries(timerKey);
         RelaySeventeen(data);
     }
@@ -527,7 +528,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("GameAnalytics/Settings" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimeObj(timerKey);
         RelayFour(data);
     }
@@ -537,7 +538,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("type" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimerEntries(timerKey);
         RelayFourteen(data);
     }
@@ -559,7 +560,7 @@ public class ItemActionRouter
         // The long message is only a log tag. This handler removes timers and relays no matter
         // what the item contains; it does not check anything.
         Debug.Log("Validation fail - progression event: 03 found but 01+02 are invalid. Progression must be set as either 01, 01+02 or 01+02+03." + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimerEntries(timerKey);
         RelayNine(data);
     }
@@ -636,7 +637,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("limitSpeed" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimerEntries(timerKey);
         RelayFourteen(data);
     }
@@ -646,7 +647,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("GamePrefab/ResEffect/stone-boomboom3" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimerEntries(timerKey);
         RelayNine(data);
     }
@@ -656,7 +657,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("移除状态技能=" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimeObj(timerKey);
         RelayThree(data);
     }
@@ -682,7 +683,7 @@ public class ItemActionRouter
     {
         WorkItem item = ((WorkItem)data);
         Debug.Log("Voice/Sound/" + item.Tracker);
-        string timerKey = item.Tracker + item.Priority + item.Version;
+        string timerKey = item.Tracker.ToString() + item.Priority + item.Version;
         ManagerBase<TimeMgr>.Instance().RemoveTimeObj(timerKey);
         RelaySixteen(data);
     }

@@ -1,5 +1,5 @@
 /// <summary>
-/// Counts jumps against a target number read from the entity's DefaultRoleData; a target of zero
+/// Counts jumps against a target number read from the entity's ExtraType; a target of zero
 /// accepts any reported jump number.
 /// </summary>
 [KeyNameAttribute2("jumpNum")]
@@ -31,7 +31,7 @@ public class JumpNumTask : ModuleBoundBase
 	{
 		base.AttachSlot21(id);
 		MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback((GameEventId)(-28), OnJumpPause);
-		string data = Entity.DefaultRoleData;
+		string data = Entity.ExtraType;
 		ParseByDelimiterO(data);
 	}
 
@@ -61,7 +61,7 @@ public class JumpNumTask : ModuleBoundBase
 	{
 		base.AttachSlot16(id);
 		MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback((GameEventId)(-93), OnJumpAdvance4);
-		string data = Entity.DefaultRoleData;
+		string data = Entity.ExtraType;
 		ParseByDelimiterI(data);
 	}
 
@@ -123,7 +123,7 @@ public class JumpNumTask : ModuleBoundBase
 	{
 		base.AttachSlot27(id);
 		MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Event_Game_HeavenlyTrigger, OnJumpPause3);
-		string data = Entity.DefaultRoleData;
+		string data = Entity.ExtraType;
 		ParseByDelimiterG(data);
 	}
 
@@ -131,7 +131,7 @@ public class JumpNumTask : ModuleBoundBase
 	{
 		base.AttachSlot16(id);
 		MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback((GameEventId)126, OnJumpRewind);
-		string data = Entity.DefaultRoleData;
+		string data = Entity.ExtraType;
 		ParseByDelimiterG(data);
 	}
 
@@ -148,7 +148,7 @@ public class JumpNumTask : ModuleBoundBase
 	{
 		base.AttachSlot14(id);
 		MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener((GameEventId)119, OnJumpAdvance4);
-		string data = Entity.DefaultRoleData;
+		string data = Entity.ExtraType;
 		ParseByDelimiterJ(data);
 	}
 
@@ -156,7 +156,7 @@ public class JumpNumTask : ModuleBoundBase
 	{
 		base.AttachSlot11(id);
 		MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register((GameEventId)(-91), OnJumpPause);
-		string data = Entity.DefaultRoleData;
+		string data = Entity.ExtraType;
 		ParseByDelimiterI(data);
 	}
 
@@ -173,7 +173,7 @@ public class JumpNumTask : ModuleBoundBase
 	{
 		base.AttachSlot09(id);
 		MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener((GameEventId)(-123), OnJumpAdvance4);
-		string data = Entity.DefaultRoleData;
+		string data = Entity.ExtraType;
 		ParseByUnderscore(data);
 	}
 
@@ -206,7 +206,7 @@ public class JumpNumTask : ModuleBoundBase
 	{
 		base.AttachSlot29(id);
 		MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register((GameEventId)116, OnJumpPause);
-		string data = Entity.DefaultRoleData;
+		string data = Entity.ExtraType;
 		ParseByDelimiterL(data);
 	}
 
@@ -214,7 +214,7 @@ public class JumpNumTask : ModuleBoundBase
 	{
 		base.AttachSlot10(id);
 		MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_Task_JumpRole, OnJumpRewind);
-		string data = Entity.DefaultRoleData;
+		string data = Entity.ExtraType;
 		ParseByPercentSecond(data);
 	}
 
@@ -242,7 +242,7 @@ public class JumpNumTask : ModuleBoundBase
 	{
 		base.AttachSlot14(id);
 		MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_Achieve_JumpNum, OnJumpRewind);
-		string data = Entity.DefaultRoleData;
+		string data = Entity.ExtraType;
 		ParseByUnderscore(data);
 	}
 
@@ -266,7 +266,7 @@ public class JumpNumTask : ModuleBoundBase
 	{
 		base.AttachSlot27(id);
 		MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register((GameEventId)(-67), OnJumpAdvance3);
-		string data = Entity.DefaultRoleData;
+		string data = Entity.ExtraType;
 		ParseByPercentFirst(data);
 	}
 
@@ -281,7 +281,7 @@ public class JumpNumTask : ModuleBoundBase
 	{
 		base.AttachSlot16(id);
 		MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback((GameEventId)(-55), OnJumpRewind);
-		string data = Entity.DefaultRoleData;
+		string data = Entity.ExtraType;
 		ParseByDelimiterG(data);
 	}
 
@@ -289,7 +289,7 @@ public class JumpNumTask : ModuleBoundBase
 	{
 		base.AttachSlot28(id);
 		MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Event_BattleTask, OnJumpAdvance4);
-		string data = Entity.DefaultRoleData;
+		string data = Entity.ExtraType;
 		ParseByPercentSecond(data);
 	}
 }

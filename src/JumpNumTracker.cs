@@ -17,8 +17,8 @@ public class JumpNumTracker : StagePanelBase
         // id.
         Key = GameEventId.Event_Task_JumpNum;
         base.InitializeFromKey(stageId, onComplete);
-        // Runs after base setup, which supplies the stage values ConfigKeys may rely on.
-        ParseParameters(ConfigKeys.Parameters);
+        // Runs after base setup, which supplies the stage values State may rely on.
+        ParseParameters(State.ExtraType);
     }
 
     protected override void OnMessageReceived(System.Object message)

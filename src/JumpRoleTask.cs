@@ -28,7 +28,7 @@ public class JumpRoleTask : StagePanelBase
         base.InitializeFromKey(stageId, onComplete);
         // The test setup reads parameters with the delimiter parser, while the normal setup splits
         // on underscores; only the first field is used.
-        ParseFieldParameters(State.Parameters);
+        ParseFieldParameters(State.ExtraType);
     }
     private void ParseFieldParameters(string parameters)
     {
@@ -40,14 +40,14 @@ public class JumpRoleTask : StagePanelBase
     {
         Key = GameEventId.Event_Task_JumpRole;
         base.InitializeFromKey(stageId, onComplete);
-        ParseUnderscoreParameters(State.Parameters);
+        ParseUnderscoreParameters(State.ExtraType);
     }
     private bool DiffersFromItem(int itemId)
     {
         var item = Singleton<ConfigTable7>.Instance.GetItem(itemId);
         // A required role of 0 makes this return false for every item, so the test path never
         // completes while the role is unset.
-        if(requiredRole.Value == item.Value || requiredRole.Value == 0)
+        if(requiredRole.Value == item.Id || requiredRole.Value == 0)
         {
             return (false);
         }
@@ -71,14 +71,14 @@ public class JumpRoleTask : StagePanelBase
     {
         Key = GameEventId.Net_UserLogout;
         base.InitializeFromIndex(stageId, onComplete);
-        ParseFieldParameters(State.Parameters);
+        ParseFieldParameters(State.ExtraType);
     }
     private bool MatchesCostume(int costumeId)
     {
         var costume = Singleton<ConfigTable7>.Instance.GetCostume(costumeId);
         // A required role of 0 matches any costume, so the task completes on the first role
         // message whose id passes the access check.
-        if(requiredRole.Value == costume.Value || requiredRole.Value == 0)
+        if(requiredRole.Value == costume.Id || requiredRole.Value == 0)
         {
             return (true);
         }

@@ -67,7 +67,7 @@ public class MainPlayerCtrl : MonoBehaviour
   //清除跟随位置
   public void StopPlayerMove()
   {
-    m_PlayerMoveCtrl.ClearFollowPosition();
+    m_PlayerMoveCtrl.OnStop();
   }
 
   //主角初始化
@@ -310,7 +310,7 @@ public class MainPlayerCtrl : MonoBehaviour
     behavior.Amount = m_ChapterProgress.CurrentStage;
     ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Achieve_RoleDead, behavior);
     ProbeState behavior2 = new ProbeState();
-    behavior2.Amount = m_ChapterProgress.CurrentStage;
+    behavior2.Id = m_ChapterProgress.CurrentStage;
     ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Task_Dead, behavior2);
     // If IsActive is false, the revival panel is shown. If it is true, a reward video or the
     // Event_Ad_Revival message is used, unless freeReviva is nonzero, which ends the game at once.
@@ -320,7 +320,7 @@ public class MainPlayerCtrl : MonoBehaviour
     }
     else
     {
-      if (ManagerLocator.AbilityModule.GetBoostValue(BoostType.freeReviva) == 0f)
+      if (ManagerLocator.AbilityModule.GetAbilityOrDefault0(BoostType.freeReviva) == 0f)
       {
         if (ManagerBase<GameManager>.Instance().Enabled)
         {
@@ -448,7 +448,7 @@ public class MainPlayerCtrl : MonoBehaviour
     ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Achieve_JumpRole, behavior2);
     ExtendedRecord behavior3 = new ExtendedRecord();
     behavior3.Value = npc1Id;
-    behavior3.SecondKey = m_ChapterProgress.CurrentStage;
+    behavior3.Id = m_ChapterProgress.CurrentStage;
     ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Task_JumpRole, behavior3);
     npc1.GetComponent<ScenesNpcNode>().RemoveNpc();
     m_PlayerChildCtrl.AddNpc(npc1Id);
@@ -526,13 +526,13 @@ public class MainPlayerCtrl : MonoBehaviour
   //记录奔跑位置
   public void StopMoveCtrl()
   {
-    m_PlayerMoveCtrl.SaveRunPosition();
+    m_PlayerMoveCtrl.OnStartRun();
   }
 
   //记录飞行位置
   public void NotifyMoveCtrl()
   {
-    m_PlayerMoveCtrl.SaveFlyPosition();
+    m_PlayerMoveCtrl.OnOriginDis();
   }
 
   //云端列表成功

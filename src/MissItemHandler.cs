@@ -20,8 +20,8 @@ public class MissItemHandler:StagePanelBase
 		// Key is set before the base call, which needs it.
 		Key=GameEventId.Event_Task_MissRock;
 		base.InitializeFromKey(id,callback);
-		// Parse runs after base initialization so State.Parameters is available.
-		ParseTarget(State.Parameters);
+		// Parse runs after base initialization so State.ExtraType is available.
+		ParseTarget(State.ExtraType);
 	}
     protected override void OnMessageReceived(object message)
         {

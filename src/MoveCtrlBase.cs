@@ -35,13 +35,12 @@ public class MoveCtrlBase : MonoBehaviour
     }
 
     /// <summary>
-    /// Despite the "SceneBorders" name, every ApplySceneBorders* helper calls
-    /// CheckRoleNodeDistance, not SetRoleBorders. Check which family a derived script calls before
-    /// swapping one name for another.
+    /// Like the ApplyRoleBorders* helpers, every ApplySceneBorders* helper forwards the role to
+    /// SetRoleBorders, the distance check of the role against the current land node.
     /// </summary>
     protected void ApplySceneBordersFirst(GameObject role)
     {
-        m_ScenesCtrl.CheckRoleNodeDistance(role);
+        m_ScenesCtrl.SetRoleBorders(role);
     }
 
     protected void ApplyRoleBordersThird(GameObject role)
@@ -64,7 +63,7 @@ public class MoveCtrlBase : MonoBehaviour
     /// </summary>
     protected void ApplySceneBordersSecond(GameObject role)
     {
-        m_ScenesCtrl.CheckRoleNodeDistance(role);
+        m_ScenesCtrl.SetRoleBorders(role);
     }
 
     protected void ApplyRoleBordersSixth(GameObject role)
@@ -74,7 +73,7 @@ public class MoveCtrlBase : MonoBehaviour
 
     protected void ApplySceneBordersThird(GameObject role)
     {
-        m_ScenesCtrl.CheckRoleNodeDistance(role);
+        m_ScenesCtrl.SetRoleBorders(role);
     }
 
     protected void ApplyRoleBordersSeventh(GameObject role)
@@ -84,17 +83,17 @@ public class MoveCtrlBase : MonoBehaviour
 
     protected void ApplySceneBordersFourth(GameObject role)
     {
-        m_ScenesCtrl.CheckRoleNodeDistance(role);
+        m_ScenesCtrl.SetRoleBorders(role);
     }
 
     protected void ApplySceneBordersFifth(GameObject role)
     {
-        m_ScenesCtrl.CheckRoleNodeDistance(role);
+        m_ScenesCtrl.SetRoleBorders(role);
     }
 
     protected void ApplySceneBordersSixth(GameObject role)
     {
-        m_ScenesCtrl.CheckRoleNodeDistance(role);
+        m_ScenesCtrl.SetRoleBorders(role);
     }
 
     protected void ApplyRoleBordersEighth(GameObject role)
@@ -124,22 +123,22 @@ public class MoveCtrlBase : MonoBehaviour
 
     protected void ApplySceneBordersSeventh(GameObject role)
     {
-        m_ScenesCtrl.CheckRoleNodeDistance(role);
+        m_ScenesCtrl.SetRoleBorders(role);
     }
 
     protected void ApplySceneBordersEighth(GameObject role)
     {
-        m_ScenesCtrl.CheckRoleNodeDistance(role);
+        m_ScenesCtrl.SetRoleBorders(role);
     }
 
     protected void ApplySceneBordersNinth(GameObject role)
     {
-        m_ScenesCtrl.CheckRoleNodeDistance(role);
+        m_ScenesCtrl.SetRoleBorders(role);
     }
 
     protected void ApplySceneBordersTenth(GameObject role)
     {
-        m_ScenesCtrl.CheckRoleNodeDistance(role);
+        m_ScenesCtrl.SetRoleBorders(role);
     }
 
     protected void ApplyRoleBordersThirteenth(GameObject role)
@@ -149,17 +148,17 @@ public class MoveCtrlBase : MonoBehaviour
 
     protected void ApplySceneBordersEleventh(GameObject role)
     {
-        m_ScenesCtrl.CheckRoleNodeDistance(role);
+        m_ScenesCtrl.SetRoleBorders(role);
     }
 
     protected void ApplySceneBordersTwelfth(GameObject role)
     {
-        m_ScenesCtrl.CheckRoleNodeDistance(role);
+        m_ScenesCtrl.SetRoleBorders(role);
     }
 
     protected void ApplySceneBordersThirteenth(GameObject role)
     {
-        m_ScenesCtrl.CheckRoleNodeDistance(role);
+        m_ScenesCtrl.SetRoleBorders(role);
     }
 
     protected void ApplyRoleBordersFourteenth(GameObject role)
@@ -199,7 +198,7 @@ public class MoveCtrlBase : MonoBehaviour
 
     protected void ApplySceneBordersFourteenth(GameObject role)
     {
-        m_ScenesCtrl.CheckRoleNodeDistance(role);
+        m_ScenesCtrl.SetRoleBorders(role);
     }
 
     protected void ApplyRoleBordersTwentyFirst(GameObject role)
@@ -209,7 +208,7 @@ public class MoveCtrlBase : MonoBehaviour
 
     protected void ApplySceneBordersFifteenth(GameObject role)
     {
-        m_ScenesCtrl.CheckRoleNodeDistance(role);
+        m_ScenesCtrl.SetRoleBorders(role);
     }
 
     protected void ApplyRoleBordersTwentySecond(GameObject role)
@@ -224,7 +223,7 @@ public class MoveCtrlBase : MonoBehaviour
 
     protected void ApplySceneBordersSixteenth(GameObject role)
     {
-        m_ScenesCtrl.CheckRoleNodeDistance(role);
+        m_ScenesCtrl.SetRoleBorders(role);
     }
 
     /// <summary>

@@ -8,7 +8,7 @@ using MineNix;
 public class NpcUnlockHandler : ModuleBoundBase
 {
     /// <summary>
-    /// Configured pair read from Entity.DefaultRoleData; it is rebuilt by each parse call, so the
+    /// Configured pair read from Entity.ExtraType; it is rebuilt by each parse call, so the
     /// last subscription method to run decides the pair.
     /// </summary>
     private CounterPair _condition;
@@ -89,7 +89,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot06(id);
         ManagerBase<MessageManager>.Instance().AddClientListener(GameEventId.Event_Game_RoleCtrlUpdate, OnRoleCtrlUpdate);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigP(config);
     }
 
@@ -97,7 +97,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot13(id);
         ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_Game_Revival, OnRevival);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigH(config);
     }
 
@@ -118,7 +118,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot11(id);
         ManagerBase<MessageManager>.Instance().AddClientCallback(GameEventId.Event_Game_RoleNowSpeed, OnRoleNowSpeed);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigK(config);
     }
 
@@ -128,7 +128,7 @@ public class NpcUnlockHandler : ModuleBoundBase
         // A negative event id is cast straight to GameEventId; the value must agree with whatever
         // sender raises it.
         ManagerBase<MessageManager>.Instance().AddClientCallback((GameEventId)(-88), OnMessage88);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigR(config);
     }
 
@@ -169,7 +169,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot26(id);
         ManagerBase<MessageManager>.Instance().Register((GameEventId)(-15), OnNpcUnlocked);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigH(config);
     }
 
@@ -177,7 +177,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot27(id);
         ManagerBase<MessageManager>.Instance().AddClientCallback((GameEventId)(-41), OnMessage41);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigK3(config);
     }
 
@@ -235,7 +235,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot16(id);
         ManagerBase<MessageManager>.Instance().AddClientCallback((GameEventId)(-11), OnRoleCtrlUpdate);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigH(config);
     }
 
@@ -274,7 +274,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot01(id);
         ManagerBase<MessageManager>.Instance().AddClientListener((GameEventId)(-27), OnMessage27);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigK(config);
     }
 
@@ -315,7 +315,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot17(id);
         ManagerBase<MessageManager>.Instance().AddClientListener(GameEventId.Event_Achieve_UpHouse, OnHouseUpgraded);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigK3(config);
     }
 
@@ -323,7 +323,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot20(id);
         ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_Data_RoleUpdate, OnRoleUpdate);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigP(config);
     }
 
@@ -348,7 +348,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot25(id);
         ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_Game_RoleNowSpeed, OnRoleSpeedChanged);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigH2(config);
     }
 
@@ -379,7 +379,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot15(id);
         ManagerBase<MessageManager>.Instance().AddClientListener((GameEventId)(-21), OnRoleSpeedChanged);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigN(config);
     }
 
@@ -447,7 +447,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot23(id);
         ManagerBase<MessageManager>.Instance().AddClientListener((GameEventId)(-54), OnRoleUpdate);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigO(config);
     }
 
@@ -455,7 +455,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot12(id);
         ManagerBase<MessageManager>.Instance().AddClientListener((GameEventId)(-39), OnMessage27);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigK3(config);
     }
 
@@ -463,7 +463,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot04(id);
         ManagerBase<MessageManager>.Instance().AddClientCallback((GameEventId)(-31), OnRoleSpeedChanged);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigZ(config);
     }
 
@@ -504,7 +504,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot28(id);
         ManagerBase<MessageManager>.Instance().AddClientCallback((GameEventId)(-7), OnMessage7);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigK2(config);
     }
 
@@ -533,7 +533,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot04(id);
         ManagerBase<MessageManager>.Instance().AddClientListener((GameEventId)(-44), OnMessage44);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigF(config);
     }
 
@@ -552,7 +552,7 @@ public class NpcUnlockHandler : ModuleBoundBase
         // The listener is registered before _condition is assigned. An event delivered in between
         // would meet a null pair and throw in the match helpers.
         ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_Achieve_UnlockNpc, OnNpcUnlocked);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         // Pair order is first then second, as written in the config.
         ParseUnlockConfig(config);
     }
@@ -561,7 +561,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot22(id);
         ManagerBase<MessageManager>.Instance().AddClientListener((GameEventId)(-57), OnMessage57);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigH(config);
     }
 
@@ -570,7 +570,7 @@ public class NpcUnlockHandler : ModuleBoundBase
         base.AttachSlot15(id);
         // Event id 119 is cast directly; it shares OnHouseUpgraded with the named upgrade event.
         ManagerBase<MessageManager>.Instance().AddClientCallback((GameEventId)119, OnHouseUpgraded);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigBracket(config);
     }
 
@@ -622,7 +622,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot25(id);
         ManagerBase<MessageManager>.Instance().AddClientListener((GameEventId)(-82), OnMessage82);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigP2(config);
     }
 
@@ -630,7 +630,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot06(id);
         ManagerBase<MessageManager>.Instance().Register((GameEventId)(-41), OnMessage41);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigH(config);
     }
 
@@ -638,7 +638,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     {
         base.AttachSlot17(id);
         ManagerBase<MessageManager>.Instance().AddClientListener((GameEventId)(-36), OnMessage41);
-        string config = Entity.DefaultRoleData;
+        string config = Entity.ExtraType;
         ParseConfigR(config);
     }
 

@@ -105,7 +105,7 @@ public class PlayerChildCtrl : MonoBehaviour
         // raised one level (2 to 3, 3 to 4).
         if (item.Kind < 4)
         {
-            int familyId = Singleton<ConfigTable7>.Instance.GetCostume(objId).StoreId;
+            int familyId = Singleton<ConfigTable7>.Instance.GetCostume(objId).ShopId;
             if (item.Kind != 1) 
             {
                 if (this.RoleCount > 0 && item.StoreId == familyId)
@@ -134,10 +134,10 @@ public class PlayerChildCtrl : MonoBehaviour
     }
     private void JumpEvent(object msg)
     {
-        // A jump is accepted only at the end of a previous jump and while not hidden. This stops a
+        // A jump is accepted only once landed (run) and while the battle is not left. This stops a
         // jump from restarting mid-air.
-        if (this.State == PlayerState.endOfJump
-            && m_RoleMoveModel.MoveState != HeroMoveState.hide)
+        if (this.State == PlayerState.run
+            && m_RoleMoveModel.State != RunState.leave)
         {
             if (CurRoleInfo == null)
                 return;
@@ -562,7 +562,7 @@ public class PlayerChildCtrl : MonoBehaviour
     /// </summary>
     public void ResetOnRoleLost()
     {
-        m_StateCtrl.ResetToDefaultState();
+        m_StateCtrl.OnStopAllState();
 
         GetMainSpriteObj().SetActive(false);
 
@@ -702,7 +702,7 @@ public class PlayerChildCtrl : MonoBehaviour
     public void AddOtherPlayer(int heroId)
     {
         int maxCount = m_RoleMoveModel.CalculateTotalStat();
-        int familyId = Singleton<ConfigTable7>.Instance.GetCostume(heroId).StoreId;
+        int familyId = Singleton<ConfigTable7>.Instance.GetCostume(heroId).ShopId;
         // When the stack is already above the allowed total, the current entry is shown dying and
         // dropped instead of being kept as a half.
         if (this.RoleCount > maxCount)
@@ -824,7 +824,7 @@ public class PlayerChildCtrl : MonoBehaviour
         JumpShow();
         // The rise takes 0.5 to reach upSpeed height with zero distance. HeroJumpFinish then
         // starts the fall.
-        MoveTarget(new Vector3(0f, m_AbilityCtrl.HeroCombatModel.upSpeed, 0f), 0.5f, 0, HeroJumpFinish);
+        MoveTarget(new Vector3(0f, m_AbilityCtrl.CurrentAbility.Height, 0f), 0.5f, 0, HeroJumpFinish);
     }
 
     private void JumpShow()
@@ -844,11 +844,11 @@ public class PlayerChildCtrl : MonoBehaviour
         int haveMoreSpeedNum;
         if (ManagerLocator.CatalogAccess.HasSkill())
         {
-            haveMoreSpeedNum = (int)(float)ManagerLocator.CatalogAccess.Skill.territoryAdd;
+            haveMoreSpeedNum = (int)(float)ManagerLocator.CatalogAccess.Skill.jumpRatio;
             ManagerLocator.CatalogAccess.AddBattleGold(haveMoreSpeedNum);
         }
 
-        float abilitySpeedAdd = m_AbilityCtrl.HeroCombatModel.speedAdd;
+        float abilitySpeedAdd = m_AbilityCtrl.CurrentAbility.JumpAfterSpeed;
         // The extra speed is keyed on the current entry's Id, so CurRoleInfo must not be null.
         // JumpEvent checks this.
         float speedAddFromTool = ManagerLocator.DataStore.GetModule<UnitStatsProvider>().GetLevelValue(CurRoleInfo.Id);
@@ -907,9 +907,9 @@ public class PlayerChildCtrl : MonoBehaviour
         DeathShow = GetComponent<DeathShowCtrl>();
 
         RoleRoot = this.transform;
-        int FamilyDataId = m_FamilyModel.GetSelectedStage();
+        int FamilyDataId = m_FamilyModel.CurrentStage;
 
-        m_RoleSaveAnCtrl.InitFreeDrawFromGroup(FamilyDataId);
+        m_RoleSaveAnCtrl.SaveAnInit(FamilyDataId);
  
     }
 
@@ -922,7 +922,7 @@ public class PlayerChildCtrl : MonoBehaviour
         ObjMain = jumpObj.transform;
         m_HeroMainCtrl = ObjMain.GetComponent<PlayerCtrl>();
         m_AnimatorCtrl.AnimatorInit(ObjSpriteSingle());
-        int familyId = Singleton<ConfigTable7>.Instance.GetCostume(heroId).StoreId;
+        int familyId = Singleton<ConfigTable7>.Instance.GetCostume(heroId).ShopId;
         StaticTempBirth();
         m_StateCtrl.StateInit();
         SaveFirstAni(1, heroId, familyId);
@@ -1236,7 +1236,7 @@ public class PlayerChildCtrl : MonoBehaviour
                     tempAchiThrow.Variant = m_FamilyModel.CurrentStage;
                     tempAchiThrow.Group = (int)hurtType;
                     MineNix.ManagerBase<MineNix.MessageManager>.Instance().SendMessage(GameEventId.Event_Achieve_ThrowFly, tempAchiThrow);
-                    float abilitySpeedAdd = m_AbilityCtrl.HeroCombatModel.throwSpeedAdd;
+                    float abilitySpeedAdd = m_AbilityCtrl.CurrentAbility.HurtThrowNum;
                     float speedAddFromTool = ManagerLocator.DataStore.GetModule<UnitStatsProvider>().GetSpeedOrZero(CurRoleInfo.Id);
                     m_PlayerMoveCtrl.AddMoveFlySpeed(abilitySpeedAdd + speedAddFromTool);
                 }

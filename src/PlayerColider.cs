@@ -75,7 +75,7 @@ public class PlayerColider : MonoBehaviour {
 
             IntCounter taskMissRockData = new IntCounter();
             taskMissRockData.Value = sceneId;
-            taskMissRockData.SecondValue = configTable.CurrentStage;
+            taskMissRockData.Id = configTable.CurrentStage;
             ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Task_MissRock, taskMissRockData);
             // Removing the entry lets the same item be tracked again if it is entered a second
             // time.
@@ -221,7 +221,7 @@ public class PlayerColider : MonoBehaviour {
         // Throws KeyNotFoundException if the table's showType has no entry in dic. When
         // noWayValide is nonzero, only handlers registered with IsTrigger true run; of those, only
         // "iceCrushed" has it set.
-        string showType = Singleton<SceneItemTable>.Instance.FindSceneObjectRow(sceneId).showType;
+        string showType = Singleton<SceneItemTable>.Instance.FindSceneObjectRow(sceneId).Tags;
         TriggerCallback handleType = dic[showType];
         if (noWayValide == 0 || handleType.IsTrigger)
         {
@@ -230,8 +230,8 @@ public class PlayerColider : MonoBehaviour {
     }
     public void DispatchSceneItem(int sceneId, GameObject value, int noWayValide)
     {
-        // Same dispatch as CollisionAct, but showType comes from FindNpcDensityRow.
-        string showType = Singleton<SceneItemTable>.Instance.FindNpcDensityRow(sceneId).showType;
+        // Same dispatch as CollisionAct, reading the same row.
+        string showType = Singleton<SceneItemTable>.Instance.FindSceneObjectRow(sceneId).Tags;
         TriggerCallback handleType = dic[showType];
         if (noWayValide == 0 || handleType.IsTrigger)
         {
@@ -240,8 +240,8 @@ public class PlayerColider : MonoBehaviour {
     }
     public void DispatchSkillItem(int sceneId, GameObject value, int noWayValide)
     {
-        // Same dispatch as CollisionAct, but showType comes from FindEffectRow.
-        string showType = Singleton<SceneItemTable>.Instance.FindEffectRow(sceneId).showType;
+        // Same dispatch as CollisionAct, reading the same row.
+        string showType = Singleton<SceneItemTable>.Instance.FindSceneObjectRow(sceneId).Tags;
         TriggerCallback handleType = dic[showType];
         if (noWayValide == 0 || handleType.IsTrigger)
         {
@@ -298,7 +298,7 @@ public class PlayerColider : MonoBehaviour {
         var configRead = Singleton<SceneItemTable>.Instance.FindSceneObjectRow(sceneId);
         // An "npc" item met while jumping or at topAfter counts as a success, and no skill or hurt
         // is triggered.
-        if (configRead.showType == "npc")
+        if (configRead.Tags == "npc")
         {
             PlayerState state = m_PlayerChildCtrl.State;
             if (state == PlayerState.jump || state == PlayerState.topAfter)
@@ -360,7 +360,7 @@ public class PlayerColider : MonoBehaviour {
         GameObject colider = (GameObject)value;
         // Read invincibility before SelfDead so the item's death cannot change the value passed to
         // OnHurt.
-        bool isInvincible = playerAbility.IsInvincible;
+        bool isInvincible = playerAbility.IsRunTake;
         colider.GetComponent<ScenesItemBase>().SelfDead();
         ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Effect_CameraShake);
         // 1006 is a sound id passed to ShowShort.
@@ -395,7 +395,7 @@ public class PlayerColider : MonoBehaviour {
         int skillItemId = ((GameObject)value).GetComponent<ScenesSkillItem>().m_SkillItemId;
         // The pickup's own id is mapped to a skill id through TableManager before the skill is
         // freed.
-        int skillId = Singleton<TableManager>.Instance.EntryById(skillItemId).skillId;
+        int skillId = Singleton<TableManager>.Instance.EntryById(skillItemId).SkillId;
         m_PlayerChildCtrl.m_PlayerEffect.OnCreatScenesEffect("gotcoinEffect", Vector3.zero, 2.6f);
         Player.Skill.OnFreedSkill(skillId, EventCategory.scenesItem);
     }

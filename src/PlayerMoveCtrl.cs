@@ -34,6 +34,8 @@ public class PlayerMoveCtrl : MonoBehaviour
     }
 
     public float MoveSpeed { get => nowMoveSpeed; set => nowMoveSpeed = value; }
+    public float Speed => MoveSpeed;
+    public float ElapseSpeed => MoveSpeed;
 
     public Vector3 TargetOffset
     {
@@ -212,7 +214,7 @@ public class PlayerMoveCtrl : MonoBehaviour
     {
         // This only reacts on land, while a run is active, and once per airborne spell; OnLanding
         // clears isRunning.
-        if (CurrentState == PlayerState.LAND && ManagerBase<DataManager>.Instance().GetModule<BattleUnit>().RunState != RunState.None && isRunning == false)
+        if (CurrentState == PlayerState.run && ManagerBase<DataManager>.Instance().GetModule<BattleUnit>().State != RunState.NULL && isRunning == false)
         {
             Debug.Log("移动脚本-在空中");
             // Goes back to the speed last set through OnChangeMoveSpeed, dropping any direct
@@ -297,8 +299,8 @@ public class PlayerMoveCtrl : MonoBehaviour
         SetPlayerRotation(DefaultAngle);
         OnChangeMoveSpeed(ChangePlayerMoveSpeed());
         ManagerLocator.DataStore.GetModule<SystemAbilityManager>().ScheduleSystemAbilityExpiry();
-        ManagerLocator.AbilityModule.SetGuideTemp();
-        moveSpeedRate = ManagerLocator.AbilityModule.GetGlobalMethodDataByType(BoostType.moveSpeed);
+        ManagerLocator.AbilityModule.RebuildAbilityTimes();
+        moveSpeedRate = ManagerLocator.AbilityModule.GetAbilityOrDefault0(BoostType.moveSpeed);
         ManagerBase<VoiceManager>.Instance().ShowLong(1008);
         moveLongSound = ManagerBase<VoiceManager>.Instance().GetLongVoic(1008);
         Distance = 0;
@@ -469,11 +471,11 @@ public class PlayerMoveCtrl : MonoBehaviour
             // its speed is never added twice.
             if (dicFintess.ContainsKey(num.Priority)) return;
 
-            speedEnd += num.Entry.Plus_Speed;
+            speedEnd += num.Entry.EffectNum;
 
             JumpChangeMoveSpeed(targetForce, 0.1f);
 
-            dicFintess.Add(num.Priority, num.Entry.Plus_Speed);
+            dicFintess.Add(num.Priority, num.Entry.EffectNum);
         }
         else
         {
@@ -481,7 +483,7 @@ public class PlayerMoveCtrl : MonoBehaviour
             // for a boost that never applied.
             if (dicFintess.ContainsKey(num.Priority))
             {
-                speedEnd -= num.Entry.Plus_Speed;
+                speedEnd -= num.Entry.EffectNum;
 
                 JumpChangeMoveSpeed(targetForce, 0.5f);
 
@@ -537,7 +539,7 @@ public class PlayerMoveCtrl : MonoBehaviour
             speedTemp = 1;
         }
 
-        return m_AbilityCtrl.m_PlayerData.Speed * speedTemp;
+        return m_AbilityCtrl.CurrentAbility.StartSpeed * speedTemp;
     }
 
     private void StopEffect()

@@ -35,8 +35,8 @@ public class PlayerRotationCtrl : MoveCtrlBase
     public void OnRotate(object data)
     {
         float playerAngle = (float)data;
-        // Outside the Normal state the tilt and the last broadcast stay as they were.
-        if (playerMove.CurrentState != PlayerMoveState.Normal)
+        // Outside the run state the tilt and the last broadcast stay as they were.
+        if (playerMove.CurrentState != PlayerState.run)
         {
             return;
         }

@@ -21,7 +21,7 @@ public class PlayerShadow : MonoBehaviour
                 // Positive when the shadow point is above this shadow, so the shadow shrinks as
                 // the character rises.
                 DistanceAbove = m_ThisRoleCtrl.m_MainRoleCtrl.m_ShadowPos.transform.position.y - gameObject.transform.position.y;
-                float MaxY = m_ThisRoleCtrl.RolePlayer.m_AbilityCtrl.m_MoveAbility.MaxY;
+                float MaxY = m_ThisRoleCtrl.RolePlayer.m_AbilityCtrl.CurrentAbility.Height;
                 // Scale falls linearly with height and is clamped between half and full size. For
                 // example, with MaxY 4, a rise of 1 gives 0.75, and a rise of 3 would give 0.25
                 // but clamps to 0.5. A negative distance clamps to full size. Only x and y shrink;

@@ -62,9 +62,9 @@ public class RangeTriggerController : StagePanelBase
 		// current Key.
 		Key = GameEventId.Event_Game_LocalBulPower;
 		base.InitializeFromSlot(id, onComplete);
-		// Parsing comes after base initialization because State, and so State.Parameters, is
+		// Parsing comes after base initialization because State, and so State.ExtraType, is
 		// populated there. Reversing the two lines would read stale or missing settings.
-		ParseParametersE(State.Parameters);
+		ParseParametersE(State.ExtraType);
 	}
 
 	/// <summary>
@@ -178,7 +178,7 @@ public class RangeTriggerController : StagePanelBase
 	{
 		Key = GameEventId.Event_Task_Imprison;
 		base.InitializeFromSlot(id, onComplete);
-		ParseParametersByte(State.Parameters);
+		ParseParametersByte(State.ExtraType);
 	}
 
 	private void ParseParametersByte(string parameters)
@@ -257,7 +257,7 @@ public class RangeTriggerController : StagePanelBase
 		// This entry point goes through the base InitializeFromKey, bypassing this class's
 		// override, so the override's Key and parser do not replace the ones set here.
 		base.InitializeFromKey(id, onComplete);
-		ParseParametersZ(State.Parameters);
+		ParseParametersZ(State.ExtraType);
 	}
 
 	protected virtual void RaiseSixthRangeEvent(object message)
@@ -342,7 +342,7 @@ public class RangeTriggerController : StagePanelBase
 		Key = GameEventId.Event_Task_Fit;
 		// Calls the base directly; calling this.InitializeFromKey here would recurse.
 		base.InitializeFromKey(id, onComplete);
-		ParseParametersUnderscore(State.Parameters);
+		ParseParametersUnderscore(State.ExtraType);
 	}
 
 	public virtual void DispatchUnlockNpcEvent(int id, Action<StageResult> onComplete)
@@ -351,14 +351,14 @@ public class RangeTriggerController : StagePanelBase
 		// Shares ParseParametersJ with DispatchDayVideoEvent, so both read the same settings
 		// layout.
 		base.InitializeFromIndex(id, onComplete);
-		ParseParametersJ(State.Parameters);
+		ParseParametersJ(State.ExtraType);
 	}
 
 	public virtual void DispatchDayVideoEvent(int id, Action<StageResult> onComplete)
 	{
 		Key = GameEventId.Event_Ad_DayShowVideo;
 		base.InitializeFromIndex(id, onComplete);
-		ParseParametersJ(State.Parameters);
+		ParseParametersJ(State.ExtraType);
 	}
 
 	protected virtual void RaiseNinthRangeEvent(object message)
@@ -457,7 +457,7 @@ public class RangeTriggerController : StagePanelBase
 		// Uses the plain base Initialize, so none of the overridden InitializeFrom* methods of
 		// this class run on this path.
 		base.Initialize(id, onComplete);
-		ParseParametersE(State.Parameters);
+		ParseParametersE(State.ExtraType);
 	}
 
 	private bool SecondStrictCheckB(int value)
@@ -507,7 +507,7 @@ public class RangeTriggerController : StagePanelBase
 	{
 		Key = GameEventId.Event_LoadFinish;
 		base.InitializeFromSlot(id, onComplete);
-		ParseParametersE(State.Parameters);
+		ParseParametersE(State.ExtraType);
 	}
 
 	private bool FirstMatchesF(int value)
@@ -541,7 +541,7 @@ public class RangeTriggerController : StagePanelBase
 	{
 		Key = GameEventId.Event_Achieve_EnemyNum;
 		base.InitializeFromIndex(id, onComplete);
-		ParseParametersBrace(State.Parameters);
+		ParseParametersBrace(State.ExtraType);
 	}
 
 	private bool FirstLooseCheckD(int value)
@@ -623,7 +623,7 @@ public class RangeTriggerController : StagePanelBase
 	{
 		Key = GameEventId.Event_Task_Die;
 		base.Initialize(id, onComplete);
-		ParseParametersZ(State.Parameters);
+		ParseParametersZ(State.ExtraType);
 	}
 
 	private bool SecondStrictCheckC(int value)
@@ -635,14 +635,14 @@ public class RangeTriggerController : StagePanelBase
 	{
 		Key = GameEventId.Event_Game_CarBoxNum;
 		base.InitializeFromKey(id, onComplete);
-		ParseParametersB(State.Parameters);
+		ParseParametersB(State.ExtraType);
 	}
 
 	public virtual void DispatchGamePanelStartEvent(int id, Action<StageResult> onComplete)
 	{
 		Key = GameEventId.SLG_GamePanelStart;
 		base.Initialize(id, onComplete);
-		ParseParametersE(State.Parameters);
+		ParseParametersE(State.ExtraType);
 	}
 
 	private bool SecondMatchesB(int value)
@@ -741,14 +741,14 @@ public class RangeTriggerController : StagePanelBase
 	{
 		Key = GameEventId.Event_HappyDig_Collect;
 		base.InitializeFromIndex(id, onComplete);
-		ParseParametersM(State.Parameters);
+		ParseParametersM(State.ExtraType);
 	}
 
 	public virtual void DispatchSlotEventB(int id, Action<StageResult> onComplete)
 	{
 		Key = GameEventId.Event_HappyDig_CutPlan;
 		base.InitializeFromIndex(id, onComplete);
-		ParseParametersUnderscore(State.Parameters);
+		ParseParametersUnderscore(State.ExtraType);
 	}
 
 	private bool FirstLooseCheckA(int value)
@@ -777,14 +777,14 @@ public class RangeTriggerController : StagePanelBase
 	{
 		Key = GameEventId.Event_Task_FitStart;
 		base.Initialize(id, onComplete);
-		ParseParametersI(State.Parameters);
+		ParseParametersI(State.ExtraType);
 	}
 
 	public virtual void DispatchSlotEventD(int id, Action<StageResult> onComplete)
 	{
 		Key = GameEventId.Event_Guide_Finish;
 		base.InitializeFromIndex(id, onComplete);
-		ParseParametersBSecond(State.Parameters);
+		ParseParametersBSecond(State.ExtraType);
 	}
 
 	protected virtual void RaiseTwentyFirstRangeEvent(object message)
@@ -862,7 +862,7 @@ public class RangeTriggerController : StagePanelBase
 	{
 		Key = GameEventId.Event_Ad_RewardFailure;
 		base.InitializeFromIndex(id, onComplete);
-		ParseParametersG(State.Parameters);
+		ParseParametersG(State.ExtraType);
 	}
 
 	private void ParseParametersJ(string parameters)
@@ -881,14 +881,14 @@ public class RangeTriggerController : StagePanelBase
 	{
 		Key = GameEventId.Event_Ad_DayShowVideo;
 		base.InitializeFromIndex(id, onComplete);
-		ParseParametersGSecond(State.Parameters);
+		ParseParametersGSecond(State.ExtraType);
 	}
 
 	public virtual void DispatchRoleSpeedEvent(int id, Action<StageResult> onComplete)
 	{
 		Key = GameEventId.Event_Game_RoleNowSpeed;
 		base.InitializeFromIndex(id, onComplete);
-		ParseParametersB(State.Parameters);
+		ParseParametersB(State.ExtraType);
 	}
 
 	private void ParseParametersGSecond(string parameters)
@@ -903,7 +903,7 @@ public class RangeTriggerController : StagePanelBase
 	{
 		Key = GameEventId.Test_SetBackNum;
 		base.Initialize(id, onComplete);
-		ParseParametersF(State.Parameters);
+		ParseParametersF(State.ExtraType);
 	}
 
 	private void ParseParametersF(string parameters)
@@ -926,7 +926,7 @@ public class RangeTriggerController : StagePanelBase
 	{
 		Key = GameEventId.Event_Task_MissRock;
 		base.InitializeFromKey(id, onComplete);
-		ParseParametersPercent(State.Parameters);
+		ParseParametersPercent(State.ExtraType);
 	}
 
 	private bool SecondLooseCheckD(int value)
@@ -1015,7 +1015,7 @@ public class RangeTriggerController : StagePanelBase
 	{
 		Key = GameEventId.Net_UserLoginStart;
 		base.InitializeFromSlot(id, onComplete);
-		ParseParametersDollar(State.Parameters);
+		ParseParametersDollar(State.ExtraType);
 	}
 
 	/// <summary>
@@ -1026,7 +1026,7 @@ public class RangeTriggerController : StagePanelBase
 	{
 		Key = GameEventId.Net_UserLogin;
 		base.InitializeFromIndex(id, onComplete);
-		ParseParametersDollar(State.Parameters);
+		ParseParametersDollar(State.ExtraType);
 	}
 
 	protected virtual void RaiseTwentySixthRangeEvent(object message)
@@ -1055,7 +1055,7 @@ public class RangeTriggerController : StagePanelBase
 	{
 		Key = GameEventId.Event_Task_Enter;
 		base.InitializeFromKey(id, onComplete);
-		ParseParametersBSecond(State.Parameters);
+		ParseParametersBSecond(State.ExtraType);
 	}
 
 	/// <summary>
@@ -1067,7 +1067,7 @@ public class RangeTriggerController : StagePanelBase
 		Key = GameEventId.Event_Task_Range;
 		base.Initialize(id, onComplete);
 		// Bracket parsing swaps the field order; see ParseParametersBracket.
-		ParseParametersBracket(State.Parameters);
+		ParseParametersBracket(State.ExtraType);
 	}
 
 	protected virtual void RaiseTwentySeventhRangeEvent(object message)
@@ -1104,7 +1104,7 @@ public class RangeTriggerController : StagePanelBase
 	{
 		Key = GameEventId.Test_SpeedNum;
 		base.InitializeFromIndex(id, onComplete);
-		ParseParametersBThird(State.Parameters);
+		ParseParametersBThird(State.ExtraType);
 	}
 
 	private bool FirstStrictCheckA(int value)
@@ -1130,7 +1130,7 @@ public class RangeTriggerController : StagePanelBase
 		// target before the first.
 		Key = GameEventId.Event_Data_EnergyUpdate;
 		base.Initialize(id, onComplete);
-		ParseParametersBracket(State.Parameters);
+		ParseParametersBracket(State.ExtraType);
 	}
 
 	protected virtual void RaiseEighteenthRangeEvent(object message)

@@ -19,7 +19,7 @@ public class RockBreakTaskTracker : StagePanelBase
         // Key must be set before the base initializer runs, since that call sees the stage's key.
         Key  = GameEventId.Event_Task_BreakRock ;
         base.InitializeFromKey(stageId , onComplete);
-        ParseParameters(State.Parameters);
+        ParseParameters(State.ExtraType);
     }
 
     void ParseParameters(string parameters)

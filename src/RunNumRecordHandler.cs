@@ -54,7 +54,7 @@ public class RunNumRecordHandler : ModuleBoundBase
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_Task_MissRock, OnRunRecord);
 
         //解析条件参数
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         // The parameter is read only after the base slot attach has run, which is where Entity is
         // expected to be available.
         ParseParamsG(param);
@@ -73,7 +73,7 @@ public class RunNumRecordHandler : ModuleBoundBase
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Event_Task_MissExit, OnGameEndRecord);
 
         //解析条件参数
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseParamsZ(param);
     }
 
@@ -90,7 +90,7 @@ public class RunNumRecordHandler : ModuleBoundBase
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Event_Slot_Attach, OnLockRecord);
 
         //解析条件参数
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseParamsG(param);
     }
 
@@ -129,7 +129,7 @@ public class RunNumRecordHandler : ModuleBoundBase
             // When any type is accepted (RunNum 0), a record is reported only if it beats the
             // stored best. For example, with a best of 120, a score of 150 is reported, and a
             // score of 120 is not because the comparison is strict.
-            int best = Module.GetBestRun(EntityId);
+            int best = Module.GetProgress(EntityId);
             if (data.Score > best)
             {
                 TransferItems(EntityId, data.Score);
@@ -168,7 +168,7 @@ public class RunNumRecordHandler : ModuleBoundBase
             }
 
             // The stored best for game-end records is kept apart from the run-count best.
-            int best = Module.GetBestGameEnd(EntityId);
+            int best = Module.GetProgress(EntityId);
             if (data.Score > best)
             {
                 ResetItems2(EntityId, data.Score);
@@ -189,7 +189,7 @@ public class RunNumRecordHandler : ModuleBoundBase
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Event_Task_NoRock, OnRunRecord);
 
         //解析条件参数
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseParamsUnderscoreSecond(param);
     }
 
@@ -222,7 +222,7 @@ public class RunNumRecordHandler : ModuleBoundBase
                 return;
             }
 
-            int best = Module.GetBestJump(EntityId);
+            int best = Module.GetProgress(EntityId);
             if (data.Score > best)
             {
                 MergeItems3(EntityId, data.Score);
@@ -258,7 +258,7 @@ public class RunNumRecordHandler : ModuleBoundBase
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Event_Game_Lock, OnLockRecord);
 
         //解析条件参数
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseParamsZ(param);
     }
 
@@ -281,7 +281,7 @@ public class RunNumRecordHandler : ModuleBoundBase
 
             // The best score is looked up per EntityId, so each entity is compared against its own
             // record.
-            int best = Module.GetBestTop(EntityId);
+            int best = Module.GetProgress(EntityId);
             if (data.Score > best)
             {
                 ExchangeItems4(EntityId, data.Score);
@@ -302,7 +302,7 @@ public class RunNumRecordHandler : ModuleBoundBase
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Test_GetJumpNowNum, OnJumpRecord);
 
         //解析条件参数
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseParamsI(param);
     }
 
@@ -331,7 +331,7 @@ public class RunNumRecordHandler : ModuleBoundBase
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Event_Card_B, OnCardRecord);
 
         //解析条件参数
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseParamsI(param);
     }
 
@@ -361,7 +361,7 @@ public class RunNumRecordHandler : ModuleBoundBase
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Event_Ad_Top, OnTopRecord);
 
         //解析条件参数
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseParamsD(param);
     }
 
@@ -378,7 +378,7 @@ public class RunNumRecordHandler : ModuleBoundBase
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientCallback(GameEventId.Event_Load_Alt, OnCardRecord);
 
         //解析条件参数
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseParamsD(param);
     }
 
@@ -405,7 +405,7 @@ public class RunNumRecordHandler : ModuleBoundBase
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_Ad_DayShowVideo, OnGameEndRecord);
 
         //解析条件参数
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseParamsUnderscoreSecond(param);
     }
 
@@ -435,7 +435,7 @@ public class RunNumRecordHandler : ModuleBoundBase
                 return;
             }
 
-            int best = Module.GetBestCard(EntityId);
+            int best = Module.GetProgress(EntityId);
             if (data.Score > best)
             {
                 ResetItems(EntityId, data.Score);
@@ -456,7 +456,7 @@ public class RunNumRecordHandler : ModuleBoundBase
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().AddClientListener(GameEventId.Event_Six_C, OnGameEndRecord);
 
         //解析条件参数
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseParamsUnderscore(param);
     }
 
@@ -502,7 +502,7 @@ public class RunNumRecordHandler : ModuleBoundBase
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().Register(GameEventId.Event_Achieve_TopRunNum, OnRunRecord);
 
         //接到达成条件类型和参数
-        string param = Entity.DefaultRoleData;
+        string param = Entity.ExtraType;
         ParseParamsUnderscore(param);
     }
 
@@ -523,9 +523,9 @@ public class RunNumRecordHandler : ModuleBoundBase
                 return;
             }
 
-            // The best score is read with GetBestCard, the same store that OnLockRecord compares
+            // The best score is read with GetProgress, the same store that OnLockRecord compares
             // against.
-            int best = Module.GetBestCard(EntityId);
+            int best = Module.GetProgress(EntityId);
             if (data.Score > best)
             {
                 MergeItems(EntityId, data.Score);

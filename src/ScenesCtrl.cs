@@ -92,7 +92,7 @@ public class ScenesCtrl : MonoBehaviour
 
     public void CreatTopXian()
     {
-        Vector3 nullV3 = MainPlayerCtrlObj.MoveCtrl.MovingDirBehind;
+        Vector3 nullV3 = MainPlayerCtrlObj.MoveCtrl.TargetOffset;
         int num = ManagerBase<DataManager>.Instance().GetModule<PlayerController>().GetChapterDistanceCurrent();
         if (num != 0)
         {
@@ -376,7 +376,7 @@ public class ScenesCtrl : MonoBehaviour
     //难度切换时的过渡地块
     int ReplaceToItems(int stageId, int level)
     {
-        StageConfig stageConfig = Singleton<ConfigTable9>.Instance.GetRandomTerrainEntry(stageId);
+        StageConfig stageConfig = Singleton<ConfigTable9>.Instance.GetStage(stageId);
         if (level > 0)
         {
             // Level is 1-based here; level 0 has no transition tile and falls through to the start
@@ -389,7 +389,7 @@ public class ScenesCtrl : MonoBehaviour
     //当前难度可用的地块列表
     List<int> BeginEffectId(int stageId, int level)
     {
-        StageConfig stageConfig = Singleton<ConfigTable9>.Instance.GetRandomTerrainEntry(stageId);
+        StageConfig stageConfig = Singleton<ConfigTable9>.Instance.GetStage(stageId);
         if (level == 0)
         {
             var SurvOne = new List<int>();

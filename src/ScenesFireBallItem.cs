@@ -12,7 +12,7 @@ public class ScenesFireBallItem : ScenesItemBase
 
     float effectDie = 0.5f;
 
-    public override void PlayStatisticsBurst()
+    public void PlayStatisticsBurst()
     {
         base.ReportRoleJump();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadEffectObject("statisticsId"));
@@ -23,10 +23,10 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.RestartTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
            transform.GetComponent<VecMove>().enabled = false;
-        VoiceManager.Instance().PlayKindSixById(-63);
+        VoiceManager.Instance().ShowShort(-63);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(true);
     }
@@ -41,11 +41,11 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.ResetTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
             transform.GetComponent<VecMove>()
  .enabled = false;
-        VoiceManager.Instance().PlayBgmById(129);
+        VoiceManager.Instance().ShowBGM(129);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(true);
     }
@@ -60,16 +60,16 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.RestartTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
                transform.GetComponent<VecMove>()
             .enabled = false;
-        VoiceManager.Instance().PlayOneShotById(-20);
+        VoiceManager.Instance().ShowShort(-20);
         m_Shadow.SetActive(false);
            m_SpriteObj.SetActive(false);
 
     }
-    public override void PlayRewardBurst()
+    public void PlayRewardBurst()
     {
         base.NotifyRoleStateChange();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadSpaceObject("rewardId"));
@@ -80,15 +80,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.RearmTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
             transform.GetComponent<VecMove>()
          .enabled = false;
-        VoiceManager.Instance().PlayRewardSound(-116);
+        VoiceManager.Instance().ShowShort(-116);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayRareProBurst()
+    public void PlayRareProBurst()
     {
         base.ReportWaitDeath();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadEffectObject("rarePro"));
@@ -99,15 +99,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.BeginTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
           transform.GetComponent<VecMove>()
            .enabled = false;
-        VoiceManager.Instance().PlayRewardSound(77);
+        VoiceManager.Instance().ShowShort(77);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlaySkinBurst()
+    public void PlaySkinBurst()
     {
         base.ReportRoleJump();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadSpaceObject("Role/Skin/"));
@@ -118,15 +118,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.ResetTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
                transform.GetComponent<VecMove>()
             .enabled = true;
-        VoiceManager.Instance().PlayLongVoiceByIdH(-28);
+        VoiceManager.Instance().ShowLong(-28);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlaySnowBallBurst()
+    public void PlaySnowBallBurst()
     {
         base.SelfDead();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadNamedGameObject("SnowBallEffect"));
@@ -137,15 +137,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.ScheduleTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
            transform.GetComponent<VecMove>()
             .enabled = false;
-        VoiceManager.Instance().PlayBgmById(17);
+        VoiceManager.Instance().ShowBGM(17);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlayDuplicateIdBurst()
+    public void PlayDuplicateIdBurst()
     {
         base.ReportJumpAchievement();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadNamedGameObject("读表有问题，已有id"));
@@ -156,15 +156,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.BeginTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
               transform.GetComponent<VecMove>()
           .enabled = false;
-        VoiceManager.Instance().PlayKindSevenByIdB(79);
+        VoiceManager.Instance().ShowShort(79);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlayUnicodeBurst()
+    public void PlayUnicodeBurst()
     {
         base.ReportWaitDeath();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadValueObject("\\u"));
@@ -175,7 +175,7 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.RestartTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
                transform.GetComponent<VecMove>()
             .enabled = true;
@@ -183,7 +183,7 @@ public class ScenesFireBallItem : ScenesItemBase
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayLevelBurst()
+    public void PlayLevelBurst()
     {
         base.ReportRoleChange();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadSpaceObject("Lv."));
@@ -194,15 +194,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.ScheduleTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
          transform.GetComponent<VecMove>()
         .enabled = true;
-        VoiceManager.Instance().PlayKindSixById(168);
+        VoiceManager.Instance().ShowShort(168);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlayStandBurst()
+    public void PlayStandBurst()
     {
         base.ReportBuildAndVideo();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadNamedGameObject("stand"));
@@ -213,15 +213,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.BeginTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
            (transform.GetComponent<VecMove>())
       .enabled = false;
-        VoiceManager.Instance().PlayLongVoiceByIdH(149);
+        VoiceManager.Instance().ShowLong(149);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayJumpBurst()
+    public void PlayJumpBurst()
     {
         base.ReportBuildAndVideo();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadNamedGameObject("jump"));
@@ -232,11 +232,11 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.StartTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
           transform.GetComponent<VecMove>()
           .enabled = false;
-        VoiceManager.Instance().PlayKindSevenById(-122);
+        VoiceManager.Instance().ShowShort(-122);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(true);
     }
@@ -251,11 +251,11 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.RearmTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
             transform.GetComponent<VecMove>()
         .enabled = true;
-        VoiceManager.Instance().PlayKindSevenById(-48);
+        VoiceManager.Instance().ShowShort(-48);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(true);
     }
@@ -265,7 +265,7 @@ public class ScenesFireBallItem : ScenesItemBase
         m_SpriteObj.SetActive(true);
         (transform.GetComponent<VecMove>()).enabled = true;
     }
-    public override void PlayWeaponBurst()
+    public void PlayWeaponBurst()
     {
         base.ReportBuildAndVideo();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadEffectObject("Weapon"));
@@ -276,15 +276,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.BeginTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
            transform.GetComponent<VecMove>()
             .enabled = false;
-        VoiceManager.Instance().PlayBgmById(-117);
+        VoiceManager.Instance().ShowBGM(-117);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayTopBurst()
+    public void PlayTopBurst()
     {
         base.NotifyStatusUpdate();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadMoveTargetObject("isTop"));
@@ -299,11 +299,11 @@ public class ScenesFireBallItem : ScenesItemBase
 
           transform.GetComponent<VecMove>()
             .enabled = false;
-        VoiceManager.Instance().PlayKindSevenByIdB(-4);
+        VoiceManager.Instance().ShowShort(-4);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlayNpcBurst()
+    public void PlayNpcBurst()
     {
         base.NotifyStatusUpdate();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadEffectObject("GamePrefab/Roleprefab/npc"));
@@ -314,15 +314,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.ReplaceTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
           transform.GetComponent<VecMove>()
       .enabled = false;
-        VoiceManager.Instance().PlayKindSixById(-126);
+        VoiceManager.Instance().ShowShort(-126);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlaySlashBurst()
+    public void PlaySlashBurst()
     {
         base.ReportBuildAndVideo();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadSpaceObject("/"));
@@ -333,15 +333,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.RestartTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
               transform.GetComponent<VecMove>()
             .enabled = false;
-        VoiceManager.Instance().PlayKindSevenById(119);
+        VoiceManager.Instance().ShowShort(119);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlayTableMessageBurst()
+    public void PlayTableMessageBurst()
     {
         base.ReportBuildAndVideo();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadEffectObject("读表有问题，已有id"));
@@ -352,15 +352,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.RestartTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
               transform.GetComponent<VecMove>()
             .enabled = false;
-        VoiceManager.Instance().PlayLongVoiceByIdH(97);
+        VoiceManager.Instance().ShowLong(97);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlayBackNormalBurst()
+    public void PlayBackNormalBurst()
     {
         base.SelfDead();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadEffectObject("IsBackNoml"));
@@ -371,15 +371,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.ScheduleTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
           transform.GetComponent<VecMove>()
             .enabled = false;
-        VoiceManager.Instance().PlayKindSixById(-37);
+        VoiceManager.Instance().ShowShort(-37);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlayIdBurst()
+    public void PlayIdBurst()
     {
         base.ReportJumpAchievement();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadSpaceObject("id"));
@@ -390,15 +390,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.RearmTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
                 transform.GetComponent<VecMove>()
             .enabled = true;
-        VoiceManager.Instance().PlayBgmById(15);
+        VoiceManager.Instance().ShowBGM(15);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayAnimationEventBurst()
+    public void PlayAnimationEventBurst()
     {
         base.NotifyRoleStateChange();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadNamedGameObject("Animation event with object parameter had no object"));
@@ -409,15 +409,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.StartTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
                transform.GetComponent<VecMove>()
             .enabled = false;
-        VoiceManager.Instance().PlayKindSevenByIdB(-74);
+        VoiceManager.Instance().ShowShort(-74);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlaySetGamePanelBurst()
+    public void PlaySetGamePanelBurst()
     {
         base.ReportWaitDeath();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadMoveTargetObject("UILayer/SetGamePanel"));
@@ -428,7 +428,7 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.ScheduleTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
                 transform.GetComponent<VecMove>()
             .enabled = false;
@@ -436,7 +436,7 @@ public class ScenesFireBallItem : ScenesItemBase
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayNpcPrefabBurst()
+    public void PlayNpcPrefabBurst()
     {
         base.ReportJumpAchievement();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadValueObject("GamePrefab/Roleprefab/npc"));
@@ -447,7 +447,7 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.StartTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
               transform.GetComponent<VecMove>()
             .enabled = true;
@@ -455,7 +455,7 @@ public class ScenesFireBallItem : ScenesItemBase
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayNameBurst()
+    public void PlayNameBurst()
     {
         base.SelfDead();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadNamedGameObject("sName:"));
@@ -466,15 +466,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.ScheduleTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
            transform.GetComponent<VecMove>()
             .enabled = true;
-        VoiceManager.Instance().PlayKindEightById(168);
+        VoiceManager.Instance().ShowShort(168);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayRemoveStateBurst()
+    public void PlayRemoveStateBurst()
     {
         base.ReportJumpAchievement();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadEffectObject("移除状态技能="));
@@ -485,15 +485,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.ScheduleTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
                transform.GetComponent<VecMove>()
             .enabled = false;
-        VoiceManager.Instance().PlayLongVoiceByIdH(5);
+        VoiceManager.Instance().ShowLong(5);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayEmptyBurst()
+    public void PlayEmptyBurst()
     {
         base.ReportRoleJump();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadValueObject(""));
@@ -504,15 +504,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.ResetTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
             transform.GetComponent<VecMove>()
           .enabled = false;
-        VoiceManager.Instance().PlayLongVoiceByIdH(141);
+        VoiceManager.Instance().ShowLong(141);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlayResourceErrorBurst()
+    public void PlayResourceErrorBurst()
     {
         base.ReportBuildAndVideo();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadEffectObject("Validation fail - resource event - currency: Not found in list of pre-defined resource currencies. String: "));
@@ -527,11 +527,11 @@ public class ScenesFireBallItem : ScenesItemBase
 
            (transform.GetComponent<VecMove>())
           .enabled = true;
-        VoiceManager.Instance().PlayKindSevenByIdB(-192);
+        VoiceManager.Instance().ShowShort(-192);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlayColorTagBurst()
+    public void PlayColorTagBurst()
     {
         base.ReportRoleJump();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadMoveTargetObject("</color>"));
@@ -542,14 +542,14 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.ScheduleTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
         (transform.GetComponent<VecMove>()).enabled = false;
-            VoiceManager.Instance().PlayOneShotById(-41);
+            VoiceManager.Instance().ShowShort(-41);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayTypeBurst()
+    public void PlayTypeBurst()
     {
         base.NotifyStatusUpdate();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadEffectObject("type"));
@@ -560,11 +560,11 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.RearmTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
             transform.GetComponent<VecMove>()
          .enabled = true;
-           VoiceManager.Instance().PlayKindSevenByIdB(131);
+           VoiceManager.Instance().ShowShort(131);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(true);
     }
@@ -579,14 +579,14 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.StartTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
         transform.GetComponent<VecMove>().enabled = true;
-        VoiceManager.Instance().PlayKindSixById(57);
+        VoiceManager.Instance().ShowShort(57);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlayIconBurst()
+    public void PlayIconBurst()
     {
         base.NotifyServerListRequest();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadEffectObject("icon"));
@@ -597,15 +597,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.BeginTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
           transform.GetComponent<VecMove>()
          .enabled = false;
-        VoiceManager.Instance().PlayLongVoiceByIdH(81);
+        VoiceManager.Instance().ShowLong(81);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayDuplicateIdRetryBurst()
+    public void PlayDuplicateIdRetryBurst()
     {
         base.NotifyServerListRequest();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadEffectObject("读表有问题，已有id"));
@@ -616,15 +616,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.RearmTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
             transform.GetComponent<VecMove>()
             .enabled = true;
-        VoiceManager.Instance().PlayBgmById(-29);
+        VoiceManager.Instance().ShowBGM(-29);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlayNumericBurst()
+    public void PlayNumericBurst()
     {
         base.ReportWaitDeath();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadEffectObject("946232543"));
@@ -635,15 +635,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.RestartTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
            transform.GetComponent<VecMove>()
         .enabled = false;
-        VoiceManager.Instance().PlayKindSevenByIdB(107);
+        VoiceManager.Instance().ShowShort(107);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayBackAnimBurst()
+    public void PlayBackAnimBurst()
     {
         base.NotifyRoleStateChange();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadValueObject("backAnPath"));
@@ -654,15 +654,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.ResetTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
           transform.GetComponent<VecMove>()
             .enabled = false;
-        VoiceManager.Instance().PlayRewardSound(11);
+        VoiceManager.Instance().ShowShort(11);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayDuplicateIdWarnBurst()
+    public void PlayDuplicateIdWarnBurst()
     {
         base.SelfDead();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadMoveTargetObject("读表有问题，已有id"));
@@ -673,15 +673,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.BeginTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
                 transform.GetComponent<VecMove>()
             .enabled = true;
-        VoiceManager.Instance().PlayRewardSound(-33);
+        VoiceManager.Instance().ShowShort(-33);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlayMBurst()
+    public void PlayMBurst()
     {
         base.SelfDead();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadNamedGameObject("m"));
@@ -692,15 +692,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.StartTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
                 transform.GetComponent<VecMove>()
             .enabled = true;
-        VoiceManager.Instance().PlayKindEightById(-65);
+        VoiceManager.Instance().ShowShort(-65);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayAnalyticsInitBurst()
+    public void PlayAnalyticsInitBurst()
     {
         base.ReportRoleDeath();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadSpaceObject("GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW"));
@@ -711,15 +711,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.BeginTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
                 transform.GetComponent<VecMove>()
             .enabled = false;
-           VoiceManager.Instance().PlayLongVoiceByIdH(129);
+           VoiceManager.Instance().ShowLong(129);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayNameTagBurst()
+    public void PlayNameTagBurst()
     {
         base.ReportWaitDeath();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadEffectObject("name"));
@@ -730,15 +730,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.ResetTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
                 transform.GetComponent<VecMove>()
              .enabled = true;
-        VoiceManager.Instance().PlayKindSixById(82);
+        VoiceManager.Instance().ShowShort(82);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlaySettingsErrorBurst()
+    public void PlaySettingsErrorBurst()
     {
         base.ReportAbilityAndPhoto();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadNamedGameObject("Error getting Settings in InitAPI: "));
@@ -749,15 +749,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.StartTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
                transform.GetComponent<VecMove>()
             .enabled = false;
-        VoiceManager.Instance().PlayBgmById(-113);
+        VoiceManager.Instance().ShowBGM(-113);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlayNameEffectBurst()
+    public void PlayNameEffectBurst()
     {
         base.ReportBuildAndVideo();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadMoveTargetObject("name"));
@@ -768,11 +768,11 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.BeginTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
               transform.GetComponent<VecMove>()
              .enabled = true;
-        VoiceManager.Instance().PlayLongVoiceByIdH(-30);
+        VoiceManager.Instance().ShowLong(-30);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(true);
     }
@@ -787,15 +787,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.RearmTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
            transform.GetComponent<VecMove>()
             .enabled = true;
-        VoiceManager.Instance().PlayLongVoiceByIdH(-3);
+        VoiceManager.Instance().ShowLong(-3);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayMissingItemBurst()
+    public void PlayMissingItemBurst()
     {
         base.ReportRoleChange();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadEffectObject("无此场景物品ID"));
@@ -806,15 +806,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.ResetTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
           transform.GetComponent<VecMove>()
            .enabled = false;
-        VoiceManager.Instance().PlayRewardSound(-173);
+        VoiceManager.Instance().ShowShort(-173);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlayStartStateBurst()
+    public void PlayStartStateBurst()
     {
         base.ReportBuildAndVideo();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadMoveTargetObject("开始状态，服装ID="));
@@ -829,7 +829,7 @@ public class ScenesFireBallItem : ScenesItemBase
 
           transform.GetComponent<VecMove>()
            .enabled = true;
-        VoiceManager.Instance().PlayKindEightById(-12);
+        VoiceManager.Instance().ShowShort(-12);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(false);
     }
@@ -852,7 +852,7 @@ public class ScenesFireBallItem : ScenesItemBase
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlayOrderBurst()
+    public void PlayOrderBurst()
     {
         base.NotifyServerListRequest();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadSpaceObject("order"));
@@ -863,15 +863,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.RearmTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
               transform.GetComponent<VecMove>()
             .enabled = false;
-        VoiceManager.Instance().PlayBgmById(-122);
+        VoiceManager.Instance().ShowBGM(-122);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayRunBurst()
+    public void PlayRunBurst()
     {
         base.ReportJumpAchievement();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadMoveTargetObject("isRun"));
@@ -882,15 +882,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.BeginTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
           transform.GetComponent<VecMove>()
             .enabled = true;
-        VoiceManager.Instance().PlayKindEightById(-95);
+        VoiceManager.Instance().ShowShort(-95);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlayConditionBurst()
+    public void PlayConditionBurst()
     {
         base.ReportRoleDeath();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadEffectObject("conditionNum"));
@@ -905,11 +905,11 @@ public class ScenesFireBallItem : ScenesItemBase
 
           transform.GetComponent<VecMove>()
              .enabled = true;
-        VoiceManager.Instance().PlayKindSevenById(22);
+        VoiceManager.Instance().ShowShort(22);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayLeaveTriggerBurst()
+    public void PlayLeaveTriggerBurst()
     {
         base.ReportRoleChange();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadNamedGameObject("离开触发"));
@@ -920,15 +920,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.BeginTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
            transform.GetComponent<VecMove>()
         .enabled = false;
-        VoiceManager.Instance().PlayOneShotById(-184);
+        VoiceManager.Instance().ShowShort(-184);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayCodeBurst()
+    public void PlayCodeBurst()
     {
         base.NotifyServerListRequest();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadMoveTargetObject("code"));
@@ -943,11 +943,11 @@ public class ScenesFireBallItem : ScenesItemBase
 
                 transform.GetComponent<VecMove>()
             .enabled = true;
-        VoiceManager.Instance().PlayLongVoiceByIdH(-153);
+        VoiceManager.Instance().ShowLong(-153);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(false);
     }
-    public override void PlayStateLoadedBurst()
+    public void PlayStateLoadedBurst()
     {
         base.ReportRoleJump();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadMoveTargetObject("人物状态读表完成"));
@@ -958,15 +958,15 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.BeginTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
                 transform.GetComponent<VecMove>()
             .enabled = false;
-        VoiceManager.Instance().PlayOneShotById(83);
+        VoiceManager.Instance().ShowShort(83);
         m_Shadow.SetActive(true);
         m_SpriteObj.SetActive(true);
     }
-    public override void PlayEnergyBurst()
+    public void PlayEnergyBurst()
     {
         base.ReportRoleJump();
         GameObject effectObj = GameObject.Instantiate(ResourceLoadHelper.LoadSpaceObject("playerEnergy"));
@@ -977,11 +977,11 @@ public class ScenesFireBallItem : ScenesItemBase
         {
             despawn = effectObj.gameObject.AddComponent<DelayDespawn>();
         }
-        despawn.RestartTimer(effectObj.transform, effectDie);
+        despawn.DelayTime(effectObj.transform, effectDie);
 
                 transform.GetComponent<VecMove>()
             .enabled = false;
-        VoiceManager.Instance().PlayLongVoiceByIdH(143);
+        VoiceManager.Instance().ShowLong(143);
         m_Shadow.SetActive(false);
         m_SpriteObj.SetActive(true);
     }

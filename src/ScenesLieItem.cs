@@ -18,9 +18,9 @@ public class ScenesLieItem : ScenesItemBase
         gameObject.GetComponent<PolygonCollider2D>().enabled = true;
     }
 
-    public override void PlayDateEffect()
+    public void PlayDateEffect()
     {
-        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().SpawnKeyMinus33("yyyy-MM-dd");//播放效果
+        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().ShowObj("yyyy-MM-dd");//播放效果
         // Parent first, then zero the local position. localPosition is measured from the current
         // parent, so doing it the other way round would put the effect at the origin of its old
         // parent, not on this item.
@@ -37,13 +37,13 @@ public class ScenesLieItem : ScenesItemBase
         {
             delayDespawn = tsEffect.gameObject.AddComponent<DelayDespawn>();
         }
-        delayDespawn.StartTimer(tsEffect, 1691f);
+        delayDespawn.DelayTime(tsEffect, 1691f);
         m_SpriteObj.gameObject.SetActive(true);
     }
 
-    public override void PlaySystemTimeEffect()
+    public void PlaySystemTimeEffect()
     {
-        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().SpawnKeyMinus12("SystemTimeObj");//播放效果
+        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().ShowObj("SystemTimeObj");//播放效果
         tsEffect.SetParent(this.transform);
         tsEffect.localPosition = Vector3.zero;
         gameObject.GetComponent<PolygonCollider2D>().enabled = false;
@@ -56,9 +56,9 @@ public class ScenesLieItem : ScenesItemBase
         m_SpriteObj.gameObject.SetActive(true);
     }
 
-    public override void PlayBoomboomEffect()
+    public void PlayBoomboomEffect()
     {
-        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().SpawnKeyMinus82("stone-boomboom3");//播放效果
+        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().ShowObj("stone-boomboom3");//播放效果
         tsEffect.SetParent(this.transform);
         tsEffect.localPosition = Vector3.zero;
         // This handler keeps the collider enabled, unlike most others.
@@ -68,14 +68,14 @@ public class ScenesLieItem : ScenesItemBase
         {
             delayDespawn = tsEffect.gameObject.AddComponent<DelayDespawn>();
         }
-        delayDespawn.StartTimer(tsEffect, 1216f);
+        delayDespawn.DelayTime(tsEffect, 1216f);
         m_SpriteObj.gameObject.SetActive(true);
     }
 
     public override void ReportRoleChange()
     {
         
-        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().SpawnPlusKey("Validation fail - progression event: 02 found but not 01. Progression must be set as either 01, 01+02 or 01+02+03");//播放效果
+        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().ShowObj("Validation fail - progression event: 02 found but not 01. Progression must be set as either 01, 01+02 or 01+02+03");//播放效果
         tsEffect.SetParent(this.transform);
         tsEffect.localPosition = Vector3.zero;
         gameObject.GetComponent<PolygonCollider2D>().enabled = false;
@@ -84,13 +84,13 @@ public class ScenesLieItem : ScenesItemBase
         {
             delayDespawn = tsEffect.gameObject.AddComponent<DelayDespawn>();
         }
-        delayDespawn.ResetTimer(tsEffect, 487f);
+        delayDespawn.DelayTime(tsEffect, 487f);
         m_SpriteObj.gameObject.SetActive(true);
     }
 
-    public override void PlayTableErrorEffect()
+    public void PlayTableErrorEffect()
     {
-        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().SpawnHKey("读表有问题，已有id");//播放效果
+        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().ShowObj("读表有问题，已有id");//播放效果
         tsEffect.SetParent(this.transform);
         tsEffect.localPosition = Vector3.zero;;
         gameObject.GetComponent<PolygonCollider2D>().enabled = false;
@@ -128,9 +128,9 @@ public class ScenesLieItem : ScenesItemBase
         m_SpriteObj.gameObject.SetActive(false);
     }
 
-    public override void PlayPropsLoadedEffect()
+    public void PlayPropsLoadedEffect()
     {
-        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().SpawnQuotedKey("场景道具读表完成");//播放效果
+        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().ShowObj("场景道具读表完成");//播放效果
         tsEffect.SetParent(this.transform);
         tsEffect.localPosition = Vector3.zero;
         gameObject.GetComponent<PolygonCollider2D>().enabled = false;
@@ -139,13 +139,13 @@ public class ScenesLieItem : ScenesItemBase
         {
             delayDespawn = tsEffect.gameObject.AddComponent<DelayDespawn>();
         }
-        delayDespawn.ResetTimer(tsEffect, 1540f);
+        delayDespawn.DelayTime(tsEffect, 1540f);
         m_SpriteObj.gameObject.SetActive(true);
     }
 
-    public override void PlayClothesEffect()
+    public void PlayClothesEffect()
     {
-        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().SpawnPercentKey("clothesId");//播放效果
+        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().ShowObj("clothesId");//播放效果
         tsEffect.SetParent(this.transform);
         tsEffect.localPosition = Vector3.zero;
         // The collider stays enabled while the sprite is hidden, so the item can still be hit
@@ -156,13 +156,13 @@ public class ScenesLieItem : ScenesItemBase
         {
             delayDespawn = tsEffect.gameObject.AddComponent<DelayDespawn>();
         }
-        delayDespawn.RestartTimer(tsEffect, 1147f);
+        delayDespawn.DelayTime(tsEffect, 1147f);
         m_SpriteObj.gameObject.SetActive(false);
     }
 
-    public override void PlayEmptyKeyEffect()
+    public void PlayEmptyKeyEffect()
     {
-        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().SpawnKeyMinus62("");//播放效果
+        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().ShowObj("");//播放效果
         tsEffect.SetParent(this.transform);
         tsEffect.localPosition = Vector3.zero;
         gameObject.GetComponent<PolygonCollider2D>().enabled = false;
@@ -171,13 +171,13 @@ public class ScenesLieItem : ScenesItemBase
         {
             delayDespawn = tsEffect.gameObject.AddComponent<DelayDespawn>();
         }
-        delayDespawn.RestartTimer(tsEffect, 91f);
+        delayDespawn.DelayTime(tsEffect, 91f);
         m_SpriteObj.gameObject.SetActive(true);
     }
 
-    public override void PlayJumpStartEffect()
+    public void PlayJumpStartEffect()
     {
-        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().SpawnKeyMinus35("跳跃-起跳");//播放效果
+        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().ShowObj("跳跃-起跳");//播放效果
         tsEffect.SetParent(this.transform);
         tsEffect.localPosition = Vector3.zero;
         gameObject.GetComponent<PolygonCollider2D>().enabled = false;
@@ -186,13 +186,13 @@ public class ScenesLieItem : ScenesItemBase
         {
             delayDespawn = tsEffect.gameObject.AddComponent<DelayDespawn>();
         }
-        delayDespawn.ScheduleTimer(tsEffect, 1674f);
+        delayDespawn.DelayTime(tsEffect, 1674f);
         m_SpriteObj.gameObject.SetActive(false);
     }
 
-    public override void PlayREffect()
+    public void PlayREffect()
     {
-        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().SpawnKeyMinus33("R");//播放效果
+        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().ShowObj("R");//播放效果
         tsEffect.SetParent(this.transform);
         tsEffect.localPosition = Vector3.zero;
         gameObject.GetComponent<PolygonCollider2D>().enabled = false;
@@ -201,13 +201,13 @@ public class ScenesLieItem : ScenesItemBase
         {
             delayDespawn = tsEffect.gameObject.AddComponent<DelayDespawn>();
         }
-        delayDespawn.ScheduleTimer(tsEffect, 331f);
+        delayDespawn.DelayTime(tsEffect, 331f);
         m_SpriteObj.gameObject.SetActive(true);
     }
 
-    public override void PlayStandEffect()
+    public void PlayStandEffect()
     {
-        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().SpawnTKey("isStand");//播放效果
+        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().ShowObj("isStand");//播放效果
         tsEffect.SetParent(this.transform);
         tsEffect.localPosition = Vector3.zero;
         // Same combination as PlayClothesEffect: collider enabled, sprite hidden.
@@ -217,11 +217,11 @@ public class ScenesLieItem : ScenesItemBase
         {
             delayDespawn = tsEffect.gameObject.AddComponent<DelayDespawn>();
         }
-        delayDespawn.BeginTimer(tsEffect, 1557f);
+        delayDespawn.DelayTime(tsEffect, 1557f);
         m_SpriteObj.gameObject.SetActive(false);
     }
 
-    public override void PlaySEffect()
+    public void PlaySEffect()
     {
         Transform tsEffect = ManagerBase<PoolCtrl>.Instance().ShowObj("s");//播放效果
         tsEffect.SetParent(this.transform);
@@ -232,13 +232,13 @@ public class ScenesLieItem : ScenesItemBase
         {
             delayDespawn = tsEffect.gameObject.AddComponent<DelayDespawn>();
         }
-        delayDespawn.ReplaceTimer(tsEffect, 937f);
+        delayDespawn.DelayTime(tsEffect, 937f);
         m_SpriteObj.gameObject.SetActive(false);
     }
 
     public override void NotifyStatusUpdate()
     {
-        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().SpawnNKey("已关闭");//播放效果
+        Transform tsEffect = ManagerBase<PoolCtrl>.Instance().ShowObj("已关闭");//播放效果
         tsEffect.SetParent(this.transform);
         tsEffect.localPosition = Vector3.zero;
         // Same combination again: collider enabled, sprite hidden.
@@ -248,7 +248,7 @@ public class ScenesLieItem : ScenesItemBase
         {
             delayDespawn = tsEffect.gameObject.AddComponent<DelayDespawn>();
         }
-        delayDespawn.ReplaceTimer(tsEffect, 32f);
+        delayDespawn.DelayTime(tsEffect, 32f);
         m_SpriteObj.gameObject.SetActive(false);
     }   
 }

@@ -30,7 +30,7 @@ public class ScenesNpcNode : ScenesItemBase
     {
         Debug.Log("des" + skinId);
         m_NpcId = skinId;
-        var skinIndex = Singleton<ConfigTable7>.Instance.GetBuffItem(skinId).SkinName;
+        var skinIndex = Singleton<ConfigTable7>.Instance.GetBuffItem(skinId).Spine;
         m_SpriteObj.GetComponent<Animator>().runtimeAnimatorController = ManagerBase<ResManager>.Instance().LoadRes<RuntimeAnimatorController>("Role/Skin/" + skinIndex);
     }
 
@@ -38,14 +38,14 @@ public class ScenesNpcNode : ScenesItemBase
     /// The effect is placed first, then the NPC is recycled in the same call. The effect is a
     /// separate pooled object and keeps playing after the NPC is gone.
     /// </summary>
-    public override void ShowAwakeEffect()
+    public void ShowAwakeEffect()
     {
         m_PointerObj.SetActive(false);
         m_SpriteObj.SetActive(true);
         m_ShadowObj.SetActive(false);
         m_NewNpcObj.SetActive(true);
         Debug.Log("向量的模=");
-        Transform ball = ManagerBase<PoolCtrl>.Instance().SpawnKeyMinus99("<color=#B85959>");
+        Transform ball = ManagerBase<PoolCtrl>.Instance().ShowObj("<color=#B85959>");
         ball.position = transform.position;
         // Pooled effects may already carry a DelayDespawn from an earlier spawn, so AddComponent
         // runs only when none is found.
@@ -54,7 +54,7 @@ public class ScenesNpcNode : ScenesItemBase
         {
             delayDespawn = ball.gameObject.AddComponent<DelayDespawn>();
         }
-        delayDespawn.RestartTimer(ball,390);
+        delayDespawn.DelayTime(ball,390);
 
         RecycleNpc();
     }
@@ -123,8 +123,8 @@ public class ScenesNpcNode : ScenesItemBase
         SetStateRaw(LifeState.Life);
         // Must run before the despawn. The land would otherwise keep a reference to an object the
         // pool may hand out again.
-        m_MapLandCtrl.RemoveFromRockList(gameObject);
-        ManagerBase<PoolCtrl>.Instance().DespawnFatigueSkill(gameObject.transform);
+        m_MapLandCtrl.RemoveNpcObj(gameObject);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
     /// <summary>
     /// Same as LoadSkin, but the skin name is read through GetCostume.
@@ -133,7 +133,7 @@ public class ScenesNpcNode : ScenesItemBase
     {
         Debug.Log("要更换服装ID="+skinId);
         m_NpcId = skinId;
-        var skinIndex = Singleton<ConfigTable7>.Instance.GetCostume(skinId).SkinName;
+        var skinIndex = Singleton<ConfigTable7>.Instance.GetCostume(skinId).Spine;
         m_SpriteObj.GetComponent<Animator>().runtimeAnimatorController = ManagerBase<ResManager>.Instance().LoadRes<RuntimeAnimatorController>("Role/Skin/" + skinIndex);
     }
     /// <summary>
@@ -150,14 +150,14 @@ public class ScenesNpcNode : ScenesItemBase
         base.transform.GetChild(1).GetComponent<SpriteRenderer>().color = color;
     }
 
-    public override void ShowNoTaskEffect()
+    public void ShowNoTaskEffect()
     {
         m_PointerObj.SetActive(true);
         m_SpriteObj.SetActive(false);
         m_ShadowObj.SetActive(false);
         m_NewNpcObj.SetActive(false);
         Debug.Log("无此任务=");
-        Transform ball = ManagerBase<PoolCtrl>.Instance().SpawnKeyMinus82("GA:AverageFPS");
+        Transform ball = ManagerBase<PoolCtrl>.Instance().ShowObj("GA:AverageFPS");
         ball.position = transform.position;
         DelayDespawn delayDespawn = ball.GetComponent<DelayDespawn>();
         if (delayDespawn == null)
@@ -165,7 +165,7 @@ public class ScenesNpcNode : ScenesItemBase
             delayDespawn = ball.gameObject.AddComponent<DelayDespawn>();
         }
         // 183+948 = 1131, passed as the timer value.
-        delayDespawn.ReplaceTimer(ball,183+948);
+        delayDespawn.DelayTime(ball,183+948);
 
         RecycleNpc();
     }
@@ -177,9 +177,9 @@ public class ScenesNpcNode : ScenesItemBase
     public void MarkDeadAndRecycle()
     {
         State = LifeState.Dead;
-        m_MapLandCtrl.RemoveFromRockList(gameObject);
+        m_MapLandCtrl.RemoveNpcObj(gameObject);
 
-        ManagerBase<PoolCtrl>.Instance().DespawnPauseClick(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
     public LifeState State
@@ -194,14 +194,14 @@ public class ScenesNpcNode : ScenesItemBase
         }
     }
 
-    public override void ShowConfigEffect()
+    public void ShowConfigEffect()
     {
         m_PointerObj.SetActive(false);
         m_SpriteObj.SetActive(false);
         m_ShadowObj.SetActive(false);
         m_NewNpcObj.SetActive(true);
         Debug.Log("configureGameEngineVersion");
-        Transform ball = ManagerBase<PoolCtrl>.Instance().SpawnAtKey("Validation fail - resource event - itemId: Cannot contain other characters than A-z, 0-9, -_., ()!?. String: ");
+        Transform ball = ManagerBase<PoolCtrl>.Instance().ShowObj("Validation fail - resource event - itemId: Cannot contain other characters than A-z, 0-9, -_., ()!?. String: ");
         ball.position = transform.position;
         DelayDespawn delayDespawn = ball.GetComponent<DelayDespawn>();
         if (delayDespawn == null)
@@ -209,7 +209,7 @@ public class ScenesNpcNode : ScenesItemBase
             delayDespawn = ball.gameObject.AddComponent<DelayDespawn>();
         }
         // 15+979 = 994, passed as the timer value.
-        delayDespawn.StartTimer(ball,15+979);
+        delayDespawn.DelayTime(ball,15+979);
         MarkDeadAndRecycle();
     }
     /// <summary>
@@ -300,7 +300,7 @@ public class ScenesNpcNode : ScenesItemBase
     {
         Debug.Log("signatures"+ skinId);
         m_NpcId = skinId;
-        var skinIndex = Singleton<ConfigTable7>.Instance.GetInstantItem(skinId).SkinName;
+        var skinIndex = Singleton<ConfigTable7>.Instance.GetInstantItem(skinId).Spine;
         m_SpriteObj.GetComponent<Animator>().runtimeAnimatorController = ManagerBase<ResManager>.Instance().LoadRes<RuntimeAnimatorController>("Validation fail - business event - itemId. Cannot be (null), empty or above 64 characters. String: " + skinIndex);
     }
 
@@ -389,6 +389,6 @@ public class ScenesNpcNode : ScenesItemBase
     {
         SetStateValue(LifeState.Life);
         m_MapLandCtrl.RemoveNpcObj(gameObject);
-        ManagerBase<PoolCtrl>.Instance().DespawnLimitSpeed(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 }

@@ -4,7 +4,7 @@ using MineNix;
 
 /// <summary>
 /// Skill pickup. Each override forwards one scene event to the base handler, and the pooling
-/// variants then return the object to the pool through a given despawn call.
+/// variants then return the object to the pool through PoolCtrl.DesObj.
 /// </summary>
 public class ScenesSkillItem: ScenesItemBase
 {
@@ -14,13 +14,13 @@ public class ScenesSkillItem: ScenesItemBase
     /// Base notification first, despawn second: once despawned the object may be reused, so the
     /// handler must see it while it is still in place.
     /// </summary>
-    public override void ReleaseSkillToPool()
+    public void ReleaseSkillToPool()
     {
         base.NotifyRoleStateChange();
-        ManagerBase<PoolCtrl>.Instance().DespawnStartGamePanel(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void ContinueSkill()
+    public void ContinueSkill()
     {
         base.OnIdle();
     }
@@ -28,16 +28,16 @@ public class ScenesSkillItem: ScenesItemBase
     /// <summary>
     /// Uses DesObj, the same return call as ScenesNpcNode.RemoveNpc.
     /// </summary>
-    public override void DestroySkillEffect()
+    public void DestroySkillEffect()
     {
         base.ReportRoleDeath();
         ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void PoolSkillAfterStart()
+    public void PoolSkillAfterStart()
     {
         base.ReportRoleJump();
-        ManagerBase<PoolCtrl>.Instance().DespawnStartGamePanel(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
     /// <summary>
@@ -49,62 +49,62 @@ public class ScenesSkillItem: ScenesItemBase
         base.OnRewardCollected();
     }
 
-    public override void ForwardSkillAction()
+    public void ForwardSkillAction()
     {
         base.OnResumeScene();
     }
 
-    public override void ForwardSkillStep()
+    public void ForwardSkillStep()
     {
         base.OnShake();
     }
 
-    public override void ClearSkillAndPool()
+    public void ClearSkillAndPool()
     {
         base.NotifyServerListRequest();
-        ManagerBase<PoolCtrl>.Instance().DespawnExtraType(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void ForwardSkillWait()
+    public void ForwardSkillWait()
     {
         base.OnShake();
     }
 
-    public override void FinishSkillToPool()
+    public void FinishSkillToPool()
     {
         base.ReportRoleDeath();
-        ManagerBase<PoolCtrl>.Instance().DespawnWrongTableEntry(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void ResetSkillToPool()
+    public void ResetSkillToPool()
     {
         base.ReportWaitDeath();
-        ManagerBase<PoolCtrl>.Instance().DespawnExtraType(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void ProcessSkillHit()
+    public void ProcessSkillHit()
     {
         base.OnStep();
     }
 
-    public override void CompleteSkillToPool()
+    public void CompleteSkillToPool()
     {
         base.NotifyServerListRequest();
-        ManagerBase<PoolCtrl>.Instance().DespawnNoType(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void InterruptSkillToPool()
+    public void InterruptSkillToPool()
     {
         base.NotifyStatusUpdate();
-        ManagerBase<PoolCtrl>.Instance().DespawnGotCoinEffect(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void ApplySkillEffect()
+    public void ApplySkillEffect()
     {
         base.OnRewardCollected();
     }
 
-    public override void SkillCooldownTick()
+    public void SkillCooldownTick()
     {
         base.OnRelease();
     }
@@ -119,15 +119,15 @@ public class ScenesSkillItem: ScenesItemBase
 
     /// <summary>
     /// DieAndRecycleSkill and DieSkillAndRelease do the same thing: SelfDead, then
-    /// DespawnLimitSpeed.
+    /// DesObj.
     /// </summary>
-    public override void DieAndRecycleSkill()
+    public void DieAndRecycleSkill()
     {
         base.SelfDead();
-        ManagerBase<PoolCtrl>.Instance().DespawnLimitSpeed(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void SkillSettle()
+    public void SkillSettle()
     {
         base.OnFinishLoop();
     }
@@ -143,30 +143,30 @@ public class ScenesSkillItem: ScenesItemBase
     }
 
     /// <summary>
-    /// DieSkillAndCompact and DieSkillAndStore are the same: base SelfDead, then DespawnNoType.
+    /// DieSkillAndCompact and DieSkillAndStore are the same: base SelfDead, then DesObj.
     /// </summary>
-    public override void DieSkillAndCompact()
+    public void DieSkillAndCompact()
     {
         base.SelfDead();
-        ManagerBase<PoolCtrl>.Instance().DespawnNoType(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void DieSkillAndStore()
+    public void DieSkillAndStore()
     {
         base.SelfDead();
-        ManagerBase<PoolCtrl>.Instance().DespawnNoType(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void StartSkillToPool()
+    public void StartSkillToPool()
     {
         base.ReportRoleJump();
-        ManagerBase<PoolCtrl>.Instance().DespawnExtraType(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void StartSkillAndStore()
+    public void StartSkillAndStore()
     {
         base.ReportRoleJump();
-        ManagerBase<PoolCtrl>.Instance().DespawnNoType(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
     /// <summary>
@@ -178,21 +178,21 @@ public class ScenesSkillItem: ScenesItemBase
         base.OnIdle();
     }
 
-    public override void RestartSkill()
+    public void RestartSkill()
     {
         base.Again();
     }
 
-    public override void EndSkillAndSpawn()
+    public void EndSkillAndSpawn()
     {
         base.ReportBuildAndVideo();
-        ManagerBase<PoolCtrl>.Instance().DespawnInterim(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void StartSkillAndRelease()
+    public void StartSkillAndRelease()
     {
         base.ReportRoleJump();
-        ManagerBase<PoolCtrl>.Instance().DespawnLimitSpeed(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
     /// <summary>
@@ -204,61 +204,61 @@ public class ScenesSkillItem: ScenesItemBase
         base.OnRewardCollected();
     }
 
-    public override void ProcessSkillTick()
+    public void ProcessSkillTick()
     {
         base.OnIdle();
     }
 
-    public override void SkillCooldownEnd()
+    public void SkillCooldownEnd()
     {
         base.OnRelease();
     }
 
-    public override void DieSkillAndRelease()
+    public void DieSkillAndRelease()
     {
         base.SelfDead();
-        ManagerBase<PoolCtrl>.Instance().DespawnLimitSpeed(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void FinishSkillPhase()
+    public void FinishSkillPhase()
     {
         base.OnWin();
     }
 
-    public override void FinishSkillCycle()
+    public void FinishSkillCycle()
     {
         base.OnWin();
     }
 
-    public override void ApplySkillBurst()
+    public void ApplySkillBurst()
     {
         base.OnRewardCollected();
     }
 
-    public override void ConcludeSkillSpawn()
+    public void ConcludeSkillSpawn()
     {
         base.ReportBuildAndVideo();
-        ManagerBase<PoolCtrl>.Instance().DespawnInterim(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void ReleaseSkillRecord()
+    public void ReleaseSkillRecord()
     {
         base.NotifyRoleStateChange();
-        ManagerBase<PoolCtrl>.Instance().DespawnFatigueSkill(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void ForwardSkillHandle()
+    public void ForwardSkillHandle()
     {
         base.OnResumeScene();
     }
 
-    public override void BeginSkillRelease()
+    public void BeginSkillRelease()
     {
         base.ReportRoleJump();
-        ManagerBase<PoolCtrl>.Instance().DespawnLimitSpeed(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void SkillPreCheck()
+    public void SkillPreCheck()
     {
         base.OnSelect();
     }
@@ -266,88 +266,88 @@ public class ScenesSkillItem: ScenesItemBase
     public override void ReportAbilityAndPhoto()
     {
         base.NotifyRoleStateChange();
-        ManagerBase<PoolCtrl>.Instance().DespawnGotCoinEffect(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void FailSkillToPool()
+    public void FailSkillToPool()
     {
         base.ReportRoleDeath();
-        ManagerBase<PoolCtrl>.Instance().DespawnPauseClick(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void CloseSkillRecord()
+    public void CloseSkillRecord()
     {
         base.ReportBuildAndVideo();
-        ManagerBase<PoolCtrl>.Instance().DespawnFatigueSkill(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void ShowSkillTrigger()
-    {
-        base.ReportRoleJump();
-        ManagerBase<PoolCtrl>.Instance().DespawnExtraType(gameObject.transform);
-    }
-
-    public override void StartSkillDestroy()
+    public void ShowSkillTrigger()
     {
         base.ReportRoleJump();
         ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void ApplySkillTwice()
+    public void StartSkillDestroy()
+    {
+        base.ReportRoleJump();
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
+    }
+
+    public void ApplySkillTwice()
     {
         base.OnRewardCollected();
     }
 
-    public override void LaunchSkillRelease()
+    public void LaunchSkillRelease()
     {
         base.ReportAbilityAndPhoto();
-        ManagerBase<PoolCtrl>.Instance().DespawnLimitSpeed(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void ArmSkillRelease()
+    public void ArmSkillRelease()
     {
         base.ReportRoleChange();            
-        ManagerBase<PoolCtrl>.Instance().DespawnLimitSpeed(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void PrepareSkillRelease()
+    public void PrepareSkillRelease()
     {
         base.ReportWaitDeath();
-        ManagerBase<PoolCtrl>.Instance().DespawnLimitSpeed(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void ProcessSkillTrigger()
+    public void ProcessSkillTrigger()
     {
         base.OnIdle();
     }
 
-    public override void ReplaySkill()
+    public void ReplaySkill()
     {
         base.Again();
     }
 
-    public override void ReplaySkillCycle()
+    public void ReplaySkillCycle()
     {
         base.Again();
     }
 
-    public override void ProcessSkillFrame()
+    public void ProcessSkillFrame()
     {
         base.OnStep();
     }
 
-    public override void PrepareSkillSpawn()
+    public void PrepareSkillSpawn()
     {
         base.ReportWaitDeath();
-        ManagerBase<PoolCtrl>.Instance().DespawnWithErrorLog(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void ProcessSkillResult()
+    public void ProcessSkillResult()
     {
         base.OnStep();
     }
 
-    public override void CompleteSkillCheck()
+    public void CompleteSkillCheck()
     {
         base.OnCleanup();
     }
@@ -361,38 +361,38 @@ public class ScenesSkillItem: ScenesItemBase
         base.OnPlayerLeft();
     }
 
-    public override void LaunchSkillEnd()
+    public void LaunchSkillEnd()
     {
         base.ReportAbilityAndPhoto();
-        ManagerBase<PoolCtrl>.Instance().DespawnWrongTableEntry(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void PrepareSkillLoop()
+    public void PrepareSkillLoop()
     {
         base.ReportWaitDeath();
-        ManagerBase<PoolCtrl>.Instance().DespawnStartGamePanel(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void InterruptSkillStore()
+    public void InterruptSkillStore()
     {
         base.NotifyStatusUpdate();
-        ManagerBase<PoolCtrl>.Instance().DespawnPauseClick(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void ForwardSkillSync()
+    public void ForwardSkillSync()
     {
         base.OnResumeScene();
     }
 
-    public override void ConcludeSkillStore()
+    public void ConcludeSkillStore()
     {
         base.ReportBuildAndVideo();
-        ManagerBase<PoolCtrl>.Instance().DespawnGotCoinEffect(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 
-    public override void PrepareSkillStore()
+    public void PrepareSkillStore()
     {
         base.ReportWaitDeath();
-        ManagerBase<PoolCtrl>.Instance().DespawnPauseClick(gameObject.transform);
+        ManagerBase<PoolCtrl>.Instance().DesObj(gameObject.transform);
     }
 }

@@ -13,7 +13,7 @@ public class ScenesSnowBallItem : ScenesItemBase
 
 	public GameObject m_Shadow;
 
-	public override void EnterShadowState()
+	public void EnterShadowState()
 	{
 		base.NotifyServerListRequest();
 		// The "as" cast gives null if the loaded asset is not a GameObject, and the next line
@@ -22,7 +22,7 @@ public class ScenesSnowBallItem : ScenesItemBase
 		gameObject.transform.SetParent(base.transform);
 		// A zero local position centres the effect on the snowball after parenting.
 		gameObject.transform.localPosition = Vector3.zero;
-		gameObject.AddComponent<DelayDestroy>().ScheduleTimer(effectDuration);
+		gameObject.AddComponent<DelayDestroy>().DelayTime(effectDuration);
 		// Each state assumes VecMove and CircleCollider2D are on this same object. If either is
 		// missing, GetComponent returns null and this throws.
 		base.transform.GetComponent<VecMove>().enabled = false;
@@ -33,13 +33,13 @@ public class ScenesSnowBallItem : ScenesItemBase
 		m_SpriteObj.SetActive(value: true);
 	}
 
-	public override void EnterSnowState()
+	public void EnterSnowState()
 	{
 		base.ReportAbilityAndPhoto();
 		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadNamedGameObject("/painful2Web/version/get.do")) as GameObject;
 		gameObject.transform.SetParent(base.transform);
 		gameObject.transform.localPosition = Vector3.zero;
-		gameObject.AddComponent<DelayDestroy>().DisarmTimer(effectDuration);
+		gameObject.AddComponent<DelayDestroy>().DelayTime(effectDuration);
 		base.transform.GetComponent<VecMove>().enabled = false;
 		base.transform.GetComponent<CircleCollider2D>().enabled = false;
 		m_Shadow.SetActive(value: false);
@@ -83,13 +83,13 @@ public class ScenesSnowBallItem : ScenesItemBase
 		m_SpriteObj.SetActive(value: false);
 	}
 
-	public override void EnterAnalyticsState()
+	public void EnterAnalyticsState()
 	{
 		base.ReportBuildAndVideo();
 		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadEffectObject("GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW")) as GameObject;
 		gameObject.transform.SetParent(base.transform);
 		gameObject.transform.localPosition = Vector3.zero;
-		gameObject.AddComponent<DelayDestroy>().FreezeTimer(effectDuration);
+		gameObject.AddComponent<DelayDestroy>().DelayTime(effectDuration);
 		base.transform.GetComponent<VecMove>().enabled = false;
 		base.transform.GetComponent<CircleCollider2D>().enabled = true;
 		m_Shadow.SetActive(value: true);
@@ -97,13 +97,13 @@ public class ScenesSnowBallItem : ScenesItemBase
 		m_SpriteObj.SetActive(value: false);
 	}
 
-	public override void EnterMissingTaskState()
+	public void EnterMissingTaskState()
 	{
 		base.ReportRoleChange();
 		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadEffectObject("无此任务=")) as GameObject;
 		gameObject.transform.SetParent(base.transform);
 		gameObject.transform.localPosition = Vector3.zero;
-		gameObject.AddComponent<DelayDestroy>().HaltTimer(effectDuration);
+		gameObject.AddComponent<DelayDestroy>().DelayTime(effectDuration);
 		base.transform.GetComponent<VecMove>().enabled = false;
 		base.transform.GetComponent<CircleCollider2D>().enabled = true;
 		m_Shadow.SetActive(value: true);
@@ -111,13 +111,13 @@ public class ScenesSnowBallItem : ScenesItemBase
 		m_SpriteObj.SetActive(value: false);
 	}
 
-	public override void EnterMoneyState()
+	public void EnterMoneyState()
 	{
 		base.ReportWaitDeath();
 		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadValueObject("moneyNum")) as GameObject;
 		gameObject.transform.SetParent(base.transform);
 		gameObject.transform.localPosition = Vector3.zero;
-		gameObject.AddComponent<DelayDestroy>().FreezeDelay(effectDuration);
+		gameObject.AddComponent<DelayDestroy>().DelayTime(effectDuration);
 		base.transform.GetComponent<VecMove>().enabled = false;
 		base.transform.GetComponent<CircleCollider2D>().enabled = true;
 		m_Shadow.SetActive(value: false);
@@ -125,13 +125,13 @@ public class ScenesSnowBallItem : ScenesItemBase
 		m_SpriteObj.SetActive(value: true);
 	}
 
-	public override void EnterMovingState()
+	public void EnterMovingState()
 	{
 		base.NotifyStatusUpdate();
 		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadNamedGameObject("")) as GameObject;
 		gameObject.transform.SetParent(base.transform);
 		gameObject.transform.localPosition = Vector3.zero;
-		gameObject.AddComponent<DelayDestroy>().FreezeDelay(effectDuration);
+		gameObject.AddComponent<DelayDestroy>().DelayTime(effectDuration);
 		// Only this state turns VecMove back on, so it is the one path that resumes motion.
 		base.transform.GetComponent<VecMove>().enabled = true;
 		base.transform.GetComponent<CircleCollider2D>().enabled = true;
@@ -149,13 +149,13 @@ public class ScenesSnowBallItem : ScenesItemBase
 		UnityEngine.Object.Destroy(base.gameObject);
 	}
 
-	public override void EnterSloganState()
+	public void EnterSloganState()
 	{
 		base.ReportRoleChange();
 		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadNamedGameObject("slogen")) as GameObject;
 		gameObject.transform.SetParent(base.transform);
 		gameObject.transform.localPosition = Vector3.zero;
-		gameObject.AddComponent<DelayDestroy>().SuspendTimer(effectDuration);
+		gameObject.AddComponent<DelayDestroy>().DelayTime(effectDuration);
 		base.transform.GetComponent<VecMove>().enabled = false;
 		base.transform.GetComponent<CircleCollider2D>().enabled = false;
 		m_Shadow.SetActive(value: true);

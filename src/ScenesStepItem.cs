@@ -8,7 +8,7 @@ using MineNix;
 /// </summary>
 public class ScenesStepItem: ScenesItemBase
 {
-    public override void ConcludeStep()
+    public void ConcludeStep()
     {
         base.ReportBuildAndVideo();
     }
@@ -21,17 +21,17 @@ public class ScenesStepItem: ScenesItemBase
         base.ReportBuildAndVideo();
     }
 
-    public override void PreCheckStep()
+    public void PreCheckStep()
     {
         base.OnSelect();
     }
 
-    public override void ReplayStep()
+    public void ReplayStep()
     {
         base.Again();
     }
 
-    public override void LaunchStep()
+    public void LaunchStep()
     {
         base.ReportAbilityAndPhoto();
     }
@@ -53,22 +53,22 @@ public class ScenesStepItem: ScenesItemBase
         base.NotifyServerListRequest();
     }
 
-    public override void ProcessStepFrame()
+    public void ProcessStepFrame()
     {
         base.OnStep();
     }
 
-    public override void ProcessStepTrigger()
+    public void ProcessStepTrigger()
     {
         base.OnIdle();
     }
 
-    public override void ContinueStep()
+    public void ContinueStep()
     {
         base.Again();
     }
 
-    public override void CompleteStepCheck()
+    public void CompleteStepCheck()
     {
         base.OnCleanup();
     }
@@ -82,52 +82,52 @@ public class ScenesStepItem: ScenesItemBase
         base.OnWin();
     }
 
-    public override void StepCooldownTick()
+    public void StepCooldownTick()
     {
         base.OnRelease();
     }
 
-    public override void StepSettle()
+    public void StepSettle()
     {
         base.ReportJumpAchievement();
     }
 
-    public override void FinishStepResult()
+    public void FinishStepResult()
     {
         base.OnStep();
     }
 
-    public override void FailStep()
+    public void FailStep()
     {
         base.ReportRoleDeath();
     }
 
-    public override void BeginStepWait()
+    public void BeginStepWait()
     {
         base.NotifyServerListRequest();
     }
 
-    public override void BeginStepNow()
+    public void BeginStepNow()
     {
         base.NotifyServerListRequest();
     }
 
-    public override void PrepareStepAction()
+    public void PrepareStepAction()
     {
         base.ReportWaitDeath();
     }
 
-    public override void StartStepPhase()
+    public void StartStepPhase()
     {
         base.ReportRoleJump();
     }
 
-    public override void ApplyStepEffect()
+    public void ApplyStepEffect()
     {
         base.OnShake();
     }
 
-    public override void ValidateStep()
+    public void ValidateStep()
     {
         base.OnSelect();
     }
@@ -141,7 +141,7 @@ public class ScenesStepItem: ScenesItemBase
         base.OnRelease();
     }
 
-    public override void ApplyStepOnce()
+    public void ApplyStepOnce()
     {
         base.OnRewardCollected();
     }
@@ -151,22 +151,22 @@ public class ScenesStepItem: ScenesItemBase
         base.OnWin();
     }
 
-    public override void ApplyStepWait()
+    public void ApplyStepWait()
     {
         base.OnShake();
     }
 
-    public override void BeginStepLoop()
+    public void BeginStepLoop()
     {
         base.ReportWaitDeath();
     }
 
-    public override void BeginStepBurst()
+    public void BeginStepBurst()
     {
         base.NotifyServerListRequest();
     }
 
-    public override void StepCooldownStart()
+    public void StepCooldownStart()
     {
         base.OnRelease();
     }
@@ -180,37 +180,37 @@ public class ScenesStepItem: ScenesItemBase
         base.OnResumeScene();
     }
 
-    public override void LaunchStepEnd()
+    public void LaunchStepEnd()
     {
         base.ReportAbilityAndPhoto();
     }
 
-    public override void ForwardStepTick()
+    public void ForwardStepTick()
     {
         base.OnCleanup();
     }
 
-    public override void ReplayStepTick()
+    public void ReplayStepTick()
     {
         base.Again();
     }
 
-    public override void ArmStep()
+    public void ArmStep()
     {
         base.ReportRoleChange();
     }
 
-    public override void ApplyStepRepeat()
+    public void ApplyStepRepeat()
     {
         base.OnRewardCollected();
     }
 
-    public override void ForwardStepAction()
+    public void ForwardStepAction()
     {
         base.OnResumeScene();
     }
 
-    public override void LaunchStepAction()
+    public void LaunchStepAction()
     {
         base.ReportAbilityAndPhoto();
     }
@@ -220,7 +220,7 @@ public class ScenesStepItem: ScenesItemBase
         base.Again();
     }
 
-    public override void BeginStepFinal()
+    public void BeginStepFinal()
     {
         base.NotifyServerListRequest();
     }
@@ -242,32 +242,32 @@ public class ScenesStepItem: ScenesItemBase
         base.ReportRoleDeath();
     }
 
-    public override void ForwardStepHandle()
+    public void ForwardStepHandle()
     {
         base.OnResumeScene();
     }
 
-    public override void ReleaseStepRecord()
+    public void ReleaseStepRecord()
     {
         base.NotifyRoleStateChange();
     }
 
-    public override void StartStepLoop()
+    public void StartStepLoop()
     {
         base.ReportRoleJump();
     }
 
-    public override void ProcessStepFlow()
+    public void ProcessStepFlow()
     {
         base.OnStep();
     }
 
-    public override void ProcessStepOnce()
+    public void ProcessStepOnce()
     {
         base.OnIdle();
     }
 
-    public override void SettleStep()
+    public void SettleStep()
     {
         base.OnPlayerLeft();
     }
@@ -281,27 +281,27 @@ public class ScenesStepItem: ScenesItemBase
         base.ReportAbilityAndPhoto();
     }
 
-    public override void SettleStepFinal()
+    public void SettleStepFinal()
     {
         base.OnPlayerLeft();
     }
 
-    public override void ReleaseStepNow()
+    public void ReleaseStepNow()
     {
         base.NotifyRoleStateChange();
     }
 
-    public override void ReplayStepLoop()
+    public void ReplayStepLoop()
     {
         base.Again();
     }
 
-    public override void ResolveStepNow()
+    public void ResolveStepNow()
     {
         base.OnWin();
     }
 
-    public override void ReplayStepWait()
+    public void ReplayStepWait()
     {
         base.Again();
     }

@@ -125,8 +125,8 @@ public class SkillCtrl : MonoBehaviour
     {
         outType = 0;
         //拿出这个标签的
-        string scenesTag = Singleton<SceneItemTable>.Instance.FindSceneObjectRow(Id).m_Tag;
-        string scenesTag2 = Singleton<SceneItemTable>.Instance.FindSceneObjectRow(Id).m_ScenesItemTag;
+        string scenesTag = Singleton<SceneItemTable>.Instance.FindSceneObjectRow(Id).Tags;
+        string scenesTag2 = Singleton<SceneItemTable>.Instance.FindSceneObjectRow(Id).SubTag;
         foreach (KeyValuePair<int, SkillEffectAction> childTreeSkillitem in TreeSkillItem)
         {
             List<int> resultIds = childTreeSkillitem.Value.TargetIdList;
@@ -172,7 +172,7 @@ public class SkillCtrl : MonoBehaviour
             List<int> showCgNodeScenes = Singleton<ConfigStore>.Instance.GetSkillEntry(id).Elements;
             for (int i = 0; i < showCgNodeScenes.Count; i++)
             {
-                SkillEffectAction treeNodeSkillItem = Singleton<ConfigTable12>.Instance.RecordAtId(showCgNodeScenes[i]);
+                SkillEffectAction treeNodeSkillItem = Singleton<ConfigTable12>.Instance.ReadRecordById(showCgNodeScenes[i]);
                 WorkItem node = new WorkItem { Version = treeNodeSkillItem.NodeId, Priority = id, Entry = treeNodeSkillItem, Tracker = progressType };
                 RemoveSkillNode(node);
             }
@@ -280,7 +280,7 @@ public class SkillCtrl : MonoBehaviour
         int Id = GetMaxTimeNodeId(m_ChildList);
         for (int i = 0; i < m_ChildList.Count; i++)
         {
-            SkillEffectAction childTreeSkill = Singleton<ConfigTable12>.Instance.RecordAtId(m_ChildList[i]);
+            SkillEffectAction childTreeSkill = Singleton<ConfigTable12>.Instance.ReadRecordById(m_ChildList[i]);
 
             // The extra time is added directly to the configured duration. For example, a node
             // configured for 3 seconds that receives 2 runs for 5.
@@ -418,7 +418,7 @@ public class SkillCtrl : MonoBehaviour
         // A FreedSkillId of 0 means this effect releases no follow-up skill.
         if (freedSkillId != 0)
         {
-            int roleIndex = m_PlayerColider.m_MainPlayerCtrl.RoleIndex;
+            int roleIndex = m_PlayerColider.m_MainPlayerCtrl.PlayerId;
             // The current health value of the active role is passed on as the extra duration for
             // the released state skill.
             int addTime = ManagerLocator.DataStore.GetModule<UnitStatsProvider>().GetHealthCurrent(roleIndex);
@@ -460,7 +460,7 @@ public class SkillCtrl : MonoBehaviour
         float maxTime = 0f;
         foreach (int treeId in showCgNodeScenes)
         {
-            SkillEffectAction treeSkillItem = Singleton<ConfigTable12>.Instance.RecordAtId(treeId);
+            SkillEffectAction treeSkillItem = Singleton<ConfigTable12>.Instance.ReadRecordById(treeId);
             if (maxTime < treeSkillItem.ContinuedTime)
             {
                 maxTime = treeSkillItem.ContinuedTime;

@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Each entry point sets Key first, then runs a base setup step, then parses ConfigKeys.Parameters.
+/// Each entry point sets Key first, then runs a base setup step, then parses State.ExtraType.
 /// Keep that order: the base step runs with the new Key already set, and the parse runs last, so
 /// the context it builds is the newest one.
 /// </summary>
@@ -17,14 +17,14 @@ public class StateEventDispatcher : StagePanelBase
         // InitializeFromKey. So the Key set just above is not replaced by Event_Task_ThrowRole
         // here.
         base.InitializeFromKey(index, callback);
-        ParseDelimiterL(ConfigKeys.Parameters);
+        ParseDelimiterL(State.ExtraType);
     }
 
     public virtual void ApplyStateFourteen(int index, Action<StageResult> callback)
     {
         Key = (GameEventId)(-122);
         base.InitializeFromKey(index, callback);
-        ParseDelimiterGAlt(ConfigKeys.Parameters);
+        ParseDelimiterGAlt(State.ExtraType);
     }
 
     public virtual void ApplyStateFive(int index, Action<StageResult> callback)
@@ -35,21 +35,21 @@ public class StateEventDispatcher : StagePanelBase
         // This runs StagePanelBase.InitializeFromSlot, not this class's override, so the
         // override's -72 key and its parse do not run here.
         base.InitializeFromSlot(index, callback);
-        ParseDelimiterE(ConfigKeys.Parameters);
+        ParseDelimiterE(State.ExtraType);
     }
 
     public virtual void ApplyStateOne(int index, Action<StageResult> callback)
     {
         Key = (GameEventId)(-108);
         base.InitializeFromSlot(index, callback);
-        ParseUnderscore(ConfigKeys.Parameters);
+        ParseUnderscore(State.ExtraType);
     }
 
     public virtual void ApplyStateTwo(int index, Action<StageResult> callback)
     {
         Key = (GameEventId)(-77);
         base.Initialize(index, callback);
-        ParseDelimiterL(ConfigKeys.Parameters);
+        ParseDelimiterL(State.ExtraType);
     }
 
     public virtual void ApplyStateSixteen(int index, Action<StageResult> callback)
@@ -58,14 +58,14 @@ public class StateEventDispatcher : StagePanelBase
         // instead.
         Key = (GameEventId)(-55);
         base.InitializeFromIndex(index, callback);
-        ParseByteDelimiter(ConfigKeys.Parameters);
+        ParseByteDelimiter(State.ExtraType);
     }
 
     public virtual void ApplyStateEight(int index, Action<StageResult> callback)
     {
         Key = (GameEventId)(-128);
         base.InitializeFromKey(index, callback);
-        ParseByteDelimiter(ConfigKeys.Parameters);
+        ParseByteDelimiter(State.ExtraType);
     }
 
     public virtual void ApplyStateNineteen(int index, Action<StageResult> callback)
@@ -74,105 +74,105 @@ public class StateEventDispatcher : StagePanelBase
         // they end with different parsers.
         Key = (GameEventId)(-72);
         base.Initialize(index, callback);
-        ParseByteDelimiter(ConfigKeys.Parameters);
+        ParseByteDelimiter(State.ExtraType);
     }
 
     public virtual void ApplyStateTwelve(int index, Action<StageResult> callback)
     {
         Key = (GameEventId)(-6);
         base.InitializeFromKey(index, callback);
-        ParseBraceOpen(ConfigKeys.Parameters);
+        ParseBraceOpen(State.ExtraType);
     }
 
     public virtual void ApplyStateEighteen(int index, Action<StageResult> callback)
     {
         Key = (GameEventId)111;
         base.InitializeFromKey(index, callback);
-        ParseDelimiterGAlt(ConfigKeys.Parameters);
+        ParseDelimiterGAlt(State.ExtraType);
     }
 
     public virtual void ApplyStateFifteen(int index, Action<StageResult> callback)
     {
         Key = (GameEventId)(-55);
         base.InitializeFromSlot(index, callback);
-        ParseByteDelimiter(ConfigKeys.Parameters);
+        ParseByteDelimiter(State.ExtraType);
     }
 
     public virtual void ApplyStateSix(int index, Action<StageResult> callback)
     {
         Key = (GameEventId)(-56);
         base.Initialize(index, callback);
-        ParseByteDelimiter(ConfigKeys.Parameters);
+        ParseByteDelimiter(State.ExtraType);
     }
 
     public virtual void ApplyStateThirteen(int index, Action<StageResult> callback)
     {
         Key = (GameEventId)(-95);
         base.InitializeFromIndex(index, callback);
-        ParseDelimiterG(ConfigKeys.Parameters);
+        ParseDelimiterG(State.ExtraType);
     }
 
     public virtual void ApplyStateTen(int index, Action<StageResult> callback)
     {
         Key = (GameEventId)(-50);
         base.InitializeFromKey(index, callback);
-        ParseDelimiterGAlt(ConfigKeys.Parameters);
+        ParseDelimiterGAlt(State.ExtraType);
     }
 
     public virtual void ApplyStateTwentyOne(int index, Action<StageResult> callback)
     {
         Key = (GameEventId)(-20);
         base.InitializeFromIndex(index, callback);
-        ParseDelimiterK(ConfigKeys.Parameters);
+        ParseDelimiterK(State.ExtraType);
     }
 
     public virtual void ApplyStateNine(int index, Action<StageResult> callback)
     {
         Key = (GameEventId)(-60);
         base.InitializeFromKey(index, callback);
-        ParseDelimiterK(ConfigKeys.Parameters);
+        ParseDelimiterK(State.ExtraType);
     }
 
     public virtual void ApplyEventDataUserUpdate(int index, Action<StageResult> callback)
     {
         Key = GameEventId.Event_Data_UserUpdate;
         base.InitializeFromIndex(index, callback);
-        ParseUnderscoreAlt(ConfigKeys.Parameters);
+        ParseUnderscoreAlt(State.ExtraType);
     }
 
     public virtual void ApplyStateEleven(int index, Action<StageResult> callback)
     {
         Key = (GameEventId)(-112);
         base.InitializeFromIndex(index, callback);
-        ParseDelimiterS(ConfigKeys.Parameters);
+        ParseDelimiterS(State.ExtraType);
     }
 
     public virtual void ApplySkillAddSpeed(int index, Action<StageResult> callback)
     {
         Key = GameEventId.Skill_AddSpeed;
         base.Initialize(index, callback);
-        ParseUnderscore(ConfigKeys.Parameters);
+        ParseUnderscore(State.ExtraType);
     }
 
     public virtual void ApplyTestSetAcceleraLimit(int index, Action<StageResult> callback)
     {
         Key = GameEventId.Test_SetAcceleraLimit;
         base.InitializeFromSlot(index, callback);
-        ParseDelimiterS(ConfigKeys.Parameters);
+        ParseDelimiterS(State.ExtraType);
     }
 
     public virtual void ApplyStateSeven(int index, Action<StageResult> callback)
     {
         Key = (GameEventId)116;
         base.InitializeFromKey(index, callback);
-        ParseBraceOpen(ConfigKeys.Parameters);
+        ParseBraceOpen(State.ExtraType);
     }
 
     public virtual void ApplyStateThree(int index, Action<StageResult> callback)
     {
         Key = (GameEventId)(-88);
         base.Initialize(index, callback);
-        ParseDelimiterL(ConfigKeys.Parameters);
+        ParseDelimiterL(State.ExtraType);
     }
 
     /// <summary>
@@ -185,42 +185,42 @@ public class StateEventDispatcher : StagePanelBase
         // Set before the base call so the base setup sees this key and not the caller's.
         Key = (GameEventId)(-52);
         base.InitializeFromIndex(index, callback);
-        ParseUnderscore(ConfigKeys.Parameters);
+        ParseUnderscore(State.ExtraType);
     }
 
     public virtual void ApplySlgBuild(int index, Action<StageResult> callback)
     {
         Key = GameEventId.SLG_Build;
         base.Initialize(index, callback);
-        ParseUnderscore(ConfigKeys.Parameters);
+        ParseUnderscore(State.ExtraType);
     }
 
     public virtual void ApplyStateTwenty(int index, Action<StageResult> callback)
     {
         Key = (GameEventId)(-93);
         base.InitializeFromIndex(index, callback);
-        ParseDelimiterLAlt(ConfigKeys.Parameters);
+        ParseDelimiterLAlt(State.ExtraType);
     }
 
     public virtual void ApplyEventBattleTask(int index, Action<StageResult> callback)
     {
         Key = GameEventId.Event_BattleTask;
         base.Initialize(index, callback);
-        ParseUnderscore(ConfigKeys.Parameters);
+        ParseUnderscore(State.ExtraType);
     }
 
     public virtual void ApplyEventGameWaitDeath(int index, Action<StageResult> callback)
     {
         Key = GameEventId.Event_Game_WaitDeath;
         base.InitializeFromSlot(index, callback);
-        ParseUnderscore(ConfigKeys.Parameters);
+        ParseUnderscore(State.ExtraType);
     }
 
     public virtual void ApplyEventShortLoadFinish(int index, Action<StageResult> callback)
     {
         Key = GameEventId.Event_ShortLoadFinish;
         base.InitializeFromIndex(index, callback);
-        ParseDelimiterGAlt(ConfigKeys.Parameters);
+        ParseDelimiterGAlt(State.ExtraType);
     }
 
     /// <summary>
@@ -230,7 +230,7 @@ public class StateEventDispatcher : StagePanelBase
     {
         Key = (GameEventId)(-72);
         base.Initialize(index, callback);
-        ParseUnderscoreAlt(ConfigKeys.Parameters);
+        ParseUnderscoreAlt(State.ExtraType);
     }
 
     /// <summary>
@@ -241,14 +241,14 @@ public class StateEventDispatcher : StagePanelBase
     {
         Key = GameEventId.Event_Task_ThrowRole;
         base.InitializeFromKey(index, callback);
-        ParseUnderscore(ConfigKeys.Parameters);
+        ParseUnderscore(State.ExtraType);
     }
 
     public virtual void ApplyStateTwentyTwo(int index, Action<StageResult> callback)
     {
         Key = (GameEventId)(-66);
         base.InitializeFromKey(index, callback);
-        ParseUnderscore(ConfigKeys.Parameters);
+        ParseUnderscore(State.ExtraType);
     }
 
     /// <summary>

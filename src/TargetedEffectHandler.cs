@@ -67,7 +67,7 @@ public class TargetedEffectHandler : ModuleBoundBase
 
         ManagerBase<MessageManager>.Instance().AddClientListener(GameEventId.showPerksDragonLotLimit,HandleRewind3);
         
-        string roleData=DefaultConfig.DefaultRoleData;
+        string roleData=Entity.ExtraType;
         // The F parser reads the second field of the role data.
         ParseTargetF(roleData);
     }
@@ -78,7 +78,7 @@ public class TargetedEffectHandler : ModuleBoundBase
 
         ManagerBase<MessageManager>.Instance().AddClientListener(GameEventId.showIllustratedDragon,HandleMatchRewind);
         
-        string roleData=DefaultConfig.DefaultRoleData;
+        string roleData=Entity.ExtraType;
         ParseTargetH(roleData);
     }
 
@@ -99,7 +99,7 @@ public class TargetedEffectHandler : ModuleBoundBase
         // it does so.
         ManagerBase<MessageManager>.Instance().AddClientCallback(GameEventId.Test_SetBackNum,HandleRewind3);
         
-        string roleData=DefaultConfig.DefaultRoleData;
+        string roleData=Entity.ExtraType;
         ParseTargetS(roleData);
     }
 
@@ -118,7 +118,7 @@ public class TargetedEffectHandler : ModuleBoundBase
 
         ManagerBase<MessageManager>.Instance().AddClientListener(GameEventId.showRelaxTrain,HandleMismatchPause);
         
-        string roleData=DefaultConfig.DefaultRoleData;
+        string roleData=Entity.ExtraType;
         ParseTargetS(roleData);
     }
 
@@ -128,7 +128,7 @@ public class TargetedEffectHandler : ModuleBoundBase
 
         ManagerBase<MessageManager>.Instance().AddClientListener(GameEventId.showSHopPackageDragon,HandleRewind3);
         
-        string roleData=DefaultConfig.DefaultRoleData;
+        string roleData=Entity.ExtraType;
         ParseTargetF(roleData);
     }
 
@@ -151,7 +151,7 @@ public class TargetedEffectHandler : ModuleBoundBase
 
         ManagerBase<MessageManager>.Instance().AddClientListener(GameEventId.showCompetitionMainDragon,HandleMatchRewind);
         
-        string roleData=DefaultConfig.DefaultRoleData;
+        string roleData=Entity.ExtraType;
         ParseTargetP(roleData);
     }
 
@@ -201,7 +201,7 @@ public class TargetedEffectHandler : ModuleBoundBase
 
         ManagerBase<MessageManager>.Instance().Register(GameEventId.showPerksDragon,HandleMatchRewind4);
         
-        string roleData=DefaultConfig.DefaultRoleData;
+        string roleData=Entity.ExtraType;
         ParseTargetP(roleData);
     }
 
@@ -215,7 +215,7 @@ public class TargetedEffectHandler : ModuleBoundBase
         // AddClientListener.
         ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_Achieve_RoleDead,HandleMatchRewind);
         
-        string roleData=DefaultConfig.DefaultRoleData;
+        string roleData=Entity.ExtraType;
         ParseTargetUnderscore(roleData);
     }
 
@@ -225,7 +225,7 @@ public class TargetedEffectHandler : ModuleBoundBase
 
         ManagerBase<MessageManager>.Instance().AddClientListener(GameEventId.showSelectActivityDragon,HandleRewind3);
         
-        string roleData=DefaultConfig.DefaultRoleData;
+        string roleData=Entity.ExtraType;
         ParseTargetF(roleData);
     }
 
@@ -235,7 +235,7 @@ public class TargetedEffectHandler : ModuleBoundBase
 
         ManagerBase<MessageManager>.Instance().Register(GameEventId.ElementSkeleton,HandleRewind3);
         
-        string roleData=DefaultConfig.DefaultRoleData;
+        string roleData=Entity.ExtraType;
         ParseTargetH(roleData);
     }
 }

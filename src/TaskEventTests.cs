@@ -45,9 +45,9 @@ public class TaskEventTests : StagePanelBase
     {
         Key = GameEventId.Test_SetBackDoneNum;
         base.InitializeFromKey(stageId, callback);
-        // ConfigKeys.Parameters is parsed only after the base setup, so it reflects the stage just
+        // State.ExtraType is parsed only after the base setup, so it reflects the stage just
         // initialized.
-        ParseBracket(ConfigKeys.Parameters);
+        ParseBracket(State.ExtraType);
     }
 
     protected virtual void OnTaskSwitchOne(object data)
@@ -79,7 +79,7 @@ public class TaskEventTests : StagePanelBase
     {
         Key = GameEventId.Test_SetJumpNowNum;
         base.InitializeFromIndex(stageId, callback);
-        ParseDelimiterJ(ConfigKeys.Parameters);
+        ParseDelimiterJ(State.ExtraType);
     }
 
     private void ParseDelimiterM(string value)
@@ -117,21 +117,21 @@ public class TaskEventTests : StagePanelBase
         // setup, then parse.
         Key = GameEventId.Net_WSDone;
         base.InitializeFromIndex(stageId, callback);
-        ParseZ(ConfigKeys.Parameters);
+        ParseZ(State.ExtraType);
     }
 
     public virtual void RunHostCheck(int stageId, Action<StageResult> callback)
     {
         Key = GameEventId.Event_Game_BackTask;
         base.InitializeFromKey(stageId, callback);
-        ParseBracket(ConfigKeys.Parameters);
+        ParseBracket(State.ExtraType);
     }
 
     public virtual void RunServerCheck(int stageId, Action<StageResult> callback)
     {
         Key = GameEventId.TG_EatFood;
         base.InitializeFromSlot(stageId, callback);
-        ParseDelimiterM(ConfigKeys.Parameters);
+        ParseDelimiterM(State.ExtraType);
     }
 
     protected virtual void OnServerCheck(object data)
@@ -190,7 +190,7 @@ public class TaskEventTests : StagePanelBase
     {
         Key = GameEventId.SLG_Build;
         base.InitializeFromSlot(stageId, callback);
-        ParseBracket(ConfigKeys.Parameters);
+        ParseBracket(State.ExtraType);
     }
 
     private void ParseDelimiterR(string value)
@@ -220,7 +220,7 @@ public class TaskEventTests : StagePanelBase
     {
         Key = GameEventId.Event_Task_Dead;
         base.InitializeFromKey(stageId, callback);
-        ParseUnderscore(ConfigKeys.Parameters);
+        ParseUnderscore(State.ExtraType);
     }
 
     private void ParseUnderscore(string value)
@@ -233,7 +233,7 @@ public class TaskEventTests : StagePanelBase
     {
         Key = GameEventId.Test_TaskCheck;
         base.InitializeFromKey(stageId, callback);
-        ParseDelimiterN(ConfigKeys.Parameters);
+        ParseDelimiterN(State.ExtraType);
     }
 
     protected virtual void OnTaskCheck(object data)
@@ -283,7 +283,7 @@ public class TaskEventTests : StagePanelBase
         Key = GameEventId.Net_ServerList;
         // Uses the plain Initialize rather than the key, index or slot variants.
         base.Initialize(stageId, callback);
-        ParseDelimiterJ(ConfigKeys.Parameters);
+        ParseDelimiterJ(State.ExtraType);
     }
 
     protected virtual void OnNetServerList(object data)
@@ -303,14 +303,14 @@ public class TaskEventTests : StagePanelBase
     {
         Key = GameEventId.Test_SetBackNum;
         base.Initialize(stageId, callback);
-        ParseDelimiterD(ConfigKeys.Parameters);
+        ParseDelimiterD(State.ExtraType);
     }
 
     public virtual void RunSetJumpFour(int stageId, Action<StageResult> callback)
     {
         Key = GameEventId.Test_SetJumpDoneNum;
         base.InitializeFromIndex(stageId, callback);
-        ParseDelimiterC(ConfigKeys.Parameters);
+        ParseDelimiterC(State.ExtraType);
     }
 
     /// <summary>
@@ -374,7 +374,7 @@ public class TaskEventTests : StagePanelBase
         // instead.
         Key = GameEventId.Event_Task_Dead;
         base.InitializeFromIndex(stageId, callback);
-        ParseDelimiterN(ConfigKeys.Parameters);
+        ParseDelimiterN(State.ExtraType);
     }
 
     protected virtual void OnDeadTaskTwo(object data)
@@ -404,7 +404,7 @@ public class TaskEventTests : StagePanelBase
     {
         Key = GameEventId.Event_Task_DeadThree;
         base.InitializeFromKey(stageId, callback);
-        ParseDelimiterR(ConfigKeys.Parameters);
+        ParseDelimiterR(State.ExtraType);
     }
 
     protected virtual void OnDeadTaskThree(object data)

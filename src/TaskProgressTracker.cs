@@ -84,21 +84,21 @@ public class TaskProgressTracker : StagePanelBase
 	/// <summary>
 	/// Each Raise method does three things in order. It sets Key, runs one of the base initializers
 	/// (Initialize, InitializeFromKey, InitializeFromIndex or InitializeFromSlot), then parses
-	/// ConfigKeys.Parameters with one delimiter helper.
+	/// State.ExtraType with one delimiter helper.
 	/// </summary>
 	public virtual void RaiseEventMinus66(int stageId, Action<StageResult> onComplete)
 	{
 		Key = GameEventId.Skill_ExtraTurnNum;
 		base.Initialize(stageId, onComplete);
 		// Parsing happens last, so lastData is reset after base initialization, never before it.
-		ParseDelimiterC(ConfigKeys.Parameters);
+		ParseDelimiterC(State.ExtraType);
 	}
 
 	public virtual void RaiseEventMinus26(int stageId, Action<StageResult> onComplete)
 	{
 		Key = GameEventId.Skill_ExtraAngel;
 		base.InitializeFromKey(stageId, onComplete);
-		ParseDelimiterB(ConfigKeys.Parameters);
+		ParseDelimiterB(State.ExtraType);
 	}
 
 	private void ParseDelimiterH(string text)
@@ -111,7 +111,7 @@ public class TaskProgressTracker : StagePanelBase
 	{
 		Key = GameEventId.Skill_UseSatellite;
 		base.InitializeFromKey(stageId, onComplete);
-		ParseDelimiterB(ConfigKeys.Parameters);
+		ParseDelimiterB(State.ExtraType);
 	}
 
 	protected virtual void OnTaskStep8Secondary(object message)
@@ -174,7 +174,7 @@ public class TaskProgressTracker : StagePanelBase
 	{
 		Key = GameEventId.Skill_UseFirecracker;
 		base.InitializeFromIndex(stageId, onComplete);
-		ParseDelimiterG(ConfigKeys.Parameters);
+		ParseDelimiterG(State.ExtraType);
 	}
 
 	/// <summary>
@@ -186,21 +186,21 @@ public class TaskProgressTracker : StagePanelBase
 	{
 		Key = GameEventId.Skill_CoutinuationWink;
 		base.InitializeFromIndex(stageId, onComplete);
-		ParseDelimiterG(ConfigKeys.Parameters);
+		ParseDelimiterG(State.ExtraType);
 	}
 
 	public virtual void RaiseEventMinus45(int stageId, Action<StageResult> onComplete)
 	{
 		Key = GameEventId.Net_UserEnter;
 		base.InitializeFromKey(stageId, onComplete);
-		ParseDelimiterI(ConfigKeys.Parameters);
+		ParseDelimiterI(State.ExtraType);
 	}
 
 	public virtual void RaiseEventMinus115(int stageId, Action<StageResult> onComplete)
 	{
 		Key = GameEventId.Achieve_NewFish;
 		base.Initialize(stageId, onComplete);
-		ParseByZ(ConfigKeys.Parameters);
+		ParseByZ(State.ExtraType);
 	}
 
 	protected virtual void OnTaskStep5Primary(object message)
@@ -223,7 +223,7 @@ public class TaskProgressTracker : StagePanelBase
 	{
 		Key = GameEventId.SevenNewbieTask_Do;
 		base.InitializeFromSlot(stageId, onComplete);
-		ParseDelimiterP(ConfigKeys.Parameters);
+		ParseDelimiterP(State.ExtraType);
 	}
 
 	protected virtual void OnTaskStep2Secondary(object message)
@@ -246,7 +246,7 @@ public class TaskProgressTracker : StagePanelBase
 	{
 		Key = GameEventId.Net_SceneEvent;
 		base.Initialize(stageId, onComplete);
-		ParseDelimiterS(ConfigKeys.Parameters);
+		ParseDelimiterS(State.ExtraType);
 	}
 
 	/// <summary>
@@ -273,7 +273,7 @@ public class TaskProgressTracker : StagePanelBase
 	{
 		Key = GameEventId.Net_Locked;
 		base.Initialize(stageId, onComplete);
-		ParseDelimiterL(ConfigKeys.Parameters);
+		ParseDelimiterL(State.ExtraType);
 	}
 
 	public virtual void RaiseEventMinus9B(int stageId, Action<StageResult> onComplete)
@@ -282,7 +282,7 @@ public class TaskProgressTracker : StagePanelBase
 		// differ.
 		Key = GameEventId.Skill_CoutinuationWink;
 		base.InitializeFromKey(stageId, onComplete);
-		ParseDelimiterPAlt(ConfigKeys.Parameters);
+		ParseDelimiterPAlt(State.ExtraType);
 	}
 
 	private void ParseDelimiterB(string text)
@@ -295,7 +295,7 @@ public class TaskProgressTracker : StagePanelBase
 	{
 		Key = GameEventId.Skill_LefShowtUpdate;
 		base.Initialize(stageId, onComplete);
-		ParseByPercent(ConfigKeys.Parameters);
+		ParseByPercent(State.ExtraType);
 	}
 
 	private void ParseDelimiterO(string text)
@@ -315,21 +315,21 @@ public class TaskProgressTracker : StagePanelBase
 		Key = GameEventId.Skill_CutShowtUpdate;
 		base.InitializeFromSlot(stageId, onComplete);
 		// This is the only initializer that uses the byte delimiter split.
-		ParseByByteDelimiter(ConfigKeys.Parameters);
+		ParseByByteDelimiter(State.ExtraType);
 	}
 
 	public virtual void RaiseBattleTaskEvent(int stageId, Action<StageResult> onComplete)
 	{
 		Key = GameEventId.Event_BattleTask;
 		base.Initialize(stageId, onComplete);
-		ParseDelimiterO(ConfigKeys.Parameters);
+		ParseDelimiterO(State.ExtraType);
 	}
 
 	public virtual void RaiseSendBulletSuccessEvent(int stageId, Action<StageResult> onComplete)
 	{
 		Key = GameEventId.Event_Game_SendBulletSuccess;
 		base.InitializeFromKey(stageId, onComplete);
-		ParseDelimiterG(ConfigKeys.Parameters);
+		ParseDelimiterG(State.ExtraType);
 	}
 
 	/// <summary>
@@ -343,7 +343,7 @@ public class TaskProgressTracker : StagePanelBase
 		// Key is set before the base call, and the parameters are parsed only after it returns.
 		// All the Raise methods keep this same order.
 		base.InitializeFromKey(stageId, onComplete);
-		ParseByUnderscore(ConfigKeys.Parameters);
+		ParseByUnderscore(State.ExtraType);
 	}
 
 	private void ParseByByteDelimiter(string text)
@@ -416,21 +416,21 @@ public class TaskProgressTracker : StagePanelBase
 	{
 		Key = GameEventId.Event_Net_SetNed;
 		base.Initialize(stageId, onComplete);
-		ParseDelimiterGAlt(ConfigKeys.Parameters);
+		ParseDelimiterGAlt(State.ExtraType);
 	}
 
 	public virtual void RaiseUserLoginEvent(int stageId, Action<StageResult> onComplete)
 	{
 		Key = GameEventId.Net_UserLogin;
 		base.InitializeFromSlot(stageId, onComplete);
-		ParseDelimiterPAlt(ConfigKeys.Parameters);
+		ParseDelimiterPAlt(State.ExtraType);
 	}
 
 	public virtual void RaiseEventMinus10(int stageId, Action<StageResult> onComplete)
 	{
 		Key = GameEventId.Skill_ExtraAddGold;
 		base.InitializeFromKey(stageId, onComplete);
-		ParseByZAlt(ConfigKeys.Parameters);
+		ParseByZAlt(State.ExtraType);
 	}
 
 	private void ParseDelimiterQ(string text)
@@ -487,14 +487,14 @@ public class TaskProgressTracker : StagePanelBase
 	{
 		Key = GameEventId.Cpuation_FrogJump;
 		base.InitializeFromKey(stageId, onComplete);
-		ParseDelimiterD(ConfigKeys.Parameters);
+		ParseDelimiterD(State.ExtraType);
 	}
 
 	public virtual void RaiseEventMinus122(int stageId, Action<StageResult> onComplete)
 	{
 		Key = GameEventId.Skill_ExtraGotoTable;
 		base.InitializeFromSlot(stageId, onComplete);
-		ParseDelimiterB(ConfigKeys.Parameters);
+		ParseDelimiterB(State.ExtraType);
 	}
 
 	/// <summary>
@@ -526,7 +526,7 @@ public class TaskProgressTracker : StagePanelBase
 	{
 		Key = GameEventId.Cpuation_WinkNum;
 		base.InitializeFromSlot(stageId, onComplete);
-		ParseDelimiterGAlt(ConfigKeys.Parameters);
+		ParseDelimiterGAlt(State.ExtraType);
 	}
 
 	protected virtual void OnTaskStep3Tertiary(object message)
@@ -549,14 +549,14 @@ public class TaskProgressTracker : StagePanelBase
 	{
 		Key = GameEventId.Task_WorldChallenge;
 		base.InitializeFromSlot(stageId, onComplete);
-		ParseByUnderscore(ConfigKeys.Parameters);
+		ParseByUnderscore(State.ExtraType);
 	}
 
 	public virtual void RaiseTaskJumpNumEvent(int stageId, Action<StageResult> onComplete)
 	{
 		Key = GameEventId.Event_Task_JumpNum;
 		base.Initialize(stageId, onComplete);
-		ParseByPercent(ConfigKeys.Parameters);
+		ParseByPercent(State.ExtraType);
 	}
 
 	private void ParseDelimiterI(string text)
@@ -600,14 +600,14 @@ public class TaskProgressTracker : StagePanelBase
 	{
 		Key = GameEventId.Event_Net_ClearNed;
 		base.Initialize(stageId, onComplete);
-		ParseDelimiterGAlt(ConfigKeys.Parameters);
+		ParseDelimiterGAlt(State.ExtraType);
 	}
 
 	public virtual void RaiseEventMinus59(int stageId, Action<StageResult> onComplete)
 	{
 		Key = GameEventId.Event_Net_Lock;
 		base.Initialize(stageId, onComplete);
-		ParseDelimiterS(ConfigKeys.Parameters);
+		ParseDelimiterS(State.ExtraType);
 	}
 
 	private void ParseDelimiterP(string text)
@@ -620,7 +620,7 @@ public class TaskProgressTracker : StagePanelBase
 	{
 		Key = GameEventId.Cpuation_RatioUpdate;
 		base.InitializeFromSlot(stageId, onComplete);
-		ParseByZ(ConfigKeys.Parameters);
+		ParseByZ(State.ExtraType);
 	}
 
 	protected virtual void OnTaskStep6Primary(object message)
@@ -649,7 +649,7 @@ public class TaskProgressTracker : StagePanelBase
 	{
 		Key = GameEventId.Event_Achieve_Pit;
 		base.InitializeFromKey(stageId, onComplete);
-		ParseDelimiterH(ConfigKeys.Parameters);
+		ParseDelimiterH(State.ExtraType);
 	}
 
 	protected virtual void OnTaskStep1Tertiary(object message)
@@ -674,7 +674,7 @@ public class TaskProgressTracker : StagePanelBase
 		// entry before changing the parser.
 		Key = GameEventId.Event_Minus117;
 		base.InitializeFromKey(stageId, onComplete);
-		ParseDelimiterM(ConfigKeys.Parameters);
+		ParseDelimiterM(State.ExtraType);
 	}
 
 	private void ParseDelimiterC(string text)
@@ -741,7 +741,7 @@ public class TaskProgressTracker : StagePanelBase
 	{
 		Key = GameEventId.Skill_AddDurableNum;
 		base.Initialize(stageId, onComplete);
-		ParseDelimiterI(ConfigKeys.Parameters);
+		ParseDelimiterI(State.ExtraType);
 	}
 
 	protected virtual void OnTaskStep1Quinary(object message)
@@ -765,14 +765,14 @@ public class TaskProgressTracker : StagePanelBase
 		// This uses delimiter Q, which no other initializer here uses.
 		Key = GameEventId.Event_Minus60;
 		base.Initialize(stageId, onComplete);
-		ParseDelimiterQ(ConfigKeys.Parameters);
+		ParseDelimiterQ(State.ExtraType);
 	}
 
 	public virtual void RaiseAchieveBreakRockEvent(int stageId, Action<StageResult> onComplete)
 	{
 		Key = GameEventId.Event_Achieve_BreakRock;
 		base.InitializeFromKey(stageId, onComplete);
-		ParseByUnderscoreAlt(ConfigKeys.Parameters);
+		ParseByUnderscoreAlt(State.ExtraType);
 	}
 
 	protected virtual void OnTaskStep8Tertiary(object message)

@@ -15,7 +15,7 @@ public class TeamFitTask : StagePanelBase
 	{
 		Key = GameEventId.Event_Task_TeamFit;
 		base.InitializeFromKey(keyId , onComplete);
-		ParseExpectedValues(State.Parameters);
+		ParseExpectedValues(State.ExtraType);
 	}
 
 	private bool MatchesExpected(List<int> values)

@@ -40,7 +40,7 @@ public class UpRoleController : ModuleBoundBase
     {
         base.AttachSlot23(_id);
         ManagerBase<MessageManager>.Instance().AddClientCallback(GameEventId.Net_WXSuccess, new Action<object>(this.WeChatShared));
-        string roleData = DefaultConfig.DefaultRoleData;
+        string roleData = Entity.ExtraType;
         this.BeginAchieveConditionCheck(roleData);
     }
 
@@ -59,7 +59,7 @@ public class UpRoleController : ModuleBoundBase
     {
         base.AttachSlot14(_id);
         ManagerBase<MessageManager>.Instance().Register(GameEventId.Event_Achieve_UpRole, new Action<object>(this.WeChatShared));
-        string roleData = DefaultConfig.DefaultRoleData;
+        string roleData = Entity.ExtraType;
         this.Init(roleData);
     }
 }
