@@ -26,7 +26,7 @@ public class ChangeAbyssColor : MonoBehaviour
 		player = mainPlayer;
 		spriteRenderer = base.gameObject.GetComponent<SpriteRenderer>();
 		int num = ManagerLocator.DataStore.GetModule<ChapterProgressManager>().CurrentStage;
-		Color color = Singleton<ConfigTable9>.Instance.GetConfig(num).AbyssColor;
+		Color color = Singleton<ConfigTable9>.Instance.GetStage(num).AbyssColor;
 		spriteRenderer.color = color;
 		isChanging = false;
 		toColor = Color.clear;

@@ -55,9 +55,9 @@ public class ChangeBackColor : MonoBehaviour
     {
         if (m_ShouldChange)
         {
-            // Frames outside the Normal state add nothing to steps, so the fade resumes where it
+            // Frames outside the gameStart state add nothing to steps, so the fade resumes where it
             // stopped.
-            if (ManagerBase<TimeMgr>.Instance().State == GamePauseState.Normal)
+            if (ManagerBase<TimeMgr>.Instance().State == GameStateEvent.gameStart)
             {
                 steps += Time.deltaTime * changeSpeed;
                 ChangeColor();
@@ -93,7 +93,7 @@ public class ChangeBackColor : MonoBehaviour
         // InitColor must run before any set, get or event call, since they all use m_Camera.
         m_Camera = gameObject.GetComponent<Camera>();
         int land = ManagerLocator.DataStore.GetModule<ChapterProgressManager>().CurrentStage;
-        Color go = Singleton<ConfigTable9>.Instance.Get(land).BackColor;
+        Color go = Singleton<ConfigTable9>.Instance.GetStage(land).StartColor;
         m_Camera.backgroundColor = go;
         m_ShouldChange = false;
         newColor = Color.clear;

@@ -83,17 +83,17 @@ public class HalfCtrl : SpineRoleBase
 
 	public void SetHalfStateForced(bool _mStart)
 	{
-		HalfAniCtrl.SetClimbingFlag(_mStart);
+		HalfAniCtrl.SetHalfState(_mStart);
 	}
 
 	public void SetHalfStateDirect(bool _mStart)
 	{
-		HalfAniCtrl.SetClimbingFlag(_mStart);
+		HalfAniCtrl.SetHalfState(_mStart);
 	}
 
 	public void SetHalfFlag(bool _mStart)
 	{
-		HalfAniCtrl.SetJumpingFlag(_mStart);
+		HalfAniCtrl.SetHalfState(_mStart);
 	}
 
 	public void PlayTrigger(string _aniName, float _time = 0f)
@@ -241,7 +241,7 @@ public class HalfCtrl : SpineRoleBase
 			for (int i = 1; i < _node.transform.childCount; i++)
 			{
 				Debug.Log("gold" + _node.transform.GetChild(i).name);
-				ManagerBase<PoolCtrl>.Instance().DespawnPauseClick(_node.transform.GetChild(i));
+				ManagerBase<PoolCtrl>.Instance().DesObj(_node.transform.GetChild(i));
 				RemoveBundle(_node.transform.GetChild(i).GetComponent<HalfCtrl>().m_HeadNode);
 
 				RemoveBundle(_node.transform.GetChild(i).GetComponent<HalfCtrl>().m_WaistNode);
@@ -257,7 +257,7 @@ public class HalfCtrl : SpineRoleBase
 			for (int i = 1; i < _node.transform.childCount; )
 			{
 				Debug.Log("/" + _node.transform.GetChild(i).name);
-				ManagerBase<PoolCtrl>.Instance().DespawnPauseClick(_node.transform.GetChild(i));
+				ManagerBase<PoolCtrl>.Instance().DesObj(_node.transform.GetChild(i));
 				RemoveBundle(_node.transform.GetChild(i).GetComponent<HalfCtrl>().m_HeadNode);
 
 				DelHead(_node.transform.GetChild(i).GetComponent<HalfCtrl>().m_WaistNode);
@@ -296,7 +296,7 @@ public class HalfCtrl : SpineRoleBase
 			for (int i = 0; i < _node.transform.childCount; i++)
 			{
 				Debug.Log("GamePrefab/ScenesItem/" + _node.transform.GetChild(i).name);
-				ManagerBase<PoolCtrl>.Instance().DespawnGotCoinEffect(_node.transform.GetChild(i));
+				ManagerBase<PoolCtrl>.Instance().DesObj(_node.transform.GetChild(i));
 				DelHead(_node.transform.GetChild(i).GetComponent<HalfCtrl>().m_HeadNode);
 
 				RemoveBundle(_node.transform.GetChild(i).GetComponent<HalfCtrl>().m_WaistNode);

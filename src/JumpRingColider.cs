@@ -12,9 +12,9 @@ public class JumpRingColider : MonoBehaviour
 
     private void Update()
     {
-        // Scanning runs only after RingInit and only at normal time; once HandelUseSkill slows
-        // time, scanning stops until something else restores normal speed.
-        if (isSelf && TimeMgr.Instance().State == ENUM_TimeScaleType.TST_Normal)
+        // Scanning runs only after RingInit and only while the game runs (gameStart); a stopped
+        // or finished game does not scan.
+        if (isSelf && TimeMgr.Instance().State == GameStateEvent.gameStart)
         {
             CheckNpcTask();
         }
@@ -41,7 +41,7 @@ public class JumpRingColider : MonoBehaviour
             }
         }
         // Time slows to the configured skillTime as soon as any character enters the ring.
-        TimeMgr.Instance().SetTimeScale(m_AbilityCtrl.m_ConfigAbility.skillTime);
+        TimeMgr.Instance().SetTimeScale(m_AbilityCtrl.CurrentAbility.PauseRatio);
         targeRole.GetComponent<ScenesNpcNode>().ChangeNpcColor(ColorHelper.ParseHashColor("FFFE58"));
         targeRole.GetComponent<ScenesNpcNode>().ShowPointerObj(true);
     }

@@ -109,7 +109,7 @@ public class PlayerEffect : MonoBehaviour
 	{
 		// The pool can return null when no object is available for this key. In that case nothing
 		// is spawned and no timer is scheduled.
-		Transform effectobjectsByName = MineNix.ManagerBase<PoolCtrl>.Instance().SpawnKeyMinus37("-" + effectName);
+		Transform effectobjectsByName = MineNix.ManagerBase<PoolCtrl>.Instance().ShowObj("-" + effectName);
 		if (effectobjectsByName == null)
 		{
 			return;
@@ -121,7 +121,7 @@ public class PlayerEffect : MonoBehaviour
 		EffectObject component = effectobjectsByName.GetComponent<EffectObject>();
 		if (component != null)
 		{
-			component.ResetHiddenEffect();
+			component.EffectObjInit();
 		}
 		Animator x;
 		if (component == null)
@@ -130,7 +130,7 @@ public class PlayerEffect : MonoBehaviour
 		}
 		else
 		{
-			x = component.GetHiddenAnimator();
+			x = component.EffectAnimator;
 		}
 		Animator component2 = x;
 		float num = 1431f;
@@ -153,11 +153,11 @@ public class PlayerEffect : MonoBehaviour
 		// carries two timers.
 		if (gameObject.GetComponent<DelayDespawn>() == null)
 		{
-			gameObject.AddComponent<DelayDespawn>().ScheduleTimer(effectobjectsByName, num);
+			gameObject.AddComponent<DelayDespawn>().DelayTime(effectobjectsByName, num);
 		}
 		else
 		{
-			gameObject.GetComponent<DelayDespawn>().ResetTimer(effectobjectsByName, num);
+			gameObject.GetComponent<DelayDespawn>().DelayTime(effectobjectsByName, num);
 		}
 	}
 
@@ -182,7 +182,7 @@ public class PlayerEffect : MonoBehaviour
 	/// </summary>
 	private void CreateActiveEffect(string effectName, Transform parent, Vector3 position, float duration = 0f)
 	{
-		Transform transform = MineNix.ManagerBase<PoolCtrl>.Instance().SpawnNKey("GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW" + effectName);
+		Transform transform = MineNix.ManagerBase<PoolCtrl>.Instance().ShowObj("GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW" + effectName);
 		if (transform == null)
 		{
 			return;
@@ -192,7 +192,7 @@ public class PlayerEffect : MonoBehaviour
 		EffectObject component = transform.GetComponent<EffectObject>();
 		if (component != null)
 		{
-			component.ResetActiveEffect();
+			component.EffectObjInit();
 		}
 		Animator x;
 		if (component == null)
@@ -201,7 +201,7 @@ public class PlayerEffect : MonoBehaviour
 		}
 		else
 		{
-			x = component.GetActiveAnimator();
+			x = component.EffectAnimator;
 		}
 		Animator component2 = x;
 		float num = 1811f;
@@ -219,11 +219,11 @@ public class PlayerEffect : MonoBehaviour
 		GameObject gameObject = transform.gameObject;
 		if (gameObject.GetComponent<DelayDespawn>() == null)
 		{
-			gameObject.AddComponent<DelayDespawn>().ReplaceTimer(transform, num);
+			gameObject.AddComponent<DelayDespawn>().DelayTime(transform, num);
 		}
 		else
 		{
-			gameObject.GetComponent<DelayDespawn>().ReplaceTimer(transform, num);
+			gameObject.GetComponent<DelayDespawn>().DelayTime(transform, num);
 		}
 	}
 
@@ -233,7 +233,7 @@ public class PlayerEffect : MonoBehaviour
 	/// </summary>
 	private void CreateRoleDeadEffect(string effectName, Transform parent, Vector3 position, float duration = 0f)
 	{
-		Transform transform = MineNix.ManagerBase<PoolCtrl>.Instance().SpawnHKey("GamePrefab/RolePrefab/RoleDeadF5" + effectName);
+		Transform transform = MineNix.ManagerBase<PoolCtrl>.Instance().ShowObj("GamePrefab/RolePrefab/RoleDeadF5" + effectName);
 		if (transform == null)
 		{
 			return;
@@ -243,7 +243,7 @@ public class PlayerEffect : MonoBehaviour
 		EffectObject component = transform.GetComponent<EffectObject>();
 		if (component != null)
 		{
-			component.ResetRoleDeadEffect();
+			component.EffectObjInit();
 		}
 		Animator x;
 		if (component == null)
@@ -252,7 +252,7 @@ public class PlayerEffect : MonoBehaviour
 		}
 		else
 		{
-			x = component.GetRoleDeadAnimator();
+			x = component.EffectAnimator;
 		}
 		Animator component2 = x;
 		float num = 1877f;
@@ -274,7 +274,7 @@ public class PlayerEffect : MonoBehaviour
 		}
 		else
 		{
-			gameObject.GetComponent<DelayDespawn>().ReplaceTimer(transform, num);
+			gameObject.GetComponent<DelayDespawn>().DelayTime(transform, num);
 		}
 	}
 
@@ -306,7 +306,7 @@ public class PlayerEffect : MonoBehaviour
 	/// </summary>
 	private void CreateQualityEffect(string effectName, Transform parent, Vector3 position, float duration = 0f)
 	{
-		Transform transform = MineNix.ManagerBase<PoolCtrl>.Instance().SpawnKeyMinus35("quality{0}" + effectName);
+		Transform transform = MineNix.ManagerBase<PoolCtrl>.Instance().ShowObj("quality{0}" + effectName);
 		if (transform == null)
 		{
 			return;
@@ -317,7 +317,7 @@ public class PlayerEffect : MonoBehaviour
 		EffectObject component = transform.GetComponent<EffectObject>();
 		if (component != null)
 		{
-			component.ResetQualityEffect();
+			component.EffectObjInit();
 		}
 		Animator x;
 		if (component == null)
@@ -326,7 +326,7 @@ public class PlayerEffect : MonoBehaviour
 		}
 		else
 		{
-			x = component.GetQualityAnimator();
+			x = component.EffectAnimator;
 		}
 		Animator component2 = x;
 		float num = 1463f;
@@ -344,11 +344,11 @@ public class PlayerEffect : MonoBehaviour
 		GameObject gameObject = transform.gameObject;
 		if (gameObject.GetComponent<DelayDespawn>() == null)
 		{
-			gameObject.AddComponent<DelayDespawn>().StartTimer(transform, num);
+			gameObject.AddComponent<DelayDespawn>().DelayTime(transform, num);
 		}
 		else
 		{
-			gameObject.GetComponent<DelayDespawn>().ScheduleTimer(transform, num);
+			gameObject.GetComponent<DelayDespawn>().DelayTime(transform, num);
 		}
 	}
 
