@@ -295,7 +295,7 @@ public class GameRandomNpc : MonoBehaviour
         // Builds one Project per NPC listed for this owner id. NPCs whose building condition fails
         // are left out entirely, so they never appear in Projects, Tags or TagLinks.
         int ownOwnerId = EM_NpcData.NextId;
-        foreach (int npcId in Singleton<ConfigTable9>.Instance.FJFKNMOEOHK(ownOwnerId).DJJFKGIMPLK)
+        foreach (int npcId in Singleton<ConfigTable9>.Instance.FJFKNMOEOHK(ownOwnerId).ClothesList)
         {
             ConfigItem npc = Singleton<ConfigTable7>.Instance.GetCostume(npcId);
 
@@ -367,7 +367,7 @@ public class GameRandomNpc : MonoBehaviour
     private void InitDataAlt(Registry EM_NpcData)
     {
         int ownOwnerId = EM_NpcData.NextId;
-        foreach (int npcId in Singleton<ConfigTable9>.Instance.MGDIIELBMJO(ownOwnerId).DJJFKGIMPLK)
+        foreach (int npcId in Singleton<ConfigTable9>.Instance.MGDIIELBMJO(ownOwnerId).ClothesList)
         {
             ConfigItem npc = Singleton<ConfigTable7>.Instance.GetFallbackItem(npcId);
 
