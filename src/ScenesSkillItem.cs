@@ -3,7 +3,7 @@ using MineNix;
 
 
 /// <summary>
-/// Skill pickup. Each override forwards one scene event to the base handler, and the pooling
+/// Skill pickup. Each method forwards one scene event to the base handler, and the pooling
 /// variants then return the object to the pool through PoolCtrl.DesObj.
 /// </summary>
 public class ScenesSkillItem: ScenesItemBase
