@@ -60,10 +60,8 @@ namespace Game.Tests
             Assert.Equal(4400001, Singleton<ConfigTable4>.Instance.GetAchievementEntry(8000001).ItemId);
             Assert.Equal("runNum", Singleton<GameConfigTable>.Instance.FindStatEntry(8100001).TriggerType);
             Assert.Equal("goldMultiple", Singleton<AbilityTable2>.Instance.FindAbilityById(4500001).Kind);
-            // TableTests fills sound ids 1001/1002 and music id 2000 into these same singletons first
-            // (the first id wins), so rows it does not touch are read here.
-            Assert.Equal("bgm_city", TableRegistry<BgmConfigTable>.Instance.RetrieveRow(2001).VoiceName);
-            Assert.Equal("land", TableRegistry<VoiceConfigTable>.Instance.RetrieveRow(1003).VoiceName);
+            Assert.Equal("bgm_start", TableRegistry<BgmConfigTable>.Instance.RetrieveRow(2000).VoiceName);
+            Assert.Equal("jump", TableRegistry<VoiceConfigTable>.Instance.RetrieveRow(1001).VoiceName);
         }
     }
 }

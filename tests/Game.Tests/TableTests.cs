@@ -127,11 +127,12 @@ namespace Game.Tests
             Assert.True(Color.blue == table.GetColorHeader(0, "missing"));
         }
 
+        // The tables are process-wide singletons that the shipped files also fill, so these ids are not shipped ones.
         [Fact]
         public void SoundAndMusicTablesLoadFromTheirEncryptedTextAndAreFoundThroughTheRegistry()
         {
-            string sound = SecureXmlSerializer.EncryptEcbPkcs7("音效\nid,isLoop,voiceOne\n1001,0,click\n1002,1,run\n1001,1,dup\n");
-            string music = SecureXmlSerializer.EncryptEcbPkcs7("音乐\nid,isLoop,voiceOne\n2000,1,main\n");
+            string sound = SecureXmlSerializer.EncryptEcbPkcs7("音效\nid,isLoop,voiceOne\n9001,0,click\n9002,1,run\n9001,1,dup\n");
+            string music = SecureXmlSerializer.EncryptEcbPkcs7("音乐\nid,isLoop,voiceOne\n9000,1,main\n");
 
             // LoadTable holds every table as an EventHandlerBase and calls OnInit through it.
             EventHandlerBase soundTable = Singleton<VoiceConfigTable>.Instance;
@@ -139,12 +140,12 @@ namespace Game.Tests
             soundTable.OnInit(SecureXmlSerializer.DecryptEcbPkcs7(sound));
             musicTable.OnInit(SecureXmlSerializer.DecryptEcbPkcs7(music));
 
-            VoiceClip run = TableRegistry<VoiceConfigTable>.Instance.RetrieveRow(1002);
+            VoiceClip run = TableRegistry<VoiceConfigTable>.Instance.RetrieveRow(9002);
             Assert.Equal("run", run.VoiceName);
             Assert.Equal(1, run.LoopFlag);
-            Assert.Equal("click", TableRegistry<VoiceConfigTable>.Instance.RetrieveRow(1001).VoiceName);
-            Assert.Null(TableRegistry<VoiceConfigTable>.Instance.RetrieveRow(2000));
-            Assert.Equal("main", TableRegistry<BgmConfigTable>.Instance.RetrieveRow(2000).VoiceName);
+            Assert.Equal("click", TableRegistry<VoiceConfigTable>.Instance.RetrieveRow(9001).VoiceName);
+            Assert.Null(TableRegistry<VoiceConfigTable>.Instance.RetrieveRow(9000));
+            Assert.Equal("main", TableRegistry<BgmConfigTable>.Instance.RetrieveRow(9000).VoiceName);
         }
     }
 }
