@@ -63,6 +63,8 @@ public class AbilityTimeModule : ModuleBase
         }
     }
 
+    public void SetGuideTemp() { RebuildAbilityTimes(); }
+
     /// <summary>
     /// Returns the boost's abilityNum if the type is present, otherwise 1786. The other
     /// GetAbilityOrDefault* methods follow the same pattern, differing only in the fallback number
@@ -405,6 +407,12 @@ public class AbilityTimeModule : ModuleBase
         }
         return value;
     }
+
+    public float GetBoostValue(BoostType boostType) { return GetAbilityOrDefault0(boostType); }
+    public float GetMultiple(BoostType boostType) { return GetAbilityOrDefault0(boostType); }
+    public float GetGlobalMethodDataByType(BoostType boostType) { return GetAbilityOrDefault0(boostType); }
+    public float MHAOENFFFPB(BoostType boostType) { return GetAbilityOrDefault0(boostType); }
+    public float NEGGBBGFGIM(BoostType boostType) { return GetAbilityOrDefault0(boostType); }
 
     public float GetAbilityOrDefault1567(BoostType boostType)
     {

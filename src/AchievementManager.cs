@@ -3,14 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using MineNix;
 
-[Serializable]
-[System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
-[System.Xml.Serialization.XmlRootAttribute("AchieveInfo", IsNullable = false)]
-public class AchieveInfo
-{
-    public int num;
-}
-
 public class AchievementManager : ModuleBase
 {
     /// <summary>
@@ -66,6 +58,11 @@ public class AchievementManager : ModuleBase
         }
         return 0;
     }
+    public int GetBestRun(int markId) { return GetProgress(markId); }
+    public int GetBestGameEnd(int markId) { return GetProgress(markId); }
+    public int GetBestJump(int markId) { return GetProgress(markId); }
+    public int GetBestTop(int markId) { return GetProgress(markId); }
+    public int GetBestCard(int markId) { return GetProgress(markId); }
     public int GetNumOrZero(int markId)
     {
         if (GetProgressLookup().ContainsKey(markId))

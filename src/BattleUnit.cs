@@ -31,7 +31,7 @@ public class BattleUnit : ModuleBase
         // Assigning the skill resets the segment window. With SegmentSteps[0] = 5 the window is
         // [0, 5), and each advance moves it forward by another 5.
         this.Skill = skill;
-        int[] steps = GetSkill().SegmentSteps;
+        int[] steps = GetSkill().lengthRatio;
         if (steps != null)
         {
             segmentStart = 0;
@@ -152,6 +152,14 @@ public class BattleUnit : ModuleBase
 
     }
 
+    public RunState RunState { get { return State; } set { State = value; } }
+
+    public RunState curMusicState { get { return State; } set { State = value; } }
+
+    public RunState MoveState { get { return State; } }
+
+    public RunState m_CurNpcId { get { return State; } }
+
     private float scale = 1f;
 
 
@@ -202,6 +210,10 @@ public class BattleUnit : ModuleBase
 
     }
 
+    public bool HasActiveMultiplier() { return HasSkill(); }
+
+    public bool CLLLMCBPFHA() { return HasSkill(); }
+
 
 
     private int baseTotal = 10;
@@ -229,7 +241,7 @@ public class BattleUnit : ModuleBase
 
         {
 
-            fc = ManagerLocator.CatalogAccess.GetSkillCopy().Multiplier;
+            fc = ManagerLocator.CatalogAccess.GetSkillCopy().goldMultiple;
 
         }
 
@@ -290,6 +302,8 @@ public class BattleUnit : ModuleBase
 
 
 
+    public void OAIJHOEKEFB(int amount) { AddBonusGold(amount); }
+
     public void AddBattleGold(int amount)
 
 
@@ -310,7 +324,7 @@ public class BattleUnit : ModuleBase
 
         {
 
-            fc = ManagerLocator.CatalogAccess.Skill.Multiplier;
+            fc = ManagerLocator.CatalogAccess.Skill.goldMultiple;
 
         }
 
@@ -510,7 +524,7 @@ public class BattleUnit : ModuleBase
 
             segmentStart = segmentEnd;
 
-            segmentEnd += this.Skill.SegmentSteps[0];
+            segmentEnd += this.Skill.lengthRatio[0];
 
             return true;
         }
@@ -538,7 +552,7 @@ public class BattleUnit : ModuleBase
 
             segmentStart = segmentEnd;
 
-            segmentEnd += GetSkill().SegmentSteps[0];
+            segmentEnd += GetSkill().lengthRatio[0];
 
             return false;
         }
@@ -642,7 +656,7 @@ public class BattleUnit : ModuleBase
 
             segmentStart = segmentEnd;
 
-            segmentEnd += this.Skill.SegmentSteps[0];
+            segmentEnd += this.Skill.lengthRatio[0];
 
             return true;
 
@@ -1586,6 +1600,10 @@ public class BattleUnit : ModuleBase
 
     }
 
+    public AbilityStats BFDJFMHMALO { get { return Skill; } }
+
+    public AbilityStats CurrentMultiplier { get { return Skill; } }
+
 
 
     #endregion
@@ -1722,7 +1740,7 @@ public class BattleUnit : ModuleBase
 
         {
 
-            fc = ManagerLocator.CatalogAccess.Skill.Multiplier;
+            fc = ManagerLocator.CatalogAccess.Skill.goldMultiple;
 
         }
 
@@ -2054,7 +2072,7 @@ public class BattleUnit : ModuleBase
 
 
 
-        int[] steps = this.Skill.SegmentSteps;
+        int[] steps = this.Skill.lengthRatio;
         if (steps != null)
 
 

@@ -23,6 +23,8 @@ public class ChapterProgressManager: ModuleBase
         currentStage=stageId;
     }
 
+    public void PursueReqLevel(int chapterId,int stageId){ SetChapterAndStage(chapterId,stageId); }
+
     public Dictionary<int, List<string>> GetCurrentChapterTexts() {
         Dictionary<int, List<string>> texts = new Dictionary<int, List<string>>();
         // 检查内部字典是否存在
@@ -40,6 +42,8 @@ public class ChapterProgressManager: ModuleBase
             }
         return texts;
     }
+
+    public Dictionary<int, List<string>> FFKDLBLDFIJ() { return GetCurrentChapterTexts(); }
 
     public void SetCurrentChapter(int chapterId){
         currentChapter=chapterId;
@@ -61,6 +65,10 @@ public class ChapterProgressManager: ModuleBase
         }
         return maxStage;
     }
+
+    public int GetMaxStageId () { return GetMaxUnlockedStage(); }
+    public int GetPassedStageId () { return GetMaxUnlockedStage(); }
+    public int MBMILJOAMEF () { return GetMaxUnlockedStage(); }
 
     private void CreateStageTasks(int stageId)
     {
@@ -135,6 +143,11 @@ public class ChapterProgressManager: ModuleBase
         set { currentStage = value; }
     }
 
+    public int GetCurrentStage() { return CurrentStage; }
+    public int GetSelectedStage() { return CurrentStage; }
+    public int MMENEOBGAIB() { return CurrentStage; }
+    public int OGOIPFGCEJM() { return CurrentStage; }
+
     public int PreviousChapter
     {
         get { return previousChapter; }
@@ -169,6 +182,10 @@ public class ChapterProgressManager: ModuleBase
             this.ResolveModule<ChapterProgressManager>().PreviousChapter= chapterId;
             InfoArchive.WriteAndStoreInfo(info);
         }
+
+        public void ChapterEnter (int chapterId) { EnterChapter(chapterId); }
+        public void EAOINODCFKL (int chapterId) { EnterChapter(chapterId); }
+        public void UpdateGetWeaponState (int chapterId) { EnterChapter(chapterId); }
 
         public override void Attach (MineNix.DataManager dataManager) {
             base.Attach (dataManager);
@@ -227,6 +244,11 @@ public class ChapterProgressManager: ModuleBase
         ShowUnlockRedDot();
     }
 
+    public void RefreshProgress () { RefreshUnlockRedDot(); }
+    public void RecalculateProgress () { RefreshUnlockRedDot(); }
+    public void UpdateProgress () { RefreshUnlockRedDot(); }
+    public void RefreshGold () { RefreshUnlockRedDot(); }
+
     private void ShowUnlockRedDot()
     {
         if(CanUnlockNextStage())
@@ -261,6 +283,10 @@ public class ChapterProgressManager: ModuleBase
     public bool IsChapterUnlocked (int chapterId) {
         return UnlockMap.ContainsKey(chapterId);
     }
+
+    public bool IsChapterUnlock (int chapterId) { return IsChapterUnlocked(chapterId); }
+    public bool JLEBNHMAAOA (int chapterId) { return IsChapterUnlocked(chapterId); }
+    public bool HasEquipmentByIndex (int chapterId) { return IsChapterUnlocked(chapterId); }
 
     private void OnTaskProgress (StageResult result) {
         // The task id travels in the result's Stars field; it must match a key added by
@@ -299,6 +325,9 @@ public class ChapterProgressManager: ModuleBase
         }
     }
 
+    public bool IsChapterDataFinished(int requirementType, int requirementId) { return IsRequirementMet(requirementType, requirementId); }
+    public bool IsTaskFinished(int requirementType, int requirementId) { return IsRequirementMet(requirementType, requirementId); }
+
     private bool IsStageTaskCompleted(int taskId) {
         if (StageTasks.ContainsKey(taskId) && StageTasks[taskId].state == 2) {
             return true;
@@ -335,4 +364,6 @@ public class ChapterProgressManager: ModuleBase
             }
         }
     }
+
+    public void SetBulletData(int chapterId, JsonData data) { LoadChapterTexts(chapterId, data); }
 }

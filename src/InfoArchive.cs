@@ -161,9 +161,8 @@ public class InfoArchive
     }
     /// <summary>
     /// Each Load method has the same shape. The check sets filePath; when it passes, the file is
-    /// read and decrypted with one cipher variant, and otherwise a default InfoObj is built and
-    /// written through a Write method. Whatever variant wrote a file must also be the one that
-    /// reads it back.
+    /// read and decrypted, and otherwise a default InfoObj is built and written through a Write
+    /// method. All of them read and write with the one SecureXmlSerializer format.
     /// </summary>
     public static MineNix.InfoObj LoadPlayerIdInfo()
     {
@@ -172,7 +171,7 @@ public class InfoArchive
         {
             // The cast with as yields null if the helper returns something that is not an InfoObj,
             // so callers can receive null here.
-            allKindID = SecureXmlSerializer.LoadXmlFromEncryptedFileOmicron(typeof(MineNix.InfoObj),filePath) as MineNix.InfoObj;
+            allKindID = SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(typeof(MineNix.InfoObj),filePath) as MineNix.InfoObj;
         }
         else
         {
@@ -187,11 +186,10 @@ public class InfoArchive
     {
         MineNix.InfoObj allKindID;
         // This and LoadDownloadedSizeInfo, LoadDotInfo and LoadInfoWithWrite share the archive
-        // path, but each reads or writes it with a different encryption call. They only agree on a
-        // file that the matching writer produced.
+        // path.
         if (InfoArchive.HasArchiveInfo())
         {
-            allKindID = SecureXmlSerializer.LoadXmlFromEncryptedFileIota(typeof(MineNix.InfoObj), filePath) as MineNix.InfoObj;
+            allKindID = SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(typeof(MineNix.InfoObj), filePath) as MineNix.InfoObj;
         }
         else
         {
@@ -205,7 +203,7 @@ public class InfoArchive
         MineNix.InfoObj allKindID;
         if (InfoArchive.ProbeEnglishPresence())
         {
-            allKindID = SecureXmlSerializer.LoadXmlFromEncryptedFileEpsilon(typeof(MineNix.InfoObj), filePath) as MineNix.InfoObj;
+            allKindID = SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(typeof(MineNix.InfoObj), filePath) as MineNix.InfoObj;
         }
         else
         {
@@ -221,7 +219,7 @@ public class InfoArchive
         // helper reports true.
         if (IsPreviewNeeded())
         {
-            allKindID = SecureXmlSerializer.LoadXmlFromEncryptedFileTheta(typeof(MineNix.InfoObj), filePath) as MineNix.InfoObj;
+            allKindID = SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(typeof(MineNix.InfoObj), filePath) as MineNix.InfoObj;
         }
         else
         {
@@ -235,7 +233,7 @@ public class InfoArchive
         MineNix.InfoObj allKindID;
         if (InfoArchive.HasDescInfo())
         {
-            allKindID = SecureXmlSerializer.LoadXmlFromEncryptedFileKappa(typeof(MineNix.InfoObj), filePath) as MineNix.InfoObj;
+            allKindID = SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(typeof(MineNix.InfoObj), filePath) as MineNix.InfoObj;
         }
         else
         {
@@ -249,7 +247,7 @@ public class InfoArchive
         MineNix.InfoObj allKindID;
         if (InfoArchive.HasArchiveInfoFile())
         {
-            allKindID = SecureXmlSerializer.LoadXmlFromEncryptedFileZeta(typeof(MineNix.InfoObj), filePath) as MineNix.InfoObj;
+            allKindID = SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(typeof(MineNix.InfoObj), filePath) as MineNix.InfoObj;
         }
         else
         {
@@ -292,7 +290,7 @@ public class InfoArchive
         // CheckBackNormal is always false, so this read branch is never taken.
         if (InfoArchive.CheckBackNormal())
         {
-            allKindID = (SecureXmlSerializer.LoadXmlFromEncryptedFileEta(typeof(MineNix.InfoObj), filePath) as MineNix.InfoObj);
+            allKindID = (SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(typeof(MineNix.InfoObj), filePath) as MineNix.InfoObj);
         }
         else
         {
@@ -307,7 +305,7 @@ public class InfoArchive
         // CheckNameEventSystem is always false, so this read branch is never taken.
         if (CheckNameEventSystem())
         {
-            allKindID = (SecureXmlSerializer.LoadXmlFromEncryptedFileDelta(typeof(MineNix.InfoObj), filePath) as MineNix.InfoObj);
+            allKindID = (SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(typeof(MineNix.InfoObj), filePath) as MineNix.InfoObj);
         }
         else
         {
@@ -352,7 +350,7 @@ public class InfoArchive
     public static void WriteCustomDimensionsInfo(MineNix.InfoObj info)
     {
         MineNix.InfoObj allKindID = info;
-        string xml = SecureXmlSerializer.SerializeToEncryptedMode6Alt(typeof(MineNix.InfoObj), allKindID);
+        string xml = SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(typeof(MineNix.InfoObj), allKindID);
         string path = filePath;
         UnityEngine.Debug.Log("custom dimensions");
         // StreamWriter truncates an existing file and creates a missing one. The using block
@@ -366,7 +364,7 @@ public class InfoArchive
     public static void WritePhotoAlbumInfo(MineNix.InfoObj info)
     {
         MineNix.InfoObj allKindID = info;
-        string xml = SecureXmlSerializer.SerializeToEncryptedCbcPkcs7Beta(typeof(MineNix.InfoObj), allKindID);
+        string xml = SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(typeof(MineNix.InfoObj), allKindID);
         string path = filePath;
         UnityEngine.Debug.Log("取得相册照片");
         using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(path))
@@ -377,7 +375,7 @@ public class InfoArchive
     public static void WriteDotInfo(MineNix.InfoObj info)
     {
         MineNix.InfoObj allKindID = info;
-        string xml = SecureXmlSerializer.SerializeToEncryptedXmlAlt(typeof(MineNix.InfoObj), allKindID);
+        string xml = SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(typeof(MineNix.InfoObj), allKindID);
         string path = filePath;
         UnityEngine.Debug.Log(".");
         using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(path))
@@ -388,7 +386,7 @@ public class InfoArchive
     public static void WriteAnalyticsInitInfo(MineNix.InfoObj info)
     {
         MineNix.InfoObj allKindID = info;
-        string xml = SecureXmlSerializer.SerializeToEncryptedXmlAlt(typeof(MineNix.InfoObj), allKindID);
+        string xml = SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(typeof(MineNix.InfoObj), allKindID);
         string path = filePath;
         UnityEngine.Debug.Log("GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW");
         using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(path))
@@ -399,7 +397,7 @@ public class InfoArchive
     public static void WriteResNameInfo(MineNix.InfoObj info)
     {
         MineNix.InfoObj allKindID = info;
-        string xml = SecureXmlSerializer.SerializeToEncryptedMode6Alt(typeof(MineNix.InfoObj), allKindID);
+        string xml = SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(typeof(MineNix.InfoObj), allKindID);
         string path = filePath;
         UnityEngine.Debug.Log("resName");
         using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(path))
@@ -410,7 +408,7 @@ public class InfoArchive
     public static void WriteProgressionErrorInfo(MineNix.InfoObj info)
     {
         MineNix.InfoObj allKindID = info;
-        string xml = SecureXmlSerializer.SerializeToEncryptedMode6(typeof(MineNix.InfoObj), allKindID);
+        string xml = SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(typeof(MineNix.InfoObj), allKindID);
         string path = filePath;
         UnityEngine.Debug.Log("Validation fail - progression event: Invalid progression status.");
         using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(path))
@@ -421,7 +419,7 @@ public class InfoArchive
     public static void WriteTableErrorRecord(MineNix.InfoObj info)
     {
         MineNix.InfoObj allKindID = info;
-        string xml = SecureXmlSerializer.SerializeToEncryptedXml(typeof(MineNix.InfoObj), allKindID);
+        string xml = SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(typeof(MineNix.InfoObj), allKindID);
         string path = filePath;
         UnityEngine.Debug.Log("读表有问题，已有id");
         using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(path))
@@ -432,7 +430,7 @@ public class InfoArchive
     public static void WriteMd5Snapshot(MineNix.InfoObj info)
     {
         MineNix.InfoObj allKindID = info;
-        string xml = SecureXmlSerializer.SerializeToEncryptedEcbAnsiX923Alt(typeof(MineNix.InfoObj), allKindID);
+        string xml = SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(typeof(MineNix.InfoObj), allKindID);
         string path = filePath;
         UnityEngine.Debug.Log("md5");
         using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(path))
@@ -443,7 +441,7 @@ public class InfoArchive
     public static void WriteIsOnSetting(MineNix.InfoObj info)
     {
         MineNix.InfoObj allKindID = info;
-        string xml = SecureXmlSerializer.SerializeToEncryptedEcbAnsiX923Alt(typeof(MineNix.InfoObj), allKindID);
+        string xml = SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(typeof(MineNix.InfoObj), allKindID);
         string path = filePath;
         UnityEngine.Debug.Log("isOn");
         using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(path))
@@ -465,7 +463,7 @@ public class InfoArchive
     public static void WriteStartGamePanelInfo(MineNix.InfoObj info)
     {
         MineNix.InfoObj allKindID = info;
-        string xml = SecureXmlSerializer.SerializeToEncryptedOfbNoneAlt(typeof(MineNix.InfoObj), allKindID);
+        string xml = SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(typeof(MineNix.InfoObj), allKindID);
         string path = filePath;
         UnityEngine.Debug.Log("UILayer/StartGamePanel");
         using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(path))
@@ -487,7 +485,7 @@ public class InfoArchive
     public static void WriteUpResultPanelInfo(MineNix.InfoObj info)
     {
         MineNix.InfoObj allKindID = info;
-        string xml = SecureXmlSerializer.SerializeToEncryptedCbcPkcs7(typeof(MineNix.InfoObj), allKindID);
+        string xml = SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(typeof(MineNix.InfoObj), allKindID);
         string path = filePath;
         UnityEngine.Debug.Log("UILayer/UpResultPanel");
         using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(path))
@@ -498,7 +496,7 @@ public class InfoArchive
     public static void WriteEmptyLogInfo(MineNix.InfoObj info)
     {
         MineNix.InfoObj allKindID = info;
-        string xml = SecureXmlSerializer.SerializeToEncryptedEcbAnsiX923Alt(typeof(MineNix.InfoObj), allKindID);
+        string xml = SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(typeof(MineNix.InfoObj), allKindID);
         string path = filePath;
         UnityEngine.Debug.Log("");
         using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(path))
@@ -509,7 +507,7 @@ public class InfoArchive
     public static void WriteMd5Info(MineNix.InfoObj info)
     {
         MineNix.InfoObj allKindID = info;
-        string xml = SecureXmlSerializer.SerializeToEncryptedXml(typeof(MineNix.InfoObj), allKindID);
+        string xml = SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(typeof(MineNix.InfoObj), allKindID);
         string path = filePath;
         UnityEngine.Debug.Log("md5");
         using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(path))

@@ -2,7 +2,7 @@ using MineNix;
 
 public abstract class ModuleBase
 {
-    public abstract void Run();
+    public virtual void Run() { }
 
     private MineNix.DataManager dataManager;
 

@@ -16,7 +16,7 @@ public class SystemAbilityTime {
 	public SystemAbilityTime(TaskConfig _abilityOnce) {
 		// Start is stamped in Unix seconds at creation, so a loaded record measures elapsed time
 		// from the original grant.
-		startTime = UnixTimeUtil.GetNowSeconds();
+		startTime = UnixTimeUtil.GetNowUnixSeconds();
 		allTime = _abilityOnce.SpendTime;
 		abilityNum = _abilityOnce.AbilityValue;
 		systemOnceId = _abilityOnce.Id;

@@ -477,7 +477,7 @@ public class TaskScheduler : ModuleBase
 
         // The drawn id starts at progress 0, so it begins active unless its TriggerNum is 0 or
         // less.
-        int tempResultId = ChanceRoller.PickRandomId(tempAllWeigth);
+        int tempResultId = ChanceRoller.PickWeightedId(tempAllWeigth);
         AddTask(tempResultId, 0);
         NotifyBattleTaskUpdate();
     }
@@ -969,7 +969,7 @@ public class TaskScheduler : ModuleBase
             }
         }
 
-        int tempResultId = ChanceRoller.RollWeightedId(tempAllWeigth);
+        int tempResultId = ChanceRoller.PickWeightedId(tempAllWeigth);
         AddListenedTask(tempResultId, 1);
         NotifyBattleTaskUpdate();
     }

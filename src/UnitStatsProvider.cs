@@ -24,6 +24,11 @@ public class UnitStatsProvider : ModuleBase
 		}
 	}
 
+	public int GetCount()
+	{
+		return Counter;
+	}
+
 	/// <summary>
 	/// One entry per role id, created lazily on the first write and never removed here.
 	/// </summary>
