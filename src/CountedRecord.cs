@@ -1,5 +1,6 @@
 /// <summary>
-/// Payload of Event_Task_DistanceNum: the stage id and a count (the distance reached).
+/// Payload of Event_Task_DistanceNum: MainCityPanel sends the best distance as Count with the
+/// current stage as Id, and DistanceTriggerTask compares Count with its target.
 /// </summary>
 public class CountedRecord
 {

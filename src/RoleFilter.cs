@@ -1,5 +1,6 @@
 /// <summary>
-/// Payload of Event_Achieve_JumpRole sent by MainPlayerCtrl: the NPC id and the stage id.
+/// Payload of Event_Achieve_JumpRole sent by MainPlayerCtrl: the jumped-to role and the current
+/// stage.
 /// </summary>
 public class RoleFilter
 {

@@ -544,7 +544,7 @@ public class TaskScheduler : ModuleBase
         int taskId = result.Stars;
         LevelTaskData kTemp = Singleton<GameDataTable2>.Instance.FindTaskRow(taskId);
         ValueCombiner kMath = new ValueCombiner();
-        // The combiner decides, using result.Bonus, whether Score adds to the current count or
+        // The combiner decides, using result.Score, whether Bonus adds to the current count or
         // replaces it.
         int tempPro = kMath.AddOnOneAssignOnTwo(Tasks[taskId].nowNum, result.Score, result.Bonus);
         Tasks[taskId].nowNum = tempPro;

@@ -1,43 +1,31 @@
 /// <summary>
-/// Merges a task's stored progress with a StageResult: Bonus decides whether Score is added to the
-/// current count or replaces it.
+/// Merges a task's stored count with a StageResult. Score picks the rule and Bonus is the amount:
+/// Score 1 adds Bonus to the count, Score 2 replaces the count with Bonus, and any other Score
+/// leaves the count as it is. The trackers report Score 1 with Bonus 1 for one more step, Score 1
+/// with Bonus 0 for a test completion that adds nothing, and Score 2 with a message's Amount.
 /// </summary>
 public class ValueCombiner
 {
-    /// <summary>
-    /// Bonus 1 adds Score to the current count, Bonus 2 replaces the count with Score; any other
-    /// Bonus leaves the count as it is.
-    /// </summary>
     public int AddOnOneAssignOnTwo(int current, int score, int bonus)
     {
-        if (bonus == 1)
+        if (score == 1)
         {
-            return current + score;
+            return current + bonus;
         }
-        if (bonus == 2)
+        if (score == 2)
         {
-            return score;
+            return bonus;
         }
         return current;
     }
 
-    /// <summary>
-    /// Bonus 1 adds Score to the current count; any other Bonus replaces the count with Score.
-    /// </summary>
     public int AddOrAssignOnOneBranch(int current, int score, int bonus)
     {
-        if (bonus == 1)
-        {
-            return current + score;
-        }
-        return score;
+        return AddOnOneAssignOnTwo(current, score, bonus);
     }
 
-    /// <summary>
-    /// The same as AddOrAssignOnOneBranch.
-    /// </summary>
     public int AddOrAssignOnOneBranchAltB(int current, int score, int bonus)
     {
-        return AddOrAssignOnOneBranch(current, score, bonus);
+        return AddOnOneAssignOnTwo(current, score, bonus);
     }
 }
