@@ -1483,7 +1483,7 @@ public class BattleUnit : ModuleBase
 
 
 
-        List<int> levels = Singleton<ConfigTable9>.Instance.FindEntry(mapId).ScaleLevels;
+        List<int> levels = Singleton<ConfigTable9>.Instance.FindEntry(mapId).DifficultyMList;
 
 
 
@@ -1539,7 +1539,7 @@ public class BattleUnit : ModuleBase
 
 
 
-        List<int> levels = Singleton<ConfigTable9>.Instance.GetEntry(mapId).ScaleLevels;
+        List<int> levels = Singleton<ConfigTable9>.Instance.GetEntry(mapId).DifficultyMList;
 
 
 

@@ -422,16 +422,16 @@ public class UserDataController : ModuleBase {
     /// have the same requirement.
     /// </summary>
     public void ShowAdultCheck() {
-        ManagerLocator.ActiveGameManager.GetComponent<AdultVerification>().VerifyIdCardStep20(CurrentInfo.IdCardNumber);
+        ManagerLocator.ActiveGameManager.GetComponent<AdultVerification>().StartAddTime(CurrentInfo.IdCardNumber);
     }
     public void ShowAdultCheckOnMain() {
-        ManagerLocator.GetGameManager().GetComponent<AdultVerification>().VerifyIdCardStep17(CurrentInfo.IdCardNumber);
+        ManagerLocator.GetGameManager().GetComponent<AdultVerification>().StartAddTime(CurrentInfo.IdCardNumber);
     }
     public void ShowAdultCheckForSelected() {
-        ManagerLocator.GetGameManager().GetComponent<AdultVerification>().VerifyIdCardStep12(CurrentInfo.IdCardNumber);
+        ManagerLocator.GetGameManager().GetComponent<AdultVerification>().StartAddTime(CurrentInfo.IdCardNumber);
     }
     public void ShowAdultCheckForActive() {
-        ManagerLocator.ActiveGameManager.GetComponent<AdultVerification>().VerifyIdCardStep06(CurrentInfo.IdCardNumber);
+        ManagerLocator.ActiveGameManager.GetComponent<AdultVerification>().StartAddTime(CurrentInfo.IdCardNumber);
     }
     public void StartAdultTimer() {
         ManagerLocator.ActiveGameManager.GetComponent<AdultVerification>().StartAddTime(CurrentInfo.IdCardNumber);
