@@ -306,7 +306,7 @@ public class UserDataController : ModuleBase {
         // This checks the filtered list, since the Get* methods all return the field that the
         // previous line just set.
         if (GetAllEntries().Count > 0) {
-            MineNix.ManagerBase<MineNix.UIManager>.Instance().ShowNamedPanel(PanelType.None, null);
+            MineNix.ManagerBase<MineNix.UIManager>.Instance().ShowNamedPanel(PanelType.Null, null);
         }
 
     }
