@@ -28,7 +28,7 @@ public class BattleUnit : ModuleBase
 
     {
 
-        // Assigning the skill resets the segment window. With SegmentSteps[0] = 5 the window is
+        // Assigning the skill resets the segment window. With lengthRatio[0] = 5 the window is
         // [0, 5), and each advance moves it forward by another 5.
         this.Skill = skill;
         int[] steps = GetSkill().lengthRatio;
@@ -508,7 +508,7 @@ public class BattleUnit : ModuleBase
     /// <summary>
     /// This returns true whether or not the window moved, so callers cannot use the result to
     /// detect an advance. The window moves by at most one segment per call, even when progress has
-    /// passed several ends. Advancing reads SegmentSteps[0], so the skill needs at least one step.
+    /// passed several ends. Advancing reads lengthRatio[0], so the skill needs at least one step.
     /// </summary>
     public bool TryAdvanceSegmentAlways(int progress)
 
@@ -536,7 +536,7 @@ public class BattleUnit : ModuleBase
 
     /// <summary>
     /// This returns false whether or not the window moved. Otherwise it matches TryAdvanceSegment:
-    /// one segment per call, and it needs SegmentSteps[0].
+    /// one segment per call, and it needs lengthRatio[0].
     /// </summary>
     public bool TryAdvanceSegmentBlocked(int progress)
 
