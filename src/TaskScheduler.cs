@@ -477,7 +477,7 @@ public class TaskScheduler : ModuleBase
 
         // The drawn id starts at progress 0, so it begins active unless its TriggerNum is 0 or
         // less.
-        int tempResultId = ChanceRoller.PickRandomId(tempAllWeigth);
+        int tempResultId = ChanceRoller.PickWeightedId(tempAllWeigth);
         AddTask(tempResultId, 0);
         NotifyBattleTaskUpdate();
     }
@@ -544,7 +544,7 @@ public class TaskScheduler : ModuleBase
         int taskId = result.Stars;
         LevelTaskData kTemp = Singleton<GameDataTable2>.Instance.FindTaskRow(taskId);
         ValueCombiner kMath = new ValueCombiner();
-        // The combiner decides, using result.Bonus, whether Score adds to the current count or
+        // The combiner decides, using result.Score, whether Bonus adds to the current count or
         // replaces it.
         int tempPro = kMath.AddOnOneAssignOnTwo(Tasks[taskId].nowNum, result.Score, result.Bonus);
         Tasks[taskId].nowNum = tempPro;
@@ -969,7 +969,7 @@ public class TaskScheduler : ModuleBase
             }
         }
 
-        int tempResultId = ChanceRoller.RollWeightedId(tempAllWeigth);
+        int tempResultId = ChanceRoller.PickWeightedId(tempAllWeigth);
         AddListenedTask(tempResultId, 1);
         NotifyBattleTaskUpdate();
     }
