@@ -25,12 +25,12 @@ public class ChapterTaskAll : MonoBehaviour
         finishedText = LocalizedTextLookup.GetText(15034);
         foreach (var item in m_TaskObjList)
         {
-            item.CheckMarkObject.SetActive(true);
+            item.ok.SetActive(true);
             item.taskText.gameObject.SetActive(true);
-            item.CheckMarkObject.GetComponent<Text>().text = notFinishedText;
+            item.ok.GetComponent<Text>().text = notFinishedText;
         }
         chapterProgressManager = DataManager.Instance().GetModule<ChapterProgressManager>();
-        List<Unlock> list = Singleton<ConfigTable9>.Instance.GetChapterConfig(chapterID).taskList;
+        List<Unlock> list = Singleton<ConfigTable9>.Instance.GetChapterConfig(chapterID).Unlocks;
         for (int i = 0; i < list.Count; i++)
         {
             bool finishTask = chapterProgressManager.IsTaskFinished(list[i].UnlockType, list[i].UnlockId);
@@ -44,7 +44,7 @@ public class ChapterTaskAll : MonoBehaviour
         // An UnlockId of 0 marks an empty slot; its row is hidden and keeps no text.
         if (unlock.UnlockId == 0)
         {
-            m_TaskObjList[index].CheckMarkObject.SetActive(false);
+            m_TaskObjList[index].ok.SetActive(false);
             m_TaskObjList[index].taskText.gameObject.SetActive(false);
             return;
         }
@@ -58,7 +58,7 @@ public class ChapterTaskAll : MonoBehaviour
         }
         else
         {
-            text = LocalizedTextLookup.GetText(Singleton<GameDataTable2>.Instance.FindTaskRow(unlock.UnlockId).descId);
+            text = LocalizedTextLookup.GetText(Singleton<GameDataTable2>.Instance.FindTaskRow(unlock.UnlockId).TaskDescribe);
             // Throws if StageTasks has no entry for this id.
             num = chapterProgressManager.StageTasks[unlock.UnlockId].nowNum;
         }
@@ -78,6 +78,6 @@ public class ChapterTaskAll : MonoBehaviour
         }
 
         m_TaskObjList[index].taskText.text = content;
-        m_TaskObjList[index].CheckMarkObject.GetComponent<Text>().text = taskText;
+        m_TaskObjList[index].ok.GetComponent<Text>().text = taskText;
     }
 }

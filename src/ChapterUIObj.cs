@@ -82,7 +82,7 @@ public class ChapterUIObj : MonoBehaviour
     /// </summary>
     private void UnlockCurStage()
     {
-        List<Unlock> conditions = Singleton<ConfigTable9>.Instance.FindStageUnlock(mCurStageId).UnlockConditions;
+        List<Unlock> conditions = Singleton<ConfigTable9>.Instance.FindStageUnlock(mCurStageId).Unlocks;
         // Only the first unlock condition is checked; any further entries in the list are ignored,
         // and an empty list throws.
         bool isFinished = mChapterLockData.IsChapterDataFinished(conditions[0].UnlockType, conditions[0].UnlockId);
@@ -139,7 +139,7 @@ public class ChapterUIObj : MonoBehaviour
             m_UnlockBtn.gameObject.SetActive(true);
             m_StartBtn.gameObject.SetActive(false);
             m_LockObj.SetActive(true);
-            int unlockGoldNum = Singleton<ConfigTable9>.Instance.FindStageUnlock(mCurStageId).NeedCoin;
+            int unlockGoldNum = Singleton<ConfigTable9>.Instance.FindStageUnlock(mCurStageId).MoneyConsume;
             m_GoldNumText.text = "" + unlockGoldNum;
         }
     }
@@ -159,7 +159,7 @@ public class ChapterUIObj : MonoBehaviour
                 string m = "";
                 foreach (int tmpId in childID)
                 {
-                    string curDes = LocalizedTextLookup.GetString(Singleton<GameConfigTable>.Instance.FindStatEntry(tmpId).NameId);
+                    string curDes = LocalizedTextLookup.GetString(Singleton<GameConfigTable>.Instance.FindStatEntry(tmpId).Name);
                     int num = achieveMgr.GetProgress(tmpId);
                     // Each statistic name is a format string, and its {0} is filled with the
                     // current progress, for example "Win {0} battles" with 3 becomes "Win 3
@@ -171,7 +171,7 @@ public class ChapterUIObj : MonoBehaviour
         }
         else
         {
-            Unlock tmp = Singleton<ConfigTable9>.Instance.FindStageUnlock(mCurStageId).UnlockConditions[0];
+            Unlock tmp = Singleton<ConfigTable9>.Instance.FindStageUnlock(mCurStageId).Unlocks[0];
             bool isFinished = mChapterLockData.IsChapterDataFinished(tmp.UnlockType, tmp.UnlockId);
             ChapterLockTaskDes(tmp, isFinished);
         }
@@ -197,7 +197,7 @@ public class ChapterUIObj : MonoBehaviour
         }
         else
         {
-            des = LocalizedTextLookup.GetString(Singleton<GameDataTable2>.Instance.FindTaskRow(condition.UnlockId).DescId);
+            des = LocalizedTextLookup.GetString(Singleton<GameDataTable2>.Instance.FindTaskRow(condition.UnlockId).TaskDescribe);
             // A task with no progress entry yet is shown with 0 progress rather than failing the
             // lookup.
             if (mChapterLockData.StageTasks.ContainsKey(condition.UnlockId))

@@ -28,7 +28,7 @@ public class RadioUI : MonoBehaviour
         {
             gameObject.SetActive(false);
         }
-        m_RaidoText.AppendTextStopSixteen(str);
+        m_RaidoText.AddStringInfo(str);
     }
 
     /// <summary>
@@ -49,7 +49,7 @@ public class RadioUI : MonoBehaviour
         {
             gameObject.SetActive(true);
         }
-        m_RaidoText.AppendTextStopFive(str);
+        m_RaidoText.AddStringInfo(str);
     }
 
     public void ShowRadioPanel()
@@ -63,7 +63,7 @@ public class RadioUI : MonoBehaviour
         {
             gameObject.SetActive(false);
         }
-        m_RaidoText.AppendTextStopNine(str);
+        m_RaidoText.AddStringInfo(str);
     }
 
     /// <summary>
@@ -148,7 +148,7 @@ public class RadioUI : MonoBehaviour
         {
             gameObject.SetActive(true);
         }
-        m_RaidoText.AppendTextStartFour(str);
+        m_RaidoText.AddStringInfo(str);
     }
 
     public void HideRadioPanel()
@@ -162,7 +162,7 @@ public class RadioUI : MonoBehaviour
         {
             gameObject.SetActive(false);
         }
-        m_RaidoText.AppendTextStopNine(str);
+        m_RaidoText.AddStringInfo(str);
     }
 
     public void ShowRadioOverlay()
@@ -205,7 +205,7 @@ public class RadioUI : MonoBehaviour
         {
             gameObject.SetActive(true);
         }
-        m_RaidoText.AppendTextStartNine(str);
+        m_RaidoText.AddStringInfo(str);
     }
 
     public void HideRadioBanner()
@@ -223,7 +223,7 @@ public class RadioUI : MonoBehaviour
             gameObject.SetActive(true);
         }
 
-        m_RaidoText.AppendTextStopSeven(str);
+        m_RaidoText.AddStringInfo(str);
     }
 
     /// <summary>
@@ -278,7 +278,7 @@ public class RadioUI : MonoBehaviour
             gameObject.SetActive(false);
         }
 
-        m_RaidoText.AppendTextStopFour(str);
+        m_RaidoText.AddStringInfo(str);
     }
 
     void StringInfoUntilClick(string str)
@@ -287,7 +287,7 @@ public class RadioUI : MonoBehaviour
         {
             gameObject.SetActive(false);
         }
-        m_RaidoText.AppendTextStartSeven(str);
+        m_RaidoText.AddStringInfo(str);
     }
 
     void ShowWorkerString(string str)
@@ -297,7 +297,7 @@ public class RadioUI : MonoBehaviour
             gameObject.SetActive(false);
         }
 
-        m_RaidoText.AppendTextStopFive(str);
+        m_RaidoText.AddStringInfo(str);
     }
 
     /// <summary>
@@ -322,7 +322,7 @@ public class RadioUI : MonoBehaviour
         {
             gameObject.SetActive(false);
         }
-        m_RaidoText.AppendTextStopFifteen(str);
+        m_RaidoText.AddStringInfo(str);
     }
 
     public void ShowRadioBadge()
@@ -351,7 +351,7 @@ public class RadioUI : MonoBehaviour
             gameObject.SetActive(true);
         }
 
-        m_RaidoText.AppendTextStopEleven(str);
+        m_RaidoText.AddStringInfo(str);
     }
 
     void StringInfoUntilForBtnUnlock(string str)
@@ -361,7 +361,7 @@ public class RadioUI : MonoBehaviour
             gameObject.SetActive(false);
         }
 
-        m_RaidoText.AppendTextStartEleven(str);
+        m_RaidoText.AddStringInfo(str);
     }
 
     void ShowProductionString(string str)
@@ -370,7 +370,7 @@ public class RadioUI : MonoBehaviour
         {
             gameObject.SetActive(false);
         }
-        m_RaidoText.AppendTextStopSix(str);
+        m_RaidoText.AddStringInfo(str);
     }
 
     public void ShowRadioFooter()

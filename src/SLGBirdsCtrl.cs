@@ -39,7 +39,7 @@ public class SLGBirdsCtrl : MonoBehaviour
         int randIndex = Random.Range (1, 2); 
         float zPos = Random.Range (300, mapHeight);
         Vector3 endPos = new Vector3 (1184f, zPos, 186f);
-        m_BirdList [randIndex].GetComponent<SLGBirdMove> ().PlaceAndStow (endPos, 354f);
+        m_BirdList [randIndex].GetComponent<SLGBirdMove> ().OnMoveInit (endPos, 354f);
         // The coroutine calls OnBirdsMove before its first yield, so the loop starts in this same
         // frame.
         StartCoroutine (BirdsMoveNow ());
@@ -52,7 +52,7 @@ public class SLGBirdsCtrl : MonoBehaviour
         int randIndex = Random.Range (1, 5);
         float zPos = Random.Range (609f, mapHeight);
         Vector3 endPos = new Vector3 (421f, zPos, 1562f);
-        m_BirdList [randIndex].GetComponent<SLGBirdMove> ().PlaceAndDrift (endPos, 744f);
+        m_BirdList [randIndex].GetComponent<SLGBirdMove> ().OnMoveInit (endPos, 744f);
         StartCoroutine (BirdsInit (411f));
     }
 

@@ -220,7 +220,7 @@ public class SLGBuildCtrl : MonoBehaviour
 			Vector3 position = this.buildObjs[buildId].transform.position;
 			// The lift starts 837 units below the floor and ends at the floor's own position.
 			Vector3 endPos = new Vector3(position.x, position.y - 837f, position.z);
-			this.m_DianTi.GetComponent<DiantiMove>().TeleportDianti(endPos, position, callback);
+			this.m_DianTi.GetComponent<DiantiMove>().OnDianTiMove(endPos, position, callback);
 			this.AttachToDianTi(role);
 		}
 	}
@@ -295,7 +295,7 @@ public class SLGBuildCtrl : MonoBehaviour
 	{
 		// These three door-mask moves index buildObjs directly, so an id with no floor throws
 		// KeyNotFoundException.
-		Vector3 position = this.buildObjs[buildId].GetComponent<SLGDefaultBuild>().GetDoorHinge();
+		Vector3 position = this.buildObjs[buildId].GetComponent<SLGDefaultBuild>().GetDoorPos();
 		this.m_DoorMask.transform.position = position;
 	}
 
@@ -307,7 +307,7 @@ public class SLGBuildCtrl : MonoBehaviour
 
 	public void MoveDoorMaskToBuild(int buildId)
 	{
-		Vector3 position = this.buildObjs[buildId].GetComponent<SLGDefaultBuild>().GetDoorAnchor();
+		Vector3 position = this.buildObjs[buildId].GetComponent<SLGDefaultBuild>().GetDoorPos();
 		this.m_DoorMask.transform.position = position;
 	}
 
@@ -328,7 +328,7 @@ public class SLGBuildCtrl : MonoBehaviour
 			Vector3 position = this.buildObjs[buildId].transform.position;
 			// The eased climb starts 1272 units below the floor.
 			Vector3 endPos = new Vector3(position.x, position.y - 1272f, position.z);
-			this.m_DianTi.GetComponent<DiantiMove>().EaseDiantiTo(endPos, position, callback);
+			this.m_DianTi.GetComponent<DiantiMove>().OnDianTiMove(endPos, position, callback);
 			this.AttachToDianTiOffset(role);
 		}
 	}
@@ -341,7 +341,7 @@ public class SLGBuildCtrl : MonoBehaviour
 			Vector3 endPos = new Vector3(position.x, position.y - 1512f, position.z);
 			// This goes the other way from SendDianTiUpToBuild: from the floor down to 1512 units
 			// below it.
-			this.m_DianTi.GetComponent<DiantiMove>().EaseDiantiTo(position, endPos, callback);
+			this.m_DianTi.GetComponent<DiantiMove>().OnDianTiMove(position, endPos, callback);
 			this.AttachToDianTiOffset(role);
 		}
 	}
@@ -378,7 +378,7 @@ public class SLGBuildCtrl : MonoBehaviour
 	{
 		if (IsNotBuilt(buildId))
 		{
-			this.buildObjs[buildId].GetComponent<SLGDefaultBuild>().ResetDoor();
+			this.buildObjs[buildId].GetComponent<SLGDefaultBuild>().CloseDoor();
 		}
 	}
 

@@ -50,7 +50,7 @@ public class SLGClientCtrl : MonoBehaviour
         enterIdThing(id);
         SLGRoleWay yyy = base.GetComponent<SLGRoleWay>();
         // The path starts from its second waypoint here. playErrorOpen runs when the path ends.
-        yyy.StartWaypointMoveFromSecond(playErrorOpen);
+        yyy.OnStartMove(playErrorOpen);
 
 
         m_BuildCtrl.OnDianTiInit();
@@ -237,7 +237,7 @@ public class SLGClientCtrl : MonoBehaviour
         string id = Singleton<ConfigTable7>.Instance.GetBuffItem(m_RoleId).entrySkinWalk;
         enterTaskRatioSkin(id);
         SLGRoleWay yyy = base.GetComponent<SLGRoleWay>();
-        yyy.StartWaypointMoveFromSecond(playChenTu);
+        yyy.OnStartMove(playChenTu);
 
 
         m_BuildCtrl.OnDianTiInit();
@@ -273,7 +273,7 @@ public class SLGClientCtrl : MonoBehaviour
         string id = Singleton<ConfigTable7>.Instance.GetCostume(m_RoleId).entrySkinWalk;
         enterRoleSkin(id);
         SLGRoleWay yyy = base.GetComponent<SLGRoleWay>();
-        yyy.StartWaypointMove(playInstantOpen);
+        yyy.OnStartMove(playInstantOpen);
 
 
         // This path resets the elevator position instead of calling OnDianTiInit as the other
@@ -293,7 +293,7 @@ public class SLGClientCtrl : MonoBehaviour
         string id = Singleton<ConfigTable7>.Instance.GetBuffItem(m_RoleId).entrySkinWalk;
         enterIdThing(id);
         SLGRoleWay yyy = base.GetComponent<SLGRoleWay>();
-        yyy.StartWaypointMoveFromSecond(playNotBuildOpen);
+        yyy.OnStartMove(playNotBuildOpen);
 
 
         m_BuildCtrl.OnDianTiInit();
@@ -314,7 +314,7 @@ public class SLGClientCtrl : MonoBehaviour
     private void playInstantOpen()
     {
         m_ChenTuEffect.SetActive(false);
-        m_OneBuild.GetComponent<SLGOneBuild>().ForwardDoorCommand39();
+        m_OneBuild.GetComponent<SLGOneBuild>().OpenDoor();
         string id = Singleton<ConfigTable7>.Instance.GetInstantItem(m_RoleId).entrySkin;
         enterIdThing(id);
         StartCoroutine(doNextThing(672f, enterWithZhuiHun));
@@ -323,7 +323,7 @@ public class SLGClientCtrl : MonoBehaviour
     private void playNotBuildOpen()
     {
         m_ChenTuEffect.SetActive(false);
-        m_OneBuild.GetComponent<SLGOneBuild>().ForwardDoorCommand22();
+        m_OneBuild.GetComponent<SLGOneBuild>().OpenDoor();
         string id = Singleton<ConfigTable7>.Instance.GetFallbackItem(m_RoleId).entrySkin;
         enterNotBuildSkin(id);
         StartCoroutine(doNextThing(1010f, playDriftSandWay));
@@ -336,7 +336,7 @@ public class SLGClientCtrl : MonoBehaviour
         SLGRoleWay yyy = base.GetComponent<SLGRoleWay>();
         // This path also ends in enterWithChentu1F2, so every route boards the elevator the same
         // way.
-        yyy.StartSingleMoveTo(enterWithChentu1F2, m_DianTiPos);
+        yyy.OnStartOneMove(enterWithChentu1F2, m_DianTiPos);
     }
 
     private IEnumerator doNextThing(float time, Action end)

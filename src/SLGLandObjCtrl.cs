@@ -35,44 +35,43 @@ public class SLGLandObjCtrl : MonoBehaviour
 
     public void PlayBiliWanAnimation()
     {
-        m_BiliWanObj.GetComponent<BiliwangAnCtrl>().PlayIsBack();
+        m_BiliWanObj.GetComponent<BiliwangAnCtrl>().StartMoveAn();
     }
 
     /// <summary>
     /// Each refresh follows the same order: read the height, then airship, birds and clouds. The
-    /// variants differ only in which airship destination, bird restart and cloud spawn method they
-    /// pick.
+    /// variants differ only in which bird restart they pick.
     /// </summary>
     public void RefreshLandObjectsAfterUpgrade()
     {
         m_BuildHeight = m_BuildAllObj.GetComponent<SLGBuildCtrl>().BuildHeight;
-        m_AirShip.GetComponent<SLGAirShipCtrl>().ApplyHeightParkAtPier(m_BuildHeight);
+        m_AirShip.GetComponent<SLGAirShipCtrl>().AirShipInit(m_BuildHeight);
         m_Birds.GetComponent<SLGBirdsCtrl>().RestartWithHeight(m_BuildHeight);
-        m_Clouds.GetComponent<SLGCloudCtrl>().SetCloudHeightThenSpawn31(m_BuildHeight);
+        m_Clouds.GetComponent<SLGCloudCtrl>().OnCloudInit(m_BuildHeight);
     }
 
     public void RefreshLandObjectsAfterRepair()
     {
         m_BuildHeight = m_BuildAllObj.GetComponent<SLGBuildCtrl>().BuildHeight;
-        m_AirShip.GetComponent<SLGAirShipCtrl>().ApplyHeightFlyToStationSix(m_BuildHeight);
+        m_AirShip.GetComponent<SLGAirShipCtrl>().AirShipInit(m_BuildHeight);
         m_Birds.GetComponent<SLGBirdsCtrl>().OnBirdsInit(m_BuildHeight);
-        m_Clouds.GetComponent<SLGCloudCtrl>().SetCloudHeightThenSpawn15(m_BuildHeight);
+        m_Clouds.GetComponent<SLGCloudCtrl>().OnCloudInit(m_BuildHeight);
     }
 
     public void RefreshLandObjectsAfterExpand()
     {
         m_BuildHeight = m_BuildAllObj.GetComponent<SLGBuildCtrl>().BuildHeight;
-        m_AirShip.GetComponent<SLGAirShipCtrl>().ApplyHeightFlyToStationSixAlt(m_BuildHeight);
+        m_AirShip.GetComponent<SLGAirShipCtrl>().AirShipInit(m_BuildHeight);
         m_Birds.GetComponent<SLGBirdsCtrl>().OnBirdsInit(m_BuildHeight);
-        m_Clouds.GetComponent<SLGCloudCtrl>().SetCloudHeightThenSpawn28(m_BuildHeight);
+        m_Clouds.GetComponent<SLGCloudCtrl>().OnCloudInit(m_BuildHeight);
     }
 
     public void RefreshLandObjectsAfterMove()
     {
         m_BuildHeight = m_BuildAllObj.GetComponent<SLGBuildCtrl>().BuildHeight;
-        m_AirShip.GetComponent<SLGAirShipCtrl>().ApplyHeightParkAtDockAlt(m_BuildHeight);
+        m_AirShip.GetComponent<SLGAirShipCtrl>().AirShipInit(m_BuildHeight);
         m_Birds.GetComponent<SLGBirdsCtrl>().BeginWithHeight(m_BuildHeight);
-        m_Clouds.GetComponent<SLGCloudCtrl>().SetCloudHeightThenSpawn17(m_BuildHeight);
+        m_Clouds.GetComponent<SLGCloudCtrl>().OnCloudInit(m_BuildHeight);
     }
 
     public void RefreshLandObjectsAfterRemove()
@@ -80,69 +79,68 @@ public class SLGLandObjCtrl : MonoBehaviour
         // The height is re-read even after a removal, so a lower building is passed on as well as
         // a higher one.
         m_BuildHeight = m_BuildAllObj.GetComponent<SLGBuildCtrl>().BuildHeight;
-        m_AirShip.GetComponent<SLGAirShipCtrl>().ApplyHeightReturnToBase(m_BuildHeight);
+        m_AirShip.GetComponent<SLGAirShipCtrl>().AirShipInit(m_BuildHeight);
         m_Birds.GetComponent<SLGBirdsCtrl>().BeginWithHeight(m_BuildHeight);
-        m_Clouds.GetComponent<SLGCloudCtrl>().SetCloudHeightThenSpawn01(m_BuildHeight);
+        m_Clouds.GetComponent<SLGCloudCtrl>().OnCloudInit(m_BuildHeight);
     }
 
     public void StopBiliWanAnimation()
     {
-        m_BiliWanObj.GetComponent<BiliwangAnCtrl>().PlayEmptyTriggerC();
+        m_BiliWanObj.GetComponent<BiliwangAnCtrl>().StartMoveAn();
     }
 
     /// <summary>
-    /// Uses the same cloud spawn method as RefreshLandObjectsAfterBoost; keep the two in step if
-    /// that method changes.
+    /// Uses the same cloud spawn method as the other refreshes.
     /// </summary>
     public void RefreshLandObjectsAfterSwap()
     {
         m_BuildHeight = m_BuildAllObj.GetComponent<SLGBuildCtrl>().BuildHeight;
-        m_AirShip.GetComponent<SLGAirShipCtrl>().ApplyHeightReturnToBaseAlt(m_BuildHeight);
+        m_AirShip.GetComponent<SLGAirShipCtrl>().AirShipInit(m_BuildHeight);
         m_Birds.GetComponent<SLGBirdsCtrl>().BeginWithHeight(m_BuildHeight);
-        m_Clouds.GetComponent<SLGCloudCtrl>().SetCloudHeightThenSpawn26(m_BuildHeight);
+        m_Clouds.GetComponent<SLGCloudCtrl>().OnCloudInit(m_BuildHeight);
     }
 
     public void RefreshLandObjectsAfterUnlock()
     {
         m_BuildHeight = m_BuildAllObj.GetComponent<SLGBuildCtrl>().BuildHeight;
-        m_AirShip.GetComponent<SLGAirShipCtrl>().ApplyHeightFlyToStationNine(m_BuildHeight);
+        m_AirShip.GetComponent<SLGAirShipCtrl>().AirShipInit(m_BuildHeight);
         m_Birds.GetComponent<SLGBirdsCtrl>().OnBirdsInit(m_BuildHeight);
-        m_Clouds.GetComponent<SLGCloudCtrl>().SetCloudHeightThenSpawn06(m_BuildHeight);
+        m_Clouds.GetComponent<SLGCloudCtrl>().OnCloudInit(m_BuildHeight);
     }
 
     public void PauseBiliWanAnimation()
     {
-        m_BiliWanObj.GetComponent<BiliwangAnCtrl>().PlayAtlasSpritesAlt();
+        m_BiliWanObj.GetComponent<BiliwangAnCtrl>().StartMoveAn();
     }
 
 
     public void RefreshLandObjectsAfterSell()
     {
         m_BuildHeight = m_BuildAllObj.GetComponent<SLGBuildCtrl>().BuildHeight;
-        m_AirShip.GetComponent<SLGAirShipCtrl>().ApplyHeightFlyToStationNineAlt(m_BuildHeight);
+        m_AirShip.GetComponent<SLGAirShipCtrl>().AirShipInit(m_BuildHeight);
         m_Birds.GetComponent<SLGBirdsCtrl>().OnBirdsInit(m_BuildHeight);
-        m_Clouds.GetComponent<SLGCloudCtrl>().SetCloudHeightThenSpawn07(m_BuildHeight);
+        m_Clouds.GetComponent<SLGCloudCtrl>().OnCloudInit(m_BuildHeight);
     }
 
     /// <summary>
-    /// Parks the airship at the hangar instead of sending it to a station.
+    /// Restarts the airship at the current height, like the other refreshes.
     /// </summary>
     public void RefreshLandObjectsAfterBoost()
     {
         m_BuildHeight = m_BuildAllObj.GetComponent<SLGBuildCtrl>().BuildHeight;
-        m_AirShip.GetComponent<SLGAirShipCtrl>().ApplyHeightParkAtHangar(m_BuildHeight);
+        m_AirShip.GetComponent<SLGAirShipCtrl>().AirShipInit(m_BuildHeight);
         m_Birds.GetComponent<SLGBirdsCtrl>().OnBirdsInit(m_BuildHeight);
-        m_Clouds.GetComponent<SLGCloudCtrl>().SetCloudHeightThenSpawn26(m_BuildHeight);
+        m_Clouds.GetComponent<SLGCloudCtrl>().OnCloudInit(m_BuildHeight);
     }
 
     public void ResumeBiliWanAnimation()
     {
-        m_BiliWanObj.GetComponent<BiliwangAnCtrl>().PlayEmptyTriggerD();
+        m_BiliWanObj.GetComponent<BiliwangAnCtrl>().StartMoveAn();
     }
 
     public void PlayBiliWanIdle()
     {
-        m_BiliWanObj.GetComponent<BiliwangAnCtrl>().PlayErrorReportToggle();
+        m_BiliWanObj.GetComponent<BiliwangAnCtrl>().StartMoveAn();
     }
 
     /// <summary>
@@ -150,15 +148,15 @@ public class SLGLandObjCtrl : MonoBehaviour
     /// </summary>
     public void RestartBiliWanAnimation()
     {
-        m_BiliWanObj.GetComponent<BiliwangAnCtrl>().PlayIsBack();
+        m_BiliWanObj.GetComponent<BiliwangAnCtrl>().StartMoveAn();
     }
 
     public void RefreshLandObjectsAfterReset()
     {
         m_BuildHeight = m_BuildAllObj.GetComponent<SLGBuildCtrl>().BuildHeight;
-        m_AirShip.GetComponent<SLGAirShipCtrl>().ApplyHeightFlyToStationFour(m_BuildHeight);
+        m_AirShip.GetComponent<SLGAirShipCtrl>().AirShipInit(m_BuildHeight);
         m_Birds.GetComponent<SLGBirdsCtrl>().OnBirdsInit(m_BuildHeight);
-        m_Clouds.GetComponent<SLGCloudCtrl>().SetCloudHeightThenSpawn32(m_BuildHeight);
+        m_Clouds.GetComponent<SLGCloudCtrl>().OnCloudInit(m_BuildHeight);
     }
 
     /// <summary>

@@ -266,7 +266,7 @@ public class SLGMainPanel : UIPanelBase
         m_TurntableBtn.onClick.AddListener(OnLuckTurntablePanelBtnClick);
         m_DailyBtn.onClick.AddListener(DailyBtnClick);
         m_RadioUI.gameObject.SetActive(false);
-        m_SystemAbilityTimeUI.RebuildHiddenTimeItemsFromIndex();
+        m_SystemAbilityTimeUI.SystemBuffUIInit();
         UpdateTaskState();
     }
     private void OnAfterGamePanel(object obj)
@@ -312,7 +312,7 @@ public class SLGMainPanel : UIPanelBase
     }
     private void UpdateHiddenTimeItems(object obj)
     {
-        m_SystemAbilityTimeUI.RebuildHiddenTimeItemsFromStock();
+        m_SystemAbilityTimeUI.SystemBuffUIInit();
     }
     private void UpdateTrueStartGameState(object obj)
     {

@@ -75,7 +75,7 @@ public class TaskDesPanel : MonoBehaviour
                 // Clones pile up under m_RewardObj on every init until OnDisable clears them, so
                 // closing via ClosePanel must happen before the next OnTaskDesInit.
                 GameObject taskDesReward = GameObject.Instantiate(m_RewardItem, m_RewardObj.transform);
-                taskDesReward.GetComponent<TaskDesReward>().RewardItemInit(reward.ItemId, reward.Count);
+                taskDesReward.GetComponent<TaskDesReward>().RewardItemInit(reward.ItemId, reward.ItemNum);
                 taskDesReward.SetActive(true);
             }
         }
