@@ -134,7 +134,7 @@ public class ClothStoreRoleInfo : MonoBehaviour
     public void UpdateRoleState()
     {
         var content = "";
-        var stateId = Singleton<ConfigTable7>.Instance.GetCostume(roleId).Type;
+        var stateId = Singleton<ConfigTable7>.Instance.GetCostume(roleId).ShopId;
 
         // Free only when neither a dispatch start time nor a rest end time is set; any nonzero
         // value counts as busy.

@@ -50,7 +50,7 @@ public class ClothStoreUp : MonoBehaviour
     {
         // Remaining seconds = configured income period minus time elapsed since startTime; once it
         // goes negative the countdown text and slider stop updating.
-        long timeLaveTime = m_NowStoreData.TimeHang - (UnixTimeUtil.GetNowSeconds() - m_GameShopData.startTime);
+        long timeLaveTime = m_NowStoreData.TimeHang - (UnixTimeUtil.GetNowUnixSeconds() - m_GameShopData.startTime);
         if (timeLaveTime >= 0)
         {
             // The slider is not tied to the remaining time: update cycles 0..10, so the bar fills

@@ -25,12 +25,12 @@ public class DailySigninItemClick : MonoBehaviour
 
     private void OnItemClick()
     {
-        // The record is looked up on each click, so its reward item and amount are shown as they
-        // stand at that moment.
+        // The record is looked up on each click, so its reward name and description are shown as
+        // they stand at that moment.
         TableRecord data = Singleton<RecordTable3>.Instance.FJFKNMOEOHK(sigin_id);
         IconArgs param = new IconArgs();
         param.Level = data.BIOHIFOOHKI;
-        param.Count = data.EIGOJBPOEFD;
+        param.Count = data.des;
         UIManager.Instance().ShowUI(PanelType.ItemInfoTipPanel, param);
     }
 }

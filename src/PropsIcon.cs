@@ -16,15 +16,15 @@ public class PropsIcon : MonoBehaviour
     int ItemIdx1;
     int ItemIdx2;
     /// <summary>
-    /// Must run before the button is tapped, or the popup receives zero show-type values. The num
-    /// string is displayed as given, without parsing.
+    /// Must run before the button is tapped, or the popup receives zero name and description ids.
+    /// The num string is displayed as given, without parsing.
     /// </summary>
     public void SetItemInfo(int itemId, string num)
     {
         m_ItemId = itemId;
         var itemData = Singleton<GameConfigTable3>.Instance.GetRecordByKey(m_ItemId);
-        ItemIdx1 = itemData.m_ShowType;
-        ItemIdx2 = itemData.m_ShowTypeDetail;
+        ItemIdx1 = itemData.Name;
+        ItemIdx2 = itemData.Describe;
         m_IconImage.sprite = ResourceLoadHelper.LoadResUiSpriteByRow(m_ItemId);
         m_IconNumText.text = num;
     }

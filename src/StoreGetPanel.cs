@@ -32,8 +32,8 @@ public class StoreGetPanel : UIPanelBase
 
         buildModule = DataManager.Instance().GetModule<BuildModule>();
 
-        m_OneObj.SetActive(false);
-        m_TwoObj.SetActive(true);
+        m_OneObj.SetActive(true);
+        m_TwoObj.SetActive(false);
 
         // args must be a StatusFlags2; a null or other type throws here. Its Amount is used as the
         // store id for reward lookup, icon and collection.

@@ -34,7 +34,7 @@ public class TurntablePanel : UIPanelBase
 
     private Dictionary<int, Vector3Data> BaseItemPos; //转盘默认位置信息
     private bool IsTurnStart = false;                   //转盘是否开始
-    private Vector3Data TargetItem = null;            //转盘结果奖品物品
+    private Vector3Data TargetItem;            //转盘结果奖品物品
 
     private int TargetIndex;
     private float CurrentAngle;
