@@ -32,9 +32,8 @@ public class BulletinPanel : UIPanelBase
         ResetScroll();
     }
     /// <summary>
-    /// The dictionary comes from GetPendingEntries and is passed to InitWithPageRefresh, while
-    /// HidePanel passes the same source to InitFromFirstPage. The choice of Init method is the only
-    /// difference in how the list starts.
+    /// The dictionary comes from GetPendingEntries and is passed to OnScrollInit; HidePanel passes
+    /// the same source the same way.
     /// </summary>
     public override void OnEnterShowAll(object ICIGDJPDHCK = null) {
         base.EnterUI(ICIGDJPDHCK);
@@ -42,7 +41,7 @@ public class BulletinPanel : UIPanelBase
         // The dictionary is keyed by int with PersonSummary values. Its content and ordering come
         // from UserDataController.
         Dictionary<int, PersonSummary> pending = GetModule<UserDataController>().GetPendingEntries();
-        m_BulletinScroll.InitWithPageRefresh(pending);
+        m_BulletinScroll.OnScrollInit(pending);
     }
     /// <summary>
     /// GetFilteredEntries supplies the list here. Base HideOnDisable runs before the handler is
@@ -52,13 +51,13 @@ public class BulletinPanel : UIPanelBase
         base.HideOnDisable(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(OnCloseBtnClick);
         Dictionary<int, PersonSummary> filtered = GetModule<UserDataController>().GetFilteredEntries();
-        m_BulletinScroll.InitWithPageRefresh(filtered);
+        m_BulletinScroll.OnScrollInit(filtered);
     }
     public override void HidePanel(object ICIGDJPDHCK = null) {
         base.ShowOnOpen(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(ResetScrollOnPress);
         Dictionary<int, PersonSummary> pending = GetModule<UserDataController>().GetPendingEntries();
-        m_BulletinScroll.InitFromFirstPage(pending);
+        m_BulletinScroll.OnScrollInit(pending);
     }
     /// <summary>
     /// This is the only handler here that closes the panel. The other click handlers reset or clear
@@ -78,7 +77,7 @@ public class BulletinPanel : UIPanelBase
         base.ShowOnFocus(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(ResetScrollOnClose);
         Dictionary<int, PersonSummary> pending = GetModule<UserDataController>().GetPendingEntries();
-        m_BulletinScroll.InitFromFirstPage(pending);
+        m_BulletinScroll.OnScrollInit(pending);
     }
     /// <summary>
     /// Base HideOnExit runs first, then ClearBlockerOnClose is hooked, then the filtered entries
@@ -88,7 +87,7 @@ public class BulletinPanel : UIPanelBase
         base.HideOnExit(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(ClearBlockerOnClose);
         Dictionary<int, PersonSummary> filtered = GetModule<UserDataController>().GetFilteredEntries();
-        m_BulletinScroll.InitFromFirstPage(filtered);
+        m_BulletinScroll.OnScrollInit(filtered);
     }
     private void ResetInputOnClick() {
         ResetInput();
@@ -97,26 +96,26 @@ public class BulletinPanel : UIPanelBase
         base.ShowPanel(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(ResetInputOnPress);
         Dictionary<int, PersonSummary> all = GetModule<UserDataController>().GetAllEntries();
-        m_BulletinScroll.InitWithPageRefresh(all);
+        m_BulletinScroll.OnScrollInit(all);
     }
     public override void OnResumeShowRecent(object ICIGDJPDHCK = null) {
         base.HideOnDisable(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(ResetScrollOnPress);
         Dictionary<int, PersonSummary> pending = GetModule<UserDataController>().GetPendingEntries();
-        m_BulletinScroll.InitWithPageRefresh(pending);
+        m_BulletinScroll.OnScrollInit(pending);
     }
     public override void OnResumeRefreshUnread(object ICIGDJPDHCK = null) {
         base.ShowOnFocus(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(CloseOnClick);
         Dictionary<int, PersonSummary> filtered = GetModule<UserDataController>().GetFilteredEntries();
-        m_BulletinScroll.InitFromFirstPage(filtered);
+        m_BulletinScroll.OnScrollInit(filtered);
     }
     public override void OnEnterSetAll(object ICIGDJPDHCK = null) {
         base.ShowPanel(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(ClearBlockerOnClick);
         // Entries is passed as returned, not filtered through one of the Get*Entries calls.
         var dic = GetModule<UserDataController>().Entries;
-        m_BulletinScroll.InitWithPageRefresh(dic);
+        m_BulletinScroll.OnScrollInit(dic);
     }
     public override void OnPauseUI() {
         base.OnPanelDisabled();
@@ -133,7 +132,7 @@ public class BulletinPanel : UIPanelBase
         base.ShowOnFocus(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(ResetScrollOnClick);
         Dictionary<int, PersonSummary> all = GetModule<UserDataController>().GetAllEntries();
-        m_BulletinScroll.InitFromFirstPage(all);
+        m_BulletinScroll.OnScrollInit(all);
     }
     private void ResetCursorOnClick() {
         ResetCursor();
@@ -146,8 +145,7 @@ public class BulletinPanel : UIPanelBase
         base.HidePanel(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(ResetScrollOnClose);
         Dictionary<int, PersonSummary> all = GetModule<UserDataController>().GetAllEntries();
-        // OnScrollInit, InitFromFirstPage and InitWithPageRefresh are the three ways the scroll
-        // list is started from a dictionary. Which one each variant uses is fixed per override.
+        // OnScrollInit is the one way the scroll list is started from a dictionary.
         m_BulletinScroll.OnScrollInit(all);
     }
     public override void OnResumeInitRecent(object ICIGDJPDHCK = null) {
@@ -180,13 +178,13 @@ public class BulletinPanel : UIPanelBase
         base.HideOnLeave(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(ClearOverlayOnClick);
         Dictionary<int, PersonSummary> all = GetModule<UserDataController>().GetAllEntries();
-        m_BulletinScroll.InitWithPageRefresh(all);
+        m_BulletinScroll.OnScrollInit(all);
     }
     public override void OnEnterSetPinned(object ICIGDJPDHCK = null) {
         base.ShowPanel(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(ClearBlockerOnClick);
         Dictionary<int, PersonSummary> all = GetModule<UserDataController>().GetAllEntries();
-        m_BulletinScroll.InitWithPageRefresh(all);
+        m_BulletinScroll.OnScrollInit(all);
     }
     /// <summary>
     /// Clears the overlay without closing the panel.
@@ -212,19 +210,19 @@ public class BulletinPanel : UIPanelBase
         base.HideOnClose(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(ClearOverlayOnClick);
         Dictionary<int, PersonSummary> filtered = GetModule<UserDataController>().GetFilteredEntries();
-        m_BulletinScroll.InitFromFirstPage(filtered);
+        m_BulletinScroll.OnScrollInit(filtered);
     }
     public override void OnEnterSetPinnedAll(object ICIGDJPDHCK = null) {
         base.ShowPanel(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(OnCloseBtnClick);
         var dic = GetModule<UserDataController>().Entries;
-        m_BulletinScroll.InitFromFirstPage(dic);
+        m_BulletinScroll.OnScrollInit(dic);
     }
     public override void OnEnterRefreshFeatured(object ICIGDJPDHCK = null) {
         base.HideOnExit(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(ClearOverlayOnClick);
         Dictionary<int, PersonSummary> all = GetModule<UserDataController>().GetAllEntries();
-        m_BulletinScroll.InitFromFirstPage(all);
+        m_BulletinScroll.OnScrollInit(all);
     }
     public override void OnPanelDestroyed() {
         base.OnPanelPause();
@@ -255,7 +253,7 @@ public class BulletinPanel : UIPanelBase
         base.ShowOnOpen(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(ResetCursorOnClick);
         Dictionary<int, PersonSummary> all = GetModule<UserDataController>().GetAllEntries();
-        m_BulletinScroll.InitFromFirstPage(all);
+        m_BulletinScroll.OnScrollInit(all);
     }
     public override void OnUnfocusPinned() {
         base.OnPanelDestroyed();
@@ -274,7 +272,7 @@ public class BulletinPanel : UIPanelBase
         base.HideOnExit(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(ResetInputOnClick);
         Dictionary<int, PersonSummary> all = GetModule<UserDataController>().GetAllEntries();
-        m_BulletinScroll.InitFromFirstPage(all);
+        m_BulletinScroll.OnScrollInit(all);
     }
     /// <summary>
     /// Base entry runs first, then the close handler is hooked and the list is built from the
@@ -298,12 +296,12 @@ public class BulletinPanel : UIPanelBase
         base.ShowPanel(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(ResetInputOnPress);
         Dictionary<int, PersonSummary> all = GetModule<UserDataController>().GetAllEntries();
-        m_BulletinScroll.InitWithPageRefresh(all);
+        m_BulletinScroll.OnScrollInit(all);
     }
     public override void OnResumeSetAll(object ICIGDJPDHCK = null) {
         base.HideOnDisable(ICIGDJPDHCK);
         m_CloseBtn.onClick.AddListener(ClearBlockerOnClick);
         var dic = GetModule<UserDataController>().Entries;
-        m_BulletinScroll.InitFromFirstPage(dic);
+        m_BulletinScroll.OnScrollInit(dic);
     }
 }

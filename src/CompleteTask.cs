@@ -52,7 +52,7 @@ public class CompleteTask : MonoBehaviour
         }
     }
 
-    private void OnGiftImageInit()
+    public void OnGiftImageInit()
     {
         this.gameObject.SetActive(false);
         m_GiftObj.GetComponent<TaskGiftImage>().OnGiftImageInit();

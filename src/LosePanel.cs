@@ -17,7 +17,7 @@ public class LosePanel : UIPanelBase
         // assigned and carry that component before any of these events fire.
         GetModule<BattleUnit>().LeaveBattle();
 
-        m_CompleteTask.GetComponent<CompleteTask>().HideFailedTasks();
+        m_CompleteTask.GetComponent<CompleteTask>().OnGiftImageInit();
     }
 
     public override void OpenLoseUI(object _aparam = null)
@@ -28,7 +28,7 @@ public class LosePanel : UIPanelBase
 
         GetModule<BattleUnit>().StartBattle();
 
-        m_CompleteTask.GetComponent<CompleteTask>().ShowFinishedTasks();
+        m_CompleteTask.GetComponent<CompleteTask>().OnShowComplete();
     }
 
     public override void OnPanelStop(object _aparam = null)
@@ -37,7 +37,7 @@ public class LosePanel : UIPanelBase
 
         GetModule<BattleUnit>().EnterSpecialState();
 
-        m_CompleteTask.GetComponent<CompleteTask>().ShowFailedTasks();
+        m_CompleteTask.GetComponent<CompleteTask>().OnShowComplete();
     }
     
     /// <summary>
@@ -72,7 +72,7 @@ public class LosePanel : UIPanelBase
 
         GetModule<BattleUnit>().EnterSpecialState();
 
-        m_CompleteTask.GetComponent<CompleteTask>().ShowPendingTasks();
+        m_CompleteTask.GetComponent<CompleteTask>().OnShowComplete();
     }
 
     /// <summary>
@@ -89,7 +89,7 @@ public class LosePanel : UIPanelBase
 
         GetModule<BattleUnit>().EnterSpecialState();
 
-        m_CompleteTask.GetComponent<CompleteTask>().ShowInProgressTasks();
+        m_CompleteTask.GetComponent<CompleteTask>().OnShowComplete();
     }
 
     public override void OnPanelHidden(object _aparam = null)
@@ -98,7 +98,7 @@ public class LosePanel : UIPanelBase
 
         GetModule<BattleUnit>().LeaveBattle();
 
-        m_CompleteTask.GetComponent<CompleteTask>().HidePendingTasks();
+        m_CompleteTask.GetComponent<CompleteTask>().OnGiftImageInit();
     }
 
     public override void OnPanelDeactivated(object _aparam = null)
@@ -108,7 +108,7 @@ public class LosePanel : UIPanelBase
         GetModule<BattleUnit>().EnterSpecialState();
 
         // Deactivation shows the panel yet hides pending tasks without the normal hide path.
-        m_CompleteTask.GetComponent<CompleteTask>().HidePendingTasksSilently();
+        m_CompleteTask.GetComponent<CompleteTask>().OnGiftImageInit();
     }
 
     public override void OnPanelFocus()
@@ -122,7 +122,7 @@ public class LosePanel : UIPanelBase
 
         GetModule<BattleUnit>().StartBattle();
 
-        m_CompleteTask.GetComponent<CompleteTask>().HidePendingTasksSilently();
+        m_CompleteTask.GetComponent<CompleteTask>().OnGiftImageInit();
     }
 
     public override void OnPanelShown(object _aparam = null)
@@ -131,7 +131,7 @@ public class LosePanel : UIPanelBase
 
         GetModule<BattleUnit>().LeaveBattle();
 
-        m_CompleteTask.GetComponent<CompleteTask>().ShowFailedTasks();
+        m_CompleteTask.GetComponent<CompleteTask>().OnShowComplete();
     }
 
     public override void OnPanelReleased()
@@ -160,7 +160,7 @@ public class LosePanel : UIPanelBase
 
         GetModule<BattleUnit>().EnterSpecialState();
 
-        m_CompleteTask.GetComponent<CompleteTask>().HideExpiredTasks();
+        m_CompleteTask.GetComponent<CompleteTask>().OnGiftImageInit();
     }
 
     public override void OnPanelHidden()
@@ -174,7 +174,7 @@ public class LosePanel : UIPanelBase
 
         GetModule<BattleUnit>().EnterSpecialState();
 
-        m_CompleteTask.GetComponent<CompleteTask>().ShowFinishedTasks();
+        m_CompleteTask.GetComponent<CompleteTask>().OnShowComplete();
     }
 
     public override void OnPanelCleanup()
@@ -193,7 +193,7 @@ public class LosePanel : UIPanelBase
 
         GetModule<BattleUnit>().StartBattle();
 
-        m_CompleteTask.GetComponent<CompleteTask>().HidePendingTasksLater();
+        m_CompleteTask.GetComponent<CompleteTask>().OnGiftImageInit();
     }
 
     public override void OnPanelFocused(object _aparam = null)
@@ -202,7 +202,7 @@ public class LosePanel : UIPanelBase
 
         GetModule<BattleUnit>().StartBattle();
 
-        m_CompleteTask.GetComponent<CompleteTask>().HideUnstartedTasks();
+        m_CompleteTask.GetComponent<CompleteTask>().OnGiftImageInit();
     }
 
     //タスクリスト更新

@@ -84,7 +84,7 @@ public class MainCityPanel : UIPanelBase
         // needs at least two entries, and index 1 is the gold amount.
         if (dataManager.TryAdvanceSegment(a) && dataManager.HasSkill())
         {
-            int c = dataManager.Skill.Params[1];
+            int c = dataManager.Skill.lengthRatio[1];
             ManagerLocator.CatalogAccess.AddBattleGold(c);
         }
         // Shows MaxScale rather than the current value, so the displayed distance never drops when

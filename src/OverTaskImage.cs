@@ -28,12 +28,12 @@ public class OverTaskImage : MonoBehaviour
             float multiplier = 1;
             if (ManagerLocator.CatalogAccess.HasActiveMultiplier())
             {
-                multiplier = ManagerLocator.CatalogAccess.CurrentMultiplier.RewardRate;
+                multiplier = ManagerLocator.CatalogAccess.CurrentMultiplier.taskRatio;
             }
             // Math.Round uses banker's rounding, so a scaled amount of 2.5 becomes 2 and 3.5
             // becomes 4. With no active multiplier the factor stays 1 and the base amount passes
             // through unchanged.
-            int count = (int)Math.Round(reward.Amount * multiplier);
+            int count = (int)Math.Round(reward.ItemNum * multiplier);
             itemObj.GetComponent<CompleteTaskGetItem>().TaskGetItemInit(reward.ItemId, count);
         }
     }

@@ -20,7 +20,7 @@ public partial class SetGamePanel : UIPanelBase
 	public override void OnPanelInit(object param = null)
 	{
 		ShowPanel(param);
-		m_CloseBtn.onClick.AddListener(OnCloseWithPersist);
+		m_CloseBtn.onClick.AddListener(OnCloseClick);
 		m_ChangeBtn.onClick.AddListener(PersistGameSettings);
 		m_SetToggle.onValueChanged.AddListener(OnSetToggleChanged);
 		m_SetNumToggle.onValueChanged.AddListener(OnSetNumToggleChanged);

@@ -19,12 +19,12 @@ public class ShowExpressionUI : MonoBehaviour
     void PlayNoIdOut(System.Action onDone)
     {
         gameObjectShow.GetComponent<Animator>().SetBool("无此ID", false);
-        gameObjectShow.AddComponent<DelayDestroy>().CancelTimerWithCallback(1706f, onDone);
+        gameObjectShow.AddComponent<DelayDestroy>().DelayTime(1706f, onDone);
     }
     void PlayRegisterOut(System.Action onDone)
     {
         gameObjectShow.GetComponent<Animator>().SetBool("注册短load", true);
-        gameObjectShow.AddComponent<DelayDestroy>().ResumeTimerWithCallback(620f, onDone);
+        gameObjectShow.AddComponent<DelayDestroy>().DelayTime(620f, onDone);
     }
     void HideCurrent(System.Action onDone)
     {

@@ -50,7 +50,7 @@ public class TaskGiftImage : MonoBehaviour
             float num = 1f;
             if (ManagerLocator.CatalogAccess.HasSkill())
             {
-                num = ManagerLocator.CatalogAccess.Skill.BoxRatio;
+                num = ManagerLocator.CatalogAccess.Skill.boxRatio;
             }
             Debug.Log("fBoxRatio=" + num + "item.Value=" + item.Value);
             // Each rolled amount is scaled and rounded separately, e.g. 3 picks with a ratio of
