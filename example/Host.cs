@@ -325,6 +325,12 @@ static class Host
             return t.GetComponent(ft);
         }
         if (value.StartsWith("\"")) return value.Trim('"');
+        if (value.StartsWith("&")) return Resources.Load(value.Substring(1), ft);
+        if (ft == typeof(Vector3))
+        {
+            var n = value.Split(':').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+            return new Vector3(n[0], n[1], n[2]);
+        }
         return Convert.ChangeType(value, ft, CultureInfo.InvariantCulture);
     }
 }
