@@ -78,7 +78,7 @@ public class GameLandCtrl : MonoBehaviour
 
     private List<GameObject> IniRockObjList(PlayerChildCtrl pPlayerChildCtrl, GameObject gameObject, int num, int type)
     {
-        string path = Singleton<ConfigTable9>.Instance.GetRockSpritePath(type);
+        string path = Singleton<ConfigTable9>.Instance.GetSceneName(type);
         return CreateItem(pPlayerChildCtrl, gameObject, num, path);
     }
 
@@ -256,7 +256,7 @@ public class GameLandCtrl : MonoBehaviour
         // NpcObjects no longer tracks this tile.
         NpcObjects = new List<GameObject>();
         int scenestype = DataManager.Instance().GetModule<ChapterProgressManager>().CurrentStage;
-        var scenesModel = Singleton<ConfigTable9>.Instance.GetScenesModel(scenestype).SceneModel;
+        var scenesModel = Singleton<ConfigTable9>.Instance.GetScenesModel(scenestype).ChapterId;
         List<int> usedNpcId = new List<int>();
         List<IdValuePair> npcList = m_ScenesCtrl.m_RandomNpcObj.GetNpcWeightList();
         int scenesdensity = Singleton<GameDataTable>.Instance.LookupNpcDensity(CurrentLevel);
@@ -274,7 +274,7 @@ public class GameLandCtrl : MonoBehaviour
             }
             else
             {
-                npcId = ChanceRoller.GetOneRandomByWeight(npcList);
+                npcId = ChanceRoller.PickWeightedId(npcList);
             }
             // Called for every spawned id, whether forced or rolled, before the NPC is created.
             m_ScenesCtrl.m_RandomNpcObj.SetTwoWeight(npcId);
