@@ -25,16 +25,17 @@ using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-static class Host
+public static class Host
 {
+    /// <summary>Paces frames to real time; the tests turn it off.</summary>
+    public static bool RealTime = true;
+
     static readonly Assembly[] Code = { Assembly.Load("Game"), typeof(GameObject).Assembly };
     static readonly HashSet<string> notes = new HashSet<string>();
 
     static void Main()
     {
-        Engine.SceneBuilder = BuildScene;
-        SceneManager.LoadScene(Scenes.First);
-        Run(1f);
+        Start();
         Show();
         string line;
         while (!Engine.QuitRequested && (line = ReadCommand()) != null)
@@ -45,6 +46,14 @@ static class Host
         if (Engine.QuitRequested) Console.WriteLine("the game quit");
     }
 
+    /// <summary>Loads the first scene as the player does and runs the first second.</summary>
+    public static void Start()
+    {
+        Engine.SceneBuilder = BuildScene;
+        SceneManager.LoadScene(Scenes.First);
+        Run(1f);
+    }
+
     static string ReadCommand()
     {
         Console.Write("> ");
@@ -52,7 +61,7 @@ static class Host
     }
 
     // Runs one command; false to quit.
-    static bool Command(string line)
+    public static bool Command(string line)
     {
         var args = Split(line);
         if (args.Count == 0) return true;
@@ -137,7 +146,7 @@ static class Host
         Engine.Frame();
         Input.ResetFrame();
         int rest = (int)(Engine.FrameTime * 1000 - clock.ElapsedMilliseconds);
-        if (rest > 0) Thread.Sleep(rest);
+        if (rest > 0 && RealTime) Thread.Sleep(rest);
     }
 
     // ---------- The UI as text ----------
@@ -184,7 +193,7 @@ static class Host
     static string PathOf(GameObject go) => go.transform.parent == null ? go.name : PathOf(go.transform.parent.gameObject) + "/" + go.name;
 
     /// <summary>The first active object whose path from its root is the given path or ends with it.</summary>
-    static GameObject Find(string path)
+    public static GameObject Find(string path)
     {
         var all = new List<GameObject>();
         foreach (var root in Engine.RootObjects) Collect(root.transform, all);
