@@ -328,7 +328,7 @@ public class MainPlayerCtrl : MonoBehaviour
         }
         else
         {
-          string videoType = "REWARD_AD_UNIT_ID";
+          string videoType = "YOUR_REVIVAL_AD_SLOT_ID";
           bool isShow;
           ManagerBase<AdMgr>.Instance().ShowReward(videoType, out isShow);
         }
