@@ -1,51 +1,7 @@
-using System.Collections.Generic;
-using UnityEngine;
-
 /// <summary>
-/// The background music table (CSVTable/music.csv): columns id, isLoop, voiceOne, one VoiceClip per row,
-/// keyed by id. The first row with an id wins.
+/// The background music table (CSVTable/music.csv): the same columns and rows as the sound table
+/// (id, isLoop, voiceOne, one VoiceClip per row, keyed by id), in its own singleton.
 /// </summary>
-public class BgmConfigTable : Singleton<BgmConfigTable>
+public class BgmConfigTable : VoiceConfigTable
 {
-    Dictionary<int, VoiceClip> voiceClips = new Dictionary<int, VoiceClip>();
-
-    public override void OnInit(string content)
-    {
-        ConfigTable5 table = new ConfigTable5();
-        table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowCount(); i++)
-        {
-            int id = table.GetCell<int>(i, "id");
-            int value = table.GetCell<int>(i, "isLoop");
-            string text = table.GetCell<string>(i, "voiceOne");
-            VoiceClip clip = new VoiceClip(id, value, text);
-            Singleton<BgmConfigTable>.Instance.ComparePayload(clip);
-        }
-        Debug.Log("音乐读表完成");
-    }
-
-    public override void ComparePayload(EventHandlerBase row)
-    {
-        VoiceClip clip = (VoiceClip)row;
-        if (!voiceClips.ContainsKey(clip.VoiceId))
-        {
-            voiceClips.Add(clip.VoiceId, clip);
-        }
-        else
-        {
-            Debug.LogError("读表有问题，已有id");
-        }
-    }
-
-    /// <summary>
-    /// Returns null when the id is absent.
-    /// </summary>
-    public VoiceClip RetrieveRow(int id)
-    {
-        if (voiceClips.ContainsKey(id))
-        {
-            return voiceClips[id];
-        }
-        return null;
-    }
 }

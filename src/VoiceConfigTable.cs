@@ -19,9 +19,9 @@ public class VoiceConfigTable : Singleton<VoiceConfigTable>
             int value = table.GetCell<int>(i, "isLoop");
             string text = table.GetCell<string>(i, "voiceOne");
             VoiceClip clip = new VoiceClip(id, value, text);
-            Singleton<VoiceConfigTable>.Instance.ComparePayload(clip);
+            ComparePayload(clip);
         }
-        Debug.Log("音效读表完成");
+        Debug.Log(GetType().Name + " 读表完成");
     }
 
     public override void ComparePayload(EventHandlerBase row)

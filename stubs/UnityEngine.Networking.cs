@@ -42,8 +42,19 @@ namespace UnityEngine.Networking
         public bool isHttpError { get; private set; }
         /// <summary>No answer: the connection or the file read failed, or the request was aborted.</summary>
         public bool isNetworkError { get; private set; }
-        /// <summary>False until sent; true on a frame after sending once the transfer has finished (or failed).</summary>
-        public bool isDone => finished && Time.frameCount > sentFrame;
+        /// <summary>False until sent; true on a frame after sending once the transfer has finished (or
+        /// failed). The first frame that asks waits for the transfer (up to WaitLimit), so that a run
+        /// goes the same way however fast the server answers.</summary>
+        public bool isDone
+        {
+            get
+            {
+                if (sentFrame < 0 || Time.frameCount <= sentFrame) return false;
+                if (!finished && transfer != null) try { transfer.Wait(WaitLimit); } catch (AggregateException) { }
+                return finished;
+            }
+        }
+        public static TimeSpan WaitLimit = TimeSpan.FromSeconds(10);
         /// <summary>0 before the body arrives, the share received when the length is known, 1 when done.</summary>
         public float downloadProgress
         {
