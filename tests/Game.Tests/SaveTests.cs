@@ -1,16 +1,108 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using DictionaryContainer;
+using MineNix;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
     /// <summary>
-    /// The records of the save file and the helpers InfoArchive uses to find and fill it.
+    /// The save (persistentDataPath/Archive/Info.xml) through the modules DataManager attaches at the
+    /// start (a second start is a fresh engine over the same save folder), and its records in XML.
     /// </summary>
     public class SaveTests : Player
     {
+        static T Module<T>() where T : ModuleBase => ManagerBase<DataManager>.Instance().GetModule<T>();
+
+        static InfoObj Saved() => InfoArchive.LoadInfoWithWrite();
+
+        static void StartAgain()
+        {
+            Engine.Reset();
+            StartGame();
+        }
+
+        [Fact]
+        public void FirstStartWritesTheTableDefaultsAndASecondStartReadsTheChangesBack()
+        {
+            StartGame();
+            Assert.True(File.Exists(Path.Combine(DataPath, "Archive", "Info.xml")));
+            NodeConfig node = Singleton<NodeConfigTable>.Instance.GetNodeByKey(1);
+            InfoObj saved = Saved();
+            Assert.Equal(node.MoneyNum, saved.allGold);
+            Assert.Equal(node.EnergyNum, saved.allEnergy);
+            Assert.Equal(node.TaskList, saved.taskDic.Keys);
+            Assert.Equal(node.Items[0].ItemNum, saved.itemDic[node.Items[0].ItemId]);
+            Assert.Equal(new List<int> { 3100101 }, saved.unlockChapterDic[3000001]);
+            Assert.Equal(1, saved.friendsDic[2000001].lv);
+
+            var player = Module<PlayerController>();
+            int gold = node.MoneyNum;
+            player.AddGoldAchieveSecond(70);
+            Assert.Equal(gold + 70, Saved().allGold);
+            Assert.True(player.SpendGoldFromData(20));
+            Assert.Equal(gold + 50, Saved().allGold);
+            // More than there is: refused, nothing spent or written.
+            Assert.Null(Host.Find("UI/LowTipPanel(Clone)"));
+            Assert.False(player.SpendGoldFromData(gold + 51));
+            Assert.NotNull(Host.Find("UI/LowTipPanel(Clone)"));
+            Assert.Equal(gold + 50, player.GetGold());
+            Assert.Equal(gold + 50, Saved().allGold);
+
+            StartAgain();
+            Assert.Equal(gold + 50, Module<PlayerController>().GetGold());
+            Assert.Equal(gold + 50, Module<PlayerController>().CurrentInfo.allGold);
+            Assert.Equal(new List<int> { 3100101 }, Module<PlayerController>().CurrentInfo.unlockChapterDic[3000001]);
+            Assert.Equal(node.Items[0].ItemNum, Module<ItemStockController>().GetItemCount(node.Items[0].ItemId));
+        }
+
+        [Fact]
+        public void DailyCountersResetOnANewDayOnly()
+        {
+            StartGame();
+            var record = Module<PlayerRecordService>();
+            Assert.Equal(5, record.GetNowExtractNum());
+            record.ConsumeExtract();
+            record.IncrementChallenges();
+            record.DecrementDailyBuller();
+
+            StartAgain();
+            record = Module<PlayerRecordService>();
+            Assert.Equal(4, record.GetNowExtractNum());
+            Assert.Equal(1, record.GetChallengesNum());
+            Assert.Equal(9, record.GetDailyBullerNum());
+
+            // The day is the date stored under "TodayTurntableKey": a date before today is a new day.
+            PlayerPrefs.SetString("TodayTurntableKey", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"));
+            StartAgain();
+            record = Module<PlayerRecordService>();
+            Assert.Equal(5, record.GetNowExtractNum());
+            Assert.Equal(0, record.GetChallengesNum());
+            Assert.Equal(10, record.GetDailyBullerNum());
+            Assert.Equal(1, record.GetAllExtractNum());
+            Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), PlayerPrefs.GetString("TodayTurntableKey"));
+        }
+
+        [Fact]
+        public void EnergyGrowsOnItsTimerByWholeSteps()
+        {
+            StartGame();
+            var player = Module<PlayerController>();
+            int full = player.GetEnergy();
+            player.ConsumeEnergySmall();
+            Assert.Equal(full - 5, Saved().allEnergy);
+            // The new save's refill time is long past, so the next one-second tick refills up to the cap.
+            Wait(1.5f);
+            Assert.Equal(full, player.GetEnergy());
+            Assert.Equal(full, Saved().allEnergy);
+            // The refill moved the refill time to the last whole step, so less than one step is left.
+            player.ConsumeEnergySmall();
+            Wait(1.5f);
+            Assert.Equal(full - 5, player.GetEnergy());
+        }
+
         static T RoundTrip<T>(T value)
         {
             string xml = SecureXmlSerializer.SerializeXmlWithEmptyNamespace(typeof(T), value);
@@ -67,25 +159,6 @@ namespace Game.Tests
             Assert.Equal(0.25f, settings.m_BGMNum);
             Assert.False(settings.isBulletScreen);
             Assert.Equal(1f, settings.m_SoundNum);
-        }
-
-        [Fact]
-        public void FolderMakersCreateTheFolderAndFileChecksAnswerAsNamed()
-        {
-            string folder = Path.Combine(Application.persistentDataPath, "Archive");
-            string file = Path.Combine(folder, "Info.xml");
-            FileSystemHelpers.MakeDirectoryExist(folder);
-            Assert.True(Directory.Exists(folder));
-            FileSystemHelpers.CreateDirectoryIfNone(folder);
-
-            Assert.False(FileSystemHelpers.FileAvailable(file));
-            Assert.True(FileSystemHelpers.FileNotPresent(file));
-            File.WriteAllText(file, "x");
-            Assert.True(FileSystemHelpers.FileAvailable(file));
-            Assert.True(FileSystemHelpers.HasFile(file));
-            Assert.False(FileSystemHelpers.FileNotPresent(file));
-            Assert.False(FileSystemHelpers.FileExistsButAlwaysFalse(file));
-            Assert.True(FileSystemHelpers.FileAbsentOrTrue(file));
         }
 
         [Fact]
