@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using DictionaryContainer;
 using MineNix;
 using UnityEngine;
@@ -63,16 +64,20 @@ namespace Game.Tests
         {
             StartGame();
             var record = Module<PlayerRecordService>();
+            int store = Singleton<GameConfigTable2>.Instance.GetNodeMap().Keys.First();
             Assert.Equal(5, record.GetNowExtractNum());
+            Assert.True(record.HasStoreStock(store));
             record.ConsumeExtract();
             record.IncrementChallenges();
             record.DecrementDailyBuller();
+            record.DecrementStoreDaily(store);
 
             StartAgain();
             record = Module<PlayerRecordService>();
             Assert.Equal(4, record.GetNowExtractNum());
             Assert.Equal(1, record.GetChallengesNum());
             Assert.Equal(9, record.GetDailyBullerNum());
+            Assert.False(record.HasStoreStock(store));
 
             // The day is the date stored under "TodayTurntableKey": a date before today is a new day.
             PlayerPrefs.SetString("TodayTurntableKey", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"));
@@ -81,6 +86,7 @@ namespace Game.Tests
             Assert.Equal(5, record.GetNowExtractNum());
             Assert.Equal(0, record.GetChallengesNum());
             Assert.Equal(10, record.GetDailyBullerNum());
+            Assert.True(record.HasStoreStock(store));
             Assert.Equal(1, record.GetAllExtractNum());
             Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), PlayerPrefs.GetString("TodayTurntableKey"));
         }
