@@ -42,8 +42,7 @@ namespace Game.Tests
             Engine.Reset();
         }
 
-        /// <summary>Runs the frame loop for the given game time, a millisecond a frame, so that web
-        /// replies from the server stand-in arrive within a few frames.</summary>
+        /// <summary>Runs the frame loop for the given game time (a frame is Engine.FrameTime).</summary>
         protected static void Wait(float seconds)
         {
             float end = Time.unscaledTime + seconds;
@@ -60,7 +59,7 @@ namespace Game.Tests
         protected static void StartGame()
         {
             Host.Start();
-            Wait(6f);
+            for (int i = 0; i < 200 && Host.Find("UI/StartGamePanel(Clone)") == null; i++) Wait(0.1f);
         }
 
         /// <summary>A host command: press, toggle, slider, type, tap, wait (README).</summary>
