@@ -91,6 +91,7 @@ namespace Game.Tests
             Do("press UI/StartGamePanel(Clone)/Start");
             Assert.Equal(GameState.SLGState, ManagerBase<ChangeState>.Instance().CurrentState);
             Assert.Equal("SLGScenes", SceneManager.GetActiveScene().name);
+            Assert.NotNull(Host.Find("UI/LoadingPanel(Clone)"));
             Assert.Null(Host.Find("UI/WhiteLoadPanel(Clone)"));
             Wait(1f);
             Assert.Null(Host.Find("UI/LoadingPanel(Clone)"));
