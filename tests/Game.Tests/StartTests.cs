@@ -9,15 +9,23 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class StartTests : Player
+    public class StartTests : Player, IDisposable
     {
         const string Page = "BulletinPanel(Clone)/Scroll/View/Content/Info(Clone)";
 
-        public StartTests()
+        // A manager that a behaviour's OnDisable asks for while Engine.Reset destroys a test's objects
+        // is made anew and outlives the reset (it is no longer a root), so a later test would reuse it,
+        // already set up (or with no Update): start and end without any manager.
+        public StartTests() => DestroyManagers();
+
+        void IDisposable.Dispose()
         {
-            // A manager that a behaviour's OnDisable asks for while Engine.Reset destroys the last
-            // test's objects is made anew and outlives the reset (it is no longer a root), so the
-            // next start would reuse it, already set up; start without any manager.
+            Dispose();
+            DestroyManagers();
+        }
+
+        static void DestroyManagers()
+        {
             foreach (var t in typeof(ManagerBase<>).Assembly.GetTypes())
                 if (t.BaseType != null && t.BaseType.IsGenericType && t.BaseType.GetGenericTypeDefinition() == typeof(ManagerBase<>))
                     t.BaseType.GetMethod("Destroy").Invoke(null, null);
