@@ -9,27 +9,9 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class StartTests : Player, IDisposable
+    public class StartTests : Player
     {
         const string Page = "BulletinPanel(Clone)/Scroll/View/Content/Info(Clone)";
-
-        // A manager that a behaviour's OnDisable asks for while Engine.Reset destroys a test's objects
-        // is made anew and outlives the reset (it is no longer a root), so a later test would reuse it,
-        // already set up (or with no Update): start and end without any manager.
-        public StartTests() => DestroyManagers();
-
-        void IDisposable.Dispose()
-        {
-            Dispose();
-            DestroyManagers();
-        }
-
-        static void DestroyManagers()
-        {
-            foreach (var t in typeof(ManagerBase<>).Assembly.GetTypes())
-                if (t.BaseType != null && t.BaseType.IsGenericType && t.BaseType.GetGenericTypeDefinition() == typeof(ManagerBase<>))
-                    t.BaseType.GetMethod("Destroy").Invoke(null, null);
-        }
 
         // Job 1: the loading screen shows while the tables load, then hides; the start screen follows.
         [Fact]
