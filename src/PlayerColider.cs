@@ -221,7 +221,7 @@ public class PlayerColider : MonoBehaviour {
         // Throws KeyNotFoundException if the table's showType has no entry in dic. When
         // noWayValide is nonzero, only handlers registered with IsTrigger true run; of those, only
         // "iceCrushed" has it set.
-        string showType = Singleton<SceneItemTable>.Instance.FindSceneObjectRow(sceneId).Tags;
+        string showType = Singleton<SceneItemTable>.Instance.FindSceneObjectRow(sceneId).SubTag;
         TriggerCallback handleType = dic[showType];
         if (noWayValide == 0 || handleType.IsTrigger)
         {
@@ -231,7 +231,7 @@ public class PlayerColider : MonoBehaviour {
     public void DispatchSceneItem(int sceneId, GameObject value, int noWayValide)
     {
         // Same dispatch as CollisionAct, reading the same row.
-        string showType = Singleton<SceneItemTable>.Instance.FindSceneObjectRow(sceneId).Tags;
+        string showType = Singleton<SceneItemTable>.Instance.FindSceneObjectRow(sceneId).SubTag;
         TriggerCallback handleType = dic[showType];
         if (noWayValide == 0 || handleType.IsTrigger)
         {
@@ -241,7 +241,7 @@ public class PlayerColider : MonoBehaviour {
     public void DispatchSkillItem(int sceneId, GameObject value, int noWayValide)
     {
         // Same dispatch as CollisionAct, reading the same row.
-        string showType = Singleton<SceneItemTable>.Instance.FindSceneObjectRow(sceneId).Tags;
+        string showType = Singleton<SceneItemTable>.Instance.FindSceneObjectRow(sceneId).SubTag;
         TriggerCallback handleType = dic[showType];
         if (noWayValide == 0 || handleType.IsTrigger)
         {
