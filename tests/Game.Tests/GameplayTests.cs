@@ -141,6 +141,22 @@ namespace Game.Tests
             Assert.Equal(run.Gold, task.nowNum);
         }
 
+        static bool Shielded() => Host.Find("MainPlayer/Move/Player/Role/MainRole/Sprite/wudidun(Clone)") != null;
+
+        [Fact]
+        public void TheRolesStartSkillShieldsThePlayerForItsTime()
+        {
+            // playerState.csv: the role's start skill 4000003 is skillDetail 4100001, a shield
+            // (showType 2) for 3 s, freed by PlayerStateCtrl through SkillCtrl when the run is set up.
+            StartGame();
+            Do("press UI/StartGamePanel(Clone)/Start");
+            for (int i = 0; i < 200 && !Shielded(); i++) Wait(0.05f);
+            Assert.True(Shielded());
+            float start = Time.time;
+            while (Shielded() && Time.time < start + 10f) Wait(0.05f);
+            Assert.InRange(Time.time - start, 2.9f, 3.2f);
+        }
+
         static void Distance(float metres) =>
             MessageManager.Instance().SendMessage(GameEventId.Event_Game_NowDisable, metres);
 
