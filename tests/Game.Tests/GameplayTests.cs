@@ -165,9 +165,14 @@ namespace Game.Tests
         {
             StartRun();
             var npcs = Host.Find("Scenes/RandomNpc").GetComponent<GameRandomNpc>();
-            // clothes.csv: 2000001 and 2000002 weigh 100 and 60 once placed; 2000003 appears from 100 m.
-            var weights = npcs.GetNpcWeightList().ToDictionary(p => p.Id, p => p.Value);
-            Assert.Equal(new[] { 2000001, 2000002 }, weights.Keys.OrderBy(k => k));
+            // clothes.csv: 2000001 and 2000002 weigh 100, and their second weight 60 once drawn and
+            // placed on a tile; 2000003 weighs 80 and comes from 100 m.
+            var placed = Host.Find("Scenes").GetComponentsInChildren<ScenesNpcNode>().Select(n => n.m_NpcId).ToList();
+            var weights = npcs.GetNpcWeightList().OrderBy(p => p.Id);
+            Assert.Equal(new[] { 2000001, 2000002 }, weights.Select(p => p.Id));
+            Assert.NotEmpty(placed);
+            Assert.All(placed, id => Assert.Contains(id, new[] { 2000001, 2000002 }));
+            Assert.All(weights, p => Assert.Equal(placed.Contains(p.Id) ? 60f : 100f, p.Value));
 
             // The distance as PlayerMoveCtrl reports it every frame; the pool reads the distance the
             // run stored on the frame before (BattleUnit.Scale, which MainCityPanel sets).
