@@ -81,9 +81,9 @@ public class SLGMainPanel : UIPanelBase
         m_RadioUI.GetStoreLvDes(num, str);
     }
     /// <summary>
-    /// Starts at 1, so the first photo click shows the panel at normal scale.
+    /// Starts at -1 while the panel is shown, so the first photo click hides it.
     /// </summary>
-    int PhotoState=1;
+    int PhotoState=-1;
 
 
 
