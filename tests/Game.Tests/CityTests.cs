@@ -10,23 +10,12 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>The city's jobs (flow.md section 5: 6, 7, 15, 25, 26, 28, 29), each from the start.</summary>
-    public class CityTests : Player, IDisposable
+    public class CityTests : Player
     {
         const string Hud = "SLGMainPanel(Clone)/AllPanel/";
         const string Map = "ChapterPanel(Clone)";
         const string Tasks = "TaskStagePanel(Clone)/";
         const string Tip = "LowTipPanel(Clone)/Group/Tip(Clone)/Text";
-
-        /// <summary>Engine.Reset destroys the managers first; the city's objects that it destroys after
-        /// them (SLGRoleCtrl.OnDestroy, SLGBuildCtrl.OnDisable, the HUD's OnDisable) then make a new
-        /// TimeMgr and MessageManager outside the scene, which would carry a timer that never ticks and
-        /// old listeners into the next test (stand-in fault, reported). They are let go here.</summary>
-        void IDisposable.Dispose()
-        {
-            Dispose();
-            ManagerBase<TimeMgr>.Destroy();
-            ManagerBase<MessageManager>.Destroy();
-        }
 
         static T Module<T>() where T : ModuleBase => ManagerBase<DataManager>.Instance().GetModule<T>();
 
