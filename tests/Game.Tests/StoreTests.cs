@@ -22,7 +22,7 @@ namespace Game.Tests
         /// <summary>Boots, finishes the tutorial as its end screen does, and presses Start: with the
         /// tutorial done Start leads to the city (SLGState). A friend got in a run
         /// (FriendsSystem.AddNewFriend, job 9) gives the city its first empty lot.</summary>
-        static void EnterCity()
+        static void EnterCity(int gold = 0, int cloth = 0, int tokens = 0)
         {
             // The host's animator setting for the lot's build animations (the stand-in plays none).
             Animator.TriggerStates["isBuild"] = "build1";
@@ -31,6 +31,10 @@ namespace Game.Tests
             StartGame();
             M<NoviceGuideController>().AdvanceCurrentSession();
             M<FriendsSystem>().AddNewFriend(2000002);
+            // What runs bring in: gold, cloth (4400013) for store levels, friend tokens (4400014).
+            if (gold > 0) M<PlayerController>().AddGoldAchieveSecond(gold);
+            if (cloth > 0) M<ItemStockController>().AddItemCount(4400013, cloth);
+            if (tokens > 0) M<ItemStockController>().AddItemCount(4400014, tokens);
             Do("press UI/StartGamePanel(Clone)/Start");
             Wait(8f);
         }
@@ -90,6 +94,130 @@ namespace Game.Tests
             Assert.Equal("金币×500", Text("TurntablePanel(Clone)/GetItem/Text"));
             Assert.Equal(gold + 500, Gold);
             Assert.Equal("5/10", Text("TurntablePanel(Clone)/ChestProgress/Num"));
+        }
+
+        [Fact]
+        public void BackpackListsTheOwnedItemsAndShowsOne()
+        {
+            EnterCity();
+            Do("press Backpack");
+            var items = Host.Find("BackpackPanel(Clone)/Content").transform;
+            Assert.Equal(3, Enumerable.Range(0, items.childCount).Count(i => items.GetChild(i).gameObject.activeSelf));
+            Do("press BackpackPanel(Clone)/Content/Item(Clone)");
+            Assert.Equal("10", Text("BackpackPanel(Clone)/Look/Num"));
+            Assert.False(string.IsNullOrEmpty(Text("BackpackPanel(Clone)/Look/Name")));
+            Do("press BackpackPanel(Clone)/Look/Back");
+            Assert.Null(Host.Find("BackpackPanel(Clone)/Look"));
+            Do("press BackpackPanel(Clone)/Close");
+            Assert.Null(Host.Find("BackpackPanel(Clone)/Close"));
+        }
+
+        [Fact]
+        public void CostumeChangesToAnotherOwnedFriend()
+        {
+            EnterCity();
+            Do("press Skin");
+            // The worn costume (the first tile) offers no change button.
+            Do("press ChangeSkinPanel(Clone)/Content/Item(Clone)");
+            Assert.Null(Host.Find("SkinLook/Change"));
+            Do("press SkinLook/Back");
+            var tiles = Host.Find("ChangeSkinPanel(Clone)/Content").transform;
+            var second = Enumerable.Range(0, tiles.childCount).Select(i => tiles.GetChild(i).gameObject).Where(g => g.activeInHierarchy).ElementAt(1);
+            Assert.True(UIInput.Click(second));
+            Wait(0.1f);
+            Assert.Equal("小美", Text("SkinLook/Name"));
+            Do("press SkinLook/Change");
+            Assert.Equal(2000002, M<FriendsSystem>().CurrentSkinId);
+            Assert.Null(Host.Find("SkinLook/Change"));
+        }
+
+        [Fact]
+        public void LotBuildsAStoreWhoseLevelEffectsItemDetailsAndUpgradeShow()
+        {
+            EnterCity();
+            BuildStore();
+            Assert.Equal(400, Gold);
+            Assert.Equal(2, M<BuildModule>().BuildObjects[2100001].state);
+            Do("tap store_2100001(Clone)");
+            Do("press UpPanel/LevelEffects");
+            Assert.Equal("Lv.2     \t店铺收益+20", Text("UpResultPanel(Clone)/Levels/Lv2/Text"));
+            Do("press UpResultPanel(Clone)/Back");
+            // The cloth the next level takes, shown through its icon.
+            Do("press UpPanel/UpItem");
+            Assert.Equal("布料", Text("ItemInfoTipPanel(Clone)/Name"));
+            Do("press ItemInfoTipPanel(Clone)/Close");
+            Assert.Null(Host.Find("ItemInfoTipPanel(Clone)/Close"));
+            Do("press UpPanel/LvUp");
+            Assert.Equal(2, M<BuildModule>().BuildObjects[2100001].lv);
+            Assert.Equal(200, Gold);
+            Assert.Equal(3, M<ItemStockController>().GetOwnedCount(4400013));
+            Assert.Null(Host.Find("ClothStorePanel(Clone)"));
+        }
+
+        [Fact]
+        public void LotAndUpgradeAreRefusedWithoutEnoughGold()
+        {
+            EnterCity();
+            M<PlayerController>().SpendGoldFromData(450);
+            Do("tap NotBuild(Clone)");
+            Do("press SeleTipPanel(Clone)/Yes");
+            Wait(3f);
+            Assert.Equal(50, Gold);
+            Assert.Equal(1, M<BuildModule>().BuildObjects[2100001].state);
+            Assert.NotNull(Host.Find("NotBuild(Clone)"));
+        }
+
+        [Fact]
+        public void FriendIsDispatchedToAStoreAndRaisedInLove()
+        {
+            EnterCity(gold: 1000, cloth: 10, tokens: 5);
+            BuildStore();
+            for (int lv = 1; lv < 3; lv++)
+            {
+                Do("tap store_2100001(Clone)");
+                Do("press UpPanel/LvUp");
+            }
+            Assert.Equal(1, M<BuildModule>().BuildObjects[2100001].roleCount);
+            Do("tap store_2100001(Clone)");
+            Do("toggle Tabs/AddTab on");
+            Do("press SetPanel/List/Item(Clone)");
+            Do("press RoleInfo/Despatch");
+            Assert.Single(M<BuildModule>().BuildObjects[2100001].roleStartTimeDic);
+            Assert.Equal("状态：工作中", Text("RoleInfo/State"));
+            int gold = Gold;
+            Do("press RoleInfo/LoveUp");
+            Assert.Equal("2", Text("RoleInfo/LoveLv"));
+            Assert.Equal(gold - 100, Gold);
+        }
+
+        [Fact]
+        public void IncomeIsCollectedOnceAndTripledThroughTheAds()
+        {
+            EnterCity();
+            BuildStore();
+            Do("tap store_2100001(Clone)");
+            Do("press UpPanel/GetNow");
+            Assert.Equal(1, Watched("YOUR_NOW_INCOME_AD_SLOT_ID"));
+            Assert.Equal("x100", Text("StoreGetPanel(Clone)/Item/Num"));
+            Do("press StoreGetPanel(Clone)/Two/Get");
+            Assert.Equal(500, Gold);
+        }
+
+        [Fact]
+        public void NewFriendIsSharedAsAnImageWithText()
+        {
+            EnterCity();
+            // A new friend's card opens as the sign-in's seventh day and a run's befriending open it.
+            M<FriendsSystem>().AddNewFriend(2000003);
+            ManagerBase<UIManager>.Instance().ShowUI(PanelType.GetRoleShowPanel, 2000003);
+            Wait(0.2f);
+            Assert.Equal("大熊", Text("GetRoleShowPanel(Clone)/Card/Name"));
+            Do("press GetRoleShowPanel(Clone)/Share");
+            Assert.Equal("获得新好友", NativeShare.LastShared.Text);
+            var file = Assert.Single(NativeShare.LastShared.Files);
+            Assert.True(System.IO.File.Exists(file), file);
+            Do("press GetRoleShowPanel(Clone)/CloseObj/Close");
+            Assert.Null(Host.Find("GetRoleShowPanel(Clone)/Share"));
         }
     }
 }
