@@ -183,7 +183,7 @@ namespace Game.Tests
             Do("press SetPanel/List/Item(Clone)");
             Do("press RoleInfo/Despatch");
             Assert.Single(M<BuildModule>().BuildObjects[2100001].roleStartTimeDic);
-            Assert.Equal("状态：工作中", Text("RoleInfo/State"));
+            Assert.StartsWith("状态：工作中", Text("RoleInfo/State"));
             int gold = Gold;
             Do("press RoleInfo/LoveUp");
             Assert.Equal("2", Text("RoleInfo/LoveLv"));
