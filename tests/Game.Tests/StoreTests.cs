@@ -10,7 +10,7 @@ namespace Game.Tests
 {
     /// <summary>The city's side jobs: sign-in, lucky wheel, backpack, item details, costume, stores
     /// (build, upgrade, friends, income) and sharing a new friend.</summary>
-    public class StoreTests : Player
+    public class StoreTests : Player, System.IDisposable
     {
         static StoreTests()
         {
@@ -37,6 +37,17 @@ namespace Game.Tests
             if (tokens > 0) M<ItemStockController>().AddItemCount(4400014, tokens);
             Do("press UI/StartGamePanel(Clone)/Start");
             Wait(8f);
+        }
+
+        /// <summary>The city's OnDestroy handlers (SLGBuildCtrl, panels) ask managers destroyed earlier
+        /// in the same Engine.Reset for their Instance(), which builds new ones that the reset then
+        /// drops from its roots alive; they would serve the next test without an Update. Drop them.</summary>
+        void System.IDisposable.Dispose()
+        {
+            Dispose();
+            foreach (var t in typeof(ManagerBase<>).Assembly.GetTypes())
+                if (t.BaseType != null && t.BaseType.IsGenericType && t.BaseType.GetGenericTypeDefinition() == typeof(ManagerBase<>))
+                    t.BaseType.GetMethod("Destroy").Invoke(null, null);
         }
 
         static T M<T>() where T : ModuleBase => ManagerBase<DataManager>.Instance().GetModule<T>();
