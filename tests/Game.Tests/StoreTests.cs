@@ -176,10 +176,18 @@ namespace Game.Tests
             Assert.Equal(50, Gold);
             Assert.Equal(1, M<BuildModule>().BuildObjects[2100001].state);
             Assert.NotNull(Host.Find("NotBuild(Clone)"));
+            // With the lot's 100 from a run, the store stands, but its 200 upgrade is refused.
+            M<PlayerController>().AddGoldAchieveSecond(100);
+            BuildStore();
+            Do("tap store_2100001(Clone)");
+            Do("press UpPanel/LvUp");
+            Assert.Equal(1, M<BuildModule>().BuildObjects[2100001].lv);
+            Assert.Equal(50, Gold);
+            Assert.NotNull(Host.Find("ClothStorePanel(Clone)/UpPanel/LvUp"));
         }
 
         [Fact]
-        public void FriendIsDispatchedToAStoreAndRaisedInLove()
+        public void FriendIsDispatchedToAStoreRaisedInLoveAndRestedWithCoffee()
         {
             EnterCity(gold: 1000, cloth: 10, tokens: 5);
             BuildStore();
@@ -199,6 +207,17 @@ namespace Game.Tests
             Do("press RoleInfo/LoveUp");
             Assert.Equal("2", Text("RoleInfo/LoveLv"));
             Assert.Equal(gold - 100, Gold);
+            // Tired after work (the store's timer sets the rest end when the work is over): a
+            // coffee (4400012) clears it.
+            M<FriendsSystem>().SetFatigueEnd(2000001, UnixTimeUtil.GetEpochSpanSeconds() + 3600);
+            Do("press RoleInfo/Back");
+            Do("press SetPanel/List/Item(Clone)");
+            int coffee = M<ItemStockController>().GetOwnedCount(4400012);
+            Do("press RoleInfo/ClearFatigue");
+            Do("press SeleTipPanel(Clone)/Yes");
+            Assert.Equal(0, M<FriendsSystem>().Friends[2000001].endFatigueTime);
+            Assert.Equal(coffee - 1, M<ItemStockController>().GetOwnedCount(4400012));
+            Assert.Null(Host.Find("RoleInfo/ClearFatigue"));
         }
 
         [Fact]
