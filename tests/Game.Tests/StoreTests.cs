@@ -221,7 +221,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void IncomeIsCollectedOnceAndTripledThroughTheAds()
+        public void IncomeIsCollectedAtOnceThroughTheAd()
         {
             EnterCity();
             BuildStore();
