@@ -221,7 +221,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void IncomeIsCollectedAtOnceThroughTheAd()
+        public void IncomeIsCollectedAtOnceThroughTheAdAndLaterTripled()
         {
             EnterCity();
             BuildStore();
@@ -231,6 +231,17 @@ namespace Game.Tests
             Assert.Equal("x100", Text("StoreGetPanel(Clone)/Item/Num"));
             Do("press StoreGetPanel(Clone)/Two/Get");
             Assert.Equal(500, Gold);
+            // Over an hour later (the store's start moved back) its one-second timer makes the
+            // income claimable: a tap offers it, tripled on request.
+            M<BuildModule>().BuildObjects[2100001].startTime -= 3700;
+            Wait(1.2f);
+            Do("tap store_2100001(Clone)");
+            int once = int.Parse(Text("StoreGetPanel(Clone)/Item/Num").Substring(1));
+            Assert.True(once > 0, "nothing to collect");
+            Do("press StoreGetPanel(Clone)/One/GetThree");
+            Assert.Equal("x" + 3 * once, Text("StoreGetPanel(Clone)/Item/Num"));
+            Do("press StoreGetPanel(Clone)/Two/Get");
+            Assert.Equal(500 + 3 * once, Gold);
         }
 
         [Fact]
