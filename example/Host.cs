@@ -49,6 +49,10 @@ public static class Host
     /// <summary>Loads the first scene as the player does and runs the first second.</summary>
     public static void Start()
     {
+        // The states that the building's animator controller enters on its triggers (no controller
+        // files here): SLGNullBuild waits for them while a lot is built.
+        Animator.TriggerStates["isBuild"] = "build1";
+        Animator.TriggerStates["isEndTop"] = "build2";
         Engine.SceneBuilder = BuildScene;
         SceneManager.LoadScene(Scenes.First);
         Run(1f);

@@ -33,7 +33,7 @@ static class Program
         while (true)
         {
             var client = listener.AcceptTcpClient();
-            Task.Run(() => Serve(client));
+            new System.Threading.Thread(() => Serve(client)) { IsBackground = true }.Start();
         }
     }
 

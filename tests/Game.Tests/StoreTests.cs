@@ -10,23 +10,13 @@ namespace Game.Tests
 {
     /// <summary>The city's side jobs: sign-in, lucky wheel, backpack, item details, costume, stores
     /// (build, upgrade, friends, income) and sharing a new friend.</summary>
-    public class StoreTests : Player, System.IDisposable
+    public class StoreTests : Player
     {
-        static StoreTests()
-        {
-            // The server stand-in answers each connection on a blocking pool thread; the five online
-            // checks at start (one per ad slot) then wait for the pool to grow and the slots load late.
-            ThreadPool.SetMinThreads(32, 32);
-        }
-
         /// <summary>Boots, finishes the tutorial as its end screen does, and presses Start: with the
         /// tutorial done Start leads to the city (SLGState). A friend got in a run
         /// (FriendsSystem.AddNewFriend, job 9) gives the city its first empty lot.</summary>
         static void EnterCity(int gold = 0, int cloth = 0, int tokens = 0)
         {
-            // The host's animator setting for the lot's build animations (the stand-in plays none).
-            Animator.TriggerStates["isBuild"] = "build1";
-            Animator.TriggerStates["isEndTop"] = "build2";
             Example.Watched.Clear();
             StartGame();
             M<NoviceGuideController>().AdvanceCurrentSession();
@@ -37,17 +27,6 @@ namespace Game.Tests
             if (tokens > 0) M<ItemStockController>().AddItemCount(4400014, tokens);
             Do("press UI/StartGamePanel(Clone)/Start");
             Wait(8f);
-        }
-
-        /// <summary>The city's OnDestroy handlers (SLGBuildCtrl, panels) ask managers destroyed earlier
-        /// in the same Engine.Reset for their Instance(), which builds new ones that the reset then
-        /// drops from its roots alive; they would serve the next test without an Update. Drop them.</summary>
-        void System.IDisposable.Dispose()
-        {
-            Dispose();
-            foreach (var t in typeof(ManagerBase<>).Assembly.GetTypes())
-                if (t.BaseType != null && t.BaseType.IsGenericType && t.BaseType.GetGenericTypeDefinition() == typeof(ManagerBase<>))
-                    t.BaseType.GetMethod("Destroy").Invoke(null, null);
         }
 
         static T M<T>() where T : ModuleBase => ManagerBase<DataManager>.Instance().GetModule<T>();
