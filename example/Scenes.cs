@@ -105,6 +105,7 @@ static class Scenes
         "    + PlayerMoveCtrl m_VecObj=@MainPlayer/MoveCtrl/Vec m_AbilityCtrl=@MainPlayer/Move/Player m_HorizontalCtrl=@MainPlayer/MoveCtrl/Horizontal"
             + " m_ReversCtrlObj=@MainPlayer/MoveCtrl/Revers m_MoveSpeedEffect=@MainPlayer/MoveCtrl/SpeedEffect m_LandCollider=@MainPlayer/Move/LandCollider",
         "    Vec",
+        "      + Transform _localPosition=0:1:0",
         "    Revers",
         "    SpeedEffect",
         "      + ParticleSystem",
@@ -114,9 +115,9 @@ static class Scenes
         "      Rotation",
         "        + PlayerRotationCtrl",
         "      Panning (inactive)",
-        "        + PlayerPanningCtrl",
+        "        + PlayerPanningCtrl m_MovePlayer=@MainPlayer/Move m_ScenesCtrl=@Scenes",
         "      Acceleration (inactive)",
-        "        + AccelerationMoveCtrl",
+        "        + AccelerationMoveCtrl m_MovePlayer=@MainPlayer/Move m_ScenesCtrl=@Scenes",
     };
 
     // The city (SceneClass.csv row 4, GameState.SLGState): SLGGameCtrl, the building, the camera, the

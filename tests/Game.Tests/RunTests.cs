@@ -1,0 +1,96 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class RunTests : Player
+    {
+        const string Touch = "MainCityPanel(Clone)/Touch/Panning";
+
+        // Runs frames until the condition holds or the time (real time, as a web reply takes) is up.
+        static bool Until(Func<bool> done, float seconds)
+        {
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            while (!done() && clock.Elapsed.TotalSeconds < seconds) Wait(0.01f);
+            return done();
+        }
+
+        static string TextOf(string path) => Host.Find(path)?.GetComponent<Text>().text;
+
+        // A fresh save: the start screen's Start leads into the tutorial run. The notices panel
+        // opens when the server's reply arrives; it is closed first, as a player would.
+        static void EnterTutorialRun()
+        {
+            StartGame();
+            Assert.True(Until(() => Host.Find("BulletinPanel(Clone)/Close") != null, 10f));
+            Do("press BulletinPanel(Clone)/Close");
+            Do("press UI/StartGamePanel(Clone)/Start");
+            Assert.True(Until(() => Host.Find("OperatingInstructionsPanel(Clone)/Close") != null && Host.Find("WhiteLoadPanel(Clone)") == null, 5f));
+            BindCurves();
+        }
+
+        // The scene's serialized easing curves, which the host's scene format cannot state yet
+        // (example/Host.cs binds no AnimationCurve): linear from 0 to 1, as the jump and the move
+        // to an NPC need a curve that reaches 1.
+        static void BindCurves()
+        {
+            Host.Find("MainPlayer/Move/Player/Role").GetComponent<PlayerChildCtrl>().m_AnimationCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1));
+            Host.Find("MainPlayer/MoveCtrl").GetComponent<PlayerMoveCtrl>().m_AnimationCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1));
+        }
+
+        // The first touch starts the run and jumps; at the top of a jump the ring shows the pointer
+        // over an NPC in reach, and a second touch jumps onto it, whose role the player takes on.
+        // Like a player, it jumps again until that works; it gives the NPC's role id, or 0.
+        static int JumpOntoAnNpc()
+        {
+            var run = ManagerLocator.DataStore.GetModule<BattleUnit>();
+            var player = Host.Find("MainPlayer").GetComponent<MainPlayerCtrl>();
+            var scenes = Host.Find("Scenes").GetComponent<ScenesCtrl>();
+            var ring = player.m_JumpRing.transform;
+            for (int jumps = 0; jumps < 10; jumps++)
+            {
+                // The player jumps when an NPC comes into sight a few steps ahead.
+                Until(() => scenes.GetAllNpcObj().Any(n => n.transform.position.y > ring.position.y
+                    && Vector3.Distance(n.transform.position, ring.position) < 6f), 10f);
+                Do("tap " + Touch);
+                if (!Until(() => Host.Find("Pointer") != null && run.Controller == PlayerState.topAfter, 2f)) continue;
+                int npc = Host.Find("Pointer").transform.parent.GetComponent<ScenesNpcNode>().m_NpcId;
+                Do("tap " + Touch);
+                if (Until(() => player.PlayerId == npc, 1f)) return npc;
+                Until(() => run.Controller == PlayerState.run, 2f);
+            }
+            return 0;
+        }
+
+        [Fact]
+        public void TheTutorialRunShowsHowToPlayAndStartsRunningAtTheFirstTouch()
+        {
+            EnterTutorialRun();
+            Assert.Equal("点击屏幕起跳", TextOf("OperatingInstructionsPanel(Clone)/One"));
+            Do("press OperatingInstructionsPanel(Clone)/Close");
+            Assert.Null(Host.Find("OperatingInstructionsPanel(Clone)"));
+            // Before the touch: the start view, without the way back to the city in the tutorial.
+            Assert.NotNull(Host.Find("MainCityPanel(Clone)/Start"));
+            Assert.Null(Host.Find("MainCityPanel(Clone)/Start/BackLand"));
+
+            Do("tap " + Touch);
+            Assert.Null(Host.Find("MainCityPanel(Clone)/Start"));
+            Assert.Null(Host.Find("MainCityPanel(Clone)/Game/Stop"));
+            Wait(3f);
+            Assert.True(int.Parse(TextOf("MainCityPanel(Clone)/Game/Distance")) > 20);
+        }
+
+        [Fact]
+        public void ATouchAtTheTopOfAJumpWithAnNpcInReachMovesThePlayerOntoIt()
+        {
+            EnterTutorialRun();
+            Do("press OperatingInstructionsPanel(Clone)/Close");
+            int npc = JumpOntoAnNpc();
+            Assert.NotEqual(0, npc);
+            Assert.Equal(npc, Host.Find("MainPlayer").GetComponent<MainPlayerCtrl>().PlayerId);
+        }
+    }
+}
