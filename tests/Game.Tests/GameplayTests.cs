@@ -61,6 +61,15 @@ namespace Game.Tests
         static void StartRun(bool touch = true)
         {
             StartGame();
+            // These rules are checked on the first tile: the run's move marker is put on the player,
+            // so the player stays where the run starts.
+            var build = Engine.SceneBuilder;
+            Engine.SceneBuilder = scene =>
+            {
+                build(scene);
+                var marker = Host.Find("MainPlayer/MoveCtrl/Vec");
+                if (marker != null) marker.transform.localPosition = Vector3.zero;
+            };
             Do("press UI/StartGamePanel(Clone)/Start");
             Wait(8f);
             if (!touch) return;
