@@ -307,14 +307,19 @@ public static class Host
         var f = c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy);
         for (var t = c.GetType(); f == null && t != null; t = t.BaseType)
             f = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-        if (f == null) { Note("scene \"" + scene + "\": " + c.GetType().Name + " has no field " + field); return; }
-        object v = Value(f.FieldType, value, roots);
-        if (v == null) { Note("scene \"" + scene + "\": " + c.GetType().Name + "." + field + " left empty (" + value + " has no " + f.FieldType.Name + ")"); return; }
-        f.SetValue(c, v);
+        var p = f == null ? c.GetType().GetProperty(field) : null;
+        if (f == null && p == null) { Note("scene \"" + scene + "\": " + c.GetType().Name + " has no field " + field); return; }
+        object v = Value(f?.FieldType ?? p.PropertyType, value, roots);
+        if (v == null) { Note("scene \"" + scene + "\": " + c.GetType().Name + "." + field + " left empty (" + value + ")"); return; }
+        if (f != null) f.SetValue(c, v); else p.SetValue(c, v);
     }
 
     static object Value(Type ft, string value, List<GameObject> roots)
     {
+        if (ft == typeof(AnimationCurve))
+            return new AnimationCurve(value.Trim('[', ']').Split(',')
+                .Select(k => k.Split(':').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray())
+                .Select(n => new Keyframe(n[0], n[1])).ToArray());
         if (value.StartsWith("["))
         {
             var et = ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0];

@@ -65,6 +65,7 @@ static class Scenes
         "        + PlayerChildCtrl m_MainRoleCtrl=@MainPlayer/Move/Player/Role/MainRole m_PlayerEffect=@MainPlayer/Move/Player/Role/MainRole"
             + " m_PlayerMoveCtrl=@MainPlayer/MoveCtrl m_StateCtrl=@MainPlayer/Move/Player/Role m_RoleSaveAnCtrl=@MainPlayer/Move/Player/Role"
             + " m_ShadowObj=@MainPlayer/Move/Player/Role/Shadow m_AbilityCtrl=@MainPlayer/Move/Player m_Deep=@MainPlayer/Move/Player/Role/Deep"
+            + " m_AnimationCurve=[0:0,1:1]"
             + " m_TopTra=@MainPlayer/Move/Player/Role/Top m_LandPosTra=@MainPlayer/Move/Player/Role/LandPos m_DustEffect=@MainPlayer/Move/Player/Role/Dust",
         "        + PlayerStateCtrl m_SkillCtrl=@MainPlayer/Move/Player m_ChildCtrl=@MainPlayer/Move/Player/Role m_AbilityCtrl=@MainPlayer/Move/Player",
         "        + RoleSaveAnCtrl",
@@ -103,9 +104,10 @@ static class Scenes
         "      + BoxCollider2D",
         "  MoveCtrl",
         "    + PlayerMoveCtrl m_VecObj=@MainPlayer/MoveCtrl/Vec m_AbilityCtrl=@MainPlayer/Move/Player m_HorizontalCtrl=@MainPlayer/MoveCtrl/Horizontal"
-            + " m_ReversCtrlObj=@MainPlayer/MoveCtrl/Revers m_MoveSpeedEffect=@MainPlayer/MoveCtrl/SpeedEffect m_LandCollider=@MainPlayer/Move/LandCollider",
+            + " m_ReversCtrlObj=@MainPlayer/MoveCtrl/Revers m_MoveSpeedEffect=@MainPlayer/MoveCtrl/SpeedEffect m_LandCollider=@MainPlayer/Move/LandCollider"
+            + " m_AnimationCurve=[0:0,1:1]",
         "    Vec",
-        "      + Transform _localPosition=0:1:0",
+        "      + Transform localPosition=0:1:0",
         "    Revers",
         "    SpeedEffect",
         "      + ParticleSystem",

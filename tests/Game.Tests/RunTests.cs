@@ -29,16 +29,6 @@ namespace Game.Tests
             Do("press BulletinPanel(Clone)/Close");
             Do("press UI/StartGamePanel(Clone)/Start");
             Assert.True(Until(() => Host.Find("OperatingInstructionsPanel(Clone)/Close") != null && Host.Find("WhiteLoadPanel(Clone)") == null, 5f));
-            BindCurves();
-        }
-
-        // The scene's serialized easing curves, which the host's scene format cannot state yet
-        // (example/Host.cs binds no AnimationCurve): linear from 0 to 1, as the jump and the move
-        // to an NPC need a curve that reaches 1.
-        static void BindCurves()
-        {
-            Host.Find("MainPlayer/Move/Player/Role").GetComponent<PlayerChildCtrl>().m_AnimationCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1));
-            Host.Find("MainPlayer/MoveCtrl").GetComponent<PlayerMoveCtrl>().m_AnimationCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1));
         }
 
         // The first touch starts the run and jumps; at the top of a jump the ring shows the pointer
