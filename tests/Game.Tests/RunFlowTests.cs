@@ -1,0 +1,54 @@
+using System;
+using MineNix;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>A stage run from the city (job 5), pausing it (10) and the settings (11), each from the start.</summary>
+    public class RunFlowTests : Player
+    {
+        const string Run = "MainCityPanel(Clone)/";
+        const string Stop = Run + "Stop/Tasks/";
+        const string Set = "SetGamePanel(Clone)/";
+
+        static T Module<T>() where T : ModuleBase => ManagerLocator.DataStore.GetModule<T>();
+
+        static string Scene => SceneManager.GetActiveScene().name;
+
+        static bool Until(Func<bool> done, float seconds)
+        {
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            while (!done() && clock.Elapsed.TotalSeconds < seconds) Wait(0.01f);
+            return done();
+        }
+
+        /// <summary>Ends the tutorial as its last screen does, enters the city, and starts a run
+        /// with the city's start button, then touches to start running.</summary>
+        static void StartRun()
+        {
+            StartGame();
+            Module<NoviceGuideController>().AdvanceCurrentSession();
+            Do("press UI/StartGamePanel(Clone)/Start");
+            Wait(8f);
+            Assert.Equal("SLGScenes", Scene);
+            Do("press SLGMainPanel(Clone)/AllPanel/AllObj/Start");
+            Assert.True(Until(() => Scene == "GameScenes" && Host.Find(Run + "Start") != null && Host.Find("WhiteLoadPanel(Clone)") == null, 10f));
+            Do("tap " + Run + "Touch/Panning");
+        }
+
+        [Fact]
+        public void TheCitysStartButtonStartsAStageRunForFiveEnergy()
+        {
+            StartRun();
+            // Charged at the first touch (the refill then tops it up, the save's refill time being long ago).
+            Assert.Equal(95, Module<PlayerController>().GetEnergyValue());
+            Assert.Null(Host.Find(Run + "Start"));
+            Assert.NotNull(Host.Find(Run + "Game/Stop"));
+            Wait(3f);
+            Assert.True(int.Parse(Host.Find(Run + "Game/Distance").GetComponent<Text>().text) > 10);
+        }
+    }
+}
