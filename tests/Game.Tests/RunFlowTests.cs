@@ -50,5 +50,32 @@ namespace Game.Tests
             Wait(3f);
             Assert.True(int.Parse(Host.Find(Run + "Game/Distance").GetComponent<Text>().text) > 10);
         }
+
+        static int Distance => int.Parse(Host.Find(Run + "Game/Distance").GetComponent<Text>().text);
+
+        [Fact]
+        public void APausedRunResumesAfterTheCountdownOrQuitsToTheCity()
+        {
+            StartRun();
+            Wait(2f);
+            Do("press " + Run + "Game/Stop");
+            Assert.Equal(GameStateEvent.gameStop, TimeMgr.Instance().State);
+            Assert.NotNull(Host.Find(Stop + "Continue"));
+            int at = Distance;
+            Wait(1f);
+            Assert.Equal(at, Distance);
+
+            Do("press " + Stop + "Continue");
+            Assert.Null(Host.Find(Stop + "Continue"));
+            Assert.StartsWith("3", Host.Find(Run + "FallTime/Text").GetComponent<Text>().text);
+            Assert.True(Until(() => Host.Find(Run + "FallTime") == null, 5f));
+            Assert.Equal(GameStateEvent.gameStart, TimeMgr.Instance().State);
+            Wait(1f);
+            Assert.True(Distance > at);
+
+            Do("press " + Run + "Game/Stop");
+            Do("press " + Stop + "Quit");
+            Assert.True(Until(() => Scene == "SLGScenes" && Host.Find("SLGMainPanel(Clone)/AllPanel/AllObj/Start") != null, 10f));
+        }
     }
 }
