@@ -77,5 +77,33 @@ namespace Game.Tests
             Do("press " + Stop + "Quit");
             Assert.True(Until(() => Scene == "SLGScenes" && Host.Find("SLGMainPanel(Clone)/AllPanel/AllObj/Start") != null, 10f));
         }
+
+        [Fact]
+        public void SettingsChangedFromThePauseScreenAreSavedOnCloseAndReadBackAtTheNextStart()
+        {
+            StartRun();
+            Do("press " + Run + "Game/Stop");
+            Do("press " + Stop + "Setting");
+            Assert.Equal("100", Host.Find(Set + "Sound/MusicNum").GetComponent<Text>().text);
+            Do("slider " + Set + "Sound/Music 30");
+            Do("slider " + Set + "Sound/Effects 40");
+            Do("toggle " + Set + "Sound/Buttons on");
+            Assert.False(Host.Find(Set + "Sound/Finger").GetComponent<Toggle>().isOn);
+            Do("toggle " + Set + "DetailTab on");
+            Assert.Null(Host.Find(Set + "Sound"));
+            Do("slider " + Set + "Detail/PanningSet/Speed 30");
+            Assert.Equal("30", Host.Find(Set + "Detail/PanningSet/SpeedNum").GetComponent<Text>().text);
+            Do("press " + Set + "Close");
+            Assert.Null(Host.Find("SetGamePanel(Clone)"));
+            // Closing applies the touch mode to the run at once.
+            Assert.NotNull(Host.Find(Run + "Touch/Buttons"));
+            Assert.Null(Host.Find(Run + "Touch/Panning"));
+
+            Engine.Reset();
+            StartGame();
+            var read = Module<GameSettingsController>().ActiveSettings;
+            Assert.Equal((0.3f, 0.4f, GuideType.UI), (read.m_BGMNum, read.m_SoundNum, read.m_TouchType));
+            Assert.Equal(0.8f, read.m_PanningSpeedNum, 3);
+        }
     }
 }
