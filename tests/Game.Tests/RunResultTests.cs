@@ -1,0 +1,80 @@
+using System;
+using System.Linq;
+using MineNix;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>A death after the tutorial: revive through an ad (job 12), give up to the results (13).</summary>
+    public class RunResultTests : Player
+    {
+        const string Run = "MainCityPanel(Clone)/";
+        const string Revival = "RevivalPanel(Clone)/";
+        const string Lose = "LosePanel(Clone)/";
+
+        static T Module<T>() where T : ModuleBase => ManagerLocator.DataStore.GetModule<T>();
+        static bool Shown(string path) => Host.Find(path) != null && Host.Find(path).activeInHierarchy;
+
+        static bool Until(Func<bool> done, float seconds)
+        {
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            while (!done() && clock.Elapsed.TotalSeconds < seconds) Wait(0.01f);
+            return done();
+        }
+
+        /// <summary>Ends the tutorial, enters the city, starts a run (as RunFlowTests) and runs into an NPC.</summary>
+        static void DieInARun()
+        {
+            StartGame();
+            Module<NoviceGuideController>().AdvanceCurrentSession();
+            Do("press UI/StartGamePanel(Clone)/Start");
+            Wait(8f);
+            Do("press SLGMainPanel(Clone)/AllPanel/AllObj/Start");
+            Assert.True(Until(() => SceneManager.GetActiveScene().name == "GameScenes" && Host.Find(Run + "Start") != null && Host.Find("WhiteLoadPanel(Clone)") == null, 10f));
+            Do("tap " + Run + "Touch/Panning");
+            // The engine would report the player running into an NPC on the ground (PlayerColider: hurt -> death).
+            var run = Module<BattleUnit>();
+            var scenes = Host.Find("Scenes").GetComponent<ScenesCtrl>();
+            var role = Host.Find("MainPlayer").GetComponent<MainPlayerCtrl>().RoleCtrl;
+            var player = Host.Find("MainPlayer/Move/Player/Event").GetComponent<Collider2D>();
+            Assert.True(Until(() => run.Controller == PlayerState.run, 5f));
+            ScenesItemBase Reached() => scenes.GetAllNpcObj().Select(n => n.GetComponent<ScenesItemBase>())
+                .FirstOrDefault(n => n.DeepY < role.TopPosition.y && n.HeightY > role.DeepPosition.y);
+            Assert.True(Until(() => Reached() != null, 20f));
+            Physics2D.ReportTrigger(player, Reached().GetComponent<Collider2D>(), TriggerPhase.Enter);
+            Wait(0.5f);
+            Assert.True(Shown(Revival + "Revival") && Shown(Revival + "Close") && Shown(Revival + "CloseText"));
+            Assert.False(Shown(Revival + "FreeRevival"));
+        }
+
+        [Fact]
+        public void AfterTheTutorialADeathIsRevivedByWatchingTheRevivalAd()
+        {
+            DieInARun();
+            Do("press " + Revival + "Revival");
+            Assert.True(Until(() => !Shown("RevivalPanel(Clone)"), 3f));
+            // The stand-in reports the slot loaded on the next frame; that report is the revive.
+            Assert.Contains("LoadRewardAd YOUR_REVIVAL_AD_SLOT_ID (复活)", Example.Calls);
+            Assert.True(Until(() => Module<BattleUnit>().Controller == PlayerState.run, 3f));
+        }
+
+        [Fact]
+        public void GivingUpShowsTheSettlementWhoseAgainStartsANewRunForFiveEnergy()
+        {
+            DieInARun();
+            Do("press " + Revival + "Close");
+            // No task finished and no gift level in this run: the results go straight to the settlement.
+            Assert.True(Until(() => Shown(Lose + "Settlement/Back/Again"), 10f));
+            Assert.False(Shown(Lose + "CompleteTask") || Shown(Lose + "Gift"));
+            Assert.Equal("5", Host.Find(Lose + "Settlement/Back/Again/Energy").GetComponent<Text>().text);
+            Do("press " + Lose + "Settlement/Back/Again");
+            Assert.True(Until(() => Host.Find(Run + "Start") != null && Host.Find("WhiteLoadPanel(Clone)") == null, 10f));
+            int energy = Module<PlayerController>().GetEnergyValue();
+            Do("tap " + Run + "Touch/Panning");
+            Assert.Equal(energy - 5, Module<PlayerController>().GetEnergyValue());
+        }
+    }
+}
