@@ -61,13 +61,42 @@ namespace Game.Tests
             Assert.True(Until(() => Module<BattleUnit>().Controller == PlayerState.run, 3f));
         }
 
-        [Fact]
-        public void GivingUpShowsTheSettlementWhoseAgainStartsANewRunForFiveEnergy()
+        static void GiveUp()
         {
             DieInARun();
             Do("press " + Revival + "Close");
             // No task finished and no gift level in this run: the results go straight to the settlement.
             Assert.True(Until(() => Shown(Lose + "Settlement/Back/Again"), 10f));
+        }
+
+        const string Send = Lose + "Settlement/Send/";
+        const string Tip = "LowTipPanel(Clone)/Group/Tip(Clone)/Text";
+
+        [Fact]
+        public void ABulletCommentWithAScreenedWordIsRefusedAndAPlainOneIsPostedForOneOfTheDaysCount()
+        {
+            GiveUp();
+            var record = Module<PlayerRecordService>();
+            int left = record.GetDailyBullerNum();
+            Do("press " + Lose + "Settlement/BulletScreen");
+            Assert.True(Shown(Send + "Input"));
+            Do("type " + Send + "Input 你是傻瓜吗");
+            Do("press " + Send + "Send");
+            Assert.Equal(LocalizedTextLookup.GetText(13010), Host.Find(Tip).GetComponent<Text>().text);
+            Assert.Equal("", Host.Find(Send + "Input").GetComponent<InputField>().text);
+            Assert.Equal(left, record.GetDailyBullerNum());
+
+            Do("type " + Send + "Input 加油");
+            Do("press " + Send + "Send");
+            Assert.False(Shown(Send + "Input"));
+            // The server stand-in takes the comment; its reply sends Event_Game_SendBulletSuccess.
+            Assert.True(Until(() => record.GetDailyBullerNum() == left - 1, 5f));
+        }
+
+        [Fact]
+        public void GivingUpShowsTheSettlementWhoseAgainStartsANewRunForFiveEnergy()
+        {
+            GiveUp();
             Assert.False(Shown(Lose + "CompleteTask") || Shown(Lose + "Gift"));
             Assert.Equal("5", Host.Find(Lose + "Settlement/Back/Again/Energy").GetComponent<Text>().text);
             Do("press " + Lose + "Settlement/Back/Again");
