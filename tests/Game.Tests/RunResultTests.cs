@@ -105,5 +105,13 @@ namespace Game.Tests
             Do("tap " + Run + "Touch/Panning");
             Assert.Equal(energy - 5, Module<PlayerController>().GetEnergyValue());
         }
+
+        [Fact]
+        public void TheSettlementsCloseGoesBackToTheCity()
+        {
+            GiveUp();
+            Do("press " + Lose + "Settlement/Back/Close");
+            Assert.True(Until(() => SceneManager.GetActiveScene().name == "SLGScenes" && Host.Find("SLGMainPanel(Clone)/AllPanel/AllObj/Start") != null, 10f));
+        }
     }
 }
