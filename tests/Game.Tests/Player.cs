@@ -62,6 +62,14 @@ namespace Game.Tests
             for (int i = 0; i < 200 && Host.Find("UI/StartGamePanel(Clone)") == null; i++) Wait(0.1f);
         }
 
+        /// <summary>Runs frames until done or the given real time has passed; tells whether done.</summary>
+        protected static bool Until(Func<bool> done, float seconds)
+        {
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            while (!done() && clock.Elapsed.TotalSeconds < seconds) Wait(0.01f);
+            return done();
+        }
+
         /// <summary>A host command: press, toggle, slider, type, tap, wait (README).</summary>
         protected static void Do(string command) => Assert.True(Host.Command(command));
 

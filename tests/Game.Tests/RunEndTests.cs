@@ -10,13 +10,6 @@ namespace Game.Tests
     {
         const string Touch = "MainCityPanel(Clone)/Touch/Panning";
 
-        static bool Until(Func<bool> done, float seconds)
-        {
-            var clock = System.Diagnostics.Stopwatch.StartNew();
-            while (!done() && clock.Elapsed.TotalSeconds < seconds) Wait(0.01f);
-            return done();
-        }
-
         // A fresh save's Start leads into the tutorial run; the first touch starts it.
         static void StartTutorialRun()
         {

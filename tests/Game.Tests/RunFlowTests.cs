@@ -18,16 +18,9 @@ namespace Game.Tests
 
         static string Scene => SceneManager.GetActiveScene().name;
 
-        static bool Until(Func<bool> done, float seconds)
-        {
-            var clock = System.Diagnostics.Stopwatch.StartNew();
-            while (!done() && clock.Elapsed.TotalSeconds < seconds) Wait(0.01f);
-            return done();
-        }
-
         /// <summary>Ends the tutorial as its last screen does, enters the city, and starts a run
         /// with the city's start button, then touches to start running.</summary>
-        static void StartRun()
+        internal static void StartRun()
         {
             StartGame();
             Module<NoviceGuideController>().AdvanceCurrentSession();

@@ -18,23 +18,10 @@ namespace Game.Tests
         static T Module<T>() where T : ModuleBase => ManagerLocator.DataStore.GetModule<T>();
         static bool Shown(string path) => Host.Find(path) != null && Host.Find(path).activeInHierarchy;
 
-        static bool Until(Func<bool> done, float seconds)
-        {
-            var clock = System.Diagnostics.Stopwatch.StartNew();
-            while (!done() && clock.Elapsed.TotalSeconds < seconds) Wait(0.01f);
-            return done();
-        }
-
         /// <summary>Ends the tutorial, enters the city, starts a run (as RunFlowTests) and runs into an NPC.</summary>
         static void DieInARun()
         {
-            StartGame();
-            Module<NoviceGuideController>().AdvanceCurrentSession();
-            Do("press UI/StartGamePanel(Clone)/Start");
-            Wait(8f);
-            Do("press SLGMainPanel(Clone)/AllPanel/AllObj/Start");
-            Assert.True(Until(() => SceneManager.GetActiveScene().name == "GameScenes" && Host.Find(Run + "Start") != null && Host.Find("WhiteLoadPanel(Clone)") == null, 10f));
-            Do("tap " + Run + "Touch/Panning");
+            RunFlowTests.StartRun();
             // The engine would report the player running into an NPC on the ground (PlayerColider: hurt -> death).
             var run = Module<BattleUnit>();
             var scenes = Host.Find("Scenes").GetComponent<ScenesCtrl>();

@@ -11,13 +11,6 @@ namespace Game.Tests
         const string Touch = "MainCityPanel(Clone)/Touch/Panning";
 
         // Runs frames until the condition holds or the time (real time, as a web reply takes) is up.
-        static bool Until(Func<bool> done, float seconds)
-        {
-            var clock = System.Diagnostics.Stopwatch.StartNew();
-            while (!done() && clock.Elapsed.TotalSeconds < seconds) Wait(0.01f);
-            return done();
-        }
-
         static string TextOf(string path) => Host.Find(path)?.GetComponent<Text>().text;
 
         // A fresh save: the start screen's Start leads into the tutorial run. The notices panel
