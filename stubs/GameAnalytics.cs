@@ -1,6 +1,7 @@
 // Stand-in for the GameAnalytics Unity SDK (GameAnalyticsSDK): nothing is sent anywhere. Design
 // events are recorded in GameAnalytics.DesignEvents for a test or the host to read. The settings
 // property keeps the obfuscated name GKBAMPDLAAH that the game's copy of GA_SpecialEvents reads.
+using System;
 using System.Collections.Generic;
 using GameAnalyticsSDK.Setup;
 
@@ -43,4 +44,47 @@ namespace GameAnalyticsSDK.Setup
         /// <summary>Seconds between critical-FPS checks (the SDK's spelling).</summary>
         public int FpsCirticalSubmitInterval = 1;
     }
+}
+
+// The analytics layer's callback registries that AnalyticsBridge registers its handlers with (the
+// game's copy calls them by obfuscated names, kept here). Each keeps what is registered with it;
+// nothing reports to them, since nothing is sent anywhere.
+public static class EventRouter
+{
+    public static readonly List<Action<string>> Callbacks = new List<Action<string>>();
+    public static void JMKAOFCKOEJ(Action<string> callback) => Callbacks.Add(callback);
+    public static void FKHCBHLPMGP(Action<string> callback) => Callbacks.Add(callback);
+    public static void GDDJAENNDMF(Action<string> callback) => Callbacks.Add(callback);
+}
+
+public static class MessageRouter
+{
+    public static readonly List<Action<string>> Callbacks = new List<Action<string>>();
+    public static void OEDCBHNIINH(Action<string> callback) => Callbacks.Add(callback);
+    public static void FKHCBHLPMGP(Action<string> callback) => Callbacks.Add(callback);
+}
+
+public static class MessageBus
+{
+    public static readonly List<Action<string>> Callbacks = new List<Action<string>>();
+    public static void MJJIIENKDKL(Action<string> callback) => Callbacks.Add(callback);
+    public static void FKHCBHLPMGP(Action<string> callback) => Callbacks.Add(callback);
+}
+
+public static class EventQueue
+{
+    public static readonly List<Action<string>> Callbacks = new List<Action<string>>();
+    public static void FKHCBHLPMGP(Action<string> callback) => Callbacks.Add(callback);
+}
+
+public static class CallbackRegistry
+{
+    public static readonly List<Action<string>> Callbacks = new List<Action<string>>();
+    public static void FKHCBHLPMGP(Action<string> callback) => Callbacks.Add(callback);
+}
+
+public static class AnalyticsDispatcher
+{
+    public static readonly List<Action<string>> Callbacks = new List<Action<string>>();
+    public static void FKHCBHLPMGP(Action<string> callback) => Callbacks.Add(callback);
 }
