@@ -24,7 +24,7 @@ namespace Game.Tests
 
         // The engine would report the player running into an NPC on the ground: PlayerColider
         // treats that as a hurt (ThingNpc -> PlayerHurt -> OnHurt -> Event_Game_Death).
-        static void RunIntoAnNpc()
+        internal static void RunIntoAnNpc()
         {
             var run = ManagerLocator.DataStore.GetModule<BattleUnit>();
             var scenes = Host.Find("Scenes").GetComponent<ScenesCtrl>();

@@ -18,21 +18,11 @@ namespace Game.Tests
         static T Module<T>() where T : ModuleBase => ManagerLocator.DataStore.GetModule<T>();
         static bool Shown(string path) => Host.Find(path) != null && Host.Find(path).activeInHierarchy;
 
-        /// <summary>Ends the tutorial, enters the city, starts a run (as RunFlowTests) and runs into an NPC.</summary>
+        /// <summary>Ends the tutorial, enters the city, starts a run (as RunFlowTests) and runs into an NPC (as RunEndTests).</summary>
         static void DieInARun()
         {
             RunFlowTests.StartRun();
-            // The engine would report the player running into an NPC on the ground (PlayerColider: hurt -> death).
-            var run = Module<BattleUnit>();
-            var scenes = Host.Find("Scenes").GetComponent<ScenesCtrl>();
-            var role = Host.Find("MainPlayer").GetComponent<MainPlayerCtrl>().RoleCtrl;
-            var player = Host.Find("MainPlayer/Move/Player/Event").GetComponent<Collider2D>();
-            Assert.True(Until(() => run.Controller == PlayerState.run, 5f));
-            ScenesItemBase Reached() => scenes.GetAllNpcObj().Select(n => n.GetComponent<ScenesItemBase>())
-                .FirstOrDefault(n => n.DeepY < role.TopPosition.y && n.HeightY > role.DeepPosition.y);
-            Assert.True(Until(() => Reached() != null, 20f));
-            Physics2D.ReportTrigger(player, Reached().GetComponent<Collider2D>(), TriggerPhase.Enter);
-            Wait(0.5f);
+            RunEndTests.RunIntoAnNpc();
             Assert.True(Shown(Revival + "Revival") && Shown(Revival + "Close") && Shown(Revival + "CloseText"));
             Assert.False(Shown(Revival + "FreeRevival"));
         }
