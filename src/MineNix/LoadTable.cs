@@ -55,7 +55,7 @@ namespace MineNix
             AddTableToMap(ResManager.Instance().GetAssetsPath() + "CSVTable/statistics.csv", Singleton<GameConfigTable>.Instance);
             AddTableToMap(ResManager.Instance().GetAssetsPath() + "CSVTable/equipAbility.csv", Singleton<AbilityTable2>.Instance);
             AddTableToMap(ResManager.Instance().GetAssetsPath() + "CSVTable/music.csv", Singleton<BgmConfigTable>.Instance);
-            AddTableToMap(ResManager.Instance().GetAssetsPath() + "CSVTable/sound.csv", Singleton<VoiceConfigTable>.Instance);
+            AddTableToMap(ResManager.Instance().GetAssetsPath() + "CSVTable/sound.csv", Singleton<ResourceTable>.Instance);
 
             AddGroup4Load();
         }

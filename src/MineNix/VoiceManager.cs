@@ -274,7 +274,7 @@ namespace MineNix
         /// <param name="bgmId">背景音乐对应的id</param>
         public void ShowBGM(int bgmId)
         {
-            string bgmName = TableRegistry<BgmConfigTable>.Instance.RetrieveRow(bgmId).VoiceName;
+            string bgmName = Singleton<BgmConfigTable>.Instance.RetrieveRow(bgmId).VoiceName;
 
             // The same track name is never queued twice in a row, so asking for the scene's
             // current music again does not restart it.
@@ -297,7 +297,7 @@ namespace MineNix
         public void ShowShort(int id)
         {
             AudioType voiceType = AudioType.Sound;
-            VoiceClip config = TableRegistry<VoiceConfigTable>.Instance.RetrieveRow(id);
+            VoiceClip config = Singleton<ResourceTable>.Instance.RetrieveRow(id);
             Debug.Log("sound==" + id);
 
             if (null == config)
@@ -328,7 +328,7 @@ namespace MineNix
         /// <param name="id"></param>
         public void ShowLong(int id)
         {
-            VoiceClip config = TableRegistry<VoiceConfigTable>.Instance.RetrieveRow(id);
+            VoiceClip config = Singleton<ResourceTable>.Instance.RetrieveRow(id);
 
             LongVoiceExe(id, config.VoiceName, true);
         }

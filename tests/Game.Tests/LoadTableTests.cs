@@ -60,8 +60,8 @@ namespace Game.Tests
             Assert.Equal(4400001, Singleton<ConfigTable4>.Instance.GetAchievementEntry(8000001).ItemId);
             Assert.Equal("runNum", Singleton<GameConfigTable>.Instance.FindStatEntry(8100001).TriggerType);
             Assert.Equal("goldMultiple", Singleton<AbilityTable2>.Instance.FindAbilityById(4500001).Kind);
-            Assert.Equal("bgm_start", TableRegistry<BgmConfigTable>.Instance.RetrieveRow(2000).VoiceName);
-            Assert.Equal("jump", TableRegistry<VoiceConfigTable>.Instance.RetrieveRow(1001).VoiceName);
+            Assert.Equal("bgm_start", Singleton<BgmConfigTable>.Instance.RetrieveRow(2000).VoiceName);
+            Assert.Equal("jump", Singleton<ResourceTable>.Instance.RetrieveRow(1001).VoiceName);
         }
     }
 }

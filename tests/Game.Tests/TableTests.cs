@@ -129,23 +129,23 @@ namespace Game.Tests
 
         // The tables are process-wide singletons that the shipped files also fill, so these ids are not shipped ones.
         [Fact]
-        public void SoundAndMusicTablesLoadFromTheirEncryptedTextAndAreFoundThroughTheRegistry()
+        public void SoundAndMusicTablesLoadFromTheirEncryptedTextAndAreFoundThroughTheirSingletons()
         {
             string sound = SecureXmlSerializer.EncryptEcbPkcs7("音效\nid,isLoop,voiceOne\n9001,0,click\n9002,1,run\n9001,1,dup\n");
             string music = SecureXmlSerializer.EncryptEcbPkcs7("音乐\nid,isLoop,voiceOne\n9000,1,main\n");
 
             // LoadTable holds every table as an EventHandlerBase and calls OnInit through it.
-            EventHandlerBase soundTable = Singleton<VoiceConfigTable>.Instance;
+            EventHandlerBase soundTable = Singleton<ResourceTable>.Instance;
             EventHandlerBase musicTable = Singleton<BgmConfigTable>.Instance;
             soundTable.OnInit(SecureXmlSerializer.DecryptEcbPkcs7(sound));
             musicTable.OnInit(SecureXmlSerializer.DecryptEcbPkcs7(music));
 
-            VoiceClip run = TableRegistry<VoiceConfigTable>.Instance.RetrieveRow(9002);
+            VoiceClip run = Singleton<ResourceTable>.Instance.RetrieveRow(9002);
             Assert.Equal("run", run.VoiceName);
             Assert.Equal(1, run.LoopFlag);
-            Assert.Equal("click", TableRegistry<VoiceConfigTable>.Instance.RetrieveRow(9001).VoiceName);
-            Assert.Null(TableRegistry<VoiceConfigTable>.Instance.RetrieveRow(9000));
-            Assert.Equal("main", TableRegistry<BgmConfigTable>.Instance.RetrieveRow(9000).VoiceName);
+            Assert.Equal("click", Singleton<ResourceTable>.Instance.RetrieveRow(9001).VoiceName);
+            Assert.Null(Singleton<ResourceTable>.Instance.RetrieveRow(9000));
+            Assert.Equal("main", Singleton<BgmConfigTable>.Instance.RetrieveRow(9000).VoiceName);
         }
     }
 }
