@@ -1,0 +1,89 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using MineNix;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The gift box after a run (job 13), and bullet comments: the day's count used up, and
+    /// the comments of the run's chapter shown during the run (14).</summary>
+    public class RunRewardTests : Player
+    {
+        const string Run = "MainCityPanel(Clone)/";
+        const string Lanes = Run + "Game/BulletScreen/Lanes";
+
+        static T Module<T>() where T : ModuleBase => ManagerLocator.DataStore.GetModule<T>();
+        static bool Shown(string path) => Host.Find(path) != null && Host.Find(path).activeInHierarchy;
+
+        // The server stand-in's own routes, reached as HttpTools reaches them (a form POST through http_proxy).
+        static string Server(string route, string form)
+        {
+            using var client = new HttpClient(new HttpClientHandler { Proxy = new WebProxy(Environment.GetEnvironmentVariable("http_proxy")) });
+            var body = new StringContent(form + "&region=" + GameConfig2.PlatformId, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded");
+            return client.PostAsync("http://" + GameConfig2.ServerHost + ":8091/painful2Web/livecomment/" + route, body).Result.Content.ReadAsStringAsync().Result;
+        }
+
+        static void Post(int chapter, int distance, string text) =>
+            Assert.Contains("\"code\":200", Server("comment.do", "&playerId=103&chapter=" + chapter + "&distance=" + distance + "&text=" + Uri.EscapeDataString(text)));
+
+        static string[] Comments() => Host.Find(Lanes).GetComponentsInChildren<Text>().Select(t => t.text).ToArray();
+
+        [Fact]
+        public void TheRunShowsTheCommentsOfItsChapterAtTheirDistance()
+        {
+            // chapter.csv: the city's first stage 3100101 is in chapter 3000001.
+            string mine = "mine " + Guid.NewGuid().ToString("N"), other = "other " + Guid.NewGuid().ToString("N");
+            Post(3000001, 20, mine);
+            Post(3000002, 20, other);
+            RunFlowTests.StartRun();
+            Assert.DoesNotContain(mine, Comments());
+            Assert.True(Until(() => Comments().Contains(mine), 10f));
+            Assert.True(int.Parse(Host.Find(Run + "Game/Distance").GetComponent<Text>().text) >= 20);
+            Assert.DoesNotContain(other, Comments());
+        }
+    
+
+        const string Lose = "LosePanel(Clone)/";
+        const string Send = Lose + "Settlement/Send/";
+
+        /// <summary>Runs into an NPC (the engine would report the contact: PlayerColider hurt -> death)
+        /// and gives up on the revival screen.</summary>
+        static void DieAndGiveUp()
+        {
+            var run = Module<BattleUnit>();
+            var scenes = Host.Find("Scenes").GetComponent<ScenesCtrl>();
+            var role = Host.Find("MainPlayer").GetComponent<MainPlayerCtrl>().RoleCtrl;
+            ScenesItemBase Reached() => scenes.GetAllNpcObj().Select(n => n.GetComponent<ScenesItemBase>())
+                .FirstOrDefault(n => n.DeepY < role.TopPosition.y && n.HeightY > role.DeepPosition.y);
+            Assert.True(Until(() => run.Controller == PlayerState.run && Reached() != null, 20f));
+            Physics2D.ReportTrigger(Host.Find("MainPlayer/Move/Player/Event").GetComponent<Collider2D>(), Reached().GetComponent<Collider2D>(), TriggerPhase.Enter);
+            Assert.True(Until(() => Shown("RevivalPanel(Clone)/Close"), 3f));
+            Do("press RevivalPanel(Clone)/Close");
+        }
+
+        [Fact]
+        public void ACommentIsRefusedOnceTheDaysCountIsUsedUpAndNothingIsSent()
+        {
+            RunFlowTests.StartRun();
+            DieAndGiveUp();
+            Assert.True(Until(() => Shown(Lose + "Settlement/BulletScreen"), 10f));
+            // The day's ten comments posted before: each counted as SettlementImage counts a posted one.
+            var record = Module<PlayerRecordService>();
+            while (record.GetDailyBullerNum() > 0) record.DecrementDailyBuller();
+            Do("press " + Lose + "Settlement/BulletScreen");
+            Assert.Contains("<color=#B85959>0</color>/10", Host.Find(Send + "Remain").GetComponent<Text>().text);
+            string text = "late-" + Guid.NewGuid().ToString("N");
+            Do("type " + Send + "Input " + text);
+            Do("press " + Send + "Send");
+            Assert.Equal(LocalizedTextLookup.GetText(13012), Host.Find("LowTipPanel(Clone)/Group/Tip(Clone)/Text").GetComponent<Text>().text);
+            Assert.True(Shown(Send + "Input"));
+            Wait(0.5f);
+            Assert.Equal(0, record.GetDailyBullerNum());
+            Assert.DoesNotContain(text, Server("get.do", "&chapter=3000001"));
+        }
+    }
+}
