@@ -85,5 +85,44 @@ namespace Game.Tests
             Assert.Equal(0, record.GetDailyBullerNum());
             Assert.DoesNotContain(text, Server("get.do", "&chapter=3000001"));
         }
+
+        /// <summary>Takes the gift box of the start tile: the engine would report the player's trigger
+        /// meeting it at its height (PlayerColider: "box" -> ThingBox raises BattleUnit.Level).</summary>
+        static void TakeTheBox()
+        {
+            var scenes = Host.Find("Scenes").GetComponent<ScenesCtrl>();
+            var role = Host.Find("MainPlayer").GetComponent<MainPlayerCtrl>().RoleCtrl;
+            ScenesBoxItem Reached() => scenes.GetComponentsInChildren<ScenesBoxItem>()
+                .FirstOrDefault(n => n.DeepY < role.TopPosition.y && n.HeightY > role.DeepPosition.y);
+            Assert.True(Until(() => Module<BattleUnit>().Controller == PlayerState.run && Reached() != null, 10f));
+            var box = Reached().gameObject;
+            Physics2D.ReportTrigger(Host.Find("MainPlayer/Move/Player/Event").GetComponent<Collider2D>(), box.GetComponent<Collider2D>(), TriggerPhase.Enter);
+            Assert.False(box.activeSelf);
+            Assert.Equal(1, Module<BattleUnit>().Level);
+        }
+
+        [Fact]
+        public void AGiftBoxTakenInTheRunIsOpenedOnTheResultsAndItsItemGoesToTheBackpack()
+        {
+            RunFlowTests.StartRun();
+            TakeTheBox();
+            DieAndGiveUp();
+            // No task finished in this run: the results open on the gift box.
+            Assert.True(Until(() => Shown(Lose + "Gift/Open"), 10f));
+            Assert.False(Shown(Lose + "CompleteTask") || Shown(Lose + "Settlement"));
+            // stage.csv 3100101: boxItemList 4400011_4400012_4400013; one pick per box taken.
+            var stock = Module<ItemStockController>();
+            int[] items = { 4400011, 4400012, 4400013 };
+            int before = items.Sum(stock.GetItemCount);
+            Do("press " + Lose + "Gift/Open");
+            Wait(1.2f);
+            var got = Host.Find(Lose + "Gift/Items/Content").GetComponentsInChildren<PropsIcon>().Single();
+            Assert.Contains(got.m_ItemId, items);
+            Assert.Equal("1", got.m_IconNumText.text);
+            Assert.Equal(before + 1, items.Sum(stock.GetItemCount));
+            Do("press " + Lose + "Gift/Next");
+            Assert.False(Shown(Lose + "Gift"));
+            Assert.True(Until(() => Shown(Lose + "Settlement/Back/Again"), 10f));
+        }
     }
 }
