@@ -15,6 +15,8 @@ namespace Game.Tests
     {
         const string Run = "MainCityPanel(Clone)/";
         const string Lanes = Run + "Game/BulletScreen/Lanes";
+        const string Lose = "LosePanel(Clone)/";
+        const string Send = Lose + "Settlement/Send/";
 
         static T Module<T>() where T : ModuleBase => ManagerLocator.DataStore.GetModule<T>();
         static bool Shown(string path) => Host.Find(path) != null && Host.Find(path).activeInHierarchy;
@@ -45,10 +47,6 @@ namespace Game.Tests
             Assert.True(int.Parse(Host.Find(Run + "Game/Distance").GetComponent<Text>().text) >= 20);
             Assert.DoesNotContain(other, Comments());
         }
-    
-
-        const string Lose = "LosePanel(Clone)/";
-        const string Send = Lose + "Settlement/Send/";
 
         /// <summary>Runs into an NPC (the engine would report the contact: PlayerColider hurt -> death)
         /// and gives up on the revival screen.</summary>
