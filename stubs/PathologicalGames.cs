@@ -82,7 +82,8 @@ namespace PathologicalGames
 
         /// <summary>
         /// An active copy of the prefab: a despawned one if there is one, else a new one. A prefab
-        /// without a prefab pool gets one (with no preloaded copies).
+        /// without a prefab pool gets one (with no preloaded copies). It stands at the world's origin,
+        /// unrotated, as a spawn without a position does.
         /// </summary>
         public Transform Spawn(Transform prefab)
         {
@@ -103,6 +104,7 @@ namespace PathologicalGames
             }
             else inst = MakeCopy(pp);
             pp.spawned.Add(inst);
+            inst.position = Vector3.zero; inst.rotation = Quaternion.identity;
             inst.gameObject.SetActive(true);
             return inst;
         }

@@ -48,17 +48,10 @@ namespace Game.Tests
             Assert.DoesNotContain(other, Comments());
         }
 
-        /// <summary>Runs into an NPC (the engine would report the contact: PlayerColider hurt -> death)
-        /// and gives up on the revival screen.</summary>
+        /// <summary>Runs into an NPC (as RunEndTests) and gives up on the revival screen.</summary>
         static void DieAndGiveUp()
         {
-            var run = Module<BattleUnit>();
-            var scenes = Host.Find("Scenes").GetComponent<ScenesCtrl>();
-            var role = Host.Find("MainPlayer").GetComponent<MainPlayerCtrl>().RoleCtrl;
-            ScenesItemBase Reached() => scenes.GetAllNpcObj().Select(n => n.GetComponent<ScenesItemBase>())
-                .FirstOrDefault(n => n.DeepY < role.TopPosition.y && n.HeightY > role.DeepPosition.y);
-            Assert.True(Until(() => run.Controller == PlayerState.run && Reached() != null, 20f));
-            Physics2D.ReportTrigger(Host.Find("MainPlayer/Move/Player/Event").GetComponent<Collider2D>(), Reached().GetComponent<Collider2D>(), TriggerPhase.Enter);
+            RunEndTests.RunIntoAnNpc();
             Assert.True(Until(() => Shown("RevivalPanel(Clone)/Close"), 3f));
             Do("press RevivalPanel(Clone)/Close");
         }
@@ -121,6 +114,29 @@ namespace Game.Tests
             Do("press " + Lose + "Gift/Next");
             Assert.False(Shown(Lose + "Gift"));
             Assert.True(Until(() => Shown(Lose + "Settlement/Back/Again"), 10f));
+        }
+
+        [Fact]
+        public void AStageTaskFinishedInTheRunIsShownWithItsRewardsBeforeTheGiftBox()
+        {
+            RunFlowTests.StartRun();
+            TakeTheBox();
+            // stageTask.csv 5000001 "distance" 500: DistanceTriggerTask counts the run's distance reports
+            // (PlayerMoveCtrl, one a tenth of a second) at or past its triggerInfo 0 m.
+            var task = Module<TaskScheduler>().Tasks[5000001];
+            var stock = Module<ItemStockController>();
+            int[] before = { stock.GetItemCount(4400011), stock.GetItemCount(4400012) };
+            Assert.True(Until(() => task.state == 2, 30f));
+            DieAndGiveUp();
+            Assert.True(Until(() => Shown(Lose + "CompleteTask/Over1"), 10f));
+            Assert.False(Shown(Lose + "CompleteTask/Over2") || Shown(Lose + "Gift"));
+            Assert.Equal(LocalizedTextLookup.GetLocalizedText(29001), Host.Find(Lose + "CompleteTask/Over1/Des").GetComponent<Text>().text);
+            // Its rewards: 5 of 4400011 and 1 of 4400012 to the backpack; the task is let go.
+            Assert.Equal(new[] { before[0] + 5, before[1] + 1 }, new[] { stock.GetItemCount(4400011), stock.GetItemCount(4400012) });
+            Assert.False(Module<TaskScheduler>().Tasks.ContainsKey(5000001));
+            Do("press " + Lose + "CompleteTask");
+            Assert.False(Shown(Lose + "CompleteTask"));
+            Assert.True(Shown(Lose + "Gift/Open"));
         }
     }
 }
