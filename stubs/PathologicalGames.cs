@@ -81,8 +81,8 @@ namespace PathologicalGames
         }
 
         /// <summary>
-        /// An active copy of the prefab: a despawned one if there is one, else a new one. A prefab
-        /// without a prefab pool gets one (with no preloaded copies).
+        /// An active copy of the prefab, at the origin and unrotated: a despawned one if there is
+        /// one, else a new one. A prefab without a prefab pool gets one (with no preloaded copies).
         /// </summary>
         public Transform Spawn(Transform prefab)
         {
@@ -102,6 +102,8 @@ namespace PathologicalGames
                 pp.despawned.RemoveAt(0);
             }
             else inst = MakeCopy(pp);
+            inst.position = Vector3.zero;
+            inst.rotation = Quaternion.identity;
             pp.spawned.Add(inst);
             inst.gameObject.SetActive(true);
             return inst;
