@@ -13,11 +13,7 @@ namespace Game.Tests
         // A fresh save's Start leads into the tutorial run; the first touch starts it.
         static void StartTutorialRun()
         {
-            StartGame();
-            Assert.True(Until(() => Host.Find("BulletinPanel(Clone)/Close") != null, 10f));
-            Do("press BulletinPanel(Clone)/Close");
-            Do("press UI/StartGamePanel(Clone)/Start");
-            Assert.True(Until(() => Host.Find("OperatingInstructionsPanel(Clone)/Close") != null && Host.Find("WhiteLoadPanel(Clone)") == null, 5f));
+            RunTests.EnterTutorialRun();
             Do("press OperatingInstructionsPanel(Clone)/Close");
             Do("tap " + Touch);
         }

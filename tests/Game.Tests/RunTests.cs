@@ -15,7 +15,7 @@ namespace Game.Tests
 
         // A fresh save: the start screen's Start leads into the tutorial run. The notices panel
         // opens when the server's reply arrives; it is closed first, as a player would.
-        static void EnterTutorialRun()
+        internal static void EnterTutorialRun()
         {
             StartGame();
             Assert.True(Until(() => Host.Find("BulletinPanel(Clone)/Close") != null, 10f));
@@ -26,14 +26,15 @@ namespace Game.Tests
 
         // The first touch starts the run and jumps; at the top of a jump the ring shows the pointer
         // over an NPC in reach, and a second touch jumps onto it, whose role the player takes on.
-        // Like a player, it jumps again until that works; it gives the NPC's role id, or 0.
-        static int JumpOntoAnNpc()
+        // Like a player, it jumps again until that works, touching again only over an NPC it wants;
+        // it gives the NPC's role id, or 0.
+        internal static int JumpOntoAnNpc(Func<int, bool> wanted)
         {
             var run = ManagerLocator.DataStore.GetModule<BattleUnit>();
             var player = Host.Find("MainPlayer").GetComponent<MainPlayerCtrl>();
             var scenes = Host.Find("Scenes").GetComponent<ScenesCtrl>();
             var ring = player.m_JumpRing.transform;
-            for (int jumps = 0; jumps < 10; jumps++)
+            for (int jumps = 0; jumps < 20; jumps++)
             {
                 // The player jumps when an NPC comes into sight a few steps ahead.
                 Until(() => scenes.GetAllNpcObj().Any(n => n.transform.position.y > ring.position.y
@@ -41,8 +42,11 @@ namespace Game.Tests
                 Do("tap " + Touch);
                 if (!Until(() => Host.Find("Pointer") != null && run.Controller == PlayerState.topAfter, 2f)) continue;
                 int npc = Host.Find("Pointer").transform.parent.GetComponent<ScenesNpcNode>().m_NpcId;
-                Do("tap " + Touch);
-                if (Until(() => player.PlayerId == npc, 1f)) return npc;
+                if (wanted(npc))
+                {
+                    Do("tap " + Touch);
+                    if (Until(() => player.PlayerId == npc, 1f)) return npc;
+                }
                 Until(() => run.Controller == PlayerState.run, 2f);
             }
             return 0;
@@ -71,7 +75,8 @@ namespace Game.Tests
         {
             EnterTutorialRun();
             Do("press OperatingInstructionsPanel(Clone)/Close");
-            int npc = JumpOntoAnNpc();
+            // An NPC of another role than the player's own, so that taking it on shows.
+            int npc = JumpOntoAnNpc(id => id != Host.Find("MainPlayer").GetComponent<MainPlayerCtrl>().PlayerId);
             Assert.NotEqual(0, npc);
             Assert.Equal(npc, Host.Find("MainPlayer").GetComponent<MainPlayerCtrl>().PlayerId);
         }
