@@ -103,6 +103,9 @@ namespace PathologicalGames
             }
             else inst = MakeCopy(pp);
             pp.spawned.Add(inst);
+            // As PoolManager's Spawn(prefab), i.e. Spawn(prefab, Vector3.zero, Quaternion.identity).
+            inst.position = Vector3.zero;
+            inst.rotation = Quaternion.identity;
             inst.gameObject.SetActive(true);
             return inst;
         }
