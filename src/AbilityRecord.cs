@@ -36,17 +36,7 @@ public class AbilityTable3 : Singleton<AbilityTable3>
         return null;
     }
     public AbilityRecord FindAbilityById(int id) => FindBuildingAbility(id);
-    public AbilityRecord FindDetailRecord(int id) => FindBuildingAbility(id);
-    public AbilityRecord FindEffectRecord(int id) => FindBuildingAbility(id);
-    public AbilityRecord FindLightRecord(int id) => FindBuildingAbility(id);
-    public AbilityRecord FindNamePattern(int id) => FindBuildingAbility(id);
-    public AbilityRecord FindNamedRecord(int id) => FindBuildingAbility(id);
     public AbilityRecord FindRecordById(int id) => FindBuildingAbility(id);
-    public AbilityRecord FindRecordOrNull(int id) => FindBuildingAbility(id);
-    public AbilityRecord FindSignatureRecord(int id) => FindBuildingAbility(id);
-    public AbilityRecord FindSkinPanel(int id) => FindBuildingAbility(id);
-    public AbilityRecord FindSpeedUpRecord(int id) => FindBuildingAbility(id);
-    public AbilityRecord FindWarmPanel(int id) => FindBuildingAbility(id);
 
     public override void OnInit(string text)
     {

@@ -74,7 +74,6 @@ public class AbilityTable : Singleton<AbilityTable>
         return null;
     }
     public AbilityEntry FetchEntry(int id) => ReadEntry(id);
-    public AbilityEntry HoldEntry(int id) => ReadEntry(id);
     public AbilityEntry LookupEntry(int id) => ReadEntry(id);
 }
 

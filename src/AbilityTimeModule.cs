@@ -25,7 +25,7 @@ public class AbilityTimeModule : ModuleBase
         // Replaced, not cleared, so a rebuild never carries boosts over from an earlier call or
         // another table.
         abilityTimes = new Dictionary<BoostType, SystemAbilityTime>();
-        foreach (KeyValuePair<int, TaskConfig> kvp in Singleton<DataTableManager>.Instance.GetValueMap())
+        foreach (KeyValuePair<int, TaskConfig> kvp in Singleton<DataTableManager>.Instance.GetEntries())
         {
             if (this.ResolveModule<FriendsSystem>().HasFriendRecord(kvp.Key))
             {
@@ -62,8 +62,6 @@ public class AbilityTimeModule : ModuleBase
             }
         }
     }
-
-    public void SetGuideTemp() { RebuildAbilityTimes(); }
 
     /// <summary>
     /// Returns the boost's abilityNum if the type is present, otherwise 1786. The other
@@ -153,7 +151,7 @@ public class AbilityTimeModule : ModuleBase
     public void RebuildAbilityTimesFromList()
     {
         abilityTimes = new Dictionary<BoostType, SystemAbilityTime>();
-        foreach (KeyValuePair<int, TaskConfig> kvp in Singleton<DataTableManager>.Instance.GetTokenMap())
+        foreach (KeyValuePair<int, TaskConfig> kvp in Singleton<DataTableManager>.Instance.GetEntries())
         {
             if (this.ResolveModule<FriendsSystem>().HasFriendRecord(kvp.Key))
             {
@@ -207,7 +205,7 @@ public class AbilityTimeModule : ModuleBase
     public void RebuildAbilityTimesByOwner()
     {
         abilityTimes = new Dictionary<BoostType, SystemAbilityTime>();
-        foreach (KeyValuePair<int, TaskConfig> kvp in Singleton<DataTableManager>.Instance.GetSlotMap())
+        foreach (KeyValuePair<int, TaskConfig> kvp in Singleton<DataTableManager>.Instance.GetEntries())
         {
             if (this.ResolveModule<FriendsSystem>().CheckFriendFlag(kvp.Key))
             {
@@ -320,7 +318,7 @@ public class AbilityTimeModule : ModuleBase
     public void RebuildAbilityTimesByGroup()
     {
         abilityTimes = new Dictionary<BoostType, SystemAbilityTime>();
-        foreach (KeyValuePair<int, TaskConfig> kvp in Singleton<DataTableManager>.Instance.GetConfigMap())
+        foreach (KeyValuePair<int, TaskConfig> kvp in Singleton<DataTableManager>.Instance.GetEntries())
         {
             if (this.ResolveModule<FriendsSystem>().IsFriend(kvp.Key))
             {
@@ -408,9 +406,6 @@ public class AbilityTimeModule : ModuleBase
         return value;
     }
 
-    public float GetBoostValue(BoostType boostType) { return GetAbilityOrDefault0(boostType); }
-    public float GetMultiple(BoostType boostType) { return GetAbilityOrDefault0(boostType); }
-    public float GetGlobalMethodDataByType(BoostType boostType) { return GetAbilityOrDefault0(boostType); }
     public float MHAOENFFFPB(BoostType boostType) { return GetAbilityOrDefault0(boostType); }
     public float NEGGBBGFGIM(BoostType boostType) { return GetAbilityOrDefault0(boostType); }
 

@@ -58,11 +58,6 @@ public class AchievementManager : ModuleBase
         }
         return 0;
     }
-    public int GetBestRun(int markId) { return GetProgress(markId); }
-    public int GetBestGameEnd(int markId) { return GetProgress(markId); }
-    public int GetBestJump(int markId) { return GetProgress(markId); }
-    public int GetBestTop(int markId) { return GetProgress(markId); }
-    public int GetBestCard(int markId) { return GetProgress(markId); }
     public int GetNumOrZero(int markId)
     {
         if (GetProgressLookup().ContainsKey(markId))
@@ -157,7 +152,7 @@ public class AchievementManager : ModuleBase
             info.num = value;
             GetProgressStore().Add(markId, info);
         }
-        this.ResolveModule<ChapterProgressManager>().UpdateProgress();
+        this.ResolveModule<ChapterProgressManager>().RefreshUnlockRedDot();
         SaveWhenStateEight();
 
     }
@@ -177,7 +172,7 @@ public class AchievementManager : ModuleBase
             info.num = amount;
             GetProgressTable().Add(markId,info);
         }
-        this.ResolveModule<ChapterProgressManager>().RefreshProgress();
+        this.ResolveModule<ChapterProgressManager>().RefreshUnlockRedDot();
         SaveIfLeaving();
 
     }
@@ -193,7 +188,7 @@ public class AchievementManager : ModuleBase
             info.num = amount;
             GetProgressMap().Add(markId,info);
         }
-        this.ResolveModule<ChapterProgressManager>().RefreshProgress();
+        this.ResolveModule<ChapterProgressManager>().RefreshUnlockRedDot();
         SaveIfRunning();
     }
     public void SetAchieveNumAndSave(int markId, int value)
@@ -208,7 +203,7 @@ public class AchievementManager : ModuleBase
             info.num = value;
             GetProgressMap().Add(markId,info);
         }
-        this.ResolveModule<ChapterProgressManager>().RefreshProgress();
+        this.ResolveModule<ChapterProgressManager>().RefreshUnlockRedDot();
         SaveIfRunning();
 
     }
@@ -557,7 +552,7 @@ public class AchievementManager : ModuleBase
             info.num = amount;
             AchieveNums.Add(markId, info);
         }
-        this.ResolveModule<ChapterProgressManager>().RefreshProgress();
+        this.ResolveModule<ChapterProgressManager>().RefreshUnlockRedDot();
         SaveIfLeaving();
 
     }
@@ -573,7 +568,7 @@ public class AchievementManager : ModuleBase
             info.num = amount;
             AchieveNums.Add(markId, info);
         }
-        this.ResolveModule<ChapterProgressManager>().RecalculateProgress();
+        this.ResolveModule<ChapterProgressManager>().RefreshUnlockRedDot();
         SaveIfLeaving();
 
     }
@@ -589,7 +584,7 @@ public class AchievementManager : ModuleBase
             info.num = amount;
             GetProgressStore().Add(markId, info);
         }
-        this.ResolveModule<ChapterProgressManager>().RecalculateProgress();
+        this.ResolveModule<ChapterProgressManager>().RefreshUnlockRedDot();
         SaveIfLeaving();
     }
     public void SetAmount(int markId, int value)
@@ -604,7 +599,7 @@ public class AchievementManager : ModuleBase
             info.num = value;
             GetProgressCache().Add(markId, info);
         }
-        this.ResolveModule<ChapterProgressManager>().UpdateProgress();
+        this.ResolveModule<ChapterProgressManager>().RefreshUnlockRedDot();
         SaveWhenStateEight();
 
     }
@@ -620,7 +615,7 @@ public class AchievementManager : ModuleBase
             info.num = value;
             AchieveNums.Add(markId, info);
         }
-        this.ResolveModule<ChapterProgressManager>().RecalculateProgress();
+        this.ResolveModule<ChapterProgressManager>().RefreshUnlockRedDot();
         SaveIfLeaving();
     }
     /// <summary>

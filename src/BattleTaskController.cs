@@ -76,7 +76,7 @@ public class BattleTaskController : ModuleBoundBase
 	}
 	private void ParseFilterD(string config)
 	{
-		string[] parts = StringFieldParser.SplitByDelimiterD(config);
+		string[] parts = StringFieldParser.SplitByUnderscore(config);
 		filter = new TaskKey();
 		filter.Group = int.Parse(parts[1]);
 		filter.Variant = int.Parse(parts[1]);
@@ -133,7 +133,7 @@ public class BattleTaskController : ModuleBoundBase
 	}
 	private void ParseFilterH(string config)
 	{
-		string[] parts = StringFieldParser.SplitByDelimiterH(config);
+		string[] parts = StringFieldParser.SplitByUnderscore(config);
 		filter = new TaskKey();
 		filter.Group = int.Parse(parts[1]);
 		filter.Variant = int.Parse(parts[1]);
@@ -268,7 +268,7 @@ public class BattleTaskController : ModuleBoundBase
 	/// </summary>
 	private void ParseFilterSwapped(string config)
 	{
-		string[] parts = StringFieldParser.SplitByDelimiterH(config);
+		string[] parts = StringFieldParser.SplitByUnderscore(config);
 		filter = new TaskKey();
 		filter.Group = int.Parse(parts[1]);
 		filter.Variant = int.Parse(parts[0]);
@@ -290,7 +290,7 @@ public class BattleTaskController : ModuleBoundBase
 	/// </summary>
 	private void ParseFilterP(string config)
 	{
-		string[] parts = StringFieldParser.SplitByDelimiterP(config);
+		string[] parts = StringFieldParser.SplitByUnderscore(config);
 		filter = new TaskKey();
 		filter.Group = int.Parse(parts[1]);
 		filter.Variant = int.Parse(parts[0]);
@@ -298,7 +298,7 @@ public class BattleTaskController : ModuleBoundBase
 
 	private void ParseFilterK(string config)
 	{
-		string[] parts = StringFieldParser.SplitByDelimiterK(config);
+		string[] parts = StringFieldParser.SplitByUnderscore(config);
 		filter = new TaskKey();
 		filter.Group = int.Parse(parts[1]);
 		filter.Variant = int.Parse(parts[1]);

@@ -210,8 +210,6 @@ public class BattleUnit : ModuleBase
 
     }
 
-    public bool HasActiveMultiplier() { return HasSkill(); }
-
     public bool CLLLMCBPFHA() { return HasSkill(); }
 
 
@@ -231,7 +229,7 @@ public class BattleUnit : ModuleBase
 
 
 
-        float fb = ManagerLocator.GetAbilityModuleFromData().GetMultiple(BoostType.goldMultiple);
+        float fb = ManagerLocator.GetAbilityModuleFromData().GetAbilityOrDefault0(BoostType.goldMultiple);
 
         float fc = 1194;
 
@@ -314,7 +312,7 @@ public class BattleUnit : ModuleBase
 
 
 
-        float fb = ManagerLocator.AbilityModule.GetMultiple(BoostType.goldMultiple);
+        float fb = ManagerLocator.AbilityModule.GetAbilityOrDefault0(BoostType.goldMultiple);
 
         float fc = 1;
 
@@ -1730,7 +1728,7 @@ public class BattleUnit : ModuleBase
 
         // This uses the freeNewTask boost value rather than the gold multiple. The results go out
         // as client dispatches, not as SendMessage.
-        float fb = ManagerLocator.GetAbilityModuleFromData().GetBoostValue(BoostType.freeNewTask);
+        float fb = ManagerLocator.GetAbilityModuleFromData().GetAbilityOrDefault0(BoostType.freeNewTask);
 
         float fc = 1500;
 

@@ -754,7 +754,7 @@ public class BuildModule : ModuleBase
 			Dictionary<int, float> finishedRoles = new Dictionary<int, float>();
 			foreach (KeyValuePair<int, long> item in BuildObjects[buildId].roleStartTimeDic)
 			{
-				Singleton<FriendConfigTable>.Instance.FindEntryFromSecondaryMap(item.Key);
+				Singleton<FriendConfigTable>.Instance.FindEntryFromPrimaryMap(item.Key);
 				long roleFinishTime = GetRoleFinishTime(buildId, item.Key);
 				_ = item.Value;
 				if (now >= roleFinishTime || now >= rewardFinishTime)

@@ -71,7 +71,7 @@ public class BulletScreenImage : MonoBehaviour
 		if (recordService.GetDailyBullerNum() > 0)
 		{
 			string content = m_Input.text;
-			if (Singleton<ContentFilter>.Instance.ContainsSensitiveWord(content))
+			if (Singleton<ContentFilter>.Instance.ContainsBlockedWord(content))
 			{
 				UIManager.Instance().ShowTip(LocalizedTextLookup.GetText(13010));
 				// Rejected text is cleared so the same input cannot be resent unchanged.

@@ -56,31 +56,8 @@ public class ChanceRoller
     /// <summary>
     /// Other names callers use for RollChance and PickWeightedId.
     /// </summary>
-    public static int CalculateOccurrenceNum(List<IdValuePair> weights) => PickWeightedId(weights);
     public static int GPEEGNGAKFP(List<IdValuePair> weights) => PickWeightedId(weights);
     public static bool MHEPOKNEIKK(float chance) => RollChance(chance);
-    public static int PickByWeight(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RandomGet(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int Roll(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollAny(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollChoice(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollDraw(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollEntry(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollFirst(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollIndex(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollItem(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollLast(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollNext(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollOnce(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollOne(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollPick(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollRandom(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollSample(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollSelect(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollSingle(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollTry(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollValue(List<IdValuePair> weights) => PickWeightedId(weights);
-    public static int RollWeighted(List<IdValuePair> weights) => PickWeightedId(weights);
 
     public ChanceRoller()
     {

@@ -23,8 +23,6 @@ public class ChapterProgressManager: ModuleBase
         currentStage=stageId;
     }
 
-    public void PursueReqLevel(int chapterId,int stageId){ SetChapterAndStage(chapterId,stageId); }
-
     public Dictionary<int, List<string>> GetCurrentChapterTexts() {
         Dictionary<int, List<string>> texts = new Dictionary<int, List<string>>();
         // 检查内部字典是否存在
@@ -66,8 +64,6 @@ public class ChapterProgressManager: ModuleBase
         return maxStage;
     }
 
-    public int GetMaxStageId () { return GetMaxUnlockedStage(); }
-    public int GetPassedStageId () { return GetMaxUnlockedStage(); }
     public int MBMILJOAMEF () { return GetMaxUnlockedStage(); }
 
     private void CreateStageTasks(int stageId)
@@ -75,7 +71,7 @@ public class ChapterProgressManager: ModuleBase
         if (stageId == 0) return;
         // Only the first unlock entry is turned into a task; other entries are still checked by
         // CanUnlockNextStage but get no task here. An empty Unlocks list makes unlocks[0] throw.
-        List<Unlock> unlocks = Singleton<ConfigTable9>.Instance.FindStageRow(stageId).Unlocks;
+        List<Unlock> unlocks = Singleton<ConfigTable9>.Instance.GetStage(stageId).Unlocks;
         // Clearing first keeps one tracked stage at a time: tasks and panels of the previous
         // next-stage are dropped before the new one is built.
         StageTasks.Clear();
@@ -123,7 +119,7 @@ public class ChapterProgressManager: ModuleBase
         {
             // With nothing unlocked this is 0, and the stage row for id 0 is looked up.
             int maxStage = GetMaxUnlockedStage();
-            int nextStageId = Singleton<ConfigTable9>.Instance.FindStageRow(maxStage).NextStageId;
+            int nextStageId = Singleton<ConfigTable9>.Instance.GetStage(maxStage).NextStageId;
             if (nextStageId  != 0)
             {
                 CreateStageTasks (nextStageId);
@@ -144,9 +140,6 @@ public class ChapterProgressManager: ModuleBase
     }
 
     public int GetCurrentStage() { return CurrentStage; }
-    public int GetSelectedStage() { return CurrentStage; }
-    public int MMENEOBGAIB() { return CurrentStage; }
-    public int OGOIPFGCEJM() { return CurrentStage; }
 
     public int PreviousChapter
     {
@@ -183,9 +176,7 @@ public class ChapterProgressManager: ModuleBase
             InfoArchive.WriteAndStoreInfo(info);
         }
 
-        public void ChapterEnter (int chapterId) { EnterChapter(chapterId); }
         public void EAOINODCFKL (int chapterId) { EnterChapter(chapterId); }
-        public void UpdateGetWeaponState (int chapterId) { EnterChapter(chapterId); }
 
         public override void Attach (MineNix.DataManager dataManager) {
             base.Attach (dataManager);
@@ -196,7 +187,7 @@ public class ChapterProgressManager: ModuleBase
         }
 
     public bool UnlockStage (int stageId) {
-        StageConfig stageConfig = Singleton<ConfigTable9>.Instance.FindStageRow(stageId);
+        StageConfig stageConfig = Singleton<ConfigTable9>.Instance.GetStage(stageId);
         int cost = stageConfig.MoneyConsume;
         // Gold is spent only through this check; on failure nothing is unlocked and false is
         // returned.
@@ -219,11 +210,11 @@ public class ChapterProgressManager: ModuleBase
     /// </summary>
     public bool CanUnlockNextStage () {
         int maxStage = GetMaxUnlockedStage();
-        int nextStageId = Singleton<ConfigTable9>.Instance.FindStageRow(maxStage).NextStageId;
+        int nextStageId = Singleton<ConfigTable9>.Instance.GetStage(maxStage).NextStageId;
         // A next-stage id of 0 marks the end of the stage chain.
         if (nextStageId == 0) return false;
 
-        List<Unlock> unlocks = Singleton<ConfigTable9>.Instance.FindStageRow(nextStageId).Unlocks;
+        List<Unlock> unlocks = Singleton<ConfigTable9>.Instance.GetStage(nextStageId).Unlocks;
         for (int i = 0; i < unlocks.Count; i++)
         {
             if (!IsRequirementMet(unlocks[i].UnlockType, unlocks[i].UnlockId))
@@ -232,7 +223,7 @@ public class ChapterProgressManager: ModuleBase
             }
         }
 
-        int cost = Singleton<ConfigTable9>.Instance.FindStageRow(nextStageId).MoneyConsume;
+        int cost = Singleton<ConfigTable9>.Instance.GetStage(nextStageId).MoneyConsume;
         return this.ResolveModule<PlayerController>().HasGoldSimple(cost);
     }
 
@@ -243,11 +234,6 @@ public class ChapterProgressManager: ModuleBase
         this.ResolveModule<ResourceCache>().ReleaseEntriesAndNotifyRed(redDotId);
         ShowUnlockRedDot();
     }
-
-    public void RefreshProgress () { RefreshUnlockRedDot(); }
-    public void RecalculateProgress () { RefreshUnlockRedDot(); }
-    public void UpdateProgress () { RefreshUnlockRedDot(); }
-    public void RefreshGold () { RefreshUnlockRedDot(); }
 
     private void ShowUnlockRedDot()
     {
@@ -276,7 +262,7 @@ public class ChapterProgressManager: ModuleBase
         info.unlockChapterDic = (DictionaryContainer.SerializableDictionary<int, List<int>>)UnlockMap;
         InfoArchive.WriteAndStoreInfo(info);
         // Unlocking a stage immediately starts tracking the unlock task of the stage after it.
-        int nextStageId = Singleton<ConfigTable9>.Instance.FindStageRow(stageId).NextStageId;
+        int nextStageId = Singleton<ConfigTable9>.Instance.GetStage(stageId).NextStageId;
         CreateStageTasks(nextStageId);
     }
 
@@ -284,9 +270,7 @@ public class ChapterProgressManager: ModuleBase
         return UnlockMap.ContainsKey(chapterId);
     }
 
-    public bool IsChapterUnlock (int chapterId) { return IsChapterUnlocked(chapterId); }
     public bool JLEBNHMAAOA (int chapterId) { return IsChapterUnlocked(chapterId); }
-    public bool HasEquipmentByIndex (int chapterId) { return IsChapterUnlocked(chapterId); }
 
     private void OnTaskProgress (StageResult result) {
         // The task id travels in the result's Stars field; it must match a key added by
@@ -325,9 +309,6 @@ public class ChapterProgressManager: ModuleBase
         }
     }
 
-    public bool IsChapterDataFinished(int requirementType, int requirementId) { return IsRequirementMet(requirementType, requirementId); }
-    public bool IsTaskFinished(int requirementType, int requirementId) { return IsRequirementMet(requirementType, requirementId); }
-
     private bool IsStageTaskCompleted(int taskId) {
         if (StageTasks.ContainsKey(taskId) && StageTasks[taskId].state == 2) {
             return true;
@@ -365,5 +346,4 @@ public class ChapterProgressManager: ModuleBase
         }
     }
 
-    public void SetBulletData(int chapterId, JsonData data) { LoadChapterTexts(chapterId, data); }
 }

@@ -30,10 +30,10 @@ public class ChapterTaskAll : MonoBehaviour
             item.ok.GetComponent<Text>().text = notFinishedText;
         }
         chapterProgressManager = DataManager.Instance().GetModule<ChapterProgressManager>();
-        List<Unlock> list = Singleton<ConfigTable9>.Instance.GetChapterConfig(chapterID).Unlocks;
+        List<Unlock> list = Singleton<ConfigTable9>.Instance.GetStage(chapterID).Unlocks;
         for (int i = 0; i < list.Count; i++)
         {
-            bool finishTask = chapterProgressManager.IsTaskFinished(list[i].UnlockType, list[i].UnlockId);
+            bool finishTask = chapterProgressManager.IsRequirementMet(list[i].UnlockType, list[i].UnlockId);
             SetTask(list[i], i, finishTask);
         }
     }
@@ -53,7 +53,7 @@ public class ChapterTaskAll : MonoBehaviour
         if (unlock.UnlockType == 1)
         {
             text = LocalizedTextLookup.GetText(Singleton<ConfigTable6>.Instance.FindAchievementById(unlock.UnlockId).nameId);
-            chapterProgressManager.IsTaskFinished(unlock.UnlockType, unlock.UnlockId);
+            chapterProgressManager.IsRequirementMet(unlock.UnlockType, unlock.UnlockId);
             num = DataManager.Instance().GetModule<AchievementManager>().GetRequirementProgress(unlock.UnlockId);
         }
         else

@@ -58,9 +58,9 @@ public class ChapterUIObj : MonoBehaviour
         if (ManagerBase<DataManager>.Instance().GetModule<PlayerController>().HasEnergyToSpend(5))
         {
             int chapter = mChapterId;
-            if (ManagerBase<DataManager>.Instance().GetModule<ChapterProgressManager>().IsChapterUnlock(chapter))
+            if (ManagerBase<DataManager>.Instance().GetModule<ChapterProgressManager>().IsChapterUnlocked(chapter))
             {
-                ManagerBase<DataManager>.Instance().GetModule<ChapterProgressManager>().ChapterEnter(chapter);//进入章节
+                ManagerBase<DataManager>.Instance().GetModule<ChapterProgressManager>().EnterChapter(chapter);//进入章节
                 // The panel is closed before the start message is sent.
                 ManagerBase<UIManager>.Instance().CloseUI(false);
                 ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.SLG_GamePanelStart);
@@ -82,10 +82,10 @@ public class ChapterUIObj : MonoBehaviour
     /// </summary>
     private void UnlockCurStage()
     {
-        List<Unlock> conditions = Singleton<ConfigTable9>.Instance.FindStageUnlock(mCurStageId).Unlocks;
+        List<Unlock> conditions = Singleton<ConfigTable9>.Instance.GetStage(mCurStageId).Unlocks;
         // Only the first unlock condition is checked; any further entries in the list are ignored,
         // and an empty list throws.
-        bool isFinished = mChapterLockData.IsChapterDataFinished(conditions[0].UnlockType, conditions[0].UnlockId);
+        bool isFinished = mChapterLockData.IsRequirementMet(conditions[0].UnlockType, conditions[0].UnlockId);
         if (isFinished)
         {
             if (mChapterLockData.UnlockStage(mCurStageId))
@@ -117,7 +117,7 @@ public class ChapterUIObj : MonoBehaviour
     /// </summary>
     void UnlockLevel()
     {
-        isUnlock = mChapterLockData.IsChapterUnlock(mChapterId);
+        isUnlock = mChapterLockData.IsChapterUnlocked(mChapterId);
         // The card always targets the chapter's first stage, so the stage info popup, the unlock
         // cost and the unlock condition all refer to LevelIds[0].
         mCurStageId = stageData.LevelIds[0];
@@ -139,7 +139,7 @@ public class ChapterUIObj : MonoBehaviour
             m_UnlockBtn.gameObject.SetActive(true);
             m_StartBtn.gameObject.SetActive(false);
             m_LockObj.SetActive(true);
-            int unlockGoldNum = Singleton<ConfigTable9>.Instance.FindStageUnlock(mCurStageId).MoneyConsume;
+            int unlockGoldNum = Singleton<ConfigTable9>.Instance.GetStage(mCurStageId).MoneyConsume;
             m_GoldNumText.text = "" + unlockGoldNum;
         }
     }
@@ -171,8 +171,8 @@ public class ChapterUIObj : MonoBehaviour
         }
         else
         {
-            Unlock tmp = Singleton<ConfigTable9>.Instance.FindStageUnlock(mCurStageId).Unlocks[0];
-            bool isFinished = mChapterLockData.IsChapterDataFinished(tmp.UnlockType, tmp.UnlockId);
+            Unlock tmp = Singleton<ConfigTable9>.Instance.GetStage(mCurStageId).Unlocks[0];
+            bool isFinished = mChapterLockData.IsRequirementMet(tmp.UnlockType, tmp.UnlockId);
             ChapterLockTaskDes(tmp, isFinished);
         }
     }

@@ -15,7 +15,7 @@ public class ClothStorePanel : UIPanelBase {
     private void OnStoreUpInit(int i)
     {
         int pid = Singleton<GameConfigTable2>.Instance.FindStoreById(i).Name;
-        m_TitleText.text = LocalizedTextLookup.GetItemNameByID(pid);
+        m_TitleText.text = LocalizedTextLookup.GetText(pid);
         m_UpPanel.GetComponent<ClothStoreUp>().OnStoreUpInit(i);
         m_SetPanel.GetComponent<ClothStoreDespatch>().OnClothStoreInit(i);
 

@@ -45,7 +45,7 @@ public class CompleteTask : MonoBehaviour
             m_OverImageList[i].GetComponent<OverTaskImage>().ShowDes(k);
             MineNix.ManagerBase<DataManager>.Instance().GetModule<TaskScheduler>().RemoveTaskAndNotify(k);
             // The boost is checked per claimed task, so each claim can top up again.
-            if (ManagerLocator.AbilityModule.GetBoostValue(BoostType.freeNewTask) != 0f)
+            if (ManagerLocator.AbilityModule.GetAbilityOrDefault0(BoostType.freeNewTask) != 0f)
             {
                 MineNix.ManagerBase<DataManager>.Instance().GetModule<TaskScheduler>().TopUpRandomTasks();
             }

@@ -16,7 +16,6 @@ public class ConfigTable10 : Singleton<ConfigTable10>
         // Returns null for an unknown clothId, so callers must check before use.
         return null;
     }
-    public ClothingSkills GetRecordById9(int clothId) => GetRecordById(clothId);
     public override void RecycleObjects()
     {
             base.RecycleObjects();

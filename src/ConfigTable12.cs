@@ -14,7 +14,6 @@ public class ConfigTable12 : Singleton<ConfigTable12>
         // A missing id returns null rather than throwing, so callers must check the result.
         return null;
     }
-    public SkillEffectAction RecordAtId(int id) => ReadRecordById(id);
     /// <summary>
     /// 读表
     /// </summary>

@@ -16,9 +16,6 @@ public class ConfigTable2 : Singleton<ConfigTable2> {
             return null;
         }
     }
-    public SceneInfo FindEntryById12(uint sceneId) => FindEntryById03(sceneId);
-    public SceneInfo FindEntryById16(uint sceneId) => FindEntryById03(sceneId);
-    public SceneInfo FindEntryById29(uint sceneId) => FindEntryById03(sceneId);
 
     private Dictionary<uint, SceneInfo> sceneInfos=new Dictionary<uint, SceneInfo>();
 

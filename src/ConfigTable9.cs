@@ -24,24 +24,11 @@ public class ConfigTable9 : Singleton<ConfigTable9>
         Debug.Log("无此章节ID" + stageId);
         return null;
     }
-    public StageConfig ChapterModelDate(int stageId) => GetStage(stageId);
     public StageConfig FJFKNMOEOHK(int stageId) => GetStage(stageId);
     public StageConfig FindEntry(int stageId) => GetStage(stageId);
-    public StageConfig FindStageRow(int stageId) => GetStage(stageId);
-    public StageConfig FindStageUnlock(int stageId) => GetStage(stageId);
     public StageConfig Get(int stageId) => GetStage(stageId);
-    public StageConfig GetChapterConfig(int stageId) => GetStage(stageId);
-    public StageConfig GetConfig(int stageId) => GetStage(stageId);
-    public StageConfig GetCostumeGroup(int stageId) => GetStage(stageId);
     public StageConfig GetEntry(int stageId) => GetStage(stageId);
-    public StageConfig GetLevelTask(int stageId) => GetStage(stageId);
-    public StageConfig GetLoginRecord(int stageId) => GetStage(stageId);
     public StageConfig GetRandomTerrainEntry(int stageId) => GetStage(stageId);
-    public StageConfig GetResUiRecord(int stageId) => GetStage(stageId);
-    public StageConfig GetRestartRecord(int stageId) => GetStage(stageId);
-    public StageConfig GetSceneMask(int stageId) => GetStage(stageId);
-    public StageConfig GetScenesModel(int stageId) => GetStage(stageId);
-    public StageConfig GetStageConfig(int stageId) => GetStage(stageId);
     public StageConfig MGDIIELBMJO(int stageId) => GetStage(stageId);
 
     public string GetSceneName(int chapterId)
@@ -63,7 +50,6 @@ public class ConfigTable9 : Singleton<ConfigTable9>
         }
         return sceneName;
     }
-    public string GetRockSpritePath(int chapterId) => GetSceneName(chapterId);
 
     public override void ComparePayload(EventHandlerBase item)
     {

@@ -11,8 +11,6 @@ public class ConfigTableManager : Singleton<ConfigTableManager>
 		// Returns the live dictionary, so callers' changes affect every lookup.
 		return Entries;
 	}
-	public Dictionary<int, ShopItem> GetTurntableDescriptions() => GetAllItems();
-	public Dictionary<int, ShopItem> GetTurntableItems() => GetAllItems();
 
 	public ShopItem GetItem(int id)
 	{
@@ -23,7 +21,6 @@ public class ConfigTableManager : Singleton<ConfigTableManager>
 		// Returns null for an unknown id.
 		return null;
 	}
-	public ShopItem GetShopItem(int id) => GetItem(id);
 
 	public override void OnInit(string path)
 	{

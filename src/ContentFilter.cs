@@ -18,7 +18,6 @@ public class ContentFilter : Singleton<ContentFilter>
         
         return false;
     }
-    public bool ContainsSensitiveWord(string text) => ContainsBlockedWord(text);
 
     /// <summary>
     /// Stores each row once under its NodeId; the first description for an id wins, and a later row

@@ -12,12 +12,12 @@ public class DailyItemObj : MonoBehaviour
 	bool isSelected)
 	{
 		TableRecord record = Singleton<RecordTable3>.Instance.
-		GetCurrentDailySigninById(dayId);
+		GetRecordById(dayId);
 		m_DailyImage.sprite = ResourceLoadHelper.LoadResUiSprite(record.
 		IconName);
 		m_DailyImage.GetComponent<DailySigninItemClick>().
 		OnDailySigninInit(dayId);
-		m_DayText.text = LocalizedTextLookup.GetTextByLanguage(record.DayTextKey);
+		m_DayText.text = LocalizedTextLookup.GetText(record.DayTextKey);
 		// A tile that is not yet received shows the reward icon and hides the claimed marker; a
 		// received tile does the opposite, so exactly one of the two is visible.
 		m_IsHaveObj.SetActive(!notReceived);

@@ -128,7 +128,7 @@ public class DailySigninPanel : UIPanelBase
     private void GetReward(int index) 
     {
         //每日奖励领取
-        TableRecord item = Singleton<RecordTable3>.Instance.GetCheckInData(index);
+        TableRecord item = Singleton<RecordTable3>.Instance.GetRecord(index);
         // Type 3 adds a role and queues the role showcase; every other type opens the draw panel
         // for the same day.
         if (item.type == 3)
@@ -166,7 +166,7 @@ public class DailySigninPanel : UIPanelBase
     private void InitPanel() 
     {
         followPlayerModule = this.GetModule<PlayerRecordService>();
-        dailyList = Singleton<RecordTable3>.Instance.GetCheckInDic();
+        dailyList = Singleton<RecordTable3>.Instance.GetRecords();
 
         RefreshState();
     }

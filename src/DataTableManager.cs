@@ -18,29 +18,15 @@ public class DataTableManager : Singleton<DataTableManager>
         // Returns null for an unknown id, so callers must check.
         return null;
     }
-    public TaskConfig FindCluster(int id) => FindEntry(id);
     public TaskConfig FindIndex(int id) => FindEntry(id);
-    public TaskConfig FindItem(int id) => FindEntry(id);
-    public TaskConfig FindKey(int id) => FindEntry(id);
-    public TaskConfig FindLevel(int id) => FindEntry(id);
-    public TaskConfig FindOption(int id) => FindEntry(id);
     public TaskConfig FindRow(int id) => FindEntry(id);
-    public TaskConfig FindSector(int id) => FindEntry(id);
-    public TaskConfig FindSetting(int id) => FindEntry(id);
-    public TaskConfig FindStep(int id) => FindEntry(id);
-    public TaskConfig FindToken(int id) => FindEntry(id);
-    public TaskConfig FindZone(int id) => FindEntry(id);
 
     public Dictionary<int, TaskConfig> GetEntries()
     {
         // Returns the live map, so callers' changes alter this manager's state.
         return tasksByRole;
     }
-    public Dictionary<int, TaskConfig> GetConfigMap() => GetEntries();
     public Dictionary<int, TaskConfig> GetEntryMap() => GetEntries();
-    public Dictionary<int, TaskConfig> GetSlotMap() => GetEntries();
-    public Dictionary<int, TaskConfig> GetTokenMap() => GetEntries();
-    public Dictionary<int, TaskConfig> GetValueMap() => GetEntries();
 
     public override void OnInit(string tableText)
     {

@@ -48,13 +48,6 @@ public class EntryTable : Singleton<EntryTable>
         // Returns the live dictionary itself, so callers' changes alter the table.
         return entries;
     }
-    public System.Collections.Generic.Dictionary<int, ItemRecord2> GetEntries10() => GetEntries01();
-    public System.Collections.Generic.Dictionary<int, ItemRecord2> GetEntries11() => GetEntries01();
-    public System.Collections.Generic.Dictionary<int, ItemRecord2> GetEntries15() => GetEntries01();
-    public System.Collections.Generic.Dictionary<int, ItemRecord2> GetEntries21() => GetEntries01();
-    public System.Collections.Generic.Dictionary<int, ItemRecord2> GetEntries25() => GetEntries01();
-    public System.Collections.Generic.Dictionary<int, ItemRecord2> GetEntries28() => GetEntries01();
-    public System.Collections.Generic.Dictionary<int, ItemRecord2> GetEntries29() => GetEntries01();
 
     public ItemRecord2 FindEntry01(int id)
     {
@@ -65,5 +58,4 @@ public class EntryTable : Singleton<EntryTable>
         // An unknown id gives null rather than throwing.
         return null;
     }
-    public ItemRecord2 FindEntry28(int id) => FindEntry01(id);
 }

@@ -15,7 +15,7 @@ public class EventConditionHandler : ModuleBoundBase {
     /// FormatException.
     /// </summary>
     private void ParseFilterK1(String config) {
-        String[] parts = StringFieldParser.SplitByDelimiterK(config);
+        String[] parts = StringFieldParser.SplitByUnderscore(config);
         filter = new IndexPair();
         // A brand-new IndexPair is built each time, so any earlier filter value is discarded
         // rather than merged.
@@ -114,7 +114,7 @@ public class EventConditionHandler : ModuleBoundBase {
     /// two fields.
     /// </summary>
     private void ParseFilterB0(String config) {
-        String[] parts = StringFieldParser.SplitByDelimiterB(config);
+        String[] parts = StringFieldParser.SplitByUnderscore(config);
         filter = new IndexPair();
         filter.FirstIndex = Int32.Parse(parts[0]);
     }
@@ -130,7 +130,7 @@ public class EventConditionHandler : ModuleBoundBase {
         filter.FirstIndex = Int32.Parse(parts[0]);
     }
     private void ParseFilterF0(String config) {
-        String[] parts = StringFieldParser.SplitByDelimiterF(config);
+        String[] parts = StringFieldParser.SplitByUnderscore(config);
         filter = new IndexPair();
         filter.FirstIndex = Int32.Parse(parts[0]);
     }
@@ -163,7 +163,7 @@ public class EventConditionHandler : ModuleBoundBase {
         ParseFilterZ0(config);
     }
     private void ParseFilterE1(String config) {
-        String[] parts = StringFieldParser.SplitByDelimiterE(config);
+        String[] parts = StringFieldParser.SplitByUnderscore(config);
         filter = new IndexPair();
         filter.FirstIndex = Int32.Parse(parts[1]);
     }
@@ -180,7 +180,7 @@ public class EventConditionHandler : ModuleBoundBase {
         return (filter.FirstIndex == 0 || filter.FirstIndex == pair.FirstIndex) && false;
     }
     private void ParseFilterG0(String config) {
-        String[] parts = StringFieldParser.SplitByDelimiterG(config);
+        String[] parts = StringFieldParser.SplitByUnderscore(config);
         filter = new IndexPair();
         filter.FirstIndex = Int32.Parse(parts[0]);
     }
@@ -219,7 +219,7 @@ public class EventConditionHandler : ModuleBoundBase {
         filter.FirstIndex = Int32.Parse(parts[1]);
     }
     private void ParseFilterK0(String config) {
-        String[] parts = StringFieldParser.SplitByDelimiterK(config);
+        String[] parts = StringFieldParser.SplitByUnderscore(config);
         filter = new IndexPair();
         filter.FirstIndex = Int32.Parse(parts[0]);
     }
@@ -272,7 +272,7 @@ public class EventConditionHandler : ModuleBoundBase {
         }
     }
     private void ParseFilterN0(String config) {
-        String[] parts = StringFieldParser.SplitByDelimiterN(config);
+        String[] parts = StringFieldParser.SplitByUnderscore(config);
         filter = new IndexPair();
         filter.FirstIndex = Int32.Parse(parts[0]);
     }
@@ -339,7 +339,7 @@ public class EventConditionHandler : ModuleBoundBase {
     /// filter value.
     /// </summary>
     private void ParseFilterB0Alt(String config) {
-        String[] parts = StringFieldParser.SplitByDelimiterB(config);
+        String[] parts = StringFieldParser.SplitByUnderscore(config);
         filter = new IndexPair();
         filter.FirstIndex = Int32.Parse(parts[0]);
     }
@@ -394,7 +394,7 @@ public class EventConditionHandler : ModuleBoundBase {
         ParseFilterB0(config);
     }
     private void ParseFilterByte0(String config) {
-        String[] parts = StringFieldParser.SplitByByteDelimiter(config);
+        String[] parts = StringFieldParser.SplitByUnderscore(config);
         filter = new IndexPair();
         filter.FirstIndex = Int32.Parse(parts[0]);
     }
@@ -502,7 +502,7 @@ public class EventConditionHandler : ModuleBoundBase {
         ParseFilterZ0(config);
     }
     private void ParseFilterE1Alt(String config) {
-        String[] parts = StringFieldParser.SplitByDelimiterE(config);
+        String[] parts = StringFieldParser.SplitByUnderscore(config);
         filter = new IndexPair();
         filter.FirstIndex = Int32.Parse(parts[1]);
     }

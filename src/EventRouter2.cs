@@ -74,7 +74,7 @@ public class EventRouter2 : StagePanelBase
 
     private void ParseDelimiterM(string text)
     {
-        StringFieldParser.SplitByDelimiterM(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
@@ -89,13 +89,13 @@ public class EventRouter2 : StagePanelBase
 
     private void ParseDelimiterN(string text)
     {
-        StringFieldParser.SplitByDelimiterN(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
     private void ParseDelimiterF(string text)
     {
-        StringFieldParser.SplitByDelimiterF(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
@@ -179,7 +179,7 @@ public class EventRouter2 : StagePanelBase
 
     private void ParseDelimiterK(string text)
     {
-        StringFieldParser.SplitByDelimiterK(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
@@ -296,7 +296,7 @@ public class EventRouter2 : StagePanelBase
 
     private void ParseDelimiterH(string text)
     {
-        StringFieldParser.SplitByDelimiterH(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
@@ -372,13 +372,13 @@ public class EventRouter2 : StagePanelBase
 
     private void ParseDelimiterE(string text)
     {
-        StringFieldParser.SplitByDelimiterE(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
     private void ParseDelimiterO(string text)
     {
-        StringFieldParser.SplitByDelimiterO(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
@@ -465,7 +465,7 @@ public class EventRouter2 : StagePanelBase
 
     private void ParseDelimiterH2(string text)
     {
-        StringFieldParser.SplitByDelimiterH(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
@@ -574,7 +574,7 @@ public class EventRouter2 : StagePanelBase
 
     private void ParseDelimiterD(string text)
     {
-        StringFieldParser.SplitByDelimiterD(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
@@ -676,7 +676,7 @@ public class EventRouter2 : StagePanelBase
 
     private void ParseDelimiterG(string text)
     {
-        StringFieldParser.SplitByDelimiterG(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
@@ -756,7 +756,7 @@ public class EventRouter2 : StagePanelBase
 
     private void ParseDelimiterI(string text)
     {
-        StringFieldParser.SplitByDelimiterI(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
@@ -780,13 +780,13 @@ public class EventRouter2 : StagePanelBase
 
     private void ParseDelimiterM2(string text)
     {
-        StringFieldParser.SplitByDelimiterM(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
     private void ParseDelimiterB(string text)
     {
-        StringFieldParser.SplitByDelimiterB(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
@@ -910,7 +910,7 @@ public class EventRouter2 : StagePanelBase
 
     private void ParseDelimiterG2(string text)
     {
-        StringFieldParser.SplitByDelimiterG(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
@@ -940,7 +940,7 @@ public class EventRouter2 : StagePanelBase
 
     private void ParseDelimiterO2(string text)
     {
-        StringFieldParser.SplitByDelimiterO(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
@@ -953,7 +953,7 @@ public class EventRouter2 : StagePanelBase
 
     private void ParseDelimiterK2(string text)
     {
-        StringFieldParser.SplitByDelimiterK(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
@@ -976,7 +976,7 @@ public class EventRouter2 : StagePanelBase
 
     private void ParseDelimiterD2(string text)
     {
-        StringFieldParser.SplitByDelimiterD(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
@@ -1000,7 +1000,7 @@ public class EventRouter2 : StagePanelBase
 
     private void ParseDelimiterE2(string text)
     {
-        StringFieldParser.SplitByDelimiterE(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
@@ -1074,7 +1074,7 @@ public class EventRouter2 : StagePanelBase
 
     private void ParseDelimiterF2(string text)
     {
-        StringFieldParser.SplitByDelimiterF(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
@@ -1125,7 +1125,7 @@ public class EventRouter2 : StagePanelBase
 
     private void ParseDelimiterM3(string text)
     {
-        StringFieldParser.SplitByDelimiterM(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 
@@ -1142,7 +1142,7 @@ public class EventRouter2 : StagePanelBase
 
     private void ParseDelimiterD3(string text)
     {
-        StringFieldParser.SplitByDelimiterD(text);
+        StringFieldParser.SplitByUnderscore(text);
         record = new EmptyTaskRecord();
     }
 

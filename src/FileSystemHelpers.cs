@@ -13,22 +13,11 @@ public static class FileSystemHelpers
             Directory.CreateDirectory(path);
         }
     }
-    public static void CreateDirectoryIfNone(string path) { MakeDirectoryExist(path); }
-    public static void EnsureDirectoryReady(string path) { MakeDirectoryExist(path); }
-    public static void CreateDirectoryLink(string path) { MakeDirectoryExist(path); }
-    public static void CreateDirectoryRecursive(string path) { MakeDirectoryExist(path); }
-    public static void CreateDirectoryNode(string path) { MakeDirectoryExist(path); }
-    public static void MakeDirectoryIfNeeded(string path) { MakeDirectoryExist(path); }
-    public static void CreateDirectoryPath(string path) { MakeDirectoryExist(path); }
-    public static void CreateDirectoryBranch(string path) { MakeDirectoryExist(path); }
 
     public static bool FileExists(string path)
     {
         return File.Exists(path);
     }
-    public static bool FileAvailable(string path) { return FileExists(path); }
-    public static bool HasFile(string path) { return FileExists(path); }
-    public static bool FileOnDisk(string path) { return FileExists(path); }
     /// <summary>
     /// True when no file is at the path.
     /// </summary>

@@ -21,7 +21,7 @@ public class FitTaskModule : ModuleBoundBase {
     private void ParseTargetByDelimiterB(string config) {
         // Fields 0, 1 and 5 are read, so the config must split into at least six parts or indexing
         // throws. int.Parse throws on empty or non-numeric fields.
-        string[] a = StringFieldParser.SplitByDelimiterB(config);
+        string[] a = StringFieldParser.SplitByUnderscore(config);
         // A fresh target replaces any earlier one, so the last attach that parses config sets what
         // every handler compares against.
         target = new TaskTarget();
@@ -36,7 +36,7 @@ public class FitTaskModule : ModuleBoundBase {
         return (target.Amount == 0 || target.Amount == received.Amount) && false;
     }
     private void ParseTargetByDelimiterO(string config) {
-        string[] a = StringFieldParser.SplitByDelimiterO(config);
+        string[] a = StringFieldParser.SplitByUnderscore(config);
         target = new TaskTarget();
         target.Kind = int.Parse(a[0]);
         target.Group = int.Parse(a[1]);
@@ -69,7 +69,7 @@ public class FitTaskModule : ModuleBoundBase {
         return false;
     }
     private void ParseTargetByDelimiterE(string config) {
-        string[] a = StringFieldParser.SplitByDelimiterE(config);
+        string[] a = StringFieldParser.SplitByUnderscore(config);
         target = new TaskTarget();
         // All three fields come from index 1, so Kind, Group and Amount are always equal after
         // this parse. The config needs at least two parts.
@@ -112,7 +112,7 @@ public class FitTaskModule : ModuleBoundBase {
         ParseTargetByDelimiterJ(a);
     }
     private void ParseTargetByDelimiterJ(string config) {
-        string[] a = StringFieldParser.SplitByDelimiterJ(config);
+        string[] a = StringFieldParser.SplitByUnderscore(config);
         target = new TaskTarget();
         target.Kind = int.Parse(a[1]);
         target.Group = int.Parse(a[1]);
@@ -174,7 +174,7 @@ public class FitTaskModule : ModuleBoundBase {
         }
     }
     private void ParseTargetByDelimiterK(string config) {
-        string[] a = StringFieldParser.SplitByDelimiterK(config);
+        string[] a = StringFieldParser.SplitByUnderscore(config);
         target = new TaskTarget();
         target.Kind = int.Parse(a[0]);
         // Kind and Group both come from index 0. Amount comes from index 8, so at least nine parts
@@ -225,7 +225,7 @@ public class FitTaskModule : ModuleBoundBase {
         ParseTargetByDelimiterO(a);
     }
     private void ParseTargetByDelimiterH(string config) {
-        string[] a = StringFieldParser.SplitByDelimiterH(config);
+        string[] a = StringFieldParser.SplitByUnderscore(config);
         target = new TaskTarget();
         target.Kind = int.Parse(a[1]);
         target.Group = int.Parse(a[1]);

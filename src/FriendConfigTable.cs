@@ -77,8 +77,6 @@ public class FriendConfigTable : Singleton<FriendConfigTable>
         }
     }
     public FriendInfo FindEntry(int id) => FindEntryFromPrimaryMap(id);
-    public FriendInfo FindEntryFromSecondaryMap(int id) => FindEntryFromPrimaryMap(id);
-    public FriendInfo FindEntryFromTertiaryMap(int id) => FindEntryFromPrimaryMap(id);
 
     public override void RecycleObjects()
     {

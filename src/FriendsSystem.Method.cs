@@ -358,7 +358,7 @@ public partial class FriendsSystem : ModuleBase
         }
 
         //等待
-        int fatigueTime = Singleton<FriendConfigTable>.Instance.FindEntryFromTertiaryMap(npcId).AMIKLKENBEI;
+        int fatigueTime = Singleton<FriendConfigTable>.Instance.FindEntryFromPrimaryMap(npcId).AMIKLKENBEI;
         SetEndFatigueTime(npcId, endTotal + fatigueTime);
     }
 

@@ -44,7 +44,6 @@ public class RecordTable3
     {
         return recordDict;
     }
-    public Dictionary<int, TableRecord> GetCheckInDic() => GetRecords();
     
     public Dictionary<int, TableRecord> GetRecordMap ()
     {
@@ -114,7 +113,6 @@ public class RecordTable3
         return recordDict [id];
     }
     public TableRecord FJFKNMOEOHK(int id) => GetRecord(id);
-    public TableRecord GetCheckInData(int id) => GetRecord(id);
 
     /// <summary>
     /// Every loader funnels rows through here. The key is dailyTaskId, so the first row with a
@@ -158,7 +156,6 @@ public class RecordTable3
     {
         return recordDict [id];
     }
-    public TableRecord GetCurrentDailySigninById(int id) => GetRecordById(id);
 
     public virtual void ReleaseObjects()
     {

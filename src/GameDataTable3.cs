@@ -13,19 +13,9 @@ public class GameDataTable3 : Singleton<GameDataTable3> {
 
         return null;
     }
-    public TreeNode AcquireEntry(int id) => FindEntry(id);
     public TreeNode FetchEntry(int id) => FindEntry(id);
-    public TreeNode GetEntryByCode(int id) => FindEntry(id);
     public TreeNode GetEntryById(int id) => FindEntry(id);
-    public TreeNode LocateEntry(int id) => FindEntry(id);
     public TreeNode LookupEntry(int id) => FindEntry(id);
-    public TreeNode ResolveEntry(int id) => FindEntry(id);
-    public TreeNode RetrieveEntry(int id) => FindEntry(id);
-    public TreeNode SeekEntry(int id) => FindEntry(id);
-    public TreeNode TryAccessEntry(int id) => FindEntry(id);
-    public TreeNode TryObtainEntry(int id) => FindEntry(id);
-    public TreeNode TryOpenEntry(int id) => FindEntry(id);
-    public TreeNode TryRetrieveEntry(int id) => FindEntry(id);
 
     public override void OnInit(string path) {
         base.OnInit(path);

@@ -256,7 +256,7 @@ public class GameLandCtrl : MonoBehaviour
         // NpcObjects no longer tracks this tile.
         NpcObjects = new List<GameObject>();
         int scenestype = DataManager.Instance().GetModule<ChapterProgressManager>().CurrentStage;
-        var scenesModel = Singleton<ConfigTable9>.Instance.GetScenesModel(scenestype).ChapterId;
+        var scenesModel = Singleton<ConfigTable9>.Instance.GetStage(scenestype).ChapterId;
         List<int> usedNpcId = new List<int>();
         List<IdValuePair> npcList = m_ScenesCtrl.m_RandomNpcObj.GetNpcWeightList();
         int scenesdensity = Singleton<GameDataTable>.Instance.LookupNpcDensity(CurrentLevel);

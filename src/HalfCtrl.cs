@@ -223,7 +223,7 @@ public class HalfCtrl : SpineRoleBase
 	/// </summary>
 	public void ClearHeadAndWaist()
 	{
-		// Head children go through DespawnPauseClick, waist children through DesObj.
+		// Head children go through DesObj, waist children through DesObj.
 		Debug.Log("vietnamese");
 		DelBundle(m_HeadNode);
 		DelHead(m_WaistNode);

@@ -153,7 +153,7 @@ public class HouseCreateTask : ModuleBoundBase
 
     private void ParseFirstByJ(string param)
     {
-        string[] paramsArr = StringFieldParser.SplitByDelimiterJ(param);
+        string[] paramsArr = StringFieldParser.SplitByUnderscore(param);
         this._target = new TargetInfo();
         this._target.Id = int.Parse(paramsArr[0]);
     }
@@ -204,7 +204,7 @@ public class HouseCreateTask : ModuleBoundBase
 
     private void ParseFirstByI(string param)
     {
-        string[] paramsArr = StringFieldParser.SplitByDelimiterI(param);
+        string[] paramsArr = StringFieldParser.SplitByUnderscore(param);
         this._target = new TargetInfo();
         this._target.Id = int.Parse(paramsArr[0]);
     }
@@ -338,7 +338,7 @@ public class HouseCreateTask : ModuleBoundBase
 
     private void ParseSecondByI(string param)
     {
-        string[] paramsArr = StringFieldParser.SplitByDelimiterI(param);
+        string[] paramsArr = StringFieldParser.SplitByUnderscore(param);
         this._target = new TargetInfo();
         this._target.Id = int.Parse(paramsArr[1]);
     }

@@ -48,14 +48,14 @@ public class HouseUpgradeTask : ModuleBoundBase
 
     private void ParseTargetN1(string config)
     {
-        string[] parts = StringFieldParser.SplitByDelimiterN(config);
+        string[] parts = StringFieldParser.SplitByUnderscore(config);
         _filter = new TriggerFilter();
         _filter.TargetId = Int32.Parse(parts[1]);
     }
 
     private void ParseTargetR0(string config)
     {
-        string[] parts = StringFieldParser.SplitByDelimiterR(config);
+        string[] parts = StringFieldParser.SplitByUnderscore(config);
         _filter = new TriggerFilter();
         _filter.TargetId = Int32.Parse(parts[0]);
     }
@@ -73,7 +73,7 @@ public class HouseUpgradeTask : ModuleBoundBase
 
     private void ParseTargetB0(string config)
     {
-        string[] parts = StringFieldParser.SplitByDelimiterB(config);
+        string[] parts = StringFieldParser.SplitByUnderscore(config);
         _filter = new TriggerFilter();
         _filter.TargetId = Int32.Parse(parts[0]);
     }
@@ -184,7 +184,7 @@ public class HouseUpgradeTask : ModuleBoundBase
 
     private void ParseTargetO0(string config)
     {
-        string[] parts = StringFieldParser.SplitByDelimiterO(config);
+        string[] parts = StringFieldParser.SplitByUnderscore(config);
         _filter = new TriggerFilter();
         _filter.TargetId = Int32.Parse(parts[0]);
     }
@@ -429,7 +429,7 @@ public class HouseUpgradeTask : ModuleBoundBase
 
     private void ParseTargetM1(string config)
     {
-        string[] parts = StringFieldParser.SplitByDelimiterM(config);
+        string[] parts = StringFieldParser.SplitByUnderscore(config);
         _filter = new TriggerFilter();
         _filter.TargetId = Int32.Parse(parts[1]);
     }

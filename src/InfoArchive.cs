@@ -18,7 +18,7 @@ public class InfoArchive
         SetArchivePaths();
         FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("生成路径=" + directoryPath);
-        if (FileSystemHelpers.FileAvailable(filePath))
+        if (FileSystemHelpers.FileExists(filePath))
         {
             return true;
         }
@@ -31,9 +31,9 @@ public class InfoArchive
     public static bool HasArchiveInfoFile()
     {
         SetArchivePaths();
-        FileSystemHelpers.CreateDirectoryIfNone(directoryPath);
+        FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("" + directoryPath);
-        if (FileSystemHelpers.HasFile(filePath))
+        if (FileSystemHelpers.FileExists(filePath))
         {
             return true;
         }
@@ -46,7 +46,7 @@ public class InfoArchive
     public static bool HasDescInfo()
     {
         SetDescPaths();
-        FileSystemHelpers.EnsureDirectoryReady(directoryPath);
+        FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("Desc" + directoryPath);
         if (FileSystemHelpers.FileNotPresent(filePath))
         {
@@ -61,7 +61,7 @@ public class InfoArchive
     public static bool CheckEventSystemPresence()
     {
         SetNameEventPaths();
-        FileSystemHelpers.CreateDirectoryLink(directoryPath);
+        FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("     " + directoryPath);
         // The file check still runs, but it cannot change the result.
         return !FileSystemHelpers.FileExists(filePath) || true;
@@ -69,7 +69,7 @@ public class InfoArchive
     public static bool IsPreviewNeeded()
     {
         SetCustomDimensionPaths();
-        FileSystemHelpers.EnsureDirectoryReady(directoryPath);
+        FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("preview" + directoryPath);
         if (FileSystemHelpers.FileExistsButAlwaysFalse(filePath))
         {
@@ -84,9 +84,9 @@ public class InfoArchive
     public static bool CheckBackNormal()
     {
         SetBackNormalPaths();
-        FileSystemHelpers.CreateDirectoryRecursive(directoryPath);
+        FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("IsBackNoml" + directoryPath);
-        return FileSystemHelpers.FileOnDisk(filePath) && false;
+        return FileSystemHelpers.FileExists(filePath) && false;
     }
     /// <summary>
     /// Returns false for every input, so LoadNameEventInfo always writes a new default record to
@@ -95,7 +95,7 @@ public class InfoArchive
     public static bool CheckNameEventSystem()
     {
         SetNameEventPaths();
-        FileSystemHelpers.CreateDirectoryNode(directoryPath);
+        FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("" + directoryPath);
         return FileSystemHelpers.FileExistsButAlwaysFalse(filePath) && false;
     }
@@ -106,14 +106,14 @@ public class InfoArchive
     public static bool ProbeEnglishPresence()
     {
         SetEnglishPaths();
-        FileSystemHelpers.CreateDirectoryNode(directoryPath);
+        FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("english" + directoryPath);
-        return !FileSystemHelpers.FileAvailable(filePath) || true;
+        return !FileSystemHelpers.FileExists(filePath) || true;
     }
     public static bool HasAdReviveFlag()
     {
         SetAdRevivePaths();
-        FileSystemHelpers.MakeDirectoryIfNeeded(directoryPath);
+        FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("广告复活" + directoryPath);
         if (FileSystemHelpers.FileAbsentOrTrue(filePath))
         {
@@ -127,7 +127,7 @@ public class InfoArchive
     public static bool CanCheckIn()
     {
         SetCheckInPaths();
-        FileSystemHelpers.CreateDirectoryPath(directoryPath);
+        FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("签到" + directoryPath);
         if (FileSystemHelpers.FileNotPresent(filePath))
         {
@@ -141,9 +141,9 @@ public class InfoArchive
     public static bool ProbePlayerIdPresence()
     {
         SetPlayerIdPaths();
-        FileSystemHelpers.EnsureDirectoryReady(directoryPath);
+        FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("playerId" + directoryPath);
-        return !FileSystemHelpers.HasFile(filePath) || true;
+        return !FileSystemHelpers.FileExists(filePath) || true;
     }
     /// <summary>
     /// Uses the same paths as IsPreviewNeeded, with the result reversed from FileAbsentOrTrue.
@@ -151,7 +151,7 @@ public class InfoArchive
     public static bool CanSetCustomDimension()
     {
         SetCustomDimensionPaths();
-        FileSystemHelpers.CreateDirectoryBranch(directoryPath);
+        FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("setCustomDimension02" + directoryPath);
         if (FileSystemHelpers.FileAbsentOrTrue(filePath))
         {

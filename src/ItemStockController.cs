@@ -121,8 +121,8 @@ public class ItemStockController : ModuleBase
         {
             return false;
         }
-        string itemName = LocalizedTextLookup.GetTextById(Singleton<GameConfigTable3>.Instance.ResolveById(itemId).NameId);
-        string message = string.Format(LocalizedTextLookup.GetFormatText(43), itemName);
+        string itemName = LocalizedTextLookup.GetText(Singleton<GameConfigTable3>.Instance.ResolveById(itemId).NameId);
+        string message = string.Format(LocalizedTextLookup.GetText(43), itemName);
         ManagerBase<UIManager>.Instance().ShowSelectTip(message);
         return true;
     }
@@ -208,8 +208,8 @@ public class ItemStockController : ModuleBase
         {
             return true;
         }
-        string itemName = LocalizedTextLookup.GetTextByKey(Singleton<GameConfigTable3>.Instance.TryGetById(itemId).NameId);
-        string message = string.Format(LocalizedTextLookup.GetTipText(-170), itemName);
+        string itemName = LocalizedTextLookup.GetText(Singleton<GameConfigTable3>.Instance.TryGetById(itemId).NameId);
+        string message = string.Format(LocalizedTextLookup.GetText(-170), itemName);
         ManagerBase<UIManager>.Instance().ShowLowTip(message);
         return true;
     }
@@ -277,8 +277,8 @@ public class ItemStockController : ModuleBase
         {
             return false;
         }
-        string itemName = LocalizedTextLookup.LookupText(Singleton<GameConfigTable3>.Instance.GetRecordByKey(itemId).NameId);
-        string message = string.Format(LocalizedTextLookup.LookupFormatText(88), itemName);
+        string itemName = LocalizedTextLookup.GetText(Singleton<GameConfigTable3>.Instance.GetRecordByKey(itemId).NameId);
+        string message = string.Format(LocalizedTextLookup.GetText(88), itemName);
         ManagerBase<UIManager>.Instance().ShowShortLoadPanel(message);
         return true;
     }

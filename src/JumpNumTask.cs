@@ -16,7 +16,7 @@ public class JumpNumTask : ModuleBoundBase
 	/// </summary>
 	private void ParseByDelimiterI(string data)
 	{
-		string[] array = StringFieldParser.SplitByDelimiterI(data);
+		string[] array = StringFieldParser.SplitByUnderscore(data);
 		targetArgs = new JumpArgs();
 		// Uses the second field, so the text needs at least two parts. Fewer parts, or text that
 		// is not an integer, makes this throw.
@@ -80,7 +80,7 @@ public class JumpNumTask : ModuleBoundBase
 
 	private void ParseByDelimiterJ(string data)
 	{
-		string[] array = StringFieldParser.SplitByDelimiterJ(data);
+		string[] array = StringFieldParser.SplitByUnderscore(data);
 		targetArgs = new JumpArgs();
 		targetArgs.Number = int.Parse(array[1]);
 	}
@@ -179,7 +179,7 @@ public class JumpNumTask : ModuleBoundBase
 
 	private void ParseByDelimiterG(string data)
 	{
-		string[] array = StringFieldParser.SplitByDelimiterG(data);
+		string[] array = StringFieldParser.SplitByUnderscore(data);
 		targetArgs = new JumpArgs();
 		targetArgs.Number = int.Parse(array[0]);
 	}
@@ -233,7 +233,7 @@ public class JumpNumTask : ModuleBoundBase
 
 	private void ParseByDelimiterO(string data)
 	{
-		string[] array = StringFieldParser.SplitByDelimiterO(data);
+		string[] array = StringFieldParser.SplitByUnderscore(data);
 		targetArgs = new JumpArgs();
 		targetArgs.Number = int.Parse(array[1]);
 	}

@@ -32,7 +32,7 @@ public class JumpRoleTask : StagePanelBase
     }
     private void ParseFieldParameters(string parameters)
     {
-        var fields = StringFieldParser.SplitByDelimiterF(parameters);
+        var fields = StringFieldParser.SplitByUnderscore(parameters);
         requiredRole = new ExtendedRecord();
         requiredRole.Value = int.Parse(fields[0]);
     }

@@ -41,7 +41,7 @@ public class NpcUnlockHandler : ModuleBoundBase
 
     private void ParseConfigP2(string config)
     {
-        string[] parts = StringFieldParser.SplitByDelimiterP(config);
+        string[] parts = StringFieldParser.SplitByUnderscore(config);
         _condition = new CounterPair();
         _condition.FirstValue = int.Parse(parts[0]);
         _condition.SecondValue = int.Parse(parts[0]);
@@ -137,7 +137,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     /// </summary>
     private void ParseConfigH(string config)
     {
-        string[] parts = StringFieldParser.SplitByDelimiterH(config);
+        string[] parts = StringFieldParser.SplitByUnderscore(config);
         _condition = new CounterPair();
         _condition.FirstValue = int.Parse(parts[0]);
         _condition.SecondValue = int.Parse(parts[1]);
@@ -255,7 +255,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     /// </summary>
     private void ParseConfigF(string config)
     {
-        string[] parts = StringFieldParser.SplitByDelimiterF(config);
+        string[] parts = StringFieldParser.SplitByUnderscore(config);
         _condition = new CounterPair();
         _condition.FirstValue = int.Parse(parts[0]);
         _condition.SecondValue = int.Parse(parts[1]);
@@ -292,7 +292,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     /// </summary>
     private void ParseConfigP(string config)
     {
-        string[] parts = StringFieldParser.SplitByDelimiterP(config);
+        string[] parts = StringFieldParser.SplitByUnderscore(config);
         _condition = new CounterPair();
         _condition.FirstValue = int.Parse(parts[1]);
         _condition.SecondValue = int.Parse(parts[0]);
@@ -329,7 +329,7 @@ public class NpcUnlockHandler : ModuleBoundBase
 
     private void ParseConfigN(string config)
     {
-        string[] parts = StringFieldParser.SplitByDelimiterN(config);
+        string[] parts = StringFieldParser.SplitByUnderscore(config);
         _condition = new CounterPair();
         _condition.FirstValue = int.Parse(parts[0]);
         _condition.SecondValue = int.Parse(parts[0]);
@@ -385,7 +385,7 @@ public class NpcUnlockHandler : ModuleBoundBase
 
     private void ParseConfigK2(string config)
     {
-        string[] parts = StringFieldParser.SplitByDelimiterK(config);
+        string[] parts = StringFieldParser.SplitByUnderscore(config);
         _condition = new CounterPair();
         _condition.FirstValue = int.Parse(parts[1]);
         _condition.SecondValue = int.Parse(parts[1]);
@@ -510,7 +510,7 @@ public class NpcUnlockHandler : ModuleBoundBase
 
     private void ParseConfigO(string config)
     {
-        string[] parts = StringFieldParser.SplitByDelimiterO(config);
+        string[] parts = StringFieldParser.SplitByUnderscore(config);
         _condition = new CounterPair();
         _condition.FirstValue = int.Parse(parts[1]);
         _condition.SecondValue = int.Parse(parts[1]);
@@ -518,7 +518,7 @@ public class NpcUnlockHandler : ModuleBoundBase
 
     private void ParseConfigH2(string config)
     {
-        string[] parts = StringFieldParser.SplitByDelimiterH(config);
+        string[] parts = StringFieldParser.SplitByUnderscore(config);
         _condition = new CounterPair();
         _condition.FirstValue = int.Parse(parts[0]);
         _condition.SecondValue = int.Parse(parts[0]);
@@ -579,7 +579,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     /// </summary>
     private void ParseConfigK(string config)
     {
-        string[] parts = StringFieldParser.SplitByDelimiterK(config);
+        string[] parts = StringFieldParser.SplitByUnderscore(config);
         _condition = new CounterPair();
         _condition.FirstValue = int.Parse(parts[1]);
         _condition.SecondValue = int.Parse(parts[0]);
@@ -587,7 +587,7 @@ public class NpcUnlockHandler : ModuleBoundBase
 
     private void ParseConfigR(string config)
     {
-        string[] parts = StringFieldParser.SplitByDelimiterR(config);
+        string[] parts = StringFieldParser.SplitByUnderscore(config);
         _condition = new CounterPair();
         _condition.FirstValue = int.Parse(parts[1]);
         _condition.SecondValue = int.Parse(parts[1]);
@@ -680,7 +680,7 @@ public class NpcUnlockHandler : ModuleBoundBase
     /// </summary>
     private void ParseConfigK3(string config)
     {
-        string[] parts = StringFieldParser.SplitByDelimiterK(config);
+        string[] parts = StringFieldParser.SplitByUnderscore(config);
         _condition = new CounterPair();
         _condition.FirstValue = int.Parse(parts[0]);
         _condition.SecondValue = int.Parse(parts[1]);

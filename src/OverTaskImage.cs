@@ -14,7 +14,7 @@ public class OverTaskImage : MonoBehaviour
     {
         LevelTaskData taskData = Singleton<GameDataTable2>.Instance.FindTaskRow(taskId);
         this.gameObject.SetActive(true);
-        m_Des.text = LocalizedTextLookup.GetLocalizedText(taskData.TaskDescribe);
+        m_Des.text = LocalizedTextLookup.GetText(taskData.TaskDescribe);
 
         List<RewardItem> rewards = taskData.Rewards;
         for (int i = 0; i < rewards.Count; i++)
@@ -26,7 +26,7 @@ public class OverTaskImage : MonoBehaviour
             itemObj.SetActive(true);
             RewardItem reward = rewards[i];
             float multiplier = 1;
-            if (ManagerLocator.CatalogAccess.HasActiveMultiplier())
+            if (ManagerLocator.CatalogAccess.HasSkill())
             {
                 multiplier = ManagerLocator.CatalogAccess.CurrentMultiplier.taskRatio;
             }

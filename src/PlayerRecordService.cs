@@ -285,7 +285,7 @@ public class PlayerRecordService : ModuleBase
 	/// </summary>
 	public void GrantRewardAndCount(int entryId)
 	{
-		ItemRecord2 entry = Singleton<EntryTable>.Instance.FindEntry28(entryId);
+		ItemRecord2 entry = Singleton<EntryTable>.Instance.FindEntry01(entryId);
 		recordTime.getNum++;
 		switch (entry.Type)
 		{

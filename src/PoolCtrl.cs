@@ -53,11 +53,6 @@ public class PoolCtrl : MineNix.ManagerBase<PoolCtrl>
         }
     }
 
-    /// <summary>
-    /// Other names callers use for DesObj.
-    /// </summary>
-    public void DespawnPauseClick(Transform obj) => DesObj(obj);
-
     public void CloseAll()
     {
         foreach (KeyValuePair<string, Transform> item in prefabs)

@@ -16,7 +16,7 @@ public class RadioUI : MonoBehaviour
         // The same jid keys both the live building and its store config, so both must describe the
         // same building type.
         int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetLevelText(Singleton<AbilityTable3>.Instance.FindLightRecord(levelid).DescriptionId);
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
         // The prefix goes first with no separator between it and the description. A prefix of "Lv:
         // " and a description of "Faster" display as "Lv: Faster".
         ShowStringInfo(str + des2);
@@ -39,7 +39,7 @@ public class RadioUI : MonoBehaviour
     {
         BuildObj build = ManagerLocator.DataStore.GetModule<BuildModule>().FindBuildObj(jid);
         int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetTipText(Singleton<AbilityTable3>.Instance.FindSignatureRecord(levelid).DescriptionId);
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
         ShowTipString(str + des2);
     }
 
@@ -93,7 +93,7 @@ public class RadioUI : MonoBehaviour
     {
         BuildObj build = ManagerLocator.GetDataManager().GetModule<BuildModule>().TryGetBuildObj(jid);
         int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetUpgradeText(Singleton<AbilityTable3>.Instance.FindNamePattern(levelid).DescriptionId);
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
         ShowStringInfo(str + des2);
     }
 
@@ -105,7 +105,7 @@ public class RadioUI : MonoBehaviour
     {
         BuildObj build = ManagerLocator.DataStore.GetModule<BuildModule>().TryGetBuildObj(jid);
         int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetCostText(Singleton<AbilityTable3>.Instance.FindEffectRecord(levelid).DescriptionId);
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
         ShowCostString(str + des2);
     }
 
@@ -117,7 +117,7 @@ public class RadioUI : MonoBehaviour
     {
         BuildObj build = ManagerLocator.GetDataManager().GetModule<BuildModule>().TryGetBuildObj(jid);
         int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetInfoText(Singleton<AbilityTable3>.Instance.FindRecordById(levelid).DescriptionId);
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindRecordById(levelid).DescriptionId);
         ShowProductionString(str + des2);
     }
 
@@ -125,7 +125,7 @@ public class RadioUI : MonoBehaviour
     {
         BuildObj build = ManagerLocator.GetDataManager().GetModule<BuildModule>().TryGetBuildObj(jid);
         int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetStorageText(Singleton<AbilityTable3>.Instance.FindSkinPanel(levelid).DescriptionId);
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
         ShowStorageString(str + des2);
     }
 
@@ -192,7 +192,7 @@ public class RadioUI : MonoBehaviour
     {
         BuildObj build = ManagerLocator.GetDataManager().GetModule<BuildModule>().FindBuildObj(jid);
         int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetDefenseText(Singleton<AbilityTable3>.Instance.FindEffectRecord(levelid).DescriptionId);
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
         ShowDefenseString(str + des2);
     }
 
@@ -233,7 +233,7 @@ public class RadioUI : MonoBehaviour
     {
         BuildObj build = ManagerLocator.DataStore.GetModule<BuildModule>().TryGetBuildObj(jid);
         int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetResearchText(Singleton<AbilityTable3>.Instance.FindAbilityById(levelid).DescriptionId);
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindAbilityById(levelid).DescriptionId);
         ShowCostString(str + des2);
     }
 
@@ -241,7 +241,7 @@ public class RadioUI : MonoBehaviour
     {
         BuildObj build = ManagerLocator.GetDataManager().GetModule<BuildModule>().TryGetBuildObj(jid);
         int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetWorkerText(Singleton<AbilityTable3>.Instance.FindNamedRecord(levelid).DescriptionId);
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
         ShowWorkerString(str + des2);
     }
 
@@ -301,13 +301,13 @@ public class RadioUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Trade text is read through GetCostText, the same lookup used for building costs.
+    /// Trade text is read through GetText, the same lookup used for building costs.
     /// </summary>
     public void ShowTradeInfo(int jid, string str)
     {
         BuildObj build = ManagerLocator.DataStore.GetModule<BuildModule>().FindBuildObj(jid);
         int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetCostText(Singleton<AbilityTable3>.Instance.FindSpeedUpRecord(levelid).DescriptionId);
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
         ShowTradeString(str + des2);
     }
 
@@ -337,7 +337,7 @@ public class RadioUI : MonoBehaviour
     {
         BuildObj build = ManagerLocator.GetDataManager().GetModule<BuildModule>().TryGetBuildObj(jid);
         int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetInfoText(Singleton<AbilityTable3>.Instance.FindSkinPanel(levelid).DescriptionId);
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
         ShowHeroString(str + des2);
     }
 
@@ -415,7 +415,7 @@ public class RadioUI : MonoBehaviour
     {
         BuildObj build = ManagerLocator.DataStore.GetModule<BuildModule>().FindBuildObj(jid);
         int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetMilitaryText(Singleton<AbilityTable3>.Instance.FindSignatureRecord(levelid).DescriptionId);
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
         ShowMilitaryString(str + des2);
     }
 
@@ -431,7 +431,7 @@ public class RadioUI : MonoBehaviour
     {
         BuildObj build = ManagerLocator.DataStore.GetModule<BuildModule>().TryGetBuildObj(jid);
         int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetInfoText(Singleton<AbilityTable3>.Instance.FindWarmPanel(levelid).DescriptionId);
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
         ShowHelpString(str + des2);
     }
 }

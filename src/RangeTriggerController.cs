@@ -143,7 +143,7 @@ public class RangeTriggerController : StagePanelBase
 
 	private void ParseParametersG(string parameters)
 	{
-		string[] array = StringFieldParser.SplitByDelimiterG(parameters);
+		string[] array = StringFieldParser.SplitByUnderscore(parameters);
 		range = new IntPair();
 		range.FirstValue = int.Parse(array[0]);
 		range.SecondValue = int.Parse(array[0]);
@@ -160,7 +160,7 @@ public class RangeTriggerController : StagePanelBase
 	/// </summary>
 	private void ParseParametersB(string parameters)
 	{
-		string[] array = StringFieldParser.SplitByDelimiterB(parameters);
+		string[] array = StringFieldParser.SplitByUnderscore(parameters);
 		range = new IntPair();
 		range.FirstValue = int.Parse(array[0]);
 		range.SecondValue = int.Parse(array[1]);
@@ -168,7 +168,7 @@ public class RangeTriggerController : StagePanelBase
 
 	private void ParseParametersBSecond(string parameters)
 	{
-		string[] array = StringFieldParser.SplitByDelimiterB(parameters);
+		string[] array = StringFieldParser.SplitByUnderscore(parameters);
 		range = new IntPair();
 		range.FirstValue = int.Parse(array[0]);
 		range.SecondValue = int.Parse(array[1]);
@@ -183,7 +183,7 @@ public class RangeTriggerController : StagePanelBase
 
 	private void ParseParametersByte(string parameters)
 	{
-		string[] array = StringFieldParser.SplitByByteDelimiter(parameters);
+		string[] array = StringFieldParser.SplitByUnderscore(parameters);
 		range = new IntPair();
 		range.FirstValue = int.Parse(array[0]);
 		range.SecondValue = int.Parse(array[0]);
@@ -296,7 +296,7 @@ public class RangeTriggerController : StagePanelBase
 
 	private void ParseParametersI(string parameters)
 	{
-		string[] array = StringFieldParser.SplitByDelimiterI(parameters);
+		string[] array = StringFieldParser.SplitByUnderscore(parameters);
 		range = new IntPair();
 		range.FirstValue = int.Parse(array[1]);
 		range.SecondValue = int.Parse(array[0]);
@@ -731,7 +731,7 @@ public class RangeTriggerController : StagePanelBase
 
 	private void ParseParametersM(string parameters)
 	{
-		string[] array = StringFieldParser.SplitByDelimiterM(parameters);
+		string[] array = StringFieldParser.SplitByUnderscore(parameters);
 		range = new IntPair();
 		range.FirstValue = int.Parse(array[1]);
 		range.SecondValue = int.Parse(array[1]);
@@ -867,7 +867,7 @@ public class RangeTriggerController : StagePanelBase
 
 	private void ParseParametersJ(string parameters)
 	{
-		string[] array = StringFieldParser.SplitByDelimiterJ(parameters);
+		string[] array = StringFieldParser.SplitByUnderscore(parameters);
 		range = new IntPair();
 		range.FirstValue = int.Parse(array[0]);
 		range.SecondValue = int.Parse(array[0]);
@@ -893,7 +893,7 @@ public class RangeTriggerController : StagePanelBase
 
 	private void ParseParametersGSecond(string parameters)
 	{
-		string[] array = StringFieldParser.SplitByDelimiterG(parameters);
+		string[] array = StringFieldParser.SplitByUnderscore(parameters);
 		range = new IntPair();
 		range.FirstValue = int.Parse(array[1]);
 		range.SecondValue = int.Parse(array[1]);
@@ -908,7 +908,7 @@ public class RangeTriggerController : StagePanelBase
 
 	private void ParseParametersF(string parameters)
 	{
-		string[] array = StringFieldParser.SplitByDelimiterF(parameters);
+		string[] array = StringFieldParser.SplitByUnderscore(parameters);
 		range = new IntPair();
 		range.FirstValue = int.Parse(array[0]);
 		range.SecondValue = int.Parse(array[1]);
@@ -916,7 +916,7 @@ public class RangeTriggerController : StagePanelBase
 
 	private void ParseParametersE(string parameters)
 	{
-		string[] array = StringFieldParser.SplitByDelimiterE(parameters);
+		string[] array = StringFieldParser.SplitByUnderscore(parameters);
 		range = new IntPair();
 		range.FirstValue = int.Parse(array[1]);
 		range.SecondValue = int.Parse(array[1]);
@@ -1005,7 +1005,7 @@ public class RangeTriggerController : StagePanelBase
 
 	private void ParseParametersBThird(string parameters)
 	{
-		string[] array = StringFieldParser.SplitByDelimiterB(parameters);
+		string[] array = StringFieldParser.SplitByUnderscore(parameters);
 		range = new IntPair();
 		range.FirstValue = int.Parse(array[0]);
 		range.SecondValue = int.Parse(array[1]);

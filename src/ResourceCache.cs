@@ -57,7 +57,7 @@ public class ResourceCache : ModuleBase
 	/// </summary>
 	private void AddEntryViaSeek(int id)
 	{
-		TreeNode node = Singleton<GameDataTable3>.Instance.SeekEntry(id);
+		TreeNode node = Singleton<GameDataTable3>.Instance.FindEntry(id);
 		NumericSettings entry = new NumericSettings();
 		entry.Capacity = id;
 		entry.Offset = node.CloseType;
@@ -165,14 +165,14 @@ public class ResourceCache : ModuleBase
 	}
 
 	/// <summary>
-	/// Same as AddEntryViaSeek, except that the row comes from TryObtainEntry and the entry is
+	/// Same as AddEntryViaSeek, except that the row comes from FindEntry and the entry is
 	/// created enabled with a count of 0.
 	/// </summary>
 	private void AddEntryViaTryObtain(int id)
 	{
 		// The node is used without a null check, so an id with no row throws before anything is
 		// added to the cache.
-		TreeNode node = Singleton<GameDataTable3>.Instance.TryObtainEntry(id);
+		TreeNode node = Singleton<GameDataTable3>.Instance.FindEntry(id);
 		NumericSettings entry = new NumericSettings();
 		entry.Capacity = id;
 		entry.Offset = node.CloseType;
@@ -258,7 +258,7 @@ public class ResourceCache : ModuleBase
 	/// </summary>
 	private void AddDisabledEntryViaTryObtain(int id)
 	{
-		TreeNode node = Singleton<GameDataTable3>.Instance.TryObtainEntry(id);
+		TreeNode node = Singleton<GameDataTable3>.Instance.FindEntry(id);
 		NumericSettings entry = new NumericSettings();
 		entry.Capacity = id;
 		entry.Offset = node.CloseType;
@@ -509,7 +509,7 @@ public class ResourceCache : ModuleBase
 	/// </summary>
 	private void AddEntryViaTryRetrieve(int id)
 	{
-		TreeNode node = Singleton<GameDataTable3>.Instance.TryRetrieveEntry(id);
+		TreeNode node = Singleton<GameDataTable3>.Instance.FindEntry(id);
 		NumericSettings entry = new NumericSettings();
 		entry.Capacity = id;
 		entry.Offset = node.CloseType;
@@ -694,7 +694,7 @@ public class ResourceCache : ModuleBase
 
 	private void AddEntryViaRetrieve(int id)
 	{
-		TreeNode node = Singleton<GameDataTable3>.Instance.RetrieveEntry(id);
+		TreeNode node = Singleton<GameDataTable3>.Instance.FindEntry(id);
 		NumericSettings entry = new NumericSettings();
 		entry.Capacity = id;
 		entry.Offset = node.CloseType;
@@ -754,7 +754,7 @@ public class ResourceCache : ModuleBase
 
 	private void AddEntryViaTryAccess(int id)
 	{
-		TreeNode node = Singleton<GameDataTable3>.Instance.TryAccessEntry(id);
+		TreeNode node = Singleton<GameDataTable3>.Instance.FindEntry(id);
 		NumericSettings entry = new NumericSettings();
 		entry.Capacity = id;
 		entry.Offset = node.CloseType;
@@ -814,7 +814,7 @@ public class ResourceCache : ModuleBase
 	/// </summary>
 	private void AddEntryViaTryOpen(int id)
 	{
-		TreeNode node = Singleton<GameDataTable3>.Instance.TryOpenEntry(id);
+		TreeNode node = Singleton<GameDataTable3>.Instance.FindEntry(id);
 		NumericSettings entry = new NumericSettings();
 		entry.Capacity = id;
 		entry.Offset = node.CloseType;
@@ -843,7 +843,7 @@ public class ResourceCache : ModuleBase
 
 	private void AddEntryViaLocate(int id)
 	{
-		TreeNode node = Singleton<GameDataTable3>.Instance.LocateEntry(id);
+		TreeNode node = Singleton<GameDataTable3>.Instance.FindEntry(id);
 		NumericSettings entry = new NumericSettings();
 		entry.Capacity = id;
 		entry.Offset = node.CloseType;
@@ -1040,7 +1040,7 @@ public class ResourceCache : ModuleBase
 
 	private void AddEntryViaAcquire(int id)
 	{
-		TreeNode node = Singleton<GameDataTable3>.Instance.AcquireEntry(id);
+		TreeNode node = Singleton<GameDataTable3>.Instance.FindEntry(id);
 		NumericSettings entry = new NumericSettings();
 		entry.Capacity = id;
 		entry.Offset = node.CloseType;
@@ -1168,7 +1168,7 @@ public class ResourceCache : ModuleBase
 
 	private void AddEntryViaGetByCode(int id)
 	{
-		TreeNode node = Singleton<GameDataTable3>.Instance.GetEntryByCode(id);
+		TreeNode node = Singleton<GameDataTable3>.Instance.FindEntry(id);
 		NumericSettings entry = new NumericSettings();
 		entry.Capacity = id;
 		entry.Offset = node.CloseType;
@@ -1253,7 +1253,7 @@ public class ResourceCache : ModuleBase
 
 	private void AddEntryViaResolve(int id)
 	{
-		TreeNode node = Singleton<GameDataTable3>.Instance.ResolveEntry(id);
+		TreeNode node = Singleton<GameDataTable3>.Instance.FindEntry(id);
 		NumericSettings entry = new NumericSettings();
 		entry.Capacity = id;
 		entry.Offset = node.CloseType;

@@ -56,7 +56,7 @@ public class ResourceLoadHelper
 
     /// <summary>
     /// Maps grades 1 to 5 to tier codes. Any other grade, including 0, gets the default code 0
-    /// passed to GetTierText.
+    /// passed to GetText.
     /// </summary>
     public static string ResolveTierCode(int itemId)
     {
@@ -83,7 +83,7 @@ public class ResourceLoadHelper
                 break;
         }
 
-        return LocalizedTextLookup.GetTierText(num2);
+        return LocalizedTextLookup.GetText(num2);
     }
 
     public static Sprite LoadWheelTableSprite(string spriteName)
@@ -194,7 +194,7 @@ public class ResourceLoadHelper
     {
         return ResManager.Instance().GetSpriteFromCacheOrAtlas(
             "此场景未添加遮罩",
-            Singleton<ConfigTable9>.Instance.GetSceneMask(levelId).StageIcon,
+            Singleton<ConfigTable9>.Instance.GetStage(levelId).StageIcon,
             "code"
         );
     }
@@ -207,7 +207,7 @@ public class ResourceLoadHelper
     {
         return ResManager.Instance().GetSprite(
             "AtlasUI/ResUISprites",
-            Singleton<ConfigTable9>.Instance.GetResUiRecord(levelId).StageIcon,
+            Singleton<ConfigTable9>.Instance.GetStage(levelId).StageIcon,
             "HttpWeb"
         );
     }
@@ -277,7 +277,7 @@ public class ResourceLoadHelper
                 break;
         }
 
-        return LocalizedTextLookup.GetSpeedText(num2);
+        return LocalizedTextLookup.GetText(num2);
     }
 
     public static Sprite LoadAbilitySprite(string spriteName)
@@ -358,7 +358,7 @@ public class ResourceLoadHelper
                 break;
         }
 
-        return LocalizedTextLookup.GetLevelText(num2);
+        return LocalizedTextLookup.GetText(num2);
     }
 
     /// <summary>
@@ -388,7 +388,7 @@ public class ResourceLoadHelper
                 break;
         }
 
-        return LocalizedTextLookup.GetRarityText(num2);
+        return LocalizedTextLookup.GetText(num2);
     }
 
     /// <summary>
@@ -537,7 +537,7 @@ public class ResourceLoadHelper
                 break;
         }
 
-        return LocalizedTextLookup.GetNameText(num2);
+        return LocalizedTextLookup.GetText(num2);
     }
 
     /// <summary>
@@ -756,7 +756,7 @@ public class ResourceLoadHelper
 
     /// <summary>
     /// Grades 1 to 5 map to five consecutive text codes, 13100 through 13104, so grade 3 gives
-    /// 13102. Any other grade leaves the code at 0, and 0 is what gets passed to GetSceneText.
+    /// 13102. Any other grade leaves the code at 0, and 0 is what gets passed to GetText.
     /// </summary>
     public static string ResolveSceneCode(int itemId)
     {
@@ -784,7 +784,7 @@ public class ResourceLoadHelper
                 break;
         }
 
-        return LocalizedTextLookup.GetSceneText(num2);
+        return LocalizedTextLookup.GetText(num2);
     }
 
     /// <summary>
@@ -881,7 +881,7 @@ public class ResourceLoadHelper
     }
 
     /// <summary>
-    /// Grades 1 to 5 have codes, and anything else passes 0 to GetItemText.
+    /// Grades 1 to 5 have codes, and anything else passes 0 to GetText.
     /// </summary>
     public static string ResolveItemCode(int itemId)
     {
@@ -906,12 +906,12 @@ public class ResourceLoadHelper
                 break;
         }
 
-        return LocalizedTextLookup.GetItemText(num2);
+        return LocalizedTextLookup.GetText(num2);
     }
 
     /// <summary>
     /// Grades 1 to 5 have codes read from the costume row, and anything else passes 0 to
-    /// GetColorText.
+    /// GetText.
     /// </summary>
     public static string ResolveColorCode(int itemId)
     {
@@ -936,7 +936,7 @@ public class ResourceLoadHelper
                 break;
         }
 
-        return LocalizedTextLookup.GetColorText(num2);
+        return LocalizedTextLookup.GetText(num2);
     }
 
     public static Sprite LoadAccelerateSprite(string spriteName)
@@ -1082,14 +1082,14 @@ public class ResourceLoadHelper
     {
         return ResManager.Instance().GetSpriteFromAtlasC(
             "登陆成功",
-            Singleton<ConfigTable9>.Instance.GetLoginRecord(levelId).StageIcon,
+            Singleton<ConfigTable9>.Instance.GetStage(levelId).StageIcon,
             "CallGetDownloadedSize"
         );
     }
 
     /// <summary>
     /// Grades 1 to 5 have codes read from GetFallbackItem, and any other grade passes 0 to
-    /// GetDirectionText.
+    /// GetText.
     /// </summary>
     public static string ResolveDirectionCode(int itemId)
     {
@@ -1114,7 +1114,7 @@ public class ResourceLoadHelper
                 break;
         }
 
-        return LocalizedTextLookup.GetDirectionText(num2);
+        return LocalizedTextLookup.GetText(num2);
     }
 
     public static Sprite LoadTaskSprite(string spriteName)
@@ -1155,7 +1155,7 @@ public class ResourceLoadHelper
     {
         return ResManager.Instance().GetSpriteFromAtlasC(
             "关卡任务读表完成",
-            Singleton<ConfigTable9>.Instance.GetLevelTask(levelId).StageIcon,
+            Singleton<ConfigTable9>.Instance.GetStage(levelId).StageIcon,
             "id"
         );
     }
@@ -1176,7 +1176,7 @@ public class ResourceLoadHelper
     {
         return ResManager.Instance().GetSpriteFromAtlasE(
             "-",
-            Singleton<ConfigTable9>.Instance.GetRestartRecord(levelId).StageIcon,
+            Singleton<ConfigTable9>.Instance.GetStage(levelId).StageIcon,
             "StartAgain"
         );
     }

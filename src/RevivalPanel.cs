@@ -60,7 +60,7 @@ public class RevivalPanel : UIPanelBase
     /// </summary>
     private void LOADAD()
     {
-        if (ManagerLocator.AbilityModule.GetBoostValue(BoostType.freeReviva) != 0f)
+        if (ManagerLocator.AbilityModule.GetAbilityOrDefault0(BoostType.freeReviva) != 0f)
         {
             m_IsRevivalBtn.gameObject.SetActive(false);
             m_IsNoviceBtn.gameObject.SetActive(true);
@@ -246,7 +246,7 @@ public class RevivalPanel : UIPanelBase
         m_CloseBtn.gameObject.SetActive(false);
         m_IsRevivalBtn.gameObject.SetActive(false);
         m_IsNoviceBtn.gameObject.SetActive(false);
-        m_TipText.text = LocalizedTextLookup.GetStringVariant(197);
+        m_TipText.text = LocalizedTextLookup.GetText(197);
         m_TimeFlag = false;
 
         m_CloseText.gameObject.SetActive(false);
@@ -258,7 +258,7 @@ public class RevivalPanel : UIPanelBase
         m_CloseBtn.gameObject.SetActive(false);
         m_IsRevivalBtn.gameObject.SetActive(true);
         m_IsNoviceBtn.gameObject.SetActive(true);
-        m_TipText.text = LocalizedTextLookup.GetStringFallback(192);
+        m_TipText.text = LocalizedTextLookup.GetText(192);
         // Turns on ticking but does not reset m_time or totalTime, so the countdown continues from
         // whatever values an earlier layout left behind.
         m_TimeFlag = true;

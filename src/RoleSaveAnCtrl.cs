@@ -45,7 +45,7 @@ public class RoleSaveAnCtrl : MonoBehaviour
       // Holds each distinct ShopId once, mapped to the first costume that has it. Only the keys
       // are used later, so each ShopId's combo list is loaded once.
       Dictionary<int, int> ListLevel = new Dictionary<int, int>();
-      foreach (int i in Singleton<ConfigTable9>.Instance.GetCostumeGroup(groupId).ClothesList)
+      foreach (int i in Singleton<ConfigTable9>.Instance.GetStage(groupId).ClothesList)
       {
         ConfigItem DataInfo = Singleton<ConfigTable7>.Instance.GetCostume(i);
         LoadController(i, "Role/Skin/" + DataInfo.Spine, m_RoleDic);

@@ -32,7 +32,7 @@ public class RunNumRecordHandler : ModuleBoundBase
     {
         // The parameter string is split, and the type is read from the second field, so it needs
         // at least two fields. If it has fewer, an IndexOutOfRangeException is thrown.
-        string[] parts = StringFieldParser.SplitByDelimiterG(param);
+        string[] parts = StringFieldParser.SplitByUnderscore(param);
         // Every parse replaces the previous condition, so the last registration to run decides
         // which type the handler checks.
         condition = new RunRecord();
@@ -145,7 +145,7 @@ public class RunNumRecordHandler : ModuleBoundBase
     {
         // This uses the D delimiter and reads the second field, so the string needs at least two
         // parts.
-        string[] parts = StringFieldParser.SplitByDelimiterD(param);
+        string[] parts = StringFieldParser.SplitByUnderscore(param);
         condition = new RunRecord();
         condition.RunNum = int.Parse(parts[1]);
     }
@@ -484,7 +484,7 @@ public class RunNumRecordHandler : ModuleBoundBase
     {
         // This reads field 0 of the I-delimited parameter, and int.Parse throws if that field is
         // not an integer.
-        string[] parts = StringFieldParser.SplitByDelimiterI(param);
+        string[] parts = StringFieldParser.SplitByUnderscore(param);
         condition = new RunRecord();
         condition.RunNum = int.Parse(parts[0]);
     }

@@ -96,11 +96,11 @@ public class SLGMainPanel : UIPanelBase
             // The run always uses the previous chapter index; it goes ahead only if that chapter
             // has equipment, and otherwise a localized tip is shown.
             int index = ManagerLocator.DataStore.GetModule<ChapterProgressManager>().PreviousChapter;
-            if (this.GetModule<ChapterProgressManager>().HasEquipmentByIndex(index))
+            if (this.GetModule<ChapterProgressManager>().IsChapterUnlocked(index))
             {
                 // The weapon state is updated before OnIntoGame, so it is already recorded when
                 // the start message goes out.
-                ManagerLocator.DataStore.GetModule<ChapterProgressManager>().UpdateGetWeaponState(index);
+                ManagerLocator.DataStore.GetModule<ChapterProgressManager>().EnterChapter(index);
                 OnIntoGame();
             }
             else {

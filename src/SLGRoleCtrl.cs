@@ -104,8 +104,8 @@ public class SLGRoleCtrl : MonoBehaviour
             l.Add(k);
         }
         // Returns 0 when the rewarded list is empty; callers treat 0 as "skip spawn". That holds
-        // only if RollValue returns 0 for an empty list.
-        return ChanceRoller.RollValue(l);
+        // only if PickWeightedId returns 0 for an empty list.
+        return ChanceRoller.PickWeightedId(l);
     }
 
     private int PickUnlockedC()
@@ -118,7 +118,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 728f);
             l.Add(k);
         }
-        return ChanceRoller.RollSample(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     private void TrySpawnRoleF(object i)
@@ -160,7 +160,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair s = new IdValuePair(a, 1f);
             l.Add(s);
         }
-        return ChanceRoller.Roll(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     /// <summary>
@@ -186,7 +186,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 5f);
             l.Add(k);
         }
-        return ChanceRoller.RollSelect(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     /// <summary>
@@ -202,7 +202,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 766f);
             l.Add(k);
         }
-        return ChanceRoller.RollAny(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     private void OnDestroy()
@@ -226,7 +226,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 1267f);
             l.Add(k);
         }
-        return ChanceRoller.RollRandom(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     private int PickItemB()
@@ -238,7 +238,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 1067f);
             l.Add(k);
         }
-        return ChanceRoller.RollEntry(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     private void TrySpawnRoleG(object i)
@@ -268,7 +268,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 392f);
             l.Add(k);
         }
-        return ChanceRoller.RollIndex(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     public void ShowRoleFromEvent()
@@ -329,7 +329,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 1780f);
             l.Add(k);
         }
-        return ChanceRoller.RollIndex(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     public void ShowRoleGamma()
@@ -347,7 +347,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 1369f);
             l.Add(k);
         }
-        return ChanceRoller.RollDraw(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     private void TrySpawnRoleK(object i)
@@ -376,7 +376,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 107f);
             l.Add(k);
         }
-        return ChanceRoller.RollPick(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     /// <summary>
@@ -444,7 +444,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 1718f);
             l.Add(k);
         }
-        return ChanceRoller.RollNext(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     private void TrySpawnRoleI(object i)
@@ -480,7 +480,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 66f);
             l.Add(k);
         }
-        return ChanceRoller.RollIndex(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     private int PickTableB()
@@ -492,7 +492,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 1462f);
             l.Add(k);
         }
-        return ChanceRoller.RollPick(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     private void TrySpawnRoleB(object i)
@@ -517,7 +517,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 773f);
             l.Add(k);
         }
-        return ChanceRoller.RollChoice(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     /// <summary>
@@ -534,7 +534,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 1719f);
             l.Add(k);
         }
-        return ChanceRoller.RollWeighted(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     private int PickItemC()
@@ -546,7 +546,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 677f);
             l.Add(k);
         }
-        return ChanceRoller.RollPick(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     public void ShowRoleV()
@@ -568,7 +568,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 1f);
             l.Add(k);
         }
-        return ChanceRoller.Roll(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     /// <summary>
@@ -596,7 +596,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 197f);
             l.Add(k);
         }
-        return ChanceRoller.RollOnce(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     private int PickRewardedC()
@@ -609,7 +609,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 470f);
             l.Add(k);
         }
-        return ChanceRoller.RollItem(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     private int PickMapC()
@@ -621,7 +621,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 1564f);
             l.Add(k);
         }
-        return ChanceRoller.RollSingle(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     /// <summary>
@@ -648,7 +648,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 1018f);
             l.Add(k);
         }
-        return ChanceRoller.RollOne(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     private int PickTableE()
@@ -660,7 +660,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 558f);
             l.Add(k);
         }
-        return ChanceRoller.RollFirst(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     public void HideRoleY()
@@ -679,7 +679,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 1492f);
             l.Add(k);
         }
-        return ChanceRoller.RollFirst(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     private int PickTableD()
@@ -691,7 +691,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 1663f);
             l.Add(k);
         }
-        return ChanceRoller.RollTry(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     private void TrySpawnRoleW(object i)
@@ -733,7 +733,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 1538f);
             l.Add(k);
         }
-        return ChanceRoller.RollSelect(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     public void ShowRoleAB()
@@ -815,7 +815,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 1245f);
             l.Add(k);
         }
-        return ChanceRoller.RollLast(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     private int PickTableA()
@@ -827,7 +827,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 262f);
             l.Add(k);
         }
-        return ChanceRoller.RollValue(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     public void ShowRoleAK()
@@ -872,7 +872,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 1753f);
             l.Add(k);
         }
-        return ChanceRoller.RollSingle(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     public void HideRoleAO()
@@ -900,7 +900,7 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 1248f);
             l.Add(k);
         }
-        return ChanceRoller.RollOne(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 
     private void TrySpawnRoleO(object i)
@@ -924,6 +924,6 @@ public class SLGRoleCtrl : MonoBehaviour
             IdValuePair k = new IdValuePair(e, 795f);
             l.Add(k);
         }
-        return ChanceRoller.RollWeighted(l);
+        return ChanceRoller.PickWeightedId(l);
     }
 }

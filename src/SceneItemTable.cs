@@ -52,8 +52,6 @@ public class SceneItemTable : Singleton<SceneItemTable>
         Debug.Log("无此场景物品ID" + id);
         return null;
     }
-    public SceneItemRow FindEffectRow(int id) => FindSceneObjectRow(id);
-    public SceneItemRow FindNpcDensityRow(int id) => FindSceneObjectRow(id);
 
     public string GetScenesItemPath(int id)
     {

@@ -25,15 +25,6 @@ public class SecureXmlSerializer
 		return result;
 	}
 
-	public static object LoadXmlFromEncryptedFileDelta(Type type, string path) => SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(type, path);
-	public static object LoadXmlFromEncryptedFileEpsilon(Type type, string path) => SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(type, path);
-	public static object LoadXmlFromEncryptedFileEta(Type type, string path) => SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(type, path);
-	public static object LoadXmlFromEncryptedFileIota(Type type, string path) => SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(type, path);
-	public static object LoadXmlFromEncryptedFileKappa(Type type, string path) => SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(type, path);
-	public static object LoadXmlFromEncryptedFileOmicron(Type type, string path) => SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(type, path);
-	public static object LoadXmlFromEncryptedFileTheta(Type type, string path) => SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(type, path);
-	public static object LoadXmlFromEncryptedFileZeta(Type type, string path) => SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(type, path);
-
 	public static string SerializeToEncryptedEcbPkcs7(Type type, object obj)
 	{
 		string text = string.Empty;
@@ -52,15 +43,6 @@ public class SecureXmlSerializer
 		}
 		return SecureXmlSerializer.EncryptEcbPkcs7(text);
 	}
-
-	public static string SerializeToEncryptedCbcPkcs7(Type type, object obj) => SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(type, obj);
-	public static string SerializeToEncryptedCbcPkcs7Beta(Type type, object obj) => SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(type, obj);
-	public static string SerializeToEncryptedEcbAnsiX923Alt(Type type, object obj) => SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(type, obj);
-	public static string SerializeToEncryptedMode6(Type type, object obj) => SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(type, obj);
-	public static string SerializeToEncryptedMode6Alt(Type type, object obj) => SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(type, obj);
-	public static string SerializeToEncryptedOfbNoneAlt(Type type, object obj) => SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(type, obj);
-	public static string SerializeToEncryptedXml(Type type, object obj) => SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(type, obj);
-	public static string SerializeToEncryptedXmlAlt(Type type, object obj) => SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(type, obj);
 
 	public static string SerializeXmlWithEmptyNamespace(Type type, object obj)
 	{

@@ -14,7 +14,7 @@ public class StageInfo : MonoBehaviour
         /// Fills the texts and sprite for stageId; m_NewDes is left unchanged here.
         /// </summary>
         public void StageInfoInit(int stageId) {
-            var config = Singleton<ConfigTable9>.Instance.GetConfig(stageId);
+            var config = Singleton<ConfigTable9>.Instance.GetStage(stageId);
                 m_StageDes.text = LocalizedTextLookup.GetText(config.StageDes);
                 m_TypeDes.text = LocalizedTextLookup.GetText(config.ClothTypeDes);
                 m_StageName.text = LocalizedTextLookup.GetText(config.NameId);

@@ -58,7 +58,7 @@ public class StagePoint : MonoBehaviour
             // existing one.
             if (instStagePoint == null)
             {
-                int typeid = Singleton<ConfigTable9>.Instance.ChapterModelDate(m_MyStageId).StageRoleId;
+                int typeid = Singleton<ConfigTable9>.Instance.GetStage(m_MyStageId).StageRoleId;
                 instStagePoint = GameObject.Instantiate(ManagerBase<ResManager>.Instance().LoadRes<GameObject>("UIPrefab/ChapterPre/Role")) as GameObject;
                 // Passing false keeps the prefab's local layout instead of its world position.
                 instStagePoint.transform.SetParent(this.transform, false);

@@ -47,7 +47,7 @@ public class StartGamePanel : UIPanelBase
                 NodeConfig node = Singleton<NodeConfigTable>.Instance.GetNodeByKey(1);
                 int chapter_id = node.ChapterId;
                 int stage_id = node.StageId;
-                ManagerLocator.DataStore.GetModule<ChapterProgressManager>().PursueReqLevel(chapter_id, stage_id);
+                ManagerLocator.DataStore.GetModule<ChapterProgressManager>().SetChapterAndStage(chapter_id, stage_id);
                 ManagerBase<ChangeState>.Instance().OnChangeState(GameState.StartGameState);
                 ManagerBase<UIManager>.Instance().ShowUI(PanelType.WhiteLoadPanel, null);
             }
@@ -59,14 +59,14 @@ public class StartGamePanel : UIPanelBase
         else
         {
             // Offline, no state change happens; only a localized tip is shown.
-            string error_info = LocalizedTextLookup.GetLang(110);
+            string error_info = LocalizedTextLookup.GetText(110);
             ManagerBase<UIManager>.Instance().ShowTip(error_info);
         }
     }
 
     private void RankRefresh()
     {
-        this.GetModule<ChapterProgressManager>().RefreshProgress();
+        this.GetModule<ChapterProgressManager>().RefreshUnlockRedDot();
         this.GetModule<PlayerRecordService>().NotifyPrizeSent();
         this.GetModule<PlayerRecordService>().NotifyExtractReward();
         this.GetModule<AchievementManager>().NotifyStatus();

@@ -258,19 +258,19 @@ public class StateEventDispatcher : StagePanelBase
     /// </summary>
     private void ParseDelimiterE(string text)
     {
-        StringFieldParser.SplitByDelimiterE(text);
+        StringFieldParser.SplitByUnderscore(text);
         context = new SessionContext();
     }
 
     private void ParseDelimiterG(string text)
     {
-        StringFieldParser.SplitByDelimiterG(text);
+        StringFieldParser.SplitByUnderscore(text);
         context = new SessionContext();
     }
 
     private void ParseDelimiterK(string text)
     {
-        StringFieldParser.SplitByDelimiterK(text);
+        StringFieldParser.SplitByUnderscore(text);
         context = new SessionContext();
     }
 
@@ -294,7 +294,7 @@ public class StateEventDispatcher : StagePanelBase
 
     private void ParseByteDelimiter(string text)
     {
-        StringFieldParser.SplitByByteDelimiter(text);
+        StringFieldParser.SplitByUnderscore(text);
         context = new SessionContext();
     }
 
@@ -303,7 +303,7 @@ public class StateEventDispatcher : StagePanelBase
     /// </summary>
     private void ParseDelimiterGAlt(string text)
     {
-        StringFieldParser.SplitByDelimiterG(text);
+        StringFieldParser.SplitByUnderscore(text);
         context = new SessionContext();
     }
 

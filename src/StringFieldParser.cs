@@ -166,26 +166,6 @@ public class StringFieldParser
 		return value.Split(new char[1] { '%' });
 	}
 
-	/// <summary>
-	/// Other names callers use for SplitByUnderscore.
-	/// </summary>
-	public static string[] SplitByByteDelimiter(string value) => SplitByUnderscore(value);
-	public static string[] SplitByDelimiterB(string value) => SplitByUnderscore(value);
-	public static string[] SplitByDelimiterD(string value) => SplitByUnderscore(value);
-	public static string[] SplitByDelimiterE(string value) => SplitByUnderscore(value);
-	public static string[] SplitByDelimiterF(string value) => SplitByUnderscore(value);
-	public static string[] SplitByDelimiterG(string value) => SplitByUnderscore(value);
-	public static string[] SplitByDelimiterH(string value) => SplitByUnderscore(value);
-	public static string[] SplitByDelimiterI(string value) => SplitByUnderscore(value);
-	public static string[] SplitByDelimiterJ(string value) => SplitByUnderscore(value);
-	public static string[] SplitByDelimiterK(string value) => SplitByUnderscore(value);
-	public static string[] SplitByDelimiterM(string value) => SplitByUnderscore(value);
-	public static string[] SplitByDelimiterN(string value) => SplitByUnderscore(value);
-	public static string[] SplitByDelimiterO(string value) => SplitByUnderscore(value);
-	public static string[] SplitByDelimiterP(string value) => SplitByUnderscore(value);
-	public static string[] SplitByDelimiterQ(string value) => SplitByUnderscore(value);
-	public static string[] SplitByDelimiterR(string value) => SplitByUnderscore(value);
-
 	public static string[] SplitByDollar(string value)
 	{
 		return value.Split(new char[1] { '$' });

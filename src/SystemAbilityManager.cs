@@ -267,7 +267,7 @@ public class SystemAbilityManager : ModuleBase
     {
         Debug.Log("itemName" + abilityId);
         TaskConfig config = Singleton<DataTableManager>.
-            Instance.FindSector(abilityId);
+            Instance.FindEntry(abilityId);
         // Adding the same id again extends its duration rather than creating a second entry.
         if (abilityTimes.ContainsKey(abilityId)) {
             // The added time is summed. For example, a remaining allTime of 600 plus a SpendTime
@@ -315,7 +315,7 @@ public class SystemAbilityManager : ModuleBase
         {
             int systemOnceId = keyValuePair.Value.systemOnceId;
             TaskConfig config = Singleton<DataTableManager>.
-                Instance.FindLevel(systemOnceId);
+                Instance.FindEntry(systemOnceId);
             BoostType boostType = (BoostType)config.Type;
             if (groupTimes.ContainsKey(boostType)) {
                 groupTimes[boostType].allTime += config.SpendTime;
@@ -337,7 +337,7 @@ public class SystemAbilityManager : ModuleBase
     {
         Debug.Log("TempObj/underObj" + abilityId);
         TaskConfig config = Singleton<DataTableManager>.
-            Instance.FindSetting(abilityId);
+            Instance.FindEntry(abilityId);
         // A repeated id lengthens the existing entry and keeps the larger abilityNum.
         if (abilityTimes.ContainsKey(abilityId)) {
             abilityTimes[abilityId].allTime += config.SpendTime;
@@ -356,7 +356,7 @@ public class SystemAbilityManager : ModuleBase
     {
         Debug.Log("移除盾" + abilityId);
         TaskConfig config = Singleton<DataTableManager>.
-            Instance.FindItem(abilityId);
+            Instance.FindEntry(abilityId);
         // Despite the method's name, this path adds time and can raise abilityNum. It never
         // removes the entry.
         if (abilityTimes.ContainsKey(abilityId)) {
@@ -427,7 +427,7 @@ public class SystemAbilityManager : ModuleBase
         {
             int systemOnceId = keyValuePair.Value.systemOnceId;
             TaskConfig config = Singleton<DataTableManager>.
-                Instance.FindSetting(systemOnceId);
+                Instance.FindEntry(systemOnceId);
             BoostType boostType = (BoostType)config.Type;
             if (groupTimes.ContainsKey(boostType))
             {
@@ -450,7 +450,7 @@ public class SystemAbilityManager : ModuleBase
     {
         Debug.Log("GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW" + abilityId);
         TaskConfig config = Singleton<DataTableManager>.
-            Instance.FindCluster(abilityId);
+            Instance.FindEntry(abilityId);
         // An existing entry is extended and its abilityNum is only ever raised.
         if (abilityTimes.ContainsKey(abilityId))
         {
@@ -502,7 +502,7 @@ public class SystemAbilityManager : ModuleBase
         {
             int systemOnceId = keyValuePair.Value.systemOnceId;
             TaskConfig config = Singleton<DataTableManager>.
-                Instance.FindZone(systemOnceId);
+                Instance.FindEntry(systemOnceId);
             BoostType boostType = (BoostType)config.Type;
             if (groupTimes.ContainsKey(boostType))
             {
@@ -522,13 +522,13 @@ public class SystemAbilityManager : ModuleBase
     }
 
     /// <summary>
-    /// Adds or extends an ability from a FindLevel row, then saves and sends SLG_UpBuild.
+    /// Adds or extends an ability from a FindEntry row, then saves and sends SLG_UpBuild.
     /// </summary>
     public void AddMd5Ability(int abilityId)
     {
         Debug.Log("md5" + abilityId);
         TaskConfig config = Singleton<DataTableManager>.
-            Instance.FindLevel(abilityId);
+            Instance.FindEntry(abilityId);
         // Duplicate ids are merged: their times are summed and the higher abilityNum is kept.
         if (abilityTimes.ContainsKey(abilityId))
         {
@@ -550,7 +550,7 @@ public class SystemAbilityManager : ModuleBase
     {
         Debug.Log("false" + abilityId);
         TaskConfig config = Singleton<DataTableManager>.
-            Instance.FindOption(abilityId);
+            Instance.FindEntry(abilityId);
         // Repeated ids extend the entry instead of adding a new one.
         if (abilityTimes.ContainsKey(abilityId))
         {
@@ -572,7 +572,7 @@ public class SystemAbilityManager : ModuleBase
     {
         Debug.Log("GamePrefab/ScenesLand/" + abilityId);
         TaskConfig config = Singleton<DataTableManager>.
-            Instance.FindToken(abilityId);
+            Instance.FindEntry(abilityId);
         // Repeated ids extend the entry. abilityNum never drops.
         if (abilityTimes.ContainsKey(abilityId))
         {
@@ -596,7 +596,7 @@ public class SystemAbilityManager : ModuleBase
         {
             int systemOnceId = keyValuePair.Value.systemOnceId;
             TaskConfig config = Singleton<DataTableManager>.
-                Instance.FindKey(systemOnceId);
+                Instance.FindEntry(systemOnceId);
             BoostType boostType = (BoostType)config.Type;
             if (groupTimes.ContainsKey(boostType))
             {
@@ -621,7 +621,7 @@ public class SystemAbilityManager : ModuleBase
         {
             int systemOnceId = keyValuePair.Value.systemOnceId;
             TaskConfig config = Singleton<DataTableManager>.
-                Instance.FindStep(systemOnceId);
+                Instance.FindEntry(systemOnceId);
             BoostType boostType = (BoostType)config.Type;
             if (groupTimes.ContainsKey(boostType))
             {
@@ -668,7 +668,7 @@ public class SystemAbilityManager : ModuleBase
     {
         Debug.Log("UIPrefab/UIExpression/" + abilityId);
         TaskConfig config = Singleton<DataTableManager>.
-            Instance.FindSector(abilityId);
+            Instance.FindEntry(abilityId);
         // An existing id gains time and keeps the larger abilityNum.
         if (abilityTimes.ContainsKey(abilityId))
         {

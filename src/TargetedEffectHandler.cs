@@ -40,7 +40,7 @@ public class TargetedEffectHandler : ModuleBoundBase
     /// </summary>
     void ParseTargetH(string text)
     {
-        var parts=StringFieldParser.SplitByDelimiterH(text);
+        var parts=StringFieldParser.SplitByUnderscore(text);
         
         currentTarget = new TargetData();
         
@@ -51,7 +51,7 @@ public class TargetedEffectHandler : ModuleBoundBase
 
     void ParseTargetP(string text)
     {
-        var parts=StringFieldParser.SplitByDelimiterP(text);
+        var parts=StringFieldParser.SplitByUnderscore(text);
         
         currentTarget = new TargetData();
         
@@ -105,7 +105,7 @@ public class TargetedEffectHandler : ModuleBoundBase
 
     void ParseTargetF(string text)
     {
-        var parts=StringFieldParser.SplitByDelimiterF(text);
+        var parts=StringFieldParser.SplitByUnderscore(text);
         
         currentTarget = new TargetData();
         

@@ -14,7 +14,7 @@ public class TaskEventTests : StagePanelBase
     /// </summary>
     private void ParseDelimiterD(string value)
     {
-        StringFieldParser.SplitByDelimiterD(value);
+        StringFieldParser.SplitByUnderscore(value);
         probeState = new ProbeState();
     }
 
@@ -65,7 +65,7 @@ public class TaskEventTests : StagePanelBase
 
     private void ParseDelimiterJ(string value)
     {
-        StringFieldParser.SplitByDelimiterJ(value);
+        StringFieldParser.SplitByUnderscore(value);
         probeState = new ProbeState();
     }
 
@@ -84,7 +84,7 @@ public class TaskEventTests : StagePanelBase
 
     private void ParseDelimiterM(string value)
     {
-        StringFieldParser.SplitByDelimiterM(value);
+        StringFieldParser.SplitByUnderscore(value);
         probeState = new ProbeState();
     }
 
@@ -195,7 +195,7 @@ public class TaskEventTests : StagePanelBase
 
     private void ParseDelimiterR(string value)
     {
-        StringFieldParser.SplitByDelimiterR(value);
+        StringFieldParser.SplitByUnderscore(value);
         probeState = new ProbeState();
     }
 
@@ -331,7 +331,7 @@ public class TaskEventTests : StagePanelBase
 
     private void ParseDelimiterN(string value)
     {
-        StringFieldParser.SplitByDelimiterN(value);
+        StringFieldParser.SplitByUnderscore(value);
         probeState = new ProbeState();
     }
 

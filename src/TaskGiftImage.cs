@@ -129,7 +129,7 @@ public class TaskGiftImage : MonoBehaviour
     {
         Dictionary<int, int> dictionary = new Dictionary<int, int>();
         int currentStage = ManagerBase<DataManager>.Instance().GetModule<ChapterProgressManager>().CurrentStage;
-        StageConfig stageConfig = Singleton<ConfigTable9>.Instance.GetStageConfig(currentStage);
+        StageConfig stageConfig = Singleton<ConfigTable9>.Instance.GetStage(currentStage);
         List<int> boxItemList = stageConfig.BoxItemList;
         List<int> itemWeightsList = stageConfig.ItemWeightsList;
         IdValuePair item;
@@ -145,7 +145,7 @@ public class TaskGiftImage : MonoBehaviour
         // rolled.
         for (int j = 0; j < count; j++)
         {
-            int key = ChanceRoller.PickByWeight(sameItem);
+            int key = ChanceRoller.PickWeightedId(sameItem);
             if (dictionary.ContainsKey(key))
             {
                 dictionary[key]++;

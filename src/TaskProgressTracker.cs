@@ -103,7 +103,7 @@ public class TaskProgressTracker : StagePanelBase
 
 	private void ParseDelimiterH(string text)
 	{
-		StringFieldParser.SplitByDelimiterH(text);
+		StringFieldParser.SplitByUnderscore(text);
 		lastData = new ComponentData();
 	}
 
@@ -287,7 +287,7 @@ public class TaskProgressTracker : StagePanelBase
 
 	private void ParseDelimiterB(string text)
 	{
-		StringFieldParser.SplitByDelimiterB(text);
+		StringFieldParser.SplitByUnderscore(text);
 		lastData = new ComponentData();
 	}
 
@@ -300,13 +300,13 @@ public class TaskProgressTracker : StagePanelBase
 
 	private void ParseDelimiterO(string text)
 	{
-		StringFieldParser.SplitByDelimiterO(text);
+		StringFieldParser.SplitByUnderscore(text);
 		lastData = new ComponentData();
 	}
 
 	private void ParseDelimiterG(string text)
 	{
-		StringFieldParser.SplitByDelimiterG(text);
+		StringFieldParser.SplitByUnderscore(text);
 		lastData = new ComponentData();
 	}
 
@@ -348,7 +348,7 @@ public class TaskProgressTracker : StagePanelBase
 
 	private void ParseByByteDelimiter(string text)
 	{
-		StringFieldParser.SplitByByteDelimiter(text);
+		StringFieldParser.SplitByUnderscore(text);
 		lastData = new ComponentData();
 	}
 
@@ -435,7 +435,7 @@ public class TaskProgressTracker : StagePanelBase
 
 	private void ParseDelimiterQ(string text)
 	{
-		StringFieldParser.SplitByDelimiterQ(text);
+		StringFieldParser.SplitByUnderscore(text);
 		lastData = new ComponentData();
 	}
 
@@ -479,7 +479,7 @@ public class TaskProgressTracker : StagePanelBase
 
 	private void ParseDelimiterM(string text)
 	{
-		StringFieldParser.SplitByDelimiterM(text);
+		StringFieldParser.SplitByUnderscore(text);
 		lastData = new ComponentData();
 	}
 
@@ -502,7 +502,7 @@ public class TaskProgressTracker : StagePanelBase
 	/// </summary>
 	private void ParseDelimiterGAlt(string text)
 	{
-		StringFieldParser.SplitByDelimiterG(text);
+		StringFieldParser.SplitByUnderscore(text);
 		lastData = new ComponentData();
 	}
 
@@ -561,13 +561,13 @@ public class TaskProgressTracker : StagePanelBase
 
 	private void ParseDelimiterI(string text)
 	{
-		StringFieldParser.SplitByDelimiterI(text);
+		StringFieldParser.SplitByUnderscore(text);
 		lastData = new ComponentData();
 	}
 
 	private void ParseDelimiterD(string text)
 	{
-		StringFieldParser.SplitByDelimiterD(text);
+		StringFieldParser.SplitByUnderscore(text);
 		lastData = new ComponentData();
 	}
 
@@ -576,7 +576,7 @@ public class TaskProgressTracker : StagePanelBase
 	/// </summary>
 	private void ParseDelimiterPAlt(string text)
 	{
-		StringFieldParser.SplitByDelimiterP(text);
+		StringFieldParser.SplitByUnderscore(text);
 		lastData = new ComponentData();
 	}
 
@@ -612,7 +612,7 @@ public class TaskProgressTracker : StagePanelBase
 
 	private void ParseDelimiterP(string text)
 	{
-		StringFieldParser.SplitByDelimiterP(text);
+		StringFieldParser.SplitByUnderscore(text);
 		lastData = new ComponentData();
 	}
 

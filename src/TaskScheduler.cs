@@ -465,7 +465,7 @@ public class TaskScheduler : ModuleBase
         {
             // Only rows whose RandomStageId is at or below the passed stage join the draw, so
             // tasks stay hidden until their stage is cleared.
-            if (kv.Value.RandomStageId <= this.ResolveModule<ChapterProgressManager>().GetPassedStageId()) //完成指定关卡才出现
+            if (kv.Value.RandomStageId <= this.ResolveModule<ChapterProgressManager>().GetMaxUnlockedStage()) //完成指定关卡才出现
             {
                 int tempWeigth = kv.Value.Weights;
                 if (tempByGroup.ContainsKey(kv.Value.Quality))
@@ -775,7 +775,7 @@ public class TaskScheduler : ModuleBase
         var tempAllWeigth = new List<IdValuePair>();
         foreach (KeyValuePair<int, LevelTaskData> kv in tempRewardDic)
         {
-            if (kv.Value.RandomStageId <= this.ResolveModule<ChapterProgressManager>().GetMaxStageId()) //完成指定关卡才出现
+            if (kv.Value.RandomStageId <= this.ResolveModule<ChapterProgressManager>().GetMaxUnlockedStage()) //完成指定关卡才出现
             {
                 int tempWeigth = kv.Value.Weights;
                 if (tempByGroup.ContainsKey(kv.Value.Quality))
@@ -959,7 +959,7 @@ public class TaskScheduler : ModuleBase
         var tempAllWeigth = new List<IdValuePair>();
         foreach (KeyValuePair<int, LevelTaskData> kv in tempRewardDic)
         {
-            if (kv.Value.RandomStageId <= this.ResolveModule<ChapterProgressManager>().GetMaxStageId()) //完成指定关卡才出现
+            if (kv.Value.RandomStageId <= this.ResolveModule<ChapterProgressManager>().GetMaxUnlockedStage()) //完成指定关卡才出现
             {
                 int tempWeigth = kv.Value.Weights;
                 if (tempByGroup.ContainsKey(kv.Value.Quality))

@@ -20,11 +20,11 @@ public class TurntableChestGet : MonoBehaviour
 	/// </summary>
 	private void ShowPrize(int itemId)
 	{
-		foreach (KeyValuePair<int, ItemRecord2> item in Singleton<EntryTable>.Instance.GetEntries25())
+		foreach (KeyValuePair<int, ItemRecord2> item in Singleton<EntryTable>.Instance.GetEntries01())
 		{
 			if (item.Value.Id == itemId)
 			{
-				m_Panel.m_ItemText.text = LocalizedTextLookup.GetText25(item.Value.Description);
+				m_Panel.m_ItemText.text = LocalizedTextLookup.GetText(item.Value.Description);
 				m_Panel.m_ItemImage.sprite = ResourceLoadHelper.LoadTypeSprite(item.Value.Icon);
 				break;
 			}
@@ -33,11 +33,11 @@ public class TurntableChestGet : MonoBehaviour
 
 	private void ShowRecordPrize(int itemId)
 	{
-		foreach (KeyValuePair<int, ItemRecord2> item in Singleton<EntryTable>.Instance.GetEntries11())
+		foreach (KeyValuePair<int, ItemRecord2> item in Singleton<EntryTable>.Instance.GetEntries01())
 		{
 			if (item.Value.Id == itemId)
 			{
-				m_Panel.m_ItemText.text = LocalizedTextLookup.GetText11(item.Value.Description);
+				m_Panel.m_ItemText.text = LocalizedTextLookup.GetText(item.Value.Description);
 				m_Panel.m_ItemImage.sprite = ResourceLoadHelper.LoadIdSprite(item.Value.Icon);
 				break;
 			}
@@ -46,11 +46,11 @@ public class TurntableChestGet : MonoBehaviour
 
 	private void ShowCachePrize(int itemId)
 	{
-		foreach (KeyValuePair<int, ItemRecord2> item in Singleton<EntryTable>.Instance.GetEntries10())
+		foreach (KeyValuePair<int, ItemRecord2> item in Singleton<EntryTable>.Instance.GetEntries01())
 		{
 			if (item.Value.Id == itemId)
 			{
-				m_Panel.m_ItemText.text = LocalizedTextLookup.GetText10(item.Value.Description);
+				m_Panel.m_ItemText.text = LocalizedTextLookup.GetText(item.Value.Description);
 				m_Panel.m_ItemImage.sprite = ResourceLoadHelper.LoadDuplicateIdSprite(item.Value.Icon);
 				break;
 			}
@@ -59,11 +59,11 @@ public class TurntableChestGet : MonoBehaviour
 
 	private void ShowQueuePrize(int itemId)
 	{
-		foreach (KeyValuePair<int, ItemRecord2> item in Singleton<EntryTable>.Instance.GetEntries15())
+		foreach (KeyValuePair<int, ItemRecord2> item in Singleton<EntryTable>.Instance.GetEntries01())
 		{
 			if (item.Value.Id == itemId)
 			{
-				m_Panel.m_ItemText.text = LocalizedTextLookup.GetText15(item.Value.Description);
+				m_Panel.m_ItemText.text = LocalizedTextLookup.GetText(item.Value.Description);
 				m_Panel.m_ItemImage.sprite = ResourceLoadHelper.LoadHurtSprite(item.Value.Icon);
 				break;
 			}
@@ -85,7 +85,7 @@ public class TurntableChestGet : MonoBehaviour
 		{
 			if (item.Value.Id == itemId)
 			{
-				m_Panel.m_ItemText.text = LocalizedTextLookup.GetText01(item.Value.Description);
+				m_Panel.m_ItemText.text = LocalizedTextLookup.GetText(item.Value.Description);
 				m_Panel.m_ItemImage.sprite = ResourceLoadHelper.LoadResUiSpriteByKey(item.Value.Icon);
 				break;
 			}
@@ -94,11 +94,11 @@ public class TurntableChestGet : MonoBehaviour
 
 	private void ShowPoolPrize(int itemId)
 	{
-		foreach (KeyValuePair<int, ItemRecord2> item in Singleton<EntryTable>.Instance.GetEntries21())
+		foreach (KeyValuePair<int, ItemRecord2> item in Singleton<EntryTable>.Instance.GetEntries01())
 		{
 			if (item.Value.Id == itemId)
 			{
-				m_Panel.m_ItemText.text = LocalizedTextLookup.GetText21(item.Value.Description);
+				m_Panel.m_ItemText.text = LocalizedTextLookup.GetText(item.Value.Description);
 				m_Panel.m_ItemImage.sprite = ResourceLoadHelper.LoadSpineSprite(item.Value.Icon);
 				break;
 			}
@@ -118,11 +118,11 @@ public class TurntableChestGet : MonoBehaviour
 	{
 		// Uses table 29 but the same sprite loader as ShowCachePrize, so icon keys in both tables
 		// must suit that loader.
-		foreach (KeyValuePair<int, ItemRecord2> item in Singleton<EntryTable>.Instance.GetEntries29())
+		foreach (KeyValuePair<int, ItemRecord2> item in Singleton<EntryTable>.Instance.GetEntries01())
 		{
 			if (item.Value.Id == itemId)
 			{
-				m_Panel.m_ItemText.text = LocalizedTextLookup.GetText29(item.Value.Description);
+				m_Panel.m_ItemText.text = LocalizedTextLookup.GetText(item.Value.Description);
 				m_Panel.m_ItemImage.sprite = ResourceLoadHelper.LoadDuplicateIdSprite(item.Value.Icon);
 				break;
 			}
@@ -162,11 +162,11 @@ public class TurntableChestGet : MonoBehaviour
 
 	private void ShowTablePrize(int itemId)
 	{
-		foreach (KeyValuePair<int, ItemRecord2> item in Singleton<EntryTable>.Instance.GetEntries28())
+		foreach (KeyValuePair<int, ItemRecord2> item in Singleton<EntryTable>.Instance.GetEntries01())
 		{
 			if (item.Value.Id == itemId)
 			{
-				m_Panel.m_ItemText.text = LocalizedTextLookup.GetText28(item.Value.Description);
+				m_Panel.m_ItemText.text = LocalizedTextLookup.GetText(item.Value.Description);
 				m_Panel.m_ItemImage.sprite = ResourceLoadHelper.LoadIdSprite(item.Value.Icon);
 				break;
 			}

@@ -11,7 +11,7 @@ public class TurntableDesPanel : MonoBehaviour
 
     void Start()
     {
-        var PanelModel = Singleton<ConfigTableManager>.Instance.GetTurntableDescriptions();
+        var PanelModel = Singleton<ConfigTableManager>.Instance.GetAllItems();
         for (int i = 0; i < 6; i++)
         {
             // m_DesObj is a template: each copy is parented under m_ContetObj and activated, so

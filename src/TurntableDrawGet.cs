@@ -5,7 +5,7 @@ public class TurntableDrawGet : MonoBehaviour
     private TurntableGetPanel panel;
     private void ShowReward(int id)
     {
-        ShopItem item = Singleton<ConfigTableManager>.Instance.GetShopItem(id);
+        ShopItem item = Singleton<ConfigTableManager>.Instance.GetItem(id);
         // GoldCost carries the prize amount or target id for every kind; an unlisted Kind credits
         // nothing but still shows text and icon.
         switch (item.Kind)

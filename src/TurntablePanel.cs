@@ -74,7 +74,7 @@ public class TurntablePanel : UIPanelBase
         BaseItemPos.Add(4, new Vector3Data(253, 201, -164.4f));
         BaseItemPos.Add(5, new Vector3Data(300, 264, 136));
         BaseItemPos.Add(6, new Vector3Data(359, 320, 76));
-        foreach (var item in Singleton<ConfigTableManager>.Instance.GetTurntableItems())
+        foreach (var item in Singleton<ConfigTableManager>.Instance.GetAllItems())
         {
             // The key is 1-based while m_ItemList is 0-based, so key 1 fills the first slot
             // object.
@@ -116,7 +116,7 @@ public class TurntablePanel : UIPanelBase
         // Speed is reset here because the previous spin left it decayed near 20.
         RotateSpeed = 2000f; //默认速度
         List<IdValuePair> plist = new List<IdValuePair>();
-        Dictionary<int, ShopItem> list = Singleton<ConfigTableManager>.Instance.GetTurntableItems();
+        Dictionary<int, ShopItem> list = Singleton<ConfigTableManager>.Instance.GetAllItems();
         bool newUser = false;
         if (ManagerLocator.DataStore.GetModule<FriendsSystem>().IsFriend(2009902))
         {
@@ -146,7 +146,7 @@ public class TurntablePanel : UIPanelBase
                 IdValuePair smodel = new IdValuePair(item.Key, (float)tmpProbability);
                 plist.Add(smodel);
             }
-            TargetIndex = ChanceRoller.RandomGet(plist);
+            TargetIndex = ChanceRoller.PickWeightedId(plist);
         }
         ManagerLocator.VoiceManagerAccess.ShowShort(1019);
         TargetItem = BaseItemPos[TargetIndex];
@@ -301,7 +301,7 @@ public class TurntablePanel : UIPanelBase
         int numCount = RecordService.GetNumCount();
         // The next chest tier is looked up by the number of chests already counted plus one; its
         // Id serves as the spin total that tier needs.
-        ChestRecord = Singleton<EntryTable>.Instance.FindEntry28(numCount + 1);
+        ChestRecord = Singleton<EntryTable>.Instance.FindEntry01(numCount + 1);
         if (ChestRecord != null)
         {
             int needNum = ChestRecord.Id;

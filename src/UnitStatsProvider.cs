@@ -611,7 +611,7 @@ public class UnitStatsProvider : ModuleBase
 	/// </summary>
 	public void ApplySkillSecondary(int abilityId)
 	{
-		AbilityRecord record = Singleton<AbilityTable3>.Instance.FindRecordOrNull(abilityId);
+		AbilityRecord record = Singleton<AbilityTable3>.Instance.FindBuildingAbility(abilityId);
 		ApplyTargeted(1, record.Type, record.TargetIds, record.AbilityNum);
 	}
 
@@ -626,7 +626,7 @@ public class UnitStatsProvider : ModuleBase
 
 	public void ApplySkillDelayed(int abilityId)
 	{
-		AbilityRecord record = Singleton<AbilityTable3>.Instance.FindRecordOrNull(abilityId);
+		AbilityRecord record = Singleton<AbilityTable3>.Instance.FindBuildingAbility(abilityId);
 		ApplyDelayed(0, record.Type, record.TargetIds, record.AbilityNum);
 	}
 
@@ -641,7 +641,7 @@ public class UnitStatsProvider : ModuleBase
 	/// </summary>
 	public void ApplySkillQueued(int abilityId)
 	{
-		AbilityRecord record = Singleton<AbilityTable3>.Instance.FindDetailRecord(abilityId);
+		AbilityRecord record = Singleton<AbilityTable3>.Instance.FindBuildingAbility(abilityId);
 		ApplyQueued(1, record.Type, record.TargetIds, record.AbilityNum);
 	}
 
@@ -656,7 +656,7 @@ public class UnitStatsProvider : ModuleBase
 
 	public void ApplyBuffImmediate(int roleId, int abilityId)
 	{
-		AbilityEntry entry = Singleton<AbilityTable>.Instance.HoldEntry(abilityId);
+		AbilityEntry entry = Singleton<AbilityTable>.Instance.ReadEntry(abilityId);
 		ApplyImmediate(roleId, entry.Type, entry.TargetIds, entry.Amount);
 	}
 

@@ -49,7 +49,7 @@ public class UpRoleController : ModuleBoundBase
     /// </param>
     private void BeginAchieveConditionCheck(string _id)
     {
-        string[] strArray = StringFieldParser.SplitByDelimiterE(_id);
+        string[] strArray = StringFieldParser.SplitByUnderscore(_id);
         this.m_param = new UpRoleData();
         // Same level rule as Init, but the config string is split with a different delimiter.
         this.m_param.Level = int.Parse(strArray[0]);

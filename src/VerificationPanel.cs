@@ -67,34 +67,34 @@ public class VerificationPanel : MineNix.UIPanelBase
                     // The record is saved before the tip appears, so it is already stored when the
                     // player confirms and CallBackOk runs.
                     ManagerLocator.DataStore.GetModule<UserDataController>().SaveNameCard(hundanInfo);
-                    string str15511 = LocalizedTextLookup.GetStringByKey(15511);
+                    string str15511 = LocalizedTextLookup.GetText(15511);
                     MineNix.UIManager.Instance().ShowTip(str15511, CallBackOk);
                     
                 }
                 else if (resultCode == 2)
                 {
-                    string str15512 = LocalizedTextLookup.GetStringByKey(15512);
+                    string str15512 = LocalizedTextLookup.GetText(15512);
                     MineNix.UIManager.Instance().ShowTip(str15512, () => { });
                 }
                 else if (resultCode == 3) {
-                    string str15513 = LocalizedTextLookup.GetStringByKey(15513);
+                    string str15513 = LocalizedTextLookup.GetText(15513);
                     MineNix.UIManager.Instance().ShowTip(str15513, () => { });
                 }
             
             }
             else if (code == 20010) {
-                string str15514 = LocalizedTextLookup.GetStringByKey(15514);
+                string str15514 = LocalizedTextLookup.GetText(15514);
                 MineNix.UIManager.Instance().ShowTip(str15514, () => { });
             }
             else if (code == 20310) {
-                string str15515 = LocalizedTextLookup.GetStringByKey(15515);
+                string str15515 = LocalizedTextLookup.GetText(15515);
                 MineNix.UIManager.Instance().ShowTip(str15515, () => { });
             }
          
         }
         else
         {
-            string str15516 = LocalizedTextLookup.GetStringByKey(15516);
+            string str15516 = LocalizedTextLookup.GetText(15516);
             MineNix.UIManager.Instance().ShowTip(str15516, () => { });
         }
     }

@@ -33,7 +33,7 @@ public class WaiteLoad : MineNix.UIPanelBase
         else
         {
             // Every tip row gets the same weight 1, so each row is equally likely to be picked.
-            int id = ChanceRoller.CalculateOccurrenceNum(resourceRates);
+            int id = ChanceRoller.PickWeightedId(resourceRates);
             hintId = loadTaskTable[id].Description;
         }
         m_TipText.text = LocalizedTextLookup.GetText(hintId);

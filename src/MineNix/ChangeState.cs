@@ -90,13 +90,13 @@ namespace MineNix
             return ChangeSeceneAsync(_seceneNum);
         }
         /// <summary>
-        /// Uses the FindEntryById16 table, not the one ApplyStateAndLoadScene uses, so the same
+        /// Uses the FindEntryById03 table, not the one ApplyStateAndLoadScene uses, so the same
         /// state can resolve to a different scene here.
         /// </summary>
         void ApplyResourceFailState(GameState npcDensity)
         {
             _state = npcDensity;
-            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById16((uint)_state).EHOBHFAHGKF;
+            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById03((uint)_state).EHOBHFAHGKF;
             Debug.Log($"Validation fail - resource event - itemType: Cannot be (null), empty or above 64 characters. String: {_resDesc}");
 
             OverSceneV2(_resDesc);
@@ -165,7 +165,7 @@ namespace MineNix
 
         #region 服装展示
         /// <summary>
-        /// Returns the pooled objects and resolves the scene through FindEntryById29.
+        /// Returns the pooled objects and resolves the scene through FindEntryById03.
         /// </summary>
         public void ChangeStateWithPoolClear(GameState npcDensity)
         {
@@ -182,7 +182,7 @@ namespace MineNix
         #region 退出登录回到登录界面
         /// <summary>
         /// Returns the pooled objects like ChangeStateWithPoolClear, but resolves the scene through
-        /// FindEntryById12.
+        /// FindEntryById03.
         /// </summary>
         public void ChangeToLevelState(GameState npcDensity)
         {
@@ -231,7 +231,7 @@ namespace MineNix
             _state = npcDensity;
 
 
-            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById29((uint)_state).EHOBHFAHGKF;
+            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById03((uint)_state).EHOBHFAHGKF;
 
             Debug.Log("npcDensity" + _resDesc);
 
@@ -282,7 +282,7 @@ namespace MineNix
         {
             _state = npcDensity;
 
-            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById12((uint)_state).EHOBHFAHGKF;
+            var _resDesc = Singleton<ConfigTable2>.Instance.FindEntryById03((uint)_state).EHOBHFAHGKF;
             Debug.Log("Lv." + _resDesc);
 
             OverSceneV4(_resDesc);

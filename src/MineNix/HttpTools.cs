@@ -64,7 +64,7 @@ namespace MineNix {
             }
             string chapter = jd["chapter"].ToJson();
             JsonData data = JsonMapper.ToObject(jd["data"].ToJson());
-            ManagerBase<DataManager>.Instance().GetModule<ChapterProgressManager>().SetBulletData(int.Parse(chapter), data);
+            ManagerBase<DataManager>.Instance().GetModule<ChapterProgressManager>().LoadChapterTexts(int.Parse(chapter), data);
         }
         /*发送跑马灯*/
         public void SendBulletScreen(int chapter,int distance,string text){

@@ -85,12 +85,12 @@ namespace Game.Tests
             Do("press " + Hud + "AllObj/Map");
             Press(Card(1).Find("Unlock"));
             Assert.Equal("金币不足", Text(Tip));
-            Assert.False(Module<ChapterProgressManager>().IsChapterUnlock(3000002));
+            Assert.False(Module<ChapterProgressManager>().IsChapterUnlocked(3000002));
             Assert.Equal(500, Module<PlayerController>().GetGold());
 
             EarnInRun(500);
             Press(Card(1).Find("Unlock"));
-            Assert.True(Module<ChapterProgressManager>().IsChapterUnlock(3000002));
+            Assert.True(Module<ChapterProgressManager>().IsChapterUnlocked(3000002));
             Assert.Equal(0, Module<PlayerController>().GetGold());
             Assert.Contains("isOn", Card(1).Find("Lock").GetComponent<Animator>().Triggers);
             Wait(2f);

@@ -130,7 +130,7 @@ namespace Game.Tests
             DieAndGiveUp();
             Assert.True(Until(() => Shown(Lose + "CompleteTask/Over1"), 10f));
             Assert.False(Shown(Lose + "CompleteTask/Over2") || Shown(Lose + "Gift"));
-            Assert.Equal(LocalizedTextLookup.GetLocalizedText(29001), Host.Find(Lose + "CompleteTask/Over1/Des").GetComponent<Text>().text);
+            Assert.Equal(LocalizedTextLookup.GetText(29001), Host.Find(Lose + "CompleteTask/Over1/Des").GetComponent<Text>().text);
             // Its rewards: 5 of 4400011 and 1 of 4400012 to the backpack; the task is let go.
             Assert.Equal(new[] { before[0] + 5, before[1] + 1 }, new[] { stock.GetItemCount(4400011), stock.GetItemCount(4400012) });
             Assert.False(Module<TaskScheduler>().Tasks.ContainsKey(5000001));

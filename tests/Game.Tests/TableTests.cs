@@ -48,9 +48,9 @@ namespace Game.Tests
         {
             Directory.CreateDirectory(DataPath);
             string path = Path.Combine(DataPath, "save.xml");
-            File.WriteAllText(path, SecureXmlSerializer.SerializeToEncryptedXml(typeof(SaveProbe), new SaveProbe { Gold = 1234, Name = "小明" }));
+            File.WriteAllText(path, SecureXmlSerializer.SerializeToEncryptedEcbPkcs7(typeof(SaveProbe), new SaveProbe { Gold = 1234, Name = "小明" }));
 
-            var back = (SaveProbe)SecureXmlSerializer.LoadXmlFromEncryptedFileOmicron(typeof(SaveProbe), path);
+            var back = (SaveProbe)SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(typeof(SaveProbe), path);
 
             Assert.Equal(1234, back.Gold);
             Assert.Equal("小明", back.Name);
