@@ -35,8 +35,6 @@ public class AbilityTable3 : Singleton<AbilityTable3>
         UnityEngine.Debug.Log("无此建筑能力ID=" + id);
         return null;
     }
-    public AbilityRecord FindAbilityById(int id) => FindBuildingAbility(id);
-    public AbilityRecord FindRecordById(int id) => FindBuildingAbility(id);
 
     public override void OnInit(string text)
     {
@@ -67,8 +65,6 @@ public class AbilityRecord : EventHandlerBase
 {
     public int Id;
     public int Description;
-    public int DescId => Description;
-    public int DescriptionId => Description;
     public int Type;
     public float AbilityNum;
     public List<int> TargetIds = new List<int>();

@@ -73,8 +73,6 @@ public class AbilityTable : Singleton<AbilityTable>
         Debug.Log("无此好友能力ID" + id);
         return null;
     }
-    public AbilityEntry FetchEntry(int id) => ReadEntry(id);
-    public AbilityEntry LookupEntry(int id) => ReadEntry(id);
 }
 
 
@@ -83,7 +81,6 @@ public class AbilityEntry : EventHandlerBase
 
     public int Id;
     public int Description;
-    public int TextId => Description;
     public int Type;
     public List<int> TargetIds = new List<int>();
     public float Amount;

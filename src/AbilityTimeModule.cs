@@ -273,7 +273,7 @@ public class AbilityTimeModule : ModuleBase
     public void RebuildAbilityTimesByTeam()
     {
         abilityTimes = new Dictionary<BoostType, SystemAbilityTime>();
-        foreach (KeyValuePair<int, TaskConfig> kvp in Singleton<DataTableManager>.Instance.GetEntryMap())
+        foreach (KeyValuePair<int, TaskConfig> kvp in Singleton<DataTableManager>.Instance.GetEntries())
         {
             if (this.ResolveModule<FriendsSystem>().IsFriend(kvp.Key))
             {

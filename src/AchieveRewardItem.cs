@@ -35,8 +35,8 @@ public class AchieveRewardItem : MonoBehaviour
     {
         ItemRecord record = Singleton<GameConfigTable3>.Instance.GetRecordByKey(itemId);
         IconArgs args = new IconArgs();
-        args.Level = record.Level;
-        args.Count = record.Count;
+        args.Level = record.Value1;
+        args.Count = record.Value2;
         UIManager.Instance().ShowUI(PanelType.ItemInfoTipPanel, args);
 	}
 

@@ -67,7 +67,7 @@ public class AtatisticPanel : UIPanelBase{
 
     void SetChapterText(int ID, Text t)
     {
-        string _des = LocalizedTextLookup.CLOHNOAGKEC(Singleton<ChapterTable>.Instance.RequireChapter(ID).Name);
+        string _des = LocalizedTextLookup.CLOHNOAGKEC(Singleton<ChapterTable>.Instance.RequireChapter(ID).NameId);
         t.text = _des;
     }
 

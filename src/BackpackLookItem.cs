@@ -31,12 +31,12 @@ public class BackpackLookItem : MonoBehaviour
         this.gameObject.SetActive(true);
 
         ItemRecord itemInfo = Singleton<GameConfigTable3>.Instance.GetRecordByKey(id);
-        string des = LocalizedTextLookup.GetText(itemInfo.description);
+        string des = LocalizedTextLookup.GetText(itemInfo.Describe);
         m_ItemDes.text = des;
         // Count is read fresh on each open, so it reflects current stock.
         m_ItemNum.text = "" + ManagerBase<DataManager>.Instance().GetModule<ItemStockController>().GetOwnedCount(id);
         m_ItemIcon.sprite = ResourceLoadHelper.LoadResUiSpriteByRow(id);
-        m_NameText.text = LocalizedTextLookup.GetText(itemInfo.name);
+        m_NameText.text = LocalizedTextLookup.GetText(itemInfo.Name);
     }
 
     void CloseSelf()

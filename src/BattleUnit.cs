@@ -1481,7 +1481,7 @@ public class BattleUnit : ModuleBase
 
 
 
-        List<int> levels = Singleton<ConfigTable9>.Instance.FindEntry(mapId).DifficultyMList;
+        List<int> levels = Singleton<ConfigTable9>.Instance.GetStage(mapId).DifficultyMList;
 
 
 
@@ -1537,7 +1537,7 @@ public class BattleUnit : ModuleBase
 
 
 
-        List<int> levels = Singleton<ConfigTable9>.Instance.GetEntry(mapId).DifficultyMList;
+        List<int> levels = Singleton<ConfigTable9>.Instance.GetStage(mapId).DifficultyMList;
 
 
 

@@ -852,7 +852,7 @@ public class BuildModule : ModuleBase
 	/// </summary>
 	public void AddBuildToSequence(int itemId)
 	{
-		int storeId = Singleton<ConfigTable7>.Instance.GetInstantItem(itemId).StoreId;
+		int storeId = Singleton<ConfigTable7>.Instance.GetInstantItem(itemId).ShopId;
 		if (!BuildObjects.ContainsKey(storeId) && storeId != 0)
 		{
 			// node takes the count before the add, so builds get nodes 0, 1, 2 in order of
@@ -872,7 +872,7 @@ public class BuildModule : ModuleBase
 
 	public void AddBuildToStore(int itemId)
 	{
-		int storeId = Singleton<ConfigTable7>.Instance.GetFallbackItem(itemId).StoreId;
+		int storeId = Singleton<ConfigTable7>.Instance.GetFallbackItem(itemId).ShopId;
 		if (!BuildObjects.ContainsKey(storeId) && storeId != 0)
 		{
 			BuildObj value = new BuildObj
@@ -893,7 +893,7 @@ public class BuildModule : ModuleBase
 	/// </summary>
 	public void AddLockedBuildToSequence(int itemId)
 	{
-		int storeId = Singleton<ConfigTable7>.Instance.GetCostume(itemId).StoreId;
+		int storeId = Singleton<ConfigTable7>.Instance.GetCostume(itemId).ShopId;
 		if (!BuildObjects.ContainsKey(storeId) && storeId != 0)
 		{
 			BuildObj value = new BuildObj
@@ -911,7 +911,7 @@ public class BuildModule : ModuleBase
 
 	public void AddStartedBuild(int itemId)
 	{
-		int storeId = Singleton<ConfigTable7>.Instance.GetItem(itemId).StoreId;
+		int storeId = Singleton<ConfigTable7>.Instance.GetItem(itemId).ShopId;
 		if (!BuildObjects.ContainsKey(storeId) && storeId != 0)
 		{
 			BuildObj value = new BuildObj

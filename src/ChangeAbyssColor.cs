@@ -82,7 +82,7 @@ public class ChangeAbyssColor : MonoBehaviour
 	{
 		Color neweColor = ((GameLandCtrl)data).m_AbyssColor;
 		progress = 0f;
-		float moveSpeed = player.MoveCtrl.Speed;
+		float moveSpeed = player.MoveCtrl.MoveSpeed;
 		OnWillChangeColor(neweColor, moveSpeed);
 	}
 

@@ -152,7 +152,7 @@ public class ChangeBackColor : MonoBehaviour
         // steps is reset only here, so calling the public overload directly continues from the
         // previous fade's progress.
         steps = 0;
-        var speed = m_player.MoveCtrl.ElapseSpeed;
+        var speed = m_player.MoveCtrl.MoveSpeed;
         OnWillChangeColor(backColor, speed);
     }
 

@@ -52,7 +52,7 @@ public class ChapterTaskAll : MonoBehaviour
         int num = 0;
         if (unlock.UnlockType == 1)
         {
-            text = LocalizedTextLookup.GetText(Singleton<ConfigTable6>.Instance.FindAchievementById(unlock.UnlockId).nameId);
+            text = LocalizedTextLookup.GetText(Singleton<ConfigTable6>.Instance.FindAchievementById(unlock.UnlockId).NameId);
             chapterProgressManager.IsRequirementMet(unlock.UnlockType, unlock.UnlockId);
             num = DataManager.Instance().GetModule<AchievementManager>().GetRequirementProgress(unlock.UnlockId);
         }

@@ -67,7 +67,7 @@ public class ChapterUIObj : MonoBehaviour
             }
             else
             {
-                ManagerBase<UIManager>.Instance().ShowTip(LocalizedTextLookup.GetString(15039));
+                ManagerBase<UIManager>.Instance().ShowTip(LocalizedTextLookup.GetText(15039));
             }
         }
     }
@@ -102,7 +102,7 @@ public class ChapterUIObj : MonoBehaviour
         }
         else
         {
-            ManagerBase<UIManager>.Instance().ShowTip(LocalizedTextLookup.GetString(15067));
+            ManagerBase<UIManager>.Instance().ShowTip(LocalizedTextLookup.GetText(15067));
         }
     }
 
@@ -122,7 +122,7 @@ public class ChapterUIObj : MonoBehaviour
         // cost and the unlock condition all refer to LevelIds[0].
         mCurStageId = stageData.LevelIds[0];
         m_ChapterImage.sprite = ResourceLoadHelper.LoadResUiSpriteById(mChapterId);
-        m_NameText.text = LocalizedTextLookup.GetString(stageData.NameId);
+        m_NameText.text = LocalizedTextLookup.GetText(stageData.NameId);
 
         if (isUnlock)
         {
@@ -159,7 +159,7 @@ public class ChapterUIObj : MonoBehaviour
                 string m = "";
                 foreach (int tmpId in childID)
                 {
-                    string curDes = LocalizedTextLookup.GetString(Singleton<GameConfigTable>.Instance.FindStatEntry(tmpId).Name);
+                    string curDes = LocalizedTextLookup.GetText(Singleton<GameConfigTable>.Instance.FindStatEntry(tmpId).Name);
                     int num = achieveMgr.GetProgress(tmpId);
                     // Each statistic name is a format string, and its {0} is filled with the
                     // current progress, for example "Win {0} battles" with 3 becomes "Win 3
@@ -192,12 +192,12 @@ public class ChapterUIObj : MonoBehaviour
         }
         if (condition.UnlockType == 1)
         {
-            des = LocalizedTextLookup.GetString(Singleton<ConfigTable6>.Instance.FindAchievementById(condition.UnlockId).NameId);
+            des = LocalizedTextLookup.GetText(Singleton<ConfigTable6>.Instance.FindAchievementById(condition.UnlockId).NameId);
             num = ManagerBase<DataManager>.Instance().GetModule<AchievementManager>().GetRequirementProgress(condition.UnlockId);
         }
         else
         {
-            des = LocalizedTextLookup.GetString(Singleton<GameDataTable2>.Instance.FindTaskRow(condition.UnlockId).TaskDescribe);
+            des = LocalizedTextLookup.GetText(Singleton<GameDataTable2>.Instance.FindTaskRow(condition.UnlockId).TaskDescribe);
             // A task with no progress entry yet is shown with 0 progress rather than failing the
             // lookup.
             if (mChapterLockData.StageTasks.ContainsKey(condition.UnlockId))
@@ -213,7 +213,7 @@ public class ChapterUIObj : MonoBehaviour
         string finishDes = "";
         if (isFinished)
         {
-            finishDes = "\n" + LocalizedTextLookup.GetString(15040);
+            finishDes = "\n" + LocalizedTextLookup.GetText(15040);
         }
         m_TaskDesText.text = taskDes + finishDes;
     }

@@ -90,7 +90,7 @@ public class ClothStoreRoleInfo : MonoBehaviour
             // ability, while the cost arrays below use lv - 1; at level 1 the costs come from
             // index 0 and the ability from index 1.
             var lvInfoId = roleLvInfo.FriendAbilities[lv];
-            content = LocalizedTextLookup.GetText(Singleton<AbilityTable>.Instance.ReadEntry(lvInfoId).TextId);
+            content = LocalizedTextLookup.GetText(Singleton<AbilityTable>.Instance.ReadEntry(lvInfoId).Description);
 
             // friendMoneyColletionId is the gold cost of the next level, shown in m_FriendMoneyNum
             // and spent in UpLoveLvBtn.
@@ -196,7 +196,7 @@ public class ClothStoreRoleInfo : MonoBehaviour
         foreach (var desId in roleLvInfo.FriendAbilities)
         {
             var desInfo = Singleton<AbilityTable>.Instance.ReadEntry(desId);
-            parms.Add(LocalizedTextLookup.GetText(desInfo.TextId));
+            parms.Add(LocalizedTextLookup.GetText(desInfo.Description));
         }
         UIManager.Instance().ShowUI(PanelType.UpResultPanel, parms);
     }

@@ -97,7 +97,7 @@ public class ClothStoreUp : MonoBehaviour
             // description shown is the ability gained at dropLevel + 1.
             int itemId = m_NowStoreData.AbilityList[dropLevel + 1];
 
-            str = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(itemId).DescId);
+            str = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(itemId).Description);
 
             int maxSlot = m_NowStoreData.CostItemList[dropLevel];
             int step = MineNix.ManagerBase<MineNix.DataManager>.Instance().GetModule<ItemStockController>().GetOwnedCount(maxSlot);
@@ -159,7 +159,7 @@ public class ClothStoreUp : MonoBehaviour
                 dj = false;
                 continue;
             }
-            int descId = Singleton<AbilityTable3>.Instance.FindBuildingAbility(item).DescId;
+            int descId = Singleton<AbilityTable3>.Instance.FindBuildingAbility(item).Description;
             dd.Add(LocalizedTextLookup.GetText(descId));
         }
         MineNix.ManagerBase<MineNix.UIManager>.Instance().ShowUI(PanelType.UpResultPanel, dd);  //升级结果

@@ -9,7 +9,6 @@ public class ConfigRow : EventHandlerBase
 	public int MarkId;
 
 	public int NameId;
-	public int nameId => NameId;
 
 	public int Kind;
 

@@ -160,28 +160,21 @@ public class ConfigTable7 : Singleton<ConfigTable7>
 public class ConfigItem : EventHandlerBase
 {
     public int Id;//ID
-    public int Value => Id;
     public int Name;//名称
     public int Slogan;//标语
     public string Icon;//icon
     public string Preview;//预览图
     public string Spine;//主界面Spine
-    public string SkinName => Spine;
-    public string entrySkinWalk => Spine;
     public string Half;//主界面icon
     public string Idle;//战斗界面Spine
-    public string entrySkinErr => Idle;
     public string Stand;//对战界面Spine
-    public string entrySkin => Stand;
     public int ShopId;//对应商店id
-    public int StoreId => ShopId;
     public float ConditionNum;//解锁条件对应达到值
     public int ConditionLv;//解锁条件对应角色等级
     public int PCIDBKHFKAM => ConditionLv;
     public int Weights;//权重
     public int TwoWeights;//糖果概率权重
     public List<int> TaskTypeList;//任务类型
-    public List<int> Type => TaskTypeList;
     public List<int> TaskIdList;//任务id
     public float FriendTime;//好友等级对应时间
     public int Quality;//质量

@@ -25,10 +25,6 @@ public class ConfigTable9 : Singleton<ConfigTable9>
         return null;
     }
     public StageConfig FJFKNMOEOHK(int stageId) => GetStage(stageId);
-    public StageConfig FindEntry(int stageId) => GetStage(stageId);
-    public StageConfig Get(int stageId) => GetStage(stageId);
-    public StageConfig GetEntry(int stageId) => GetStage(stageId);
-    public StageConfig GetRandomTerrainEntry(int stageId) => GetStage(stageId);
     public StageConfig MGDIIELBMJO(int stageId) => GetStage(stageId);
 
     public string GetSceneName(int chapterId)

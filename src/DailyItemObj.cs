@@ -14,10 +14,10 @@ public class DailyItemObj : MonoBehaviour
 		TableRecord record = Singleton<RecordTable3>.Instance.
 		GetRecordById(dayId);
 		m_DailyImage.sprite = ResourceLoadHelper.LoadResUiSprite(record.
-		IconName);
+		icon);
 		m_DailyImage.GetComponent<DailySigninItemClick>().
 		OnDailySigninInit(dayId);
-		m_DayText.text = LocalizedTextLookup.GetText(record.DayTextKey);
+		m_DayText.text = LocalizedTextLookup.GetText(record.quality);
 		// A tile that is not yet received shows the reward icon and hides the claimed marker; a
 		// received tile does the opposite, so exactly one of the two is visible.
 		m_IsHaveObj.SetActive(!notReceived);

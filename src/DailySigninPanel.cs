@@ -131,15 +131,15 @@ public class DailySigninPanel : UIPanelBase
         TableRecord item = Singleton<RecordTable3>.Instance.GetRecord(index);
         // Type 3 adds a role and queues the role showcase; every other type opens the draw panel
         // for the same day.
-        if (item.type == 3)
+        if (item.describe == 3)
         {
-            ManagerLocator.DataStore.GetModule<FriendsSystem>().AddNewFriend(item.id);
+            ManagerLocator.DataStore.GetModule<FriendsSystem>().AddNewFriend(item.itemNum);
             ManagerLocator.DataStore.GetModule<AbilityTimeModule>().RebuildAbilityTimesByTeam();
 
             List<PanelRequest> data = new List<PanelRequest>();
             PanelRequest node = new PanelRequest();
             node.Target = PanelType.GetRoleShowPanel;
-            node.Payload = item.id;
+            node.Payload = item.itemNum;
             data.Add(node);
             ManagerBase<UIManager>.Instance().StartShowNext(data);
         }

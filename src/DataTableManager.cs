@@ -18,15 +18,12 @@ public class DataTableManager : Singleton<DataTableManager>
         // Returns null for an unknown id, so callers must check.
         return null;
     }
-    public TaskConfig FindIndex(int id) => FindEntry(id);
-    public TaskConfig FindRow(int id) => FindEntry(id);
 
     public Dictionary<int, TaskConfig> GetEntries()
     {
         // Returns the live map, so callers' changes alter this manager's state.
         return tasksByRole;
     }
-    public Dictionary<int, TaskConfig> GetEntryMap() => GetEntries();
 
     public override void OnInit(string tableText)
     {

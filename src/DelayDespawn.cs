@@ -35,11 +35,6 @@ public class DelayDespawn : MonoBehaviour
 		this.tagart = _transform;
 	}
 	
-	/// <summary>
-	/// Other names callers use for DelayTime.
-	/// </summary>
-	public void StartTimer(Transform _transform, float _time) => DelayTime(_transform, _time);
-	
 	private void DespawnTarget()
 	{
 		// Cleared before the callback runs, so the callback can call DelayTime again to re-arm the

@@ -222,7 +222,6 @@ public class ChapterData : EventHandlerBase
 {
     public int Id;
     public int NameId;
-    public int Name => NameId;
     public string Icon;
     public List<int> LevelIds;
     public List<int> IPLLHNLLNCB => LevelIds;

@@ -76,7 +76,6 @@ public class FriendConfigTable : Singleton<FriendConfigTable>
             return null;
         }
     }
-    public FriendInfo FindEntry(int id) => FindEntryFromPrimaryMap(id);
 
     public override void RecycleObjects()
     {

@@ -261,7 +261,7 @@ public partial class FriendsSystem : ModuleBase
         long nowTime = UnixTimeUtil.GetNowJoinedUnix();
         long endTotal = (long)time;
 
-        long fatigueDuration = Singleton<FriendConfigTable>.Instance.FindEntry(npcId).AMIKLKENBEI;
+        long fatigueDuration = Singleton<FriendConfigTable>.Instance.FindEntryFromPrimaryMap(npcId).AMIKLKENBEI;
 
         // Example: start 1000, duration 300, now 1400. Since 1300 <= 1400 the timer is already
         // over, and the marker 1 is stored instead of an end time.
@@ -272,7 +272,7 @@ public partial class FriendsSystem : ModuleBase
         }
 
         //等待
-        int fatigueTime = Singleton<FriendConfigTable>.Instance.FindEntry(npcId).AMIKLKENBEI;
+        int fatigueTime = Singleton<FriendConfigTable>.Instance.FindEntryFromPrimaryMap(npcId).AMIKLKENBEI;
         // Still running: the stored end time is start + duration, e.g. 1000 + 300 = 1300.
         SetFatigueEndTime(npcId, endTotal + fatigueTime);
     }
@@ -349,7 +349,7 @@ public partial class FriendsSystem : ModuleBase
         long nowTime = UnixTimeUtil.GetEpochStampOfNow();
         long endTotal = (long)time;
 
-        long fatigueDuration = Singleton<FriendConfigTable>.Instance.FindEntry(npcId).AMIKLKENBEI;
+        long fatigueDuration = Singleton<FriendConfigTable>.Instance.FindEntryFromPrimaryMap(npcId).AMIKLKENBEI;
 
         if (endTotal + fatigueDuration <= nowTime)
         {

@@ -294,22 +294,18 @@ public class TableRecord
 {
     public int dailyTaskId; // 任务id
     public int quality; // 日期描述
-    public int DayTextKey => quality;
     public int itemName; // 货币名称
     public int BIOHIFOOHKI => itemName;
     public int des; // 信件内容
     public string icon; // icon
-    public string IconName => icon;
     public string OJKDLIIDFBC => icon;
     /// <summary>
     /// Only 0, 1 and 2 are described. Other values are stored unchecked.
     /// </summary>
     public int describe; // 类型(0：体力，1：金币，2：钻石)
     public int GDFMGPJNFFK => describe;
-    public int type => describe;
     public int itemNum; // 领取货币数量
     public int EIGOJBPOEFD => itemNum;
-    public int id => itemNum;
     public int JABBLKILKJN => itemNum;
 
     /// <summary>

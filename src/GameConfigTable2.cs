@@ -524,17 +524,13 @@ public class ConfigRow2 : EventHandlerBase
     public int Kind;        //类型
     public int KindName;    //类型名字
     public string ResName;  //资源名字
-    public string PrefabName => ResName;
     public System.Collections.Generic.List<string> BackPath;   //商店背景路径
-    public System.Collections.Generic.List<string> BuildSprites => BackPath;
     public System.Collections.Generic.List<string> BackAnPath;  //商店背景动画路径
-    public System.Collections.Generic.List<string> BuildAnims => BackAnPath;
     /// <summary>
     /// AbilityList, CostList, CostItemList, CostItemNumList and ClothList are separate lists. Any
     /// matching of one entry to another by index is up to the code that reads them.
     /// </summary>
     public System.Collections.Generic.List<int> AbilityList;       //商店销售的物品能力ID
-    public System.Collections.Generic.List<int> LevelIds => AbilityList;
     public System.Collections.Generic.List<int> CostList;      //物品需要金钱
     public System.Collections.Generic.List<int> OCNOJNEOBPB => CostList;
     public System.Collections.Generic.List<int> CostItemList;      // 物品需要物品ID
@@ -542,9 +538,6 @@ public class ConfigRow2 : EventHandlerBase
     public System.Collections.Generic.List<int> ClothList;      //出售的服装id
     public System.Collections.Generic.List<int> ENAIDHOILCH => ClothList;
     public int ItemId;
-    public int IconId => ItemId;
-    public int ItemID => ItemId;
-    public int iconId => ItemId;
     public int ItemNum;
     public int TimeHang;
     public System.Collections.Generic.List<string> BrandList;

@@ -340,20 +340,13 @@ public class ItemRecord : EventHandlerBase
 {
     public int ItemId;
     public int Name;
-    public int NameId => Name;
-    public int name => Name;
     public string Icon;
     /// <summary>
     /// Value1, Value2 and Value3 are never set by the constructor and keep the int default of 0.
     /// </summary>
     public int Value1;
-    public int Level => Value1;
-    public int m_ShowType => Value1;
     public int Describe;
-    public int description => Describe;
     public int Value2;
-    public int Count => Value2;
-    public int m_ShowTypeDetail => Value2;
     public int Value3;
     /// <summary>
     /// Arguments map in order to ItemId, Name, Icon and Describe; loaders pass cells in that order,

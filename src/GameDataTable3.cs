@@ -13,9 +13,6 @@ public class GameDataTable3 : Singleton<GameDataTable3> {
 
         return null;
     }
-    public TreeNode FetchEntry(int id) => FindEntry(id);
-    public TreeNode GetEntryById(int id) => FindEntry(id);
-    public TreeNode LookupEntry(int id) => FindEntry(id);
 
     public override void OnInit(string path) {
         base.OnInit(path);

@@ -20,7 +20,7 @@ public class ItemStockController : ModuleBase
         {
             return true;
         }
-        string itemName = LocalizedTextLookup.GetText(Singleton<GameConfigTable3>.Instance.GetRecordByKey(itemId).NameId);
+        string itemName = LocalizedTextLookup.GetText(Singleton<GameConfigTable3>.Instance.GetRecordByKey(itemId).Name);
         string message = string.Format(LocalizedTextLookup.GetText(15003), itemName);
         ManagerBase<UIManager>.Instance().ShowTip(message);
         return false;
@@ -121,7 +121,7 @@ public class ItemStockController : ModuleBase
         {
             return false;
         }
-        string itemName = LocalizedTextLookup.GetText(Singleton<GameConfigTable3>.Instance.ResolveById(itemId).NameId);
+        string itemName = LocalizedTextLookup.GetText(Singleton<GameConfigTable3>.Instance.ResolveById(itemId).Name);
         string message = string.Format(LocalizedTextLookup.GetText(43), itemName);
         ManagerBase<UIManager>.Instance().ShowSelectTip(message);
         return true;
@@ -208,7 +208,7 @@ public class ItemStockController : ModuleBase
         {
             return true;
         }
-        string itemName = LocalizedTextLookup.GetText(Singleton<GameConfigTable3>.Instance.TryGetById(itemId).NameId);
+        string itemName = LocalizedTextLookup.GetText(Singleton<GameConfigTable3>.Instance.TryGetById(itemId).Name);
         string message = string.Format(LocalizedTextLookup.GetText(-170), itemName);
         ManagerBase<UIManager>.Instance().ShowLowTip(message);
         return true;
@@ -277,7 +277,7 @@ public class ItemStockController : ModuleBase
         {
             return false;
         }
-        string itemName = LocalizedTextLookup.GetText(Singleton<GameConfigTable3>.Instance.GetRecordByKey(itemId).NameId);
+        string itemName = LocalizedTextLookup.GetText(Singleton<GameConfigTable3>.Instance.GetRecordByKey(itemId).Name);
         string message = string.Format(LocalizedTextLookup.GetText(88), itemName);
         ManagerBase<UIManager>.Instance().ShowShortLoadPanel(message);
         return true;

@@ -51,7 +51,6 @@ public class LocalizedTextLookup
     public static string EMDLGEGHMDA(int id) => GetText(id);
     public static string FECFHIPCMFB(int id) => GetText(id);
     public static string FMGAACOOILF(int id) => GetText(id);
-    public static string GetString(int id) => GetText(id);
     public static string HLPPOABLPNE(int id) => GetText(id);
     public static string JCDAGGHIOLJ(int id) => GetText(id);
     public static string JENLLPCBKDG(int id) => GetText(id);
@@ -68,5 +67,4 @@ public class LocalizedTextLookup
     public static string PDGDBLBNIIP(int id) => GetText(id);
     public static string PFEKMNINIHP(int id) => GetText(id);
     public static string PNEKKAFMEEN(int id) => GetText(id);
-    public static string ShowTip(int id) => GetText(id);
 }

@@ -233,7 +233,7 @@ public class MainCityPanel : UIPanelBase
         m_NewFriendUIObj.gameObject.SetActive(false);
         m_NewFitUI.gameObject.SetActive(false);
         // The test panel is shown only in test mode.
-        m_TempPanel.SetActive(ManagerLocator.ActiveGameManager.IsTestMode);
+        m_TempPanel.SetActive(ManagerLocator.ActiveGameManager.Enabled);
     }
 
     void HideFavorUI()

@@ -34,8 +34,6 @@ public class PlayerMoveCtrl : MonoBehaviour
     }
 
     public float MoveSpeed { get => nowMoveSpeed; set => nowMoveSpeed = value; }
-    public float Speed => MoveSpeed;
-    public float ElapseSpeed => MoveSpeed;
 
     public Vector3 TargetOffset
     {

@@ -15,8 +15,8 @@ public class RadioUI : MonoBehaviour
         BuildObj build = ManagerLocator.DataStore.GetModule<BuildModule>().FindBuildObj(jid);
         // The same jid keys both the live building and its store config, so both must describe the
         // same building type.
-        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
+        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).AbilityList[build.lv];
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).Description);
         // The prefix goes first with no separator between it and the description. A prefix of "Lv:
         // " and a description of "Faster" display as "Lv: Faster".
         ShowStringInfo(str + des2);
@@ -38,8 +38,8 @@ public class RadioUI : MonoBehaviour
     public void ShowBuildingTip(int jid, string str)
     {
         BuildObj build = ManagerLocator.DataStore.GetModule<BuildModule>().FindBuildObj(jid);
-        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
+        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).AbilityList[build.lv];
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).Description);
         ShowTipString(str + des2);
     }
 
@@ -92,8 +92,8 @@ public class RadioUI : MonoBehaviour
     public void ShowUpgradeDescription(int jid, string str)
     {
         BuildObj build = ManagerLocator.GetDataManager().GetModule<BuildModule>().TryGetBuildObj(jid);
-        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
+        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).AbilityList[build.lv];
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).Description);
         ShowStringInfo(str + des2);
     }
 
@@ -104,8 +104,8 @@ public class RadioUI : MonoBehaviour
     public void ShowBuildingCost(int jid, string str)
     {
         BuildObj build = ManagerLocator.DataStore.GetModule<BuildModule>().TryGetBuildObj(jid);
-        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
+        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).AbilityList[build.lv];
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).Description);
         ShowCostString(str + des2);
     }
 
@@ -116,16 +116,16 @@ public class RadioUI : MonoBehaviour
     public void ShowProductionInfo(int jid, string str)
     {
         BuildObj build = ManagerLocator.GetDataManager().GetModule<BuildModule>().TryGetBuildObj(jid);
-        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindRecordById(levelid).DescriptionId);
+        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).AbilityList[build.lv];
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).Description);
         ShowProductionString(str + des2);
     }
 
     public void ShowStorageInfo(int jid, string str)
     {
         BuildObj build = ManagerLocator.GetDataManager().GetModule<BuildModule>().TryGetBuildObj(jid);
-        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
+        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).AbilityList[build.lv];
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).Description);
         ShowStorageString(str + des2);
     }
 
@@ -191,8 +191,8 @@ public class RadioUI : MonoBehaviour
     public void ShowDefenseInfo(int jid, string str)
     {
         BuildObj build = ManagerLocator.GetDataManager().GetModule<BuildModule>().FindBuildObj(jid);
-        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
+        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).AbilityList[build.lv];
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).Description);
         ShowDefenseString(str + des2);
     }
 
@@ -232,16 +232,16 @@ public class RadioUI : MonoBehaviour
     public void ShowResearchInfo(int jid, string str)
     {
         BuildObj build = ManagerLocator.DataStore.GetModule<BuildModule>().TryGetBuildObj(jid);
-        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindAbilityById(levelid).DescriptionId);
+        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).AbilityList[build.lv];
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).Description);
         ShowCostString(str + des2);
     }
 
     public void ShowWorkerInfo(int jid, string str)
     {
         BuildObj build = ManagerLocator.GetDataManager().GetModule<BuildModule>().TryGetBuildObj(jid);
-        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
+        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).AbilityList[build.lv];
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).Description);
         ShowWorkerString(str + des2);
     }
 
@@ -257,8 +257,8 @@ public class RadioUI : MonoBehaviour
     public void GetStoreLvDes(int jid, string str)
     {
         BuildObj build = ManagerLocator.DataStore.GetModule<BuildModule>().FindBuildObj(jid);
-        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetString(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
+        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).AbilityList[build.lv];
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).Description);
         ShowStringInfo(str + des2);
     }
 
@@ -306,8 +306,8 @@ public class RadioUI : MonoBehaviour
     public void ShowTradeInfo(int jid, string str)
     {
         BuildObj build = ManagerLocator.DataStore.GetModule<BuildModule>().FindBuildObj(jid);
-        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
+        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).AbilityList[build.lv];
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).Description);
         ShowTradeString(str + des2);
     }
 
@@ -336,8 +336,8 @@ public class RadioUI : MonoBehaviour
     public void ShowHeroInfo(int jid, string str)
     {
         BuildObj build = ManagerLocator.GetDataManager().GetModule<BuildModule>().TryGetBuildObj(jid);
-        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
+        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).AbilityList[build.lv];
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).Description);
         ShowHeroString(str + des2);
     }
 
@@ -414,8 +414,8 @@ public class RadioUI : MonoBehaviour
     public void ShowMilitaryInfo(int jid, string str)
     {
         BuildObj build = ManagerLocator.DataStore.GetModule<BuildModule>().FindBuildObj(jid);
-        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
+        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).AbilityList[build.lv];
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).Description);
         ShowMilitaryString(str + des2);
     }
 
@@ -430,8 +430,8 @@ public class RadioUI : MonoBehaviour
     public void ShowHelpInfo(int jid, string str)
     {
         BuildObj build = ManagerLocator.DataStore.GetModule<BuildModule>().TryGetBuildObj(jid);
-        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).LevelIds[build.lv];
-        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).DescriptionId);
+        int levelid = Singleton<GameConfigTable2>.Instance.FindStoreById(jid).AbilityList[build.lv];
+        string des2 = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(levelid).Description);
         ShowHelpString(str + des2);
     }
 }

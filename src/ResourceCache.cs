@@ -587,7 +587,7 @@ public class ResourceCache : ModuleBase
 
 	private void AddEntryViaGetById(int id)
 	{
-		TreeNode node = Singleton<GameDataTable3>.Instance.GetEntryById(id);
+		TreeNode node = Singleton<GameDataTable3>.Instance.FindEntry(id);
 		NumericSettings entry = new NumericSettings();
 		entry.Capacity = id;
 		entry.Offset = node.CloseType;
@@ -1273,7 +1273,7 @@ public class ResourceCache : ModuleBase
 	/// </summary>
 	private void AddEntryViaLookup(int id)
 	{
-		TreeNode node = Singleton<GameDataTable3>.Instance.LookupEntry(id);
+		TreeNode node = Singleton<GameDataTable3>.Instance.FindEntry(id);
 		NumericSettings entry = new NumericSettings();
 		entry.Capacity = id;
 		entry.Offset = node.CloseType;
@@ -1379,7 +1379,7 @@ public class ResourceCache : ModuleBase
 	/// </summary>
 	private void AddEntryViaFetch(int id)
 	{
-		TreeNode node = Singleton<GameDataTable3>.Instance.FetchEntry(id);
+		TreeNode node = Singleton<GameDataTable3>.Instance.FindEntry(id);
 		NumericSettings entry = new NumericSettings();
 		entry.Capacity = id;
 		entry.Offset = node.CloseType;

@@ -73,7 +73,7 @@ public class RevivalPanel : UIPanelBase
             m_DeadAdTip.SetActive(true);
         }
 
-        m_TipText.text = LocalizedTextLookup.GetString(13006);
+        m_TipText.text = LocalizedTextLookup.GetText(13006);
         // The countdown restarts from now with five ticks, so calling this again resets it instead
         // of continuing.
         m_time = Time.time;
@@ -230,7 +230,7 @@ public class RevivalPanel : UIPanelBase
         m_IsRevivalBtn.gameObject.SetActive(false);
         m_IsNoviceBtn.gameObject.SetActive(true);
 
-        m_TipText.text = LocalizedTextLookup.GetString(10005);
+        m_TipText.text = LocalizedTextLookup.GetText(10005);
         m_TimeFlag = false;
 
         m_CloseText.gameObject.SetActive(false);

@@ -17,7 +17,7 @@ public class SLGBuildCtrl : MonoBehaviour
 	private void CreateBuild(int buildId, int order)
 	{
 		Debug.Log("建设ID=" + buildId);
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(ResourceLoadHelper.LoadBuildObject(Singleton<GameConfigTable2>.Instance.FindStoreById(buildId).PrefabName));
+		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(ResourceLoadHelper.LoadBuildObject(Singleton<GameConfigTable2>.Instance.FindStoreById(buildId).ResName));
 		gameObject.transform.SetParent(base.transform);
 		gameObject.transform.localPosition = this.nextBuildPos;
 		// Each floor sits FloorHeight (4.2) above the previous one, so the third floor created is
@@ -202,7 +202,7 @@ public class SLGBuildCtrl : MonoBehaviour
 	{
 		if (IsWaitingUnlock(buildId))
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(ResourceLoadHelper.LoadBuildObject(Singleton<GameConfigTable2>.Instance.FindStoreById(buildId).PrefabName));
+			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(ResourceLoadHelper.LoadBuildObject(Singleton<GameConfigTable2>.Instance.FindStoreById(buildId).ResName));
 			gameObject.transform.SetParent(base.transform);
 			gameObject.transform.localPosition = this.buildObjs[buildId].transform.localPosition;
 			this.buildModule.SettleFinishedRoles(buildId);

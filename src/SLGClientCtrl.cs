@@ -46,7 +46,7 @@ public class SLGClientCtrl : MonoBehaviour
         this.m_RoleId = m_RoleId;
         //进行 创建
         m_ChenTuEffect.SetActive(false);
-        string id = Singleton<ConfigTable7>.Instance.GetFallbackItem(m_RoleId).entrySkinWalk;
+        string id = Singleton<ConfigTable7>.Instance.GetFallbackItem(m_RoleId).Spine;
         enterIdThing(id);
         SLGRoleWay yyy = base.GetComponent<SLGRoleWay>();
         // The path starts from its second waypoint here. playErrorOpen runs when the path ends.
@@ -67,7 +67,7 @@ public class SLGClientCtrl : MonoBehaviour
         this.m_RoleId = m_RoleId;
         //进行 创建
         m_ChenTuEffect.SetActive(true);
-        string id = Singleton<ConfigTable7>.Instance.GetCostume(m_RoleId).entrySkinWalk;
+        string id = Singleton<ConfigTable7>.Instance.GetCostume(m_RoleId).Spine;
         enterIdThing(id);
         SLGRoleWay yyy = base.GetComponent<SLGRoleWay>();
         yyy.OnStartMove(playChenTu);
@@ -81,7 +81,7 @@ public class SLGClientCtrl : MonoBehaviour
     {
         m_ChenTuEffect.SetActive(false);
         m_OneBuild.GetComponent<SLGOneBuild>().OpenDoor();
-        string id = Singleton<ConfigTable7>.Instance.GetCostume(m_RoleId).entrySkin;
+        string id = Singleton<ConfigTable7>.Instance.GetCostume(m_RoleId).Stand;
         enterIdThing(id);
         // Half a second after the door opens, the role switches back to its walking skin and heads
         // for the elevator.
@@ -90,7 +90,7 @@ public class SLGClientCtrl : MonoBehaviour
 
     private void enterWithZhuiHun()
     {
-        string id = Singleton<ConfigTable7>.Instance.GetCostume(m_RoleId).entrySkinWalk;
+        string id = Singleton<ConfigTable7>.Instance.GetCostume(m_RoleId).Spine;
         enterIdThing(id);
         SLGRoleWay yyy = base.GetComponent<SLGRoleWay>();
         // On reaching m_DianTiPos, the character boards through enterWithChentu1F2.
@@ -136,7 +136,7 @@ public class SLGClientCtrl : MonoBehaviour
 
     private void enterWithChentu1F2()
     {
-        string id = Singleton<ConfigTable7>.Instance.GetCostume(m_RoleId).entrySkin;
+        string id = Singleton<ConfigTable7>.Instance.GetCostume(m_RoleId).Stand;
         enterIdThing(id);
 
         m_OneBuild.GetComponent<SLGOneBuild>().CloseDoor();
@@ -153,7 +153,7 @@ public class SLGClientCtrl : MonoBehaviour
 
     private void leaveOneFloor()
     {
-        string id = Singleton<ConfigTable7>.Instance.GetCostume(m_RoleId).entrySkinErr;
+        string id = Singleton<ConfigTable7>.Instance.GetCostume(m_RoleId).Idle;
         enterIdThing(id);
 
         m_BuildCtrl.GetNowDoorPos(m_doorOrder);
@@ -217,7 +217,7 @@ public class SLGClientCtrl : MonoBehaviour
         this.m_RoleId = m_RoleId;
         //进行 创建
         m_ChenTuEffect.SetActive(false);
-        string id = Singleton<ConfigTable7>.Instance.GetInstantItem(m_RoleId).entrySkinWalk;
+        string id = Singleton<ConfigTable7>.Instance.GetInstantItem(m_RoleId).Spine;
         enterVariantSkin(id);
         SLGRoleWay yyy = base.GetComponent<SLGRoleWay>();
         yyy.OnStartMove(playChenTu);
@@ -234,7 +234,7 @@ public class SLGClientCtrl : MonoBehaviour
         this.m_RoleId = m_RoleId;
         //进行 创建
         m_ChenTuEffect.SetActive(false);
-        string id = Singleton<ConfigTable7>.Instance.GetBuffItem(m_RoleId).entrySkinWalk;
+        string id = Singleton<ConfigTable7>.Instance.GetBuffItem(m_RoleId).Spine;
         enterTaskRatioSkin(id);
         SLGRoleWay yyy = base.GetComponent<SLGRoleWay>();
         yyy.OnStartMove(playChenTu);
@@ -252,7 +252,7 @@ public class SLGClientCtrl : MonoBehaviour
         this.m_RoleId = m_RoleId;
         //进行 创建
         m_ChenTuEffect.SetActive(false);
-        string id = Singleton<ConfigTable7>.Instance.GetBuffItem(m_RoleId).entrySkinWalk;
+        string id = Singleton<ConfigTable7>.Instance.GetBuffItem(m_RoleId).Spine;
         enterIdThing2(id);
         SLGRoleWay yyy = base.GetComponent<SLGRoleWay>();
         yyy.OnStartMove(playInstantOpen);
@@ -270,7 +270,7 @@ public class SLGClientCtrl : MonoBehaviour
         this.m_RoleId = m_RoleId;
         //进行 创建
         m_ChenTuEffect.SetActive(true);
-        string id = Singleton<ConfigTable7>.Instance.GetCostume(m_RoleId).entrySkinWalk;
+        string id = Singleton<ConfigTable7>.Instance.GetCostume(m_RoleId).Spine;
         enterRoleSkin(id);
         SLGRoleWay yyy = base.GetComponent<SLGRoleWay>();
         yyy.OnStartMove(playInstantOpen);
@@ -290,7 +290,7 @@ public class SLGClientCtrl : MonoBehaviour
         this.m_RoleId = m_RoleId;
         //进行 创建
         m_ChenTuEffect.SetActive(true);
-        string id = Singleton<ConfigTable7>.Instance.GetBuffItem(m_RoleId).entrySkinWalk;
+        string id = Singleton<ConfigTable7>.Instance.GetBuffItem(m_RoleId).Spine;
         enterIdThing(id);
         SLGRoleWay yyy = base.GetComponent<SLGRoleWay>();
         yyy.OnStartMove(playNotBuildOpen);
@@ -304,7 +304,7 @@ public class SLGClientCtrl : MonoBehaviour
     {
         m_ChenTuEffect.SetActive(true);
         m_OneBuild.GetComponent<SLGOneBuild>().OpenDoor();
-        string id = Singleton<ConfigTable7>.Instance.GetInstantItem(m_RoleId).entrySkin;
+        string id = Singleton<ConfigTable7>.Instance.GetInstantItem(m_RoleId).Stand;
         enterErrorSkin(id);
         // doNextThing2 calls the callback on the coroutine's first step, so enterWithZhuiHun runs
         // right after this door opens.
@@ -315,7 +315,7 @@ public class SLGClientCtrl : MonoBehaviour
     {
         m_ChenTuEffect.SetActive(false);
         m_OneBuild.GetComponent<SLGOneBuild>().OpenDoor();
-        string id = Singleton<ConfigTable7>.Instance.GetInstantItem(m_RoleId).entrySkin;
+        string id = Singleton<ConfigTable7>.Instance.GetInstantItem(m_RoleId).Stand;
         enterIdThing(id);
         StartCoroutine(doNextThing(672f, enterWithZhuiHun));
     }
@@ -324,14 +324,14 @@ public class SLGClientCtrl : MonoBehaviour
     {
         m_ChenTuEffect.SetActive(false);
         m_OneBuild.GetComponent<SLGOneBuild>().OpenDoor();
-        string id = Singleton<ConfigTable7>.Instance.GetFallbackItem(m_RoleId).entrySkin;
+        string id = Singleton<ConfigTable7>.Instance.GetFallbackItem(m_RoleId).Stand;
         enterNotBuildSkin(id);
         StartCoroutine(doNextThing(1010f, playDriftSandWay));
     }
 
     private void playDriftSandWay()
     {
-        string id = Singleton<ConfigTable7>.Instance.GetBuffItem(m_RoleId).entrySkinWalk;
+        string id = Singleton<ConfigTable7>.Instance.GetBuffItem(m_RoleId).Spine;
         enterDriftSandSkin(id);
         SLGRoleWay yyy = base.GetComponent<SLGRoleWay>();
         // This path also ends in enterWithChentu1F2, so every route boards the elevator the same

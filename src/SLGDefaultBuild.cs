@@ -179,7 +179,7 @@ public class SLGDefaultBuild : SLGBuildBase
         // The EffectItem null check keeps repeated UpdateShow calls from stacking several effects.
         if (dataModule.IsRewardClaimable(m_BuildId) && EffectItem == null)
         {
-            int floorId = Singleton<GameConfigTable2>.Instance.FindStoreById(m_BuildId).IconId;
+            int floorId = Singleton<GameConfigTable2>.Instance.FindStoreById(m_BuildId).ItemId;
             EffectItem = Instantiate(ManagerBase<ResManager>.Instance().LoadRes<GameObject>("GamePrefab/Build/kongbai"), this.gameObject.transform);
             EffectItem.transform.localPosition = Vector3.zero;
             SpriteRenderer sr = EffectItem.GetComponent<SpriteRenderer>();
@@ -260,8 +260,8 @@ public class SLGDefaultBuild : SLGBuildBase
 
     private void InitBuildSprite(int buildId, int type, bool isParticle = true)
     {
-        List<string> buildSpriteAddress = Singleton<GameConfigTable2>.Instance.FindStoreById(buildId).BuildSprites;
-        List<string> buildAniAddress = Singleton<GameConfigTable2>.Instance.FindStoreById(buildId).BuildAnims;
+        List<string> buildSpriteAddress = Singleton<GameConfigTable2>.Instance.FindStoreById(buildId).BackPath;
+        List<string> buildAniAddress = Singleton<GameConfigTable2>.Instance.FindStoreById(buildId).BackAnPath;
         // The config must list exactly three entries, one per art index; any other count leaves
         // the current art unchanged.
         if (buildSpriteAddress.Count == 3)

@@ -10,7 +10,7 @@ public class SLGGoldImage : MonoBehaviour
 
     private void OnGoldAddClicked()
     {
-        LocalizedTextLookup.ShowTip(111);
+        LocalizedTextLookup.GetText(111);
         DataManager.Instance().GetModule<PlayerController>().AddGoldAchieveSecond(1000);
     }
 
@@ -20,7 +20,7 @@ public class SLGGoldImage : MonoBehaviour
             RefreshGoldText);
         m_GoldAddBtn.onClick.AddListener(OnGoldAddClicked);
         // The button is only hidden here, never shown again by this component.
-        if (!ManagerLocator.ActiveGameManager.IsGmEnabled)
+        if (!ManagerLocator.ActiveGameManager.Enabled)
         {
             m_GoldAddBtn.gameObject.SetActive(false);
         }

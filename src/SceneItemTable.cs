@@ -78,10 +78,7 @@ public class SceneItemRow : EventHandlerBase
 {//场景道具
     public int SceneItemId;
     public string Tags;
-    public string m_Tag => Tags;
     public string SubTag;
-    public string m_ScenesItemTag => SubTag;
-    public string showType => SubTag;
     public string Icon;
     public float Speed;
 

@@ -40,7 +40,7 @@ public class ShowRedDotUI : MonoBehaviour
     void ReleaseRedEntries()
     {
         // Entries are released only when the table state is 2; other states keep them cached.
-        if (Singleton<GameDataTable3>.Instance.LookupEntry(m_MyId).CloseType == 2)
+        if (Singleton<GameDataTable3>.Instance.FindEntry(m_MyId).CloseType == 2)
         {
             m_ResourceCache.ReleaseEntriesAndNotifyRed(m_MyId);
         }

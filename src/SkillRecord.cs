@@ -5,7 +5,6 @@ public class SkillRecord : EventHandlerBase {
 	public int Id;
 	
 	public int SkillId;
-	public int skillId => SkillId;
 
 	public SkillRecord(int _id, int _skillId) {
 		Id = _id;

@@ -52,7 +52,7 @@ public class StoreGetPanel : UIPanelBase
             itemId = buildModule.GetCollectedReward(DatatType);
         }
 
-        imageIndex = Singleton<GameConfigTable2>.Instance.FindStoreById(DatatType).iconId;
+        imageIndex = Singleton<GameConfigTable2>.Instance.FindStoreById(DatatType).ItemId;
         m_ItemImage.sprite = ResourceLoadHelper.LoadResUiSpriteByRow(imageIndex);
 
         ShowItemNum();

@@ -21,7 +21,7 @@ public class SystemAbilityManager : ModuleBase
         {
             int systemOnceId = keyValuePair.Value.systemOnceId;
             TaskConfig config = Singleton<DataTableManager>.
-                Instance.FindRow(systemOnceId);
+                Instance.FindEntry(systemOnceId);
             // The boost type comes from the config row, so two abilities with different ids but
             // the same Type merge into one entry.
             BoostType boostType = (BoostType)config.Type;
@@ -292,7 +292,7 @@ public class SystemAbilityManager : ModuleBase
     {
         Debug.Log("新持续性buff=" + abilityId);
         TaskConfig config = Singleton<DataTableManager>.
-            Instance.FindRow(abilityId);
+            Instance.FindEntry(abilityId);
         // Duplicate ids extend the existing entry. They never add a second one.
         if (abilityTimes.ContainsKey(abilityId)) {
             abilityTimes[abilityId].allTime += config.SpendTime;
@@ -475,7 +475,7 @@ public class SystemAbilityManager : ModuleBase
         {
             int systemOnceId = keyValuePair.Value.systemOnceId;
             TaskConfig config = Singleton<DataTableManager>.
-                Instance.FindIndex(systemOnceId);
+                Instance.FindEntry(systemOnceId);
             BoostType boostType = (BoostType)config.Type;
             if (groupTimes.ContainsKey(boostType))
             {

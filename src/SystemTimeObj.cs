@@ -52,7 +52,7 @@ public class SystemTimeObj : MonoBehaviour
 
         m_Image = m_TimeSchedule.GetComponent<Image>();
         m_SystemTimeUI = timeUI;
-        TaskConfig config = Singleton<DataTableManager>.Instance.FindRow(abilityTime.systemOnceId);
+        TaskConfig config = Singleton<DataTableManager>.Instance.FindEntry(abilityTime.systemOnceId);
         m_AbilityImage.sprite = ResourceLoadHelper.LoadResUiSpriteByKey(config.Icon);
         m_iAbilityID = config.Id;
         m_iStartTime = abilityTime.startTime;

@@ -602,7 +602,7 @@ public class UnitStatsProvider : ModuleBase
 	/// </summary>
 	public void ApplySkillTargets(int abilityId)
 	{
-		AbilityRecord record = Singleton<AbilityTable3>.Instance.FindRecordById(abilityId);
+		AbilityRecord record = Singleton<AbilityTable3>.Instance.FindBuildingAbility(abilityId);
 		ApplyTargeted(0, record.Type, record.TargetIds, record.AbilityNum);
 	}
 
@@ -632,7 +632,7 @@ public class UnitStatsProvider : ModuleBase
 
 	public void ApplySkillNow(int abilityId)
 	{
-		AbilityRecord record = Singleton<AbilityTable3>.Instance.FindRecordById(abilityId);
+		AbilityRecord record = Singleton<AbilityTable3>.Instance.FindBuildingAbility(abilityId);
 		ApplyNow(0, record.Type, record.TargetIds, record.AbilityNum);
 	}
 
@@ -650,7 +650,7 @@ public class UnitStatsProvider : ModuleBase
 	/// </summary>
 	public void ApplySkillEffect(int roleId, int abilityId)
 	{
-		AbilityEntry entry = Singleton<AbilityTable>.Instance.LookupEntry(abilityId);
+		AbilityEntry entry = Singleton<AbilityTable>.Instance.ReadEntry(abilityId);
 		ApplyAbility(roleId, entry.Type, entry.TargetIds, entry.Amount);
 	}
 
@@ -662,7 +662,7 @@ public class UnitStatsProvider : ModuleBase
 
 	public void ApplyBuffEffect(int roleId, int abilityId)
 	{
-		AbilityEntry entry = Singleton<AbilityTable>.Instance.FetchEntry(abilityId);
+		AbilityEntry entry = Singleton<AbilityTable>.Instance.ReadEntry(abilityId);
 		ApplyDelayed(roleId, entry.Type, entry.TargetIds, entry.Amount);
 	}
 

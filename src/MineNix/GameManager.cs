@@ -23,10 +23,6 @@ namespace MineNix
 			}
 		}
 
-		public bool IsGmEnabled => Enabled;
-
-		public bool IsTestMode => Enabled;
-
 		public bool KFCILHOLPHA => Enabled;
 
 		public bool GetEnabled13()

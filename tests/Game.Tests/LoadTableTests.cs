@@ -45,7 +45,7 @@ namespace Game.Tests
             Assert.Equal(new List<int> { 4100001 }, Singleton<ConfigStore>.Instance.GetSkillEntry(4000000).Elements);
             Assert.Equal(2, Singleton<ConfigTable12>.Instance.ReadRecordById(4100001).ShowType);
             Assert.Equal(4000001, Singleton<ConfigTable10>.Instance.GetRecordById(2000001).FatigueSkill);
-            Assert.Equal(4000002, Singleton<TableManager>.Instance.EntryById(2300105).skillId);
+            Assert.Equal(4000002, Singleton<TableManager>.Instance.EntryById(2300105).SkillId);
             Assert.Equal("fit_1", Singleton<RecordTable2>.Instance.GetCombineRecord(1).SpinePath);
             Assert.Equal(new List<int> { 101, 102, 103 }, Singleton<ConfigTable3>.Instance.BuildComboIds(2100001));
             Assert.Equal(28001, Singleton<ConfigTable6>.Instance.FindAchievementById(8000001).NameId);
@@ -55,7 +55,7 @@ namespace Game.Tests
             Assert.True(Singleton<ContentFilter>.Instance.ContainsBlockedWord("你是傻瓜"));
             Assert.Equal(new List<int> { 3200002, 3200003 }, Singleton<ConfigTable>.Instance.GetRandomTerrainEntry(3300001).InterimList);
             Assert.Equal("turn_gold", Singleton<ConfigTableManager>.Instance.GetItem(1).Icon);
-            Assert.Equal("goldMultiple", Singleton<DataTableManager>.Instance.FindRow(7000001).ResourcePath);
+            Assert.Equal("goldMultiple", Singleton<DataTableManager>.Instance.FindEntry(7000001).ResourcePath);
             Assert.Equal("chest_gold", Singleton<EntryTable>.Instance.FindEntry01(1).Icon);
             Assert.Equal(4400001, Singleton<ConfigTable4>.Instance.GetAchievementEntry(8000001).ItemId);
             Assert.Equal("runNum", Singleton<GameConfigTable>.Instance.FindStatEntry(8100001).TriggerType);
