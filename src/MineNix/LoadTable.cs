@@ -65,7 +65,7 @@ namespace MineNix
             _tableMap.Add(url, it);
         }
 
-        private void AddGroup4Load()
+        public void AddGroup4Load()
         {
             _keyList.Clear();
             foreach (var key in _tableMap.Keys)
@@ -76,15 +76,6 @@ namespace MineNix
             WebRequestBatch _assets = ResManager.Instance().LoadAseDicAsync(_keyList);
             StartCoroutine(GetInitTabs(_assets));
         }
-        public void StartCsvLoad1() => AddGroup4Load();
-        public void StartCsvLoad10() => AddGroup4Load();
-        public void StartCsvLoad6() => AddGroup4Load();
-        public void StartCsvLoad8() => AddGroup4Load();
-        public void StartDownload2() => AddGroup4Load();
-        public void StartDownload3() => AddGroup4Load();
-        public void StartDownload5() => AddGroup4Load();
-        public void StartDownload7() => AddGroup4Load();
-        public void StartLoad3() => AddGroup4Load();
 
         IEnumerator GetInitTabs(WebRequestBatch _assets)
         {

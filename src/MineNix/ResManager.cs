@@ -27,46 +27,46 @@ namespace MineNix
 
         public void ProcessLoadTableStageA()
         {
-            lt.StartCsvLoad6();
+            lt.AddGroup4Load();
         }
         public void ProcessLoadTableStageB()
         {
-            lt.StartDownload7();
+            lt.AddGroup4Load();
         }
         public void ProcessLoadTableStageC()
         {
-            lt.StartCsvLoad8();
+            lt.AddGroup4Load();
         }
         public void ProcessLoadTableStageD()
         {
-            lt.StartLoad3();
+            lt.AddGroup4Load();
         }
         public void ProcessLoadTableStageE()
         {
-            lt.StartDownload3();
+            lt.AddGroup4Load();
         }
         public void ProcessLoadTableStageF()
         {
-            lt.StartCsvLoad10();
+            lt.AddGroup4Load();
         }
         /// <summary>
         /// Calls the same loader step as stage F, so running F then G runs that step twice.
         /// </summary>
         public void ProcessLoadTableStageG()
         {
-            lt.StartCsvLoad10();
+            lt.AddGroup4Load();
         }
         public void ProcessLoadTableStageH()
         {
-            lt.StartDownload5();
+            lt.AddGroup4Load();
         }
         public void ProcessLoadTableStageI()
         {
-            lt.StartDownload2();
+            lt.AddGroup4Load();
         }
         public void ProcessLoadTableStageJ()
         {
-            lt.StartCsvLoad1();
+            lt.AddGroup4Load();
         }
 
         /// <summary>
