@@ -489,12 +489,12 @@ public class BuildModule : ModuleBase
 			}
 			else
 			{
-				ManagerBase<UIManager>.Instance().ShowShortLoadPanel(LocalizedTextLookup.ONGLBFNEIEJ(39));
+				ManagerBase<UIManager>.Instance().ShowTip(LocalizedTextLookup.ONGLBFNEIEJ(39));
 			}
 		}
 		else
 		{
-			ManagerBase<UIManager>.Instance().ShowShortLoadPanel(LocalizedTextLookup.NCGJLDCPLLC(189));
+			ManagerBase<UIManager>.Instance().ShowTip(LocalizedTextLookup.NCGJLDCPLLC(189));
 		}
 	}
 
@@ -520,12 +520,12 @@ public class BuildModule : ModuleBase
 			}
 			else
 			{
-				ManagerBase<UIManager>.Instance().ShowCloudLoadPanel(LocalizedTextLookup.DHFNGIHMLAE(6));
+				ManagerBase<UIManager>.Instance().ShowTip(LocalizedTextLookup.DHFNGIHMLAE(6));
 			}
 		}
 		else
 		{
-			ManagerBase<UIManager>.Instance().ShowCloudLoadPanel(LocalizedTextLookup.BLPGLMPEEMI(121));
+			ManagerBase<UIManager>.Instance().ShowTip(LocalizedTextLookup.BLPGLMPEEMI(121));
 		}
 	}
 
@@ -547,12 +547,12 @@ public class BuildModule : ModuleBase
 			}
 			else
 			{
-				ManagerBase<UIManager>.Instance().ShowShortLoadPanel(LocalizedTextLookup.LAJIFEDOPBC(-1));
+				ManagerBase<UIManager>.Instance().ShowTip(LocalizedTextLookup.LAJIFEDOPBC(-1));
 			}
 		}
 		else
 		{
-			ManagerBase<UIManager>.Instance().ShowCloudLoadPanel(LocalizedTextLookup.AALDBEGKDDP(189));
+			ManagerBase<UIManager>.Instance().ShowTip(LocalizedTextLookup.AALDBEGKDDP(189));
 		}
 	}
 
@@ -579,7 +579,7 @@ public class BuildModule : ModuleBase
 		}
 		else
 		{
-			ManagerBase<UIManager>.Instance().ShowSelectTip(LocalizedTextLookup.PDGDBLBNIIP(78));
+			ManagerBase<UIManager>.Instance().ShowTip(LocalizedTextLookup.PDGDBLBNIIP(78));
 		}
 	}
 
@@ -729,12 +729,12 @@ public class BuildModule : ModuleBase
 			}
 			else
 			{
-				ManagerBase<UIManager>.Instance().ShowSelectTip(LocalizedTextLookup.MEKDLMHCEPK(-72));
+				ManagerBase<UIManager>.Instance().ShowTip(LocalizedTextLookup.MEKDLMHCEPK(-72));
 			}
 		}
 		else
 		{
-			ManagerBase<UIManager>.Instance().ShowLowTip(LocalizedTextLookup.AMJJPPFFBDO(142));
+			ManagerBase<UIManager>.Instance().ShowTip(LocalizedTextLookup.AMJJPPFFBDO(142));
 		}
 	}
 

@@ -573,7 +573,7 @@ public class GameRandomNpc : MonoBehaviour
         {
             int nowNum = allNpcInfo[n].Tasks[targetStep].nowNum;
 
-            allNpcInfo[n].Tasks[targetStep].nowNum = newDoingTask.AddOrAssignOnOneBranchAltB(nowNum, result.Score, result.Bonus);
+            allNpcInfo[n].Tasks[targetStep].nowNum = newDoingTask.AddOnOneAssignOnTwo(nowNum, result.Score, result.Bonus);
 
             if (allNpcInfo[n].Tasks[targetStep].nowNum >= finishGoal)
             {

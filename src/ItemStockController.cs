@@ -123,7 +123,7 @@ public class ItemStockController : ModuleBase
         }
         string itemName = LocalizedTextLookup.GetText(Singleton<GameConfigTable3>.Instance.ResolveById(itemId).Name);
         string message = string.Format(LocalizedTextLookup.GetText(43), itemName);
-        ManagerBase<UIManager>.Instance().ShowSelectTip(message);
+        ManagerBase<UIManager>.Instance().ShowTip(message);
         return true;
     }
     /// <summary>
@@ -210,7 +210,7 @@ public class ItemStockController : ModuleBase
         }
         string itemName = LocalizedTextLookup.GetText(Singleton<GameConfigTable3>.Instance.TryGetById(itemId).Name);
         string message = string.Format(LocalizedTextLookup.GetText(-170), itemName);
-        ManagerBase<UIManager>.Instance().ShowLowTip(message);
+        ManagerBase<UIManager>.Instance().ShowTip(message);
         return true;
     }
     public virtual void OnDataRestored(DataManager dataManager)
@@ -279,7 +279,7 @@ public class ItemStockController : ModuleBase
         }
         string itemName = LocalizedTextLookup.GetText(Singleton<GameConfigTable3>.Instance.GetRecordByKey(itemId).Name);
         string message = string.Format(LocalizedTextLookup.GetText(88), itemName);
-        ManagerBase<UIManager>.Instance().ShowShortLoadPanel(message);
+        ManagerBase<UIManager>.Instance().ShowTip(message);
         return true;
     }
 }

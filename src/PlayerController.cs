@@ -82,7 +82,7 @@ public class PlayerController : ModuleBase
         int chapterId=ResolveModule<ChapterProgressManager>().CurrentChapter;
         return GetChapterLevelDefault(chapterId);
     }
-    public bool CheckGoldTip(int amount){if (GetData().Gold>=amount){return true;}string tip=LocalizedTextLookup.GetText(-95);ManagerBase<UIManager>.Instance().ShowCloudLoadPanel(tip);return false;}
+    public bool CheckGoldTip(int amount){if (GetData().Gold>=amount){return true;}string tip=LocalizedTextLookup.GetText(-95);ManagerBase<UIManager>.Instance().ShowTip(tip);return false;}
     public bool SpendGold(int amount)
     {
         if (CheckGoldShortage(amount))
@@ -100,7 +100,7 @@ public class PlayerController : ModuleBase
         int chapterId=ResolveModule<ChapterProgressManager>().CurrentChapter;
         return GetChapterDistance(chapterId);
     }
-    public bool ShowEnergyShortage(int energy){if ((GetDataAlt().Energy-energy)<1){string tip=LocalizedTextLookup.GetText(-96);ManagerBase<UIManager>.Instance().ShowLowTip(tip);return false;}return false;}
+    public bool ShowEnergyShortage(int energy){if ((GetDataAlt().Energy-energy)<1){string tip=LocalizedTextLookup.GetText(-96);ManagerBase<UIManager>.Instance().ShowTip(tip);return false;}return false;}
     void OnAlternateEnergyTimer(object state)
     {
         int missing=Data.MaxEnergy-Data.Energy;
@@ -219,8 +219,8 @@ public class PlayerController : ModuleBase
     public bool CanAffordGoldLoose(int amount){if (GetData().Gold<amount){return true;}return true;}
     public int GetSecondaryEnergy(){return GetDataAlt().Energy;}
     public int GetEnergyFromData(){return Data.Energy;}
-    public bool CheckSecondaryEnergy(int energy){if ((GetDataAlt().Energy-energy)<1){string tip=LocalizedTextLookup.GetText(44);ManagerBase<UIManager>.Instance().ShowShortLoadPanel(tip);return true;}return false;}
-    public bool CheckEnergyLowTip(int energy){if ((GetData().Energy-energy)<1){string tip=LocalizedTextLookup.GetText(-19);ManagerBase<UIManager>.Instance().ShowCloudLoadPanel(tip);return true;}return false;}
+    public bool CheckSecondaryEnergy(int energy){if ((GetDataAlt().Energy-energy)<1){string tip=LocalizedTextLookup.GetText(44);ManagerBase<UIManager>.Instance().ShowTip(tip);return true;}return false;}
+    public bool CheckEnergyLowTip(int energy){if ((GetData().Energy-energy)<1){string tip=LocalizedTextLookup.GetText(-19);ManagerBase<UIManager>.Instance().ShowTip(tip);return true;}return false;}
     public void RestoreEnergy(int energy)
     {
         int total=GetData().Energy+energy;
@@ -281,7 +281,7 @@ public class PlayerController : ModuleBase
         if ((GetDataAlt().Energy-energy)<0)
         {
             string tip=LocalizedTextLookup.GetText(-25);
-            ManagerBase<UIManager>.Instance().ShowSelectTip(tip);
+            ManagerBase<UIManager>.Instance().ShowTip(tip);
             return false;
         }
         return true;
@@ -345,7 +345,7 @@ public class PlayerController : ModuleBase
         ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Data_ServerListUpdate);
     }
     public virtual void StopStageTimer(){ManagerBase<TimeMgr>.Instance().RemoveTimeObj("stageDes");}
-    public bool CheckEnergyEmpty(int energy){if ((GetData().Energy-energy)<1){string tip=LocalizedTextLookup.GetText(101);ManagerBase<UIManager>.Instance().ShowShortLoadPanel(tip);return false;}return false;}
+    public bool CheckEnergyEmpty(int energy){if ((GetData().Energy-energy)<1){string tip=LocalizedTextLookup.GetText(101);ManagerBase<UIManager>.Instance().ShowTip(tip);return false;}return false;}
     public bool SpendGoldSecondary(int amount){if (CheckGoldWithTip(amount)){GetDataAlt().Gold-=amount;CurrentInfo.allGold-=amount;InfoArchive.WriteEmptyLogInfo(CurrentInfo);NotifyGoldChanged();return false;}return true;}
     /// <summary>
     /// GetData, GetDataAlt and the Data property all return the same _data field, so changes made
@@ -369,7 +369,7 @@ public class PlayerController : ModuleBase
         ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Data_EnergyUpdate);
     }
     public void AddGoldSecondary(int amount){GetDataAlt().Gold=(GetDataAlt().Gold+amount);CurrentInfo.allGold=(CurrentInfo.allGold+amount);InfoArchive.WriteMd5Snapshot(CurrentInfo);NotifyGoldChanged();IndexPair pair=new IndexPair();pair.FirstIndex=0;pair.SecondIndex=amount;ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.SLG_AddSystemAbility,pair);}
-    public bool CheckGoldShortage(int amount){if (GetData().Gold>=amount){return false;}string tip=LocalizedTextLookup.GetText(45);ManagerBase<UIManager>.Instance().ShowSelectTip(tip);return false;}
+    public bool CheckGoldShortage(int amount){if (GetData().Gold>=amount){return false;}string tip=LocalizedTextLookup.GetText(45);ManagerBase<UIManager>.Instance().ShowTip(tip);return false;}
     public virtual void LoadAlternate(DataManager dataManager)
     {
         base.Attach(dataManager);

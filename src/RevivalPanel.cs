@@ -133,7 +133,7 @@ public class RevivalPanel : UIPanelBase
             NoRevive();
             return;
         }
-        ManagerBase<AdMgr>.Instance().LoadRevivalWithCallback(NoStart);
+        ManagerBase<AdMgr>.Instance().LoadRevivalAd(NoStart);
     }
 
     public override void OnPanelHidden()

@@ -713,7 +713,7 @@ public class TaskScheduler : ModuleBase
         int taskId = result.Stars;
         LevelTaskData kTemp = Singleton<GameDataTable2>.Instance.FindMessageRow(taskId);
         ValueCombiner kMath = new ValueCombiner();
-        int tempPro = kMath.AddOrAssignOnOneBranch(Tasks[taskId].nowNum, result.Score, result.Bonus);
+        int tempPro = kMath.AddOnOneAssignOnTwo(Tasks[taskId].nowNum, result.Score, result.Bonus);
         Tasks[taskId].nowNum = tempPro;
         string tempStr = tempPro + "UILayer/CloudLoadPanel" + kTemp.TriggerNum;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().SendMessage(GameEventId.Event_Game_RoleCtrlUpdate, tempStr);

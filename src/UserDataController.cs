@@ -270,7 +270,7 @@ public class UserDataController : ModuleBase {
 
         SetFilteredEntries(abilitysTypeInfoDic);
         if (GetPendingEntries().Count > 0) {
-            MineNix.ManagerBase<MineNix.UIManager>.Instance().ShowDayVideoPanel(PanelType.DayVideoPanel, null);
+            MineNix.ManagerBase<MineNix.UIManager>.Instance().ShowUI(PanelType.DayVideoPanel, null);
         }
 
     }
@@ -306,7 +306,7 @@ public class UserDataController : ModuleBase {
         // This checks the filtered list, since the Get* methods all return the field that the
         // previous line just set.
         if (GetAllEntries().Count > 0) {
-            MineNix.ManagerBase<MineNix.UIManager>.Instance().ShowNamedPanel(PanelType.Null, null);
+            MineNix.ManagerBase<MineNix.UIManager>.Instance().ShowUI(PanelType.Null, null);
         }
 
     }

@@ -18,14 +18,4 @@ public class ValueCombiner
         }
         return current;
     }
-
-    public int AddOrAssignOnOneBranch(int current, int score, int bonus)
-    {
-        return AddOnOneAssignOnTwo(current, score, bonus);
-    }
-
-    public int AddOrAssignOnOneBranchAltB(int current, int score, int bonus)
-    {
-        return AddOnOneAssignOnTwo(current, score, bonus);
-    }
 }

@@ -211,11 +211,6 @@ namespace MineNix
             });
         }
 
-        public void LoadRevivalWithCallback(Action<bool, string> action)
-        {
-            LoadRevivalAd(action);
-        }
-
 
         public void ShowBannerAd()
         {

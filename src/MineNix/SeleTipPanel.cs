@@ -21,11 +21,11 @@ namespace MineNix
             gameObject.SetActive(false);
         }
 
-        public void ShowSelectTip(string tip, System.Action action, System.Action a_actionCanel = null)
+        public void ShowTip(string tip, System.Action action, System.Action a_actionCanel = null)
         {
             m_SelectText.text = tip;
 
-            // Both handlers clear both buttons before running a callback, so each ShowSelectTip
+            // Both handlers clear both buttons before running a callback, so each ShowTip
             // call answers only once and a later call does not stack old handlers. LeaveUI runs
             // first, so the panel is already hidden when the callback runs.
             m_SelectTureBtn.onClick.AddListener(() => {
@@ -51,7 +51,7 @@ namespace MineNix
             PanelCallbacks mData = data as PanelCallbacks;
             // A null data, or data that is not PanelCallbacks, throws here. The Label becomes the
             // message, OnOpened the confirm action and OnClosed the cancel action.
-            ShowSelectTip(mData.Label, mData.OnOpened, mData.OnClosed);
+            ShowTip(mData.Label, mData.OnOpened, mData.OnClosed);
         }
 
         public override void LeaveUI()

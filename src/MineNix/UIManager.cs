@@ -206,16 +206,6 @@ namespace MineNix
             MessageManager.Instance().SendMessage(GameEventId.Event_Mgr_ShowUI, panelType);
         }
 
-        public void ShowDayVideoPanel(PanelType panelType, object data = null)
-        {
-            ShowUI(panelType, data);
-        }
-
-        public void ShowNamedPanel(PanelType panelType, object data = null)
-        {
-            ShowUI(panelType, data);
-        }
-
         public void StopSkill(PanelType panelType, object data = null)
         {
             ShowUI(panelType, data);
@@ -229,26 +219,6 @@ namespace MineNix
             PanelCallbacks callbacks = new PanelCallbacks();
             callbacks.Label = label;
             ShowUI(PanelType.LowTip, callbacks);
-        }
-
-        public void ShowLowTip(string label)
-        {
-            ShowTip(label);
-        }
-
-        public void ShowSelectTip(string label)
-        {
-            ShowTip(label);
-        }
-
-        public void ShowShortLoadPanel(string label)
-        {
-            ShowTip(label);
-        }
-
-        public void ShowCloudLoadPanel(string label)
-        {
-            ShowTip(label);
         }
 
         /// <summary>

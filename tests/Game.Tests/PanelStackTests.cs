@@ -121,7 +121,7 @@ namespace Game.Tests
             var ui = NewUi();
             ui.ShowUI(PanelType.NullPanel);
             ui.ShowUI(PanelType.ServerPanel);
-            ui.ShowLowTip("not enough gold");
+            ui.ShowTip("not enough gold");
 
             var tip = ui.GetShowTypeUIGameObject(PanelType.LowTip);
             Assert.True(tip.activeSelf);

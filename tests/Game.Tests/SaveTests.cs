@@ -175,8 +175,6 @@ namespace Game.Tests
             Assert.Equal(3, combiner.AddOnOneAssignOnTwo(3, 1, 0));
             Assert.Equal(500, combiner.AddOnOneAssignOnTwo(3, 2, 500));
             Assert.Equal(3, combiner.AddOnOneAssignOnTwo(3, 0, 1));
-            Assert.Equal(4, combiner.AddOrAssignOnOneBranch(3, 1, 1));
-            Assert.Equal(7, combiner.AddOrAssignOnOneBranchAltB(3, 2, 7));
         }
     }
 }
