@@ -2,35 +2,24 @@
 // MineNix/AdMgr.cs adds with AddComponent. It is NOT an ad SDK: there is no network and no ad. A
 // rewarded slot is loaded at once; showing a loaded slot reports, on the next frame, the ad shown,
 // watched to the end and closed, through the callback given when that slot was loaded, with the
-// slot id as the text. Every call is recorded in Example.Calls.
+// slot id as the text.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 public class Example : MonoBehaviour
 {
-    /// <summary>Every call made to the stand-in, e.g. "LoadRewardAd SLOT", "ShowRewardAd SLOT shown", oldest first.</summary>
-    public static readonly List<string> Calls = new List<string>();
     /// <summary>The slot ids of rewarded ads watched to the end, oldest first.</summary>
     public static readonly List<string> Watched = new List<string>();
 
     /// <summary>The results reported for one show, in order, by their names in the game's AdResult.</summary>
     public static readonly string[] ShowResults = { "AdShow", "Complete", "AdClose" };
 
-    /// <summary>Set by AdInit().</summary>
-    public bool Initialized { get; private set; }
-    public bool BannerLoaded { get; private set; }
-    public bool BannerShown { get; private set; }
-
     // The results callback of each loaded slot, taking the result's name.
     readonly Dictionary<string, Action<string>> loaded = new Dictionary<string, Action<string>>();
     readonly Queue<Action> nextFrame = new Queue<Action>();
 
-    public void AdInit()
-    {
-        Record("AdInit");
-        Initialized = true;
-    }
+    public void AdInit() { }
 
     /// <summary>True while a rewarded ad is loaded for the slot and not yet shown.</summary>
     public bool IsLoaded(string slotId) => slotId != null && loaded.ContainsKey(slotId);
@@ -44,7 +33,6 @@ public class Example : MonoBehaviour
     public void LoadRewardAd<TResult>(string slotId, string slotName, Action<TResult, string> onResult, Action<bool, string> onLoaded)
         where TResult : struct, Enum
     {
-        Record("LoadRewardAd " + slotId + " (" + slotName + ")");
         loaded[slotId] = name =>
         {
             if (onResult != null && Enum.TryParse(name, false, out TResult result)) onResult(result, slotId);
@@ -60,7 +48,6 @@ public class Example : MonoBehaviour
     {
         Action<string> report = null;
         adShow = slotId != null && loaded.TryGetValue(slotId, out report);
-        Record("ShowRewardAd " + slotId + (adShow ? " shown" : " not loaded"));
         if (!adShow) return;
         loaded.Remove(slotId);
         nextFrame.Enqueue(() =>
@@ -70,26 +57,11 @@ public class Example : MonoBehaviour
         });
     }
 
-    public void LoadExpressBannerAd()
-    {
-        Record("LoadExpressBannerAd");
-        BannerLoaded = true;
-    }
+    public void LoadExpressBannerAd() { }
 
-    /// <summary>Shows the loaded banner; without one nothing shows.</summary>
-    public void ShowExpressBannerAd()
-    {
-        Record("ShowExpressBannerAd");
-        if (BannerLoaded) BannerShown = true;
-    }
+    public void ShowExpressBannerAd() { }
 
-    /// <summary>Closes and discards the banner; a new one has to be loaded.</summary>
-    public void CloseExpressBannerAd()
-    {
-        Record("CloseExpressBannerAd");
-        BannerShown = false;
-        BannerLoaded = false;
-    }
+    public void CloseExpressBannerAd() { }
 
     void Update()
     {
@@ -102,6 +74,4 @@ public class Example : MonoBehaviour
         try { a(); }
         catch (Exception e) { Debug.LogException(e); }
     }
-
-    static void Record(string call) => Calls.Add(call);
 }

@@ -23,13 +23,7 @@ namespace UnityEngine.EventSystems
 
     public class BaseEventData
     {
-        public BaseEventData(EventSystem eventSystem) { currentEventSystem = eventSystem; }
-        public EventSystem currentEventSystem { get; }
-        public GameObject selectedObject
-        {
-            get => currentEventSystem != null ? currentEventSystem.currentSelectedGameObject : null;
-            set { if (currentEventSystem != null) currentEventSystem.SetSelectedGameObject(value); }
-        }
+        public BaseEventData(EventSystem eventSystem) { }
     }
 
     /// <summary>One pointer (touch or mouse) event. Settable, so a host or test can make its own.</summary>
@@ -42,8 +36,6 @@ namespace UnityEngine.EventSystems
         public Vector2 pressPosition { get; set; }
         /// <summary>1 for a single click, 2 for the second click of a double click, and so on.</summary>
         public int clickCount { get; set; }
-        /// <summary>The touch's fingerId (-1 for the left mouse button).</summary>
-        public int pointerId { get; set; }
         /// <summary>The object that took the pointer down (or, lacking a down handler, the click).</summary>
         public GameObject pointerPress { get; set; }
         /// <summary>The object that the pointer is over.</summary>

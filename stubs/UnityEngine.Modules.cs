@@ -200,8 +200,6 @@ namespace UnityEngine
         /// <summary>Host setting: trigger name → state name it leads to (e.g. "isBuild" → "build1").</summary>
         public static readonly Dictionary<string, string> TriggerStates = new Dictionary<string, string>();
 
-        public readonly Dictionary<string, bool> Bools = new Dictionary<string, bool>();
-        public readonly Dictionary<string, int> Integers = new Dictionary<string, int>();
         /// <summary>Every trigger set, in order.</summary>
         public readonly List<string> Triggers = new List<string>();
         string state = "";
@@ -210,8 +208,8 @@ namespace UnityEngine
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
         public float speed { get; set; } = 1f;
 
-        public void SetBool(string name, bool value) => Bools[name] = value;
-        public void SetInteger(string name, int value) => Integers[name] = value;
+        public void SetBool(string name, bool value) { }
+        public void SetInteger(string name, int value) { }
         public void SetTrigger(string name)
         {
             Triggers.Add(name);

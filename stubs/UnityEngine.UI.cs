@@ -58,7 +58,7 @@ namespace UnityEngine.UI
         public float lineSpacing { get => m_LineSpacing; set => m_LineSpacing = value; }
 
         public TextGenerationSettings GetGenerationSettings(Vector2 extents) =>
-            new TextGenerationSettings { fontSize = m_FontSize, lineSpacing = m_LineSpacing, generationExtents = extents };
+            new TextGenerationSettings { fontSize = m_FontSize, lineSpacing = m_LineSpacing };
 
         /// <summary>The generator holding the current text laid out in this label's rect.</summary>
         public TextGenerator cachedTextGenerator
@@ -291,7 +291,6 @@ namespace UnityEngine.UI
         public bool vertical { get => m_Vertical; set => m_Vertical = value; }
         public ScrollRectEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
 
-        public Vector2 normalizedPosition { get => m_Position; set => m_Position = value; }
         public float horizontalNormalizedPosition { get => m_Position.x; set => m_Position.x = value; }
         public float verticalNormalizedPosition { get => m_Position.y; set => m_Position.y = value; }
 
@@ -346,8 +345,6 @@ namespace UnityEngine.UI
     {
         readonly List<UIVertex> verts = new List<UIVertex>();
 
-        public int currentVertCount => verts.Count;
-        public void AddVert(UIVertex v) => verts.Add(v);
         public void Clear() => verts.Clear();
         public void Dispose() { }
 

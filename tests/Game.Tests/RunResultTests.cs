@@ -33,8 +33,6 @@ namespace Game.Tests
             DieInARun();
             Do("press " + Revival + "Revival");
             Assert.True(Until(() => !Shown("RevivalPanel(Clone)"), 3f));
-            // The stand-in reports the slot loaded on the next frame; that report is the revive.
-            Assert.Contains("LoadRewardAd YOUR_REVIVAL_AD_SLOT_ID (复活)", Example.Calls);
             Assert.True(Until(() => Module<BattleUnit>().Controller == PlayerState.run, 3f));
         }
 

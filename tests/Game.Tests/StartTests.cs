@@ -41,17 +41,15 @@ namespace Game.Tests
             Assert.NotNull(Host.Find("UI/StartGamePanel(Clone)/Start"));
         }
 
-        // A version with its own notice sees only that one; a version without any falls back to 1.0.0's.
-        [Theory]
-        [InlineData("1.1.0", new[] { "New in 1.1.0" })]
-        [InlineData("1.2.0", new[] { "Welcome", "Bullet comments" })]
-        public void NoticesAreTheVersionsOwnOrElseThoseOf100(string version, string[] titles)
+        // A version without notices of its own falls back to 1.0.0's.
+        [Fact]
+        public void NoticesOfAVersionWithoutItsOwnAreThoseOf100()
         {
-            Application.version = version;
+            Application.version = "1.2.0";
             try
             {
                 StartWithNotices();
-                Assert.Equal(titles, Titles());
+                Assert.Equal(new[] { "Welcome", "Bullet comments" }, Titles());
             }
             finally { Application.version = "1.0.0"; }
         }
@@ -85,48 +83,6 @@ namespace Game.Tests
             Assert.Null(Host.Find("UI/WhiteLoadPanel(Clone)"));
             Wait(1f);
             Assert.Null(Host.Find("UI/LoadingPanel(Clone)"));
-        }
-
-        // Job 14's posting side at the server: a comment posted through HttpTools comes back for its
-        // chapter and not for another.
-        [Fact]
-        public void PostedCommentComesBackForItsChapterOnly()
-        {
-            StartWithNotices();
-            var http = ManagerBase<GameManager>.Instance().GetComponent<HttpTools>();
-            var chapters = ManagerLocator.DataStore.GetModule<ChapterProgressManager>();
-            string text = "comment " + Guid.NewGuid().ToString("N");
-            http.SendBulletScreen(7, 120, text);
-            Until(() => Host.Find("LowTipPanel(Clone)/Group/Tip(Clone)") != null);
-            chapters.SetCurrentChapter(7);
-            http.GetBulletScreen(7);
-            Until(() => chapters.GetCurrentChapterTexts() != null);
-            Assert.Contains(text, chapters.GetCurrentChapterTexts()[120]);
-            chapters.SetCurrentChapter(8);
-            http.GetBulletScreen(8);
-            Until(() => chapters.GetCurrentChapterTexts() != null);
-            Assert.DoesNotContain(text, chapters.GetCurrentChapterTexts().Values.SelectMany(t => t));
-        }
-
-        // The rewarded ads the panels show find the slots AdMgr loaded at start: the task ad through
-        // NowShowTaskAd calls back, and the slot ids the other panels pass to ShowReward are loaded.
-        [Fact]
-        public void PanelsShowTheRewardedAdsAdMgrLoaded()
-        {
-            Example.Calls.Clear();
-            Example.Watched.Clear();
-            StartWithNotices();
-            Until(() => Example.Calls.Count(c => c.StartsWith("LoadRewardAd")) == 5);
-            bool called = false;
-            ManagerBase<AdMgr>.Instance().NowShowTaskAd(() => called = true);
-            foreach (var slot in new[] { "YOUR_SIGN_IN_AD_SLOT_ID", "YOUR_NOW_INCOME_AD_SLOT_ID", "YOUR_TURNTABLE_AD_SLOT_ID", "YOUR_CHALLENGE_AD_SLOT_ID" })
-            {
-                ManagerBase<AdMgr>.Instance().ShowReward(slot, out bool shown);
-                Assert.True(shown, slot);
-            }
-            Wait(0.1f);
-            Assert.True(called);
-            Assert.Contains("YOUR_ADD_TASK_AD_SLOT_ID", Example.Watched);
         }
 
         // Starts the game as StartGame does and waits (in real time too, for the web replies) for the

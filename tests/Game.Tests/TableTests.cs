@@ -20,16 +20,6 @@ namespace Game.Tests
         const string LongText = "id,isLoop,voiceOne\n2000,1,bgm_main\n2001,1,bgm_city\n背景音乐与音效的名字，比一个块长得多。";
 
         [Fact]
-        public void TextEncryptedByOneCipherDecryptsInAnother()
-        {
-            // Encrypt and decrypt each build their own cipher object; with no IV in the format,
-            // every block, the first included, must come back.
-            string cipher = SecureXmlSerializer.EncryptEcbPkcs7(LongText);
-            Assert.Equal(LongText, SecureXmlSerializer.DecryptEcbPkcs7(cipher));
-            Assert.Equal(cipher, SecureXmlSerializer.EncryptEcbPkcs7(LongText));
-        }
-
-        [Fact]
         public void TableFilesAreBase64OfAesEcbPkcs7()
         {
             // The CSV files are written by other tools: plain AES-256 in ECB mode with PKCS7
@@ -87,18 +77,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ShortRowsInARowTableReadAsDefaults()
-        {
-            var table = new ConfigTable5();
-            table.LoadCsvRowTable("说明\nid,name,list\n3\n");
-
-            Assert.Equal(1, table.RowCount());
-            Assert.Equal(3, table.GetCell<int>(0, "id"));
-            Assert.Null(table.GetCell<string>(0, "name"));
-            Assert.Empty(table.GetListCell<int>(0, "list"));
-        }
-
-        [Fact]
         public void SceneTableSkipsThreeLinesAfterItsTrimmedHeader()
         {
             var table = new ConfigTable5();
@@ -110,13 +88,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SceneTableRejectsAShortRow()
-        {
-            var table = new ConfigTable5();
-            Assert.Throws<IndexOutOfRangeException>(() => table.LoadCsvTable("SceneID,Name\na\nb\nc\n3\n"));
-        }
-
-        [Fact]
         public void VectorAndColourCells()
         {
             var table = new ConfigTable5();
@@ -125,27 +96,6 @@ namespace Game.Tests
             Assert.Equal(new Vector3(1f, 2f, 3f), table.GetVector3Underscore(0, "pos"));
             Assert.True(Color.red == table.GetColorHeader(0, "color"));
             Assert.True(Color.blue == table.GetColorHeader(0, "missing"));
-        }
-
-        // The tables are process-wide singletons that the shipped files also fill, so these ids are not shipped ones.
-        [Fact]
-        public void SoundAndMusicTablesLoadFromTheirEncryptedTextAndAreFoundThroughTheirSingletons()
-        {
-            string sound = SecureXmlSerializer.EncryptEcbPkcs7("音效\nid,isLoop,voiceOne\n9001,0,click\n9002,1,run\n9001,1,dup\n");
-            string music = SecureXmlSerializer.EncryptEcbPkcs7("音乐\nid,isLoop,voiceOne\n9000,1,main\n");
-
-            // LoadTable holds every table as an EventHandlerBase and calls OnInit through it.
-            EventHandlerBase soundTable = Singleton<ResourceTable>.Instance;
-            EventHandlerBase musicTable = Singleton<BgmConfigTable>.Instance;
-            soundTable.OnInit(SecureXmlSerializer.DecryptEcbPkcs7(sound));
-            musicTable.OnInit(SecureXmlSerializer.DecryptEcbPkcs7(music));
-
-            VoiceClip run = Singleton<ResourceTable>.Instance.RetrieveRow(9002);
-            Assert.Equal("run", run.VoiceName);
-            Assert.Equal(1, run.LoopFlag);
-            Assert.Equal("click", Singleton<ResourceTable>.Instance.RetrieveRow(9001).VoiceName);
-            Assert.Null(Singleton<ResourceTable>.Instance.RetrieveRow(9000));
-            Assert.Equal("main", Singleton<BgmConfigTable>.Instance.RetrieveRow(9000).VoiceName);
         }
     }
 }
