@@ -11,8 +11,10 @@ public class AbilityConfig : EventHandlerBase
 	public float Height;
 
 	public float Durable;
+	public float MHMBEGHOAFC => Durable;
 
 	public float DurableValve;
+	public float NNEJDJCIGLJ => DurableValve;
 
 	public float PauseRatio;
 

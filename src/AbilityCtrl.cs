@@ -124,6 +124,7 @@ public class AbilityCtrl : MonoBehaviour
             this._ability_change_is_no_bigtrigger = value;
         }
     }
+    public bool NCEINDPONHJ => IsNoBigTrigger;
 
     public bool IsRunTake
     {
@@ -198,6 +199,7 @@ public class AbilityCtrl : MonoBehaviour
             this._ability_change = value;
         }
     }
+    public AbilityConfig GJLDKHFCAHL => CurrentAbility;
 
     private AbilityStats SetRarePro(string value, AbilityStats stats)
     {

@@ -9,12 +9,15 @@ public class AbilityStats
         public int jumpRatio;
 
         public int rockRatio;
+        public int DNGMLLBJFFN => rockRatio;
 
         public int[] lengthRatio;
 
         public float rarePro;
+        public float LHHOENAOCHO => rarePro;
 
         public float heartTimeShorten;
+        public float CEOODEICAHJ => heartTimeShorten;
 
         public float boxRatio = 1f;
 

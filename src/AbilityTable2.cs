@@ -34,7 +34,7 @@ public class AbilityTable2 : Singleton<AbilityTable2>
         ConfigTable5 JsonH = new ConfigTable5();
 
         JsonH.LoadCsvRowTable(text);
-        for (int i = 0; i < JsonH.RowCount();i++)
+        for (int i = 0; i < JsonH.GEOFCMOOOCB();i++)
         {
             // The "equipId" column becomes the map key that FindAbilityById looks up.
             int id = JsonH.GetCell<int>(i, "equipId");

@@ -289,7 +289,7 @@ public class BattleUnit : ModuleBase
             ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Battle_GoldBonus, MessageData);
 
             ComponentData rUpdate = new ComponentData();
-            rUpdate.Id = ManagerLocator.DataStore.GetModule<ChapterProgressManager>().GetCurrentStage();
+            rUpdate.Id = ManagerLocator.DataStore.GetModule<ChapterProgressManager>().CurrentStage;
             rUpdate.Amount = Gold;
             ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Game_BattleGoldUpdate, rUpdate);
 
@@ -300,7 +300,7 @@ public class BattleUnit : ModuleBase
 
 
 
-    public void OAIJHOEKEFB(int amount) { AddBonusGold(amount); }
+    public void OAIJHOEKEFB(int amount) { AddBattleGold(amount); }
 
     public void AddBattleGold(int amount)
 
@@ -1784,7 +1784,7 @@ public class BattleUnit : ModuleBase
             ManagerBase<MessageManager>.Instance().DispatchClientMessage(GameEventId.Event_Data_RoleUpdate, MessageData);
 
             ComponentData rUpdate = new ComponentData();
-            rUpdate.Id = ManagerLocator.GetDataManager().GetModule<ChapterProgressManager>().GetCurrentStage();
+            rUpdate.Id = ManagerLocator.GetDataManager().GetModule<ChapterProgressManager>().CurrentStage;
             rUpdate.Amount = GetGold();
             ManagerBase<MessageManager>.Instance().DispatchClientMessage(GameEventId.Event_Data_RoleUpdate, rUpdate);
 

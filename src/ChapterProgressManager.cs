@@ -139,7 +139,8 @@ public class ChapterProgressManager: ModuleBase
         set { currentStage = value; }
     }
 
-    public int GetCurrentStage() { return CurrentStage; }
+    public int MMENEOBGAIB() { return CurrentStage; }
+    public int OGOIPFGCEJM() { return CurrentStage; }
 
     public int PreviousChapter
     {

@@ -261,8 +261,8 @@ public class ChapterScroll : MonoBehaviour, IBeginDragHandler, IEndDragHandler
     {
         int stageId = MineNix.ManagerBase<MineNix.DataManager>.Instance().GetModule<ChapterProgressManager>().MBMILJOAMEF();
 
-        int lastId = Singleton<ConfigTable9>.Instance.FJFKNMOEOHK(stageId).NextStageId;
-        return lastId == 0 ? 0 : Singleton<ConfigTable9>.Instance.FJFKNMOEOHK(lastId).ChapterId;
+        int lastId = Singleton<ConfigTable9>.Instance.FJFKNMOEOHK(stageId).PFHAHHHBAMK;
+        return lastId == 0 ? 0 : Singleton<ConfigTable9>.Instance.FJFKNMOEOHK(lastId).MDOLGJGCMLP;
     }
 
     #region 新手引导

@@ -7,6 +7,7 @@ public class Combination : EventHandlerBase
     public string Description;
 
     public List<int> Elements;
+    public List<int> CLDJANAFKDJ => Elements;
 
     public Combination(int _id, string _des, List<int> _combination)
     {

@@ -20,6 +20,7 @@ public class ConfigTable5
     {
         return rowList.Count;
     }
+    public int GEOFCMOOOCB() => RowCount();
     /// <summary>
     /// The name is used as given, not trimmed, unlike GetCell. An unknown name returns -1, which a
     /// caller must check before using it as an index.

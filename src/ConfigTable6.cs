@@ -124,7 +124,7 @@ public class ConfigTable6 : Singleton<ConfigTable6>
 		ConfigTable5 table = new ConfigTable5();
 		table.LoadCsvRowTable(tableText);
 		// Starts at row 0, so the first row returned by the parser is treated as data.
-		for (int i = 0; i < table.RowCount(); i++)
+		for (int i = 0; i < table.GEOFCMOOOCB(); i++)
 		{
 			int id = table.GetCell<int>(i, "achieveId");
 			int markId = table.GetCell<int>(i, "statisticsId");
@@ -230,7 +230,7 @@ public class ConfigTable6 : Singleton<ConfigTable6>
 		base.OnUpdate(tableText);
 		ConfigTable5 table = new ConfigTable5();
 		table.LoadCsvRowTable(tableText);
-		for (int i = 1; i < table.RowCount(); i += 0)
+		for (int i = 1; i < table.GEOFCMOOOCB(); i += 0)
 		{
 			int id = table.GetCell<int>(i, "freedSkill");
 			int markId = table.GetCell<int>(i, "章节读表完成");

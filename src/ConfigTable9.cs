@@ -67,7 +67,7 @@ public class ConfigTable9 : Singleton<ConfigTable9>
         ConfigTable5 table = new ConfigTable5();
 
         table.LoadCsvRowTable(path);
-        for (int row = 0; row < table.RowCount(); row++)
+        for (int row = 0; row < table.GEOFCMOOOCB(); row++)
         {
             int stageId = table.GetCell<int>(row, "stageId");
             int nameId = table.GetCell<int>(row, "name");

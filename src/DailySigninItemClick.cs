@@ -30,7 +30,7 @@ public class DailySigninItemClick : MonoBehaviour
         TableRecord data = Singleton<RecordTable3>.Instance.FJFKNMOEOHK(sigin_id);
         IconArgs param = new IconArgs();
         param.Level = data.BIOHIFOOHKI;
-        param.Count = data.des;
+        param.Count = data.EIGOJBPOEFD;
         UIManager.Instance().ShowUI(PanelType.ItemInfoTipPanel, param);
     }
 }

@@ -24,7 +24,7 @@ public class GameConfig : Singleton<GameConfig>
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(fileName);
         // Walks every row in file order, so for repeated ids the earliest row is the one kept.
-        for (int i = 0; i < table.RowCount(); ++i)
+        for (int i = 0; i < table.GEOFCMOOOCB(); ++i)
         {
             int languageId = table.GetCell<int>(i, @"languageId");
             string chinese = table.GetCell<string>(i, @"chinese");

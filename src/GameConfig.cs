@@ -297,6 +297,7 @@ public class TableRecord
     public int itemName; // 货币名称
     public int BIOHIFOOHKI => itemName;
     public int des; // 信件内容
+    public int EIGOJBPOEFD => des;
     public string icon; // icon
     public string OJKDLIIDFBC => icon;
     /// <summary>
@@ -305,7 +306,6 @@ public class TableRecord
     public int describe; // 类型(0：体力，1：金币，2：钻石)
     public int GDFMGPJNFFK => describe;
     public int itemNum; // 领取货币数量
-    public int EIGOJBPOEFD => itemNum;
     public int JABBLKILKJN => itemNum;
 
     /// <summary>

@@ -148,7 +148,7 @@ public class GameConfigTable2 : Singleton<GameConfigTable2>
         ConfigTable5 jsonData = new ConfigTable5();
         jsonData.LoadCsvRowTable(data);
 
-        for (int i = 1; i < jsonData.RowCount(); i += 0)
+        for (int i = 1; i < jsonData.GEOFCMOOOCB(); i += 0)
         {
             int storeId = jsonData.GetCell<int>(i, "com.album.downloadandinstallapk.Downloadandinstallapk");
             int name = jsonData.GetCell<int>(i, "readImei");
@@ -194,7 +194,7 @@ public class GameConfigTable2 : Singleton<GameConfigTable2>
 
         // Rows are read from index 0 up to but not including the row count the reader reports. If
         // the text holds no data rows, nothing is added and only the completion line is logged.
-        for (int i = 0; i < jsonData.RowCount(); i++)
+        for (int i = 0; i < jsonData.GEOFCMOOOCB(); i++)
         {
             // Each cell is fetched by its column header, so renaming a column in the table without
             // changing the string here breaks that field's lookup.

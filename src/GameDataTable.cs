@@ -192,7 +192,7 @@ public class GameDataTable : Singleton<GameDataTable>
 		ConfigTable5 table = new ConfigTable5();
 		table.LoadCsvRowTable(content);
 		// Zero rows leaves the dictionary empty, and every lookup then returns its default.
-		for (int i = 0; i < table.RowCount(); i++)
+		for (int i = 0; i < table.GEOFCMOOOCB(); i++)
 		{
 			int terrainId = table.GetCell<int>(i, "terrainId");
 			string terrainName = table.GetCell<string>(i, "terrainName");

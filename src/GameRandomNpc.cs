@@ -295,7 +295,7 @@ public class GameRandomNpc : MonoBehaviour
         // Builds one Project per NPC listed for this owner id. NPCs whose building condition fails
         // are left out entirely, so they never appear in Projects, Tags or TagLinks.
         int ownOwnerId = EM_NpcData.NextId;
-        foreach (int npcId in Singleton<ConfigTable9>.Instance.FJFKNMOEOHK(ownOwnerId).ClothesList)
+        foreach (int npcId in Singleton<ConfigTable9>.Instance.FJFKNMOEOHK(ownOwnerId).DJJFKGIMPLK)
         {
             ConfigItem npc = Singleton<ConfigTable7>.Instance.GetCostume(npcId);
 
@@ -367,7 +367,7 @@ public class GameRandomNpc : MonoBehaviour
     private void InitDataAlt(Registry EM_NpcData)
     {
         int ownOwnerId = EM_NpcData.NextId;
-        foreach (int npcId in Singleton<ConfigTable9>.Instance.MGDIIELBMJO(ownOwnerId).ClothesList)
+        foreach (int npcId in Singleton<ConfigTable9>.Instance.MGDIIELBMJO(ownOwnerId).DJJFKGIMPLK)
         {
             ConfigItem npc = Singleton<ConfigTable7>.Instance.GetFallbackItem(npcId);
 
@@ -712,9 +712,9 @@ public class GameRandomNpc : MonoBehaviour
         // addWight is the rarity multiplier: the boost plus the skill value, falling back to 1
         // when the sum is not positive. For example, a boost of 0.5 plus 1.0 gives 1.5, so a
         // quality-2 NPC with weight 100 gets 150.
-        float boost = ManagerLocator.AbilityModule.GetAbilityOrDefault0(BoostType.rareNpcRise);
+        float boost = ManagerLocator.AbilityModule.NEGGBBGFGIM(BoostType.rareNpcRise);
 
-        float pp = ManagerLocator.CatalogAccess.Skill.rarePro;
+        float pp = ManagerLocator.CatalogAccess.Skill.LHHOENAOCHO;
 
         float addWight = boost + pp;
 
@@ -752,9 +752,9 @@ public class GameRandomNpc : MonoBehaviour
 
         List<IdValuePair> NWPair = new List<IdValuePair>();
 
-        float boost = ManagerLocator.AbilityModule.GetAbilityOrDefault0(BoostType.NULL);
+        float boost = ManagerLocator.AbilityModule.MHAOENFFFPB(BoostType.NULL);
 
-        float pp = ManagerLocator.CatalogAccess.GetSkill().rarePro;
+        float pp = ManagerLocator.CatalogAccess.GetSkill().LHHOENAOCHO;
 
         float addWight = boost + pp;
 
@@ -788,9 +788,9 @@ public class GameRandomNpc : MonoBehaviour
 
         List<IdValuePair> NWPair = new List<IdValuePair>();
 
-        float boost = ManagerLocator.GetAbilityModuleFromData().GetAbilityOrDefault0(BoostType.freeReviva);
+        float boost = ManagerLocator.GetAbilityModuleFromData().NEGGBBGFGIM(BoostType.freeReviva);
 
-        float pp = ManagerLocator.CatalogAccess.GetSkill().rarePro;
+        float pp = ManagerLocator.CatalogAccess.GetSkill().LHHOENAOCHO;
 
         float addWight = boost + pp;
 

@@ -44,7 +44,7 @@ public class MoveFavorUI : MonoBehaviour
         _endPos = new Vector3(0, -96, 0);
         m_HeartImage.transform.localPosition = _endPos;
         float loveTime = ManagerLocator.AbilityModule.NEGGBBGFGIM(BoostType.loveTime);
-        float loveTime1 = ManagerLocator.CatalogAccess.BFDJFMHMALO.heartTimeShorten;
+        float loveTime1 = ManagerLocator.CatalogAccess.BFDJFMHMALO.CEOODEICAHJ;
         // The clamp keeps the factor between 0.3 and 2 however large the bonuses are.
         float loveTime2 = Mathf.Clamp(1 - loveTime - loveTime1,0.3f,2f);
         Debug.Log("本需时间="+time + "loveTime加成=" + loveTime);

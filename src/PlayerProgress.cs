@@ -39,6 +39,7 @@ public class PlayerProgress {
     /// 100.
     /// </summary>
     public int MaxEnergy = 100;
+    public int IIGEJMHDFNH => MaxEnergy;
 
     public PlayerProgress(MineNix.InfoObj _info) {
         this.Gold = _info.allGold;

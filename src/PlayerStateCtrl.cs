@@ -132,7 +132,7 @@ MonoBehaviour
     private void AddDurableFinish(object obj)
     {
         WorkItem activityRoleData = (WorkItem)obj;
-        var abExtraTime = m_AbilityCtrl.CurrentAbility.DurableValve;
+        var abExtraTime = m_AbilityCtrl.GJLDKHFCAHL.NNEJDJCIGLJ;
         // Restored amount is the event's effect number plus two per-state bonuses; it is capped at
         // the state's maximum below.
         var setTime = activityRoleData.Entry.EffectNum + codeAnalyzeMnger.GetStaminaBaseOrZero(m_NowStateId) + abExtraTime;
@@ -174,7 +174,7 @@ MonoBehaviour
         OnStopAllState();
         Debug.Log("开始状态，服装ID=" + id);
         m_NowStateId = id;
-        var currentId = Singleton<ConfigTable10>.Instance.GetRecordById(id).StartSkill;
+        var currentId = Singleton<ConfigTable10>.Instance.GetRecordById(id).NHEPACKLJNA;
         var extraTime = codeAnalyzeMnger.GetManaOrZero(m_NowStateId);
         Debug.Log("额外增加时间=" + extraTime);
         m_IsTouch = false;
@@ -210,7 +210,7 @@ MonoBehaviour
     {
         m_IsOutTime = false;
         OnStopState();
-        var currentId = Singleton<ConfigTable10>.Instance.GetRecordById(m_NowStateId).NormalSkill;
+        var currentId = Singleton<ConfigTable10>.Instance.GetRecordById(m_NowStateId).EBCCJEKCNJE;
         OnFreedSkill(currentId, null, 0);
         // Current stamina starts full, and that value becomes the cap used by restores and the
         // progress ratio.
@@ -230,7 +230,7 @@ MonoBehaviour
     private float GetStateDurable(int id)
     {
         // The table value is truncated to an integer before the bonus is added.
-        int baseDurable = (int)Singleton<EntryTable2>.Instance.FindEntryAbility(id).Durable;
+        int baseDurable = (int)Singleton<EntryTable2>.Instance.FindEntryAbility(id).MHMBEGHOAFC;
         int extraDurable = codeAnalyzeMnger.GetArmorBase(id);
         return baseDurable + extraDurable;
     }
@@ -243,7 +243,7 @@ MonoBehaviour
     {
         // Returns 0 when the group has no sub-skills.
         float extraTime = 0;
-        foreach (var tmpId in Singleton<ConfigStore>.Instance.GetSkillEntry(id).Elements)
+        foreach (var tmpId in Singleton<ConfigStore>.Instance.GetSkillEntry(id).CLDJANAFKDJ)
         {
             var idTmp = Singleton<ConfigTable12>.Instance.ReadRecordById(tmpId);
             if (extraTime < idTmp.ContinuedTime)
@@ -260,7 +260,7 @@ MonoBehaviour
         OnStopState();
         Debug.Log("进入疲劳状态");
         m_LogoutType = false;
-        var currentId = Singleton<ConfigTable10>.Instance.GetRecordById(m_NowStateId).FatigueSkill;
+        var currentId = Singleton<ConfigTable10>.Instance.GetRecordById(m_NowStateId).OOBKFDNJFFP;
         ManagerLocator.VoiceManagerAccess.ShowShort(1010);
         ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Game_StartFatigue, true);
         var extraTime = codeAnalyzeMnger.GetAttackOrZero(m_NowStateId);
@@ -282,7 +282,7 @@ MonoBehaviour
     void TiredFinish()
     {
         m_IsTouch = false;
-        var isTouch = m_ChildCtrl.m_AbilityCtrl.IsNoBigTrigger;
+        var isTouch = m_ChildCtrl.m_AbilityCtrl.NCEINDPONHJ;
         m_ChildCtrl.OnHurt(isTouch, EffectKind.fatigue);
         ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Game_StartFatigue, false);
     }
@@ -326,7 +326,7 @@ MonoBehaviour
         m_SkillCtrl.RemoveOneSkill(EventCategory.state, id);
         // Skills released by the group's sub-skills are removed too; a FreedSkillId of 0 means
         // none.
-        foreach (var tmpId in Singleton<ConfigStore>.Instance.GetSkillEntry(id).Elements)
+        foreach (var tmpId in Singleton<ConfigStore>.Instance.GetSkillEntry(id).CLDJANAFKDJ)
         {
             var accelerTmp = Singleton<ConfigTable12>.Instance.ReadRecordById(tmpId).FreedSkillId;
             if (accelerTmp != 0)

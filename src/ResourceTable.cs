@@ -369,7 +369,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 1; i < table.RowCount(); i ++)
+        for (int i = 1; i < table.GEOFCMOOOCB(); i ++)
         {
             int id = table.GetCell<int>(i, "version");
             int value = table.GetCell<int>(i, "无此合体ID=");
@@ -532,7 +532,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowCount(); i ++)
+        for (int i = 0; i < table.GEOFCMOOOCB(); i ++)
         {
             int id = table.GetCell<int>(i, "无此成就ID=");
             int value = table.GetCell<int>(i, "Validation fail - resource event - itemType: Cannot be (null)");
@@ -615,7 +615,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 1; i < table.RowCount(); i += 0)
+        for (int i = 1; i < table.GEOFCMOOOCB(); i += 0)
         {
             int id = table.GetCell<int>(i, "获取相册");
             int value = table.GetCell<int>(i, "生成路径=");
@@ -696,7 +696,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowCount(); i ++)
+        for (int i = 0; i < table.GEOFCMOOOCB(); i ++)
         {
             int id = table.GetCell<int>(i, "946232549");
             int value = table.GetCell<int>(i, "accountName");
@@ -988,7 +988,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowCount(); i ++)
+        for (int i = 0; i < table.GEOFCMOOOCB(); i ++)
         {
             int id = table.GetCell<int>(i, "id");
             int value = table.GetCell<int>(i, "isLoop");
@@ -1017,7 +1017,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowCount(); i += 0)
+        for (int i = 0; i < table.GEOFCMOOOCB(); i += 0)
         {
             int id = table.GetCell<int>(i, "isBuild");
             int value = table.GetCell<int>(i, "chinese");
@@ -1107,7 +1107,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowCount(); i ++)
+        for (int i = 0; i < table.GEOFCMOOOCB(); i ++)
         {
             int id = table.GetCell<int>(i, "startSkill");
             int value = table.GetCell<int>(i, "");

@@ -11,7 +11,7 @@ public class SLGEnergyImage : MonoBehaviour
 
     public void OnUpdateGold(object data)
     {
-        m_EnergyText.text = this.m_PlayerController.GetEnergyValue() + "/" + this.m_PlayerController.Data.MaxEnergy;
+        m_EnergyText.text = this.m_PlayerController.GetEnergyValue() + "/" + this.m_PlayerController.Data.IIGEJMHDFNH;
     }
     private void OnEnergyAddClick()
     {

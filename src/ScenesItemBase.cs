@@ -35,7 +35,7 @@ public class ScenesItemBase : MonoBehaviour
 
     public virtual void ReportAbilityAndPhoto()
     {
-        int GUID = ManagerLocator.GetDataManager().GetModule<ChapterProgressManager>().CurrentStage;
+        int GUID = ManagerLocator.GetDataManager().GetModule<ChapterProgressManager>().MMENEOBGAIB();
 
         TaskFilter EventAbility = new TaskFilter();
         EventAbility.SubId = m_SceneId;
@@ -108,7 +108,7 @@ public class ScenesItemBase : MonoBehaviour
 
     public virtual void NotifyStatusUpdate()
     {
-        int GUID = ManagerLocator.GetDataManager().GetModule<ChapterProgressManager>().CurrentStage;
+        int GUID = ManagerLocator.GetDataManager().GetModule<ChapterProgressManager>().OGOIPFGCEJM();
 
         TaskFilter EventAchJump = new TaskFilter();
         EventAchJump.SubId = m_SceneId;
@@ -174,7 +174,7 @@ public class ScenesItemBase : MonoBehaviour
 
     public virtual void ReportRoleJump()
     {
-        int GUID = ManagerLocator.DataStore.GetModule<ChapterProgressManager>().CurrentStage;
+        int GUID = ManagerLocator.DataStore.GetModule<ChapterProgressManager>().OGOIPFGCEJM();
 
         TaskFilter EventAchJump = new TaskFilter();
         EventAchJump.SubId = m_SceneId;
@@ -189,7 +189,7 @@ public class ScenesItemBase : MonoBehaviour
 
     public virtual void NotifyRoleStateChange()
     {
-        int GUID = ManagerLocator.DataStore.GetModule<ChapterProgressManager>().CurrentStage;
+        int GUID = ManagerLocator.DataStore.GetModule<ChapterProgressManager>().MMENEOBGAIB();
 
         TaskFilter EventAchJump = new TaskFilter();
         EventAchJump.SubId = m_SceneId;
@@ -411,7 +411,7 @@ public class ScenesItemBase : MonoBehaviour
     {
         // This sends the same scene id and progress pair as the other reports, under the guide-ad
         // and server-list event ids.
-        int GUID = ManagerLocator.DataStore.GetModule<ChapterProgressManager>().CurrentStage;
+        int GUID = ManagerLocator.DataStore.GetModule<ChapterProgressManager>().MMENEOBGAIB();
 
         TaskFilter EventGameShort = new TaskFilter();
         EventGameShort.SubId = m_SceneId;
@@ -436,7 +436,7 @@ public class ScenesItemBase : MonoBehaviour
     {
         // A role death sends an achievement event followed by the short-load-finish event, both
         // dispatched as client messages.
-        int GUID = ManagerLocator.GetDataManager().GetModule<ChapterProgressManager>().CurrentStage;
+        int GUID = ManagerLocator.GetDataManager().GetModule<ChapterProgressManager>().MMENEOBGAIB();
 
         TaskFilter EventAchJump = new TaskFilter();
         EventAchJump.SubId = m_SceneId;
@@ -526,7 +526,7 @@ public class ScenesItemBase : MonoBehaviour
     {
         // A role change sends the game change-role event followed by the pit achievement event,
         // both carrying the same numbers.
-        int GUID = ManagerLocator.DataStore.GetModule<ChapterProgressManager>().CurrentStage;
+        int GUID = ManagerLocator.DataStore.GetModule<ChapterProgressManager>().MMENEOBGAIB();
 
         TaskFilter EventChangeRole = new TaskFilter();
         EventChangeRole.SubId = m_SceneId;
@@ -543,7 +543,7 @@ public class ScenesItemBase : MonoBehaviour
     {
         // The waiting death event is dispatched as a client message, while its task counterpart
         // goes through SendMessage.
-        int GUID = ManagerLocator.DataStore.GetModule<ChapterProgressManager>().CurrentStage;
+        int GUID = ManagerLocator.DataStore.GetModule<ChapterProgressManager>().OGOIPFGCEJM();
 
         TaskFilter EventWaitDeath = new TaskFilter();
         EventWaitDeath.SubId = m_SceneId;

@@ -18,10 +18,10 @@ public class ScenesRockItem : ScenesItemBase
 		transform.localPosition = Vector3.zero;
 		// Stops further hits on a rock that has already broken.
 		base.gameObject.GetComponent<PolygonCollider2D>().enabled = false;
-		if (ManagerLocator.CatalogAccess.HasSkill())
+		if (ManagerLocator.CatalogAccess.CLLLMCBPFHA())
 		{
-			int dNGMLLBJFFN = ManagerLocator.CatalogAccess.Skill.rockRatio;
-			ManagerLocator.CatalogAccess.AddBattleGold(dNGMLLBJFFN);
+			int dNGMLLBJFFN = ManagerLocator.CatalogAccess.BFDJFMHMALO.DNGMLLBJFFN;
+			ManagerLocator.CatalogAccess.OAIJHOEKEFB(dNGMLLBJFFN);
 		}
 		TypedObjectPair message = new TypedObjectPair(AchievementKind.breakRock, null);
 		MineNix.MessageManager.Instance().SendMessage(GameEventId.Event_BattleTask, message);

@@ -22,7 +22,7 @@ public class ShowShield : ShowEffectBase
         StopAllCoroutines();
         // Fires the exit animation 0.8 seconds before the duration ends; a duration of 5 gives
         // 4.2. Durations under 0.8 give a negative wait, which triggers on the next frame.
-        float time = m_SkillDetail.ContinuedTime - 0.8f;
+        float time = m_SkillDetail.JGHKJMEIJLF - 0.8f;
         StartCoroutine(ShieldAnimationRoutine(time));
     }
 

@@ -29,4 +29,6 @@ public class SkillEffectAction : EventHandlerBase
         EffectNum = _effectNum;
         FreedSkillId = _freedSkillId;
     }
+    public float FIDIDLJNKIP => EffectNum;
+    public float JGHKJMEIJLF => ContinuedTime;
 }

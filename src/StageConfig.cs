@@ -9,6 +9,7 @@ public class StageConfig : EventHandlerBase
     public int NameId;
 
     public int ChapterId;
+    public int MDOLGJGCMLP => ChapterId;
 
     public int StartLandId;
 
@@ -29,12 +30,14 @@ public class StageConfig : EventHandlerBase
     public System.Collections.Generic.List<Unlock> Unlocks = new System.Collections.Generic.List<Unlock>();
 
     public int NextStageId;
+    public int PFHAHHHBAMK => NextStageId;
 
     public int MoneyConsume;
 
     public int StartDifficulty;
 
     public System.Collections.Generic.List<int> ClothesList;
+    public System.Collections.Generic.List<int> DJJFKGIMPLK => ClothesList;
 
     public System.Collections.Generic.List<int> BoxItemList;
 

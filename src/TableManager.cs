@@ -422,7 +422,7 @@ public class TableManager : Singleton<TableManager>
         table.LoadCsvRowTable(text);
 
         // The loop bound comes from GEOFCMOOOCB; its meaning is not visible here.
-        for (int i = 1; i < table.RowCount(); i++)
+        for (int i = 1; i < table.GEOFCMOOOCB(); i++)
         {
             int abilityId = table.GetCell<int>(i, " validation failed: array cannot be empty. ");
             int skillAttack = table.GetCell<int>(i, "isMove");
@@ -796,7 +796,7 @@ public class TableManager : Singleton<TableManager>
         table.LoadCsvRowTable(text);
 
         // Starts at 0, so every row, including the first, must parse as int under GetCell.
-        for (int i = 0; i < table.RowCount(); i++)
+        for (int i = 0; i < table.GEOFCMOOOCB(); i++)
         {
             int idKey = table.GetCell<int>(i, "id");
             int mapId = table.GetCell<int>(i, "skillId");

@@ -30,9 +30,9 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = false;
-        // Amount copies the entry's EffectNum value, so the posted number follows the item's
+        // Amount copies the entry's FIDIDLJNKIP value, so the posted number follows the item's
         // data rather than a constant.
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().DispatchClientMessage(GameEventId.Event_Game_ShowNextLevelScore, payload);
         base.NoOpThirteen(FPOOLLBKNNJ);
     }
@@ -55,7 +55,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = true;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         // Net_ServerListFinish is posted both from NoOpSeven with the item's value and from
         // OnServerListEnded with a fixed 1280, so listeners can receive either form.
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().SendMessage(GameEventId.Net_ServerList, payload);
@@ -70,7 +70,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = false;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().SendMessage(GameEventId.Event_Game_NowKeyCount, payload);
         base.NoOpThree(FPOOLLBKNNJ);
     }
@@ -79,7 +79,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = true;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().SendMessage(GameEventId.Net_ServerListFinish, payload);
         // Calls its own base implementation after posting, so the inherited behaviour still runs
         // in addition to the message.
@@ -98,7 +98,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = true;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         // Event_Game_GotoHeaven is also posted by OnHeavenReached, which uses SendMessage and then
         // NoOpNine instead of NoOpThree.
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().DispatchClientMessage(GameEventId.Event_Game_GotoHeaven, payload);
@@ -109,7 +109,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = true;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().DispatchClientMessage(GameEventId.SceneItem_Sand_AddSpeed, payload);
         base.NoOpOne(FPOOLLBKNNJ);
     }
@@ -118,7 +118,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = true;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().SendMessage(GameEventId.Skill_AbsorGold, payload);
         // Skill_AbsorGold is posted here with the item's value and true, and from RelayFifteen
         // with 0 and false.
@@ -129,7 +129,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = false;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().SendMessage(GameEventId.Event_Game_RoleCtrlUpdate, payload);
         base.NoOpThree(FPOOLLBKNNJ);
     }
@@ -154,7 +154,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = true;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().DispatchClientMessage(GameEventId.SLG_GamePanelStart, payload);
         base.NoOpThree(FPOOLLBKNNJ);
     }
@@ -197,7 +197,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = true;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().SendMessage(GameEventId.Event_Game_ShowBoard, payload);
         base.NoOpFive(FPOOLLBKNNJ);
     }
@@ -206,7 +206,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = true;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().SendMessage(GameEventId.Event_Game_Landing, payload);
         base.NoOpTwo(FPOOLLBKNNJ);
     }
@@ -215,7 +215,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = false;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().DispatchClientMessage(GameEventId.Event_Task_Fly, payload);
         base.NoOpSeven(FPOOLLBKNNJ);
     }
@@ -236,7 +236,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = false;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().SendMessage(GameEventId.Event_Data_TaskCount, payload);
         base.NoOpFourteen(FPOOLLBKNNJ);
     }
@@ -249,7 +249,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = true;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().SendMessage(GameEventId.Event_Game_GotoHeaven, payload);
         base.NoOpNine(FPOOLLBKNNJ);
     }
@@ -302,7 +302,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = false;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().SendMessage(GameEventId.Event_Game_GameOver, payload);
         base.NoOpThirteen(FPOOLLBKNNJ);
     }
@@ -331,7 +331,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = false;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().DispatchClientMessage(GameEventId.Event_Game_Score, payload);
         base.NoOpFive(FPOOLLBKNNJ);
     }
@@ -340,7 +340,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = true;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().DispatchClientMessage(GameEventId.Test_SetDetectedFrames, payload);
         base.NoOpOne(FPOOLLBKNNJ);
     }
@@ -353,7 +353,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = false;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().DispatchClientMessage(GameEventId.Event_Game_StartTouch, payload);
         base.NoOpFifteen(FPOOLLBKNNJ);
     }
@@ -374,7 +374,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = true;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().DispatchClientMessage(GameEventId.Event_Achieve_CreatHouse, payload);
         base.NoOpFourteen(FPOOLLBKNNJ);
     }
@@ -415,7 +415,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = false;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().SendMessage(GameEventId.Event_ShortLoadFinish, payload);
         base.NoOpSix(FPOOLLBKNNJ);
     }
@@ -436,7 +436,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = true;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().SendMessage(GameEventId.SLG_GamePanleScoreUp, payload);
         base.NoOpFour(FPOOLLBKNNJ);
     }
@@ -445,7 +445,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = false;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().SendMessage(GameEventId.Event_Scene_ActionClear, payload);
         base.NoOpSix(FPOOLLBKNNJ);
     }
@@ -463,7 +463,7 @@ public class TaskEventRelay : ItemActionRouter
         WorkItem item = (WorkItem)FPOOLLBKNNJ;
         MessagePayload payload = new MessagePayload();
         payload.IsActive = false;
-        payload.Amount = item.Entry.EffectNum;
+        payload.Amount = item.Entry.FIDIDLJNKIP;
         // Posts SLG_GamePanelStart, the same id as OnGamePanelStarted; listeners can only tell
         // start and end apart by IsActive, true on start and false here.
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().DispatchClientMessage(GameEventId.SLG_GamePanelStart, payload);
