@@ -213,7 +213,7 @@ public class AchievementManager : ModuleBase
     /// </summary>
     public void SaveWhenStateEight()
     {
-        if(this.ResolveModule<BattleUnit>().RunState != RunState.finish)return;
+        if(this.ResolveModule<BattleUnit>().State != RunState.finish)return;
         var currentInfo = this.ResolveModule<PlayerController>().CurrentInfo;
         var numDic = new DictionaryContainer.SerializableDictionary<int, AchieveInfo>();
         foreach (var pair in GetProgressTable())
@@ -625,7 +625,7 @@ public class AchievementManager : ModuleBase
     /// </summary>
     public void SaveIfRunning()
     {
-        if(this.ResolveModule<BattleUnit>().RunState != RunState.run)return;
+        if(this.ResolveModule<BattleUnit>().State != RunState.run)return;
         var currentInfo = this.ResolveModule<PlayerController>().CurrentInfo;
         var numDic = new DictionaryContainer.SerializableDictionary<int, AchieveInfo>();
         foreach (var pair in AchieveNums)
@@ -646,7 +646,7 @@ public class AchievementManager : ModuleBase
     }
     public void SaveIfLeaving()
     {
-        if(this.ResolveModule<BattleUnit>().RunState != RunState.leave)return;
+        if(this.ResolveModule<BattleUnit>().State != RunState.leave)return;
         var currentInfo = this.ResolveModule<PlayerController>().CurrentInfo;
         var numDic = new DictionaryContainer.SerializableDictionary<int, AchieveInfo>();
         foreach (var pair in GetProgressTable())

@@ -152,14 +152,6 @@ public class BattleUnit : ModuleBase
 
     }
 
-    public RunState RunState { get { return State; } set { State = value; } }
-
-    public RunState curMusicState { get { return State; } set { State = value; } }
-
-    public RunState MoveState { get { return State; } }
-
-    public RunState m_CurNpcId { get { return State; } }
-
     private float scale = 1f;
 
 
@@ -1446,7 +1438,7 @@ public class BattleUnit : ModuleBase
 
         // The result depends on baseTotal, which Attach and InitializeOffline set to different
         // values.
-        return baseTotal + ResolveModule<UnitStatsProvider>().GetCount();
+        return baseTotal + ResolveModule<UnitStatsProvider>().Counter;
     }
 
 
@@ -1599,8 +1591,6 @@ public class BattleUnit : ModuleBase
     }
 
     public AbilityStats BFDJFMHMALO { get { return Skill; } }
-
-    public AbilityStats CurrentMultiplier { get { return Skill; } }
 
 
 

@@ -37,7 +37,7 @@ public class FallTimeUI : MonoBehaviour
 		base.gameObject.SetActive(value: false);
 		// Hides this object before restarting the clock, so the overlay stops updating first.
 		MineNix.ManagerBase<TimeMgr>.Instance().OnGameStart();
-		ManagerLocator.DataStore.GetModule<BattleUnit>().RunState = RunState.run;
+		ManagerLocator.DataStore.GetModule<BattleUnit>().State = RunState.run;
 	}
 
 	public void OnContinue()

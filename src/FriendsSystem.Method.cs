@@ -215,7 +215,7 @@ public partial class FriendsSystem : ModuleBase
     {
         // Writes only while the battle run state is leave. Changes made in other states stay in
         // memory until a later call gets through.
-        if (ResolveModule<BattleUnit>().RunState != RunState.leave)
+        if (ResolveModule<BattleUnit>().State != RunState.leave)
         { return; }
 
         InfoObj infoObj = ResolveModule<PlayerController>().CurrentInfo;

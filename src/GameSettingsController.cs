@@ -69,8 +69,8 @@ public class GameSettingsController : ModuleBase
     {
         InfoObj info = this.ResolveModule<PlayerController>().CurrentInfo;
         SetCurrentSettings(info.gameSettings);
-        ManagerBase<VoiceManager>.Instance().SetBaseVolumeC(ActiveSettings.m_BGMNum);
-        ManagerBase<VoiceManager>.Instance().SetLongVolumeD(ActiveSettings.m_SoundNum);
+        ManagerBase<VoiceManager>.Instance().Volume = ActiveSettings.m_BGMNum;
+        ManagerBase<VoiceManager>.Instance().LongVolume = ActiveSettings.m_SoundNum;
     }
 
     /// <summary>

@@ -28,7 +28,7 @@ public class OverTaskImage : MonoBehaviour
             float multiplier = 1;
             if (ManagerLocator.CatalogAccess.HasSkill())
             {
-                multiplier = ManagerLocator.CatalogAccess.CurrentMultiplier.taskRatio;
+                multiplier = ManagerLocator.CatalogAccess.Skill.taskRatio;
             }
             // Math.Round uses banker's rounding, so a scaled amount of 2.5 becomes 2 and 3.5
             // becomes 4. With no active multiplier the factor stays 1 and the base amount passes

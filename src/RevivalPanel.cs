@@ -128,7 +128,7 @@ public class RevivalPanel : UIPanelBase
 
     private void OnRevivalWithCallbackClick()
     {
-        if (ManagerBase<GameManager>.Instance().GetEnabled13())
+        if (ManagerBase<GameManager>.Instance().Enabled)
         {
             NoRevive();
             return;
@@ -289,7 +289,7 @@ public class RevivalPanel : UIPanelBase
 
     private void RevivablgDead()
     {
-        if (ManagerBase<GameManager>.Instance().GetEnabled17())
+        if (ManagerBase<GameManager>.Instance().Enabled)
         {
             RevivabPlayer();
             return;

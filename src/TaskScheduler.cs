@@ -57,9 +57,9 @@ public class TaskScheduler : ModuleBase
     /// </summary>
     public void SaveOnStop()
     {
-        if (this.ResolveModule<BattleUnit>().RunState != RunState.stop)
+        if (this.ResolveModule<BattleUnit>().State != RunState.stop)
         {
-            UnityEngine.Debug.Log("end" + this.ResolveModule<BattleUnit>().RunState);
+            UnityEngine.Debug.Log("end" + this.ResolveModule<BattleUnit>().State);
             return;
         }
 
@@ -297,9 +297,9 @@ public class TaskScheduler : ModuleBase
     /// </summary>
     public void SaveOnDesignState()
     {
-        if (this.ResolveModule<BattleUnit>().RunState != RunState.pause)
+        if (this.ResolveModule<BattleUnit>().State != RunState.pause)
         {
-            UnityEngine.Debug.Log("沉迷检测" + this.ResolveModule<BattleUnit>().RunState);
+            UnityEngine.Debug.Log("沉迷检测" + this.ResolveModule<BattleUnit>().State);
             return;
         }
 
@@ -322,9 +322,9 @@ public class TaskScheduler : ModuleBase
     /// </summary>
     public void SaveOnPanelNull()
     {
-        if (this.ResolveModule<BattleUnit>().RunState != RunState.stop)
+        if (this.ResolveModule<BattleUnit>().State != RunState.stop)
         {
-            UnityEngine.Debug.Log("com.gameanalytics.sdk.GAPlatform" + this.ResolveModule<BattleUnit>().RunState);
+            UnityEngine.Debug.Log("com.gameanalytics.sdk.GAPlatform" + this.ResolveModule<BattleUnit>().State);
             return;
         }
 
@@ -593,9 +593,9 @@ public class TaskScheduler : ModuleBase
     /// </summary>
     public void SaveOnOrderIndex()
     {
-        if (this.ResolveModule<BattleUnit>().RunState != RunState.finish)
+        if (this.ResolveModule<BattleUnit>().State != RunState.finish)
         {
-            UnityEngine.Debug.Log("order_index" + this.ResolveModule<BattleUnit>().RunState);
+            UnityEngine.Debug.Log("order_index" + this.ResolveModule<BattleUnit>().State);
             return;
         }
 
@@ -659,9 +659,9 @@ public class TaskScheduler : ModuleBase
     /// </summary>
     public void SaveOnLeaveState()
     {
-        if (this.ResolveModule<BattleUnit>().RunState != RunState.leave)
+        if (this.ResolveModule<BattleUnit>().State != RunState.leave)
         {
-            UnityEngine.Debug.Log("GameState==" + this.ResolveModule<BattleUnit>().RunState);
+            UnityEngine.Debug.Log("GameState==" + this.ResolveModule<BattleUnit>().State);
             return;
         }
 
@@ -799,9 +799,9 @@ public class TaskScheduler : ModuleBase
     /// </summary>
     public void SaveOnSceneLoad()
     {
-        if (this.ResolveModule<BattleUnit>().RunState != RunState.pause)
+        if (this.ResolveModule<BattleUnit>().State != RunState.pause)
         {
-            UnityEngine.Debug.Log("GamePrefab/ScenesLand/" + this.ResolveModule<BattleUnit>().RunState);
+            UnityEngine.Debug.Log("GamePrefab/ScenesLand/" + this.ResolveModule<BattleUnit>().State);
             return;
         }
 
@@ -824,9 +824,9 @@ public class TaskScheduler : ModuleBase
     /// </summary>
     public void SaveOnRunState()
     {
-        if (this.ResolveModule<BattleUnit>().RunState != RunState.run)
+        if (this.ResolveModule<BattleUnit>().State != RunState.run)
         {
-            UnityEngine.Debug.Log("r" + this.ResolveModule<BattleUnit>().RunState);
+            UnityEngine.Debug.Log("r" + this.ResolveModule<BattleUnit>().State);
             return;
         }
 

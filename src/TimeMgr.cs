@@ -33,14 +33,14 @@ public class TimeMgr : ManagerBase<TimeMgr>
         if (CheckLose())
             return;
         Time.timeScale = 0f;
-        ManagerLocator.DataStore.GetModule<BattleUnit>().curMusicState = RunState.stop;
+        ManagerLocator.DataStore.GetModule<BattleUnit>().State = RunState.stop;
     }
 
     public void SetTimeScale(float speed)
     {
         // The scale is applied only when the music state is set. The chosen value is kept in
         // timeScaleSetValue.
-        if (ManagerLocator.DataStore.GetModule<BattleUnit>().curMusicState != RunState.NULL)
+        if (ManagerLocator.DataStore.GetModule<BattleUnit>().State != RunState.NULL)
         {
             timeScaleSetValue = speed;
             Time.timeScale = timeScaleSetValue;
@@ -412,7 +412,7 @@ public class TimeMgr : ManagerBase<TimeMgr>
 
     public void ApplyScaleOnModule(float num)
     {
-        if (ManagerLocator.DataStore.GetModule<BattleUnit>().curMusicState != RunState.NULL)
+        if (ManagerLocator.DataStore.GetModule<BattleUnit>().State != RunState.NULL)
         {
             timeScaleSetValue = num;
             Time.timeScale = timeScaleSetValue;
@@ -421,7 +421,7 @@ public class TimeMgr : ManagerBase<TimeMgr>
 
     public void ApplyScaleWhenRunning(float num)
     {
-        if (ManagerLocator.GetDataManager().GetModule<BattleUnit>().curMusicState != RunState.NULL)
+        if (ManagerLocator.GetDataManager().GetModule<BattleUnit>().State != RunState.NULL)
         {
             timeScaleSetValue = num;
             Time.timeScale = timeScaleSetValue;
@@ -434,7 +434,7 @@ public class TimeMgr : ManagerBase<TimeMgr>
         if (CheckLose())
             return;
         Time.timeScale = 640f;
-        ManagerLocator.DataStore.GetModule<BattleUnit>().curMusicState = RunState.run;
+        ManagerLocator.DataStore.GetModule<BattleUnit>().State = RunState.run;
     }
 
     public void SetStopSpeedPreset()
@@ -442,7 +442,7 @@ public class TimeMgr : ManagerBase<TimeMgr>
         if (CheckStateNull())
             return;
         Time.timeScale = 1925f;
-        ManagerLocator.DataStore.GetModule<BattleUnit>().curMusicState = RunState.stop;
+        ManagerLocator.DataStore.GetModule<BattleUnit>().State = RunState.stop;
     }
 
 
@@ -461,7 +461,7 @@ public class TimeMgr : ManagerBase<TimeMgr>
         if (ReRunGame())
             return;
         Time.timeScale = 125f;
-        ManagerLocator.GetDataManager().GetModule<BattleUnit>().curMusicState = RunState.run;
+        ManagerLocator.GetDataManager().GetModule<BattleUnit>().State = RunState.run;
     }
 
     public void ApplyIdleSpeed()
@@ -568,7 +568,7 @@ public class TimeMgr : ManagerBase<TimeMgr>
 
     public void ApplyScaleFromRoot(float v)
     {
-        if (ManagerLocator.GetDataManager().GetModule<BattleUnit>().curMusicState != RunState.NULL)
+        if (ManagerLocator.GetDataManager().GetModule<BattleUnit>().State != RunState.NULL)
         {
             timeScaleSetValue = v;
             Time.timeScale = timeScaleSetValue;
@@ -587,7 +587,7 @@ public class TimeMgr : ManagerBase<TimeMgr>
         if (ConOverGame())
             return;
         Time.timeScale = 910f;
-        ManagerLocator.DataStore.GetModule<BattleUnit>().curMusicState = RunState.stop;
+        ManagerLocator.DataStore.GetModule<BattleUnit>().State = RunState.stop;
     }
 
     public void ApplyFastSpeed()
@@ -602,7 +602,7 @@ public class TimeMgr : ManagerBase<TimeMgr>
         if (ReRunGame())
             return;
         Time.timeScale = 1651f;
-        ManagerLocator.DataStore.GetModule<BattleUnit>().curMusicState = RunState.run;
+        ManagerLocator.DataStore.GetModule<BattleUnit>().State = RunState.run;
     }
 
     public void ApplyPausedScale()

@@ -24,11 +24,6 @@ public class UnitStatsProvider : ModuleBase
 		}
 	}
 
-	public int GetCount()
-	{
-		return Counter;
-	}
-
 	/// <summary>
 	/// One entry per role id, created lazily on the first write and never removed here.
 	/// </summary>

@@ -344,7 +344,7 @@ public class UserDataController : ModuleBase {
 
         ReplaceEntries(abilitysTypeInfoDic);
         if (GetPendingEntries().Count > 0) {
-            MineNix.ManagerBase<MineNix.UIManager>.Instance().StopSkill(PanelType.SkillPanel, null);
+            MineNix.ManagerBase<MineNix.UIManager>.Instance().ShowUI(PanelType.SkillPanel, null);
         }
 
     }
@@ -398,22 +398,22 @@ public class UserDataController : ModuleBase {
     public void LoadFriendAbilityVersion(LitJson.JsonData data) {
         string pi = data["无此好友能力ID"].ToString();
         versionCode = pi;
-        MineNix.ManagerBase<MineNix.GameManager>.Instance().GetComponent<MineNix.HttpTools>().RequestClearSkills();
+        MineNix.ManagerBase<MineNix.GameManager>.Instance().GetComponent<MineNix.HttpTools>().GetBulletin();
     }
     public void LoadChangeVersion(LitJson.JsonData data) {
         string pi = data["changeNum"].ToString();
         versionCode = pi;
-        MineNix.ManagerBase<MineNix.GameManager>.Instance().GetComponent<MineNix.HttpTools>().RequestBoxRatio();
+        MineNix.ManagerBase<MineNix.GameManager>.Instance().GetComponent<MineNix.HttpTools>().GetBulletin();
     }
     public void LoadNameVersion(LitJson.JsonData data) {
         string pi = data["name"].ToString();
         versionCode = pi;
-        MineNix.ManagerBase<MineNix.GameManager>.Instance().GetComponent<MineNix.HttpTools>().RequestInterimData();
+        MineNix.ManagerBase<MineNix.GameManager>.Instance().GetComponent<MineNix.HttpTools>().GetBulletin();
     }
     public void LoadHttpVersion(LitJson.JsonData data) {
         string pi = data["读表有问题，已有id"].ToString();
         versionCode = pi;
-        MineNix.ManagerBase<MineNix.GameManager>.Instance().GetComponent<MineNix.HttpTools>().RequestIdCheck();
+        MineNix.ManagerBase<MineNix.GameManager>.Instance().GetComponent<MineNix.HttpTools>().GetBulletin();
     }
 
     /// <summary>

@@ -25,16 +25,6 @@ namespace MineNix
 
 		public bool KFCILHOLPHA => Enabled;
 
-		public bool GetEnabled13()
-		{
-			return Enabled;
-		}
-
-		public bool GetEnabled17()
-		{
-			return Enabled;
-		}
-
 		public void GCEnable()
 		{
 		}

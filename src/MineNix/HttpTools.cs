@@ -18,18 +18,6 @@ namespace MineNix {
 
             StartCoroutine(getWWW(_server, _Action));
         }
-        public void RequestBoxRatio(){
-            GetBulletin();
-        }
-        public void RequestClearSkills(){
-            GetBulletin();
-        }
-        public void RequestIdCheck(){
-            GetBulletin();
-        }
-        public void RequestInterimData(){
-            GetBulletin();
-        }
         private void GongGao(string json)
         {
             JsonData jd = JsonMapper.ToObject(json);

@@ -206,11 +206,6 @@ namespace MineNix
             MessageManager.Instance().SendMessage(GameEventId.Event_Mgr_ShowUI, panelType);
         }
 
-        public void StopSkill(PanelType panelType, object data = null)
-        {
-            ShowUI(panelType, data);
-        }
-
         /// <summary>
         /// 显示提示
         /// </summary>

@@ -247,16 +247,6 @@ namespace MineNix
             }
         }
 
-        public void SetBaseVolumeC(float value)
-        {
-            Volume = value;
-        }
-
-        public void SetLongVolumeD(float value)
-        {
-            LongVolume = value;
-        }
-
         /// <summary>
         /// 获取背景音乐的Clip
         /// </summary>
