@@ -805,7 +805,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	}
 
 	/// <summary>
-	/// Starts at row 1, so the first row from LoadMainSceneTable is left out here, while
+	/// Starts at row 1, so the first row is left out here, while
 	/// LoadPapaRows on the same load method keeps it.
 	/// </summary>
 	public virtual void LoadHurtRows(string tableText)
@@ -914,8 +914,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	{
 		base.OnDispose(tableText);
 		ConfigTable5 table = new ConfigTable5();
-		// Row count here comes from RowQuantity on the table object; loop bounds differ between
-		// loaders, so check which count method matches the load call when changing one.
+		// Row count here comes from RowQuantity on the table object.
 		table.LoadCsvRowTable(tableText);
 		// Row 0 is skipped in this loader as well.
 		for (int i = 1; i < table.RowQuantity(); i++)
@@ -976,7 +975,7 @@ public class ConfigTable : Singleton<ConfigTable>
 	}
 
 	/// <summary>
-	/// Starts at row 0 and uses RowLength after LoadCameraTable, the same bounds as OnPause and
+	/// Starts at row 0 and uses RowLength, the same bounds as OnPause and
 	/// LoadItemRows.
 	/// </summary>
 	public virtual void LoadErrorReportRows(string tableText)

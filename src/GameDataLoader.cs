@@ -143,8 +143,6 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnExit(source);
 		ConfigTable5 table = new ConfigTable5();
-		// The table is parsed with LoadSkillTable rather than LoadCsvRowTable. The row reading
-		// below is the same shape as in the other loaders.
 		table.LoadCsvRowTable(source);
 		for (int i = 0; i < table.RowLength(); i++)
 		{
@@ -185,7 +183,6 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnDisconnect(source);
 		ConfigTable5 table = new ConfigTable5();
-		// Here the table is parsed with LoadPauseTable before rows are read.
 		table.LoadCsvRowTable(source);
 		for (int i = 0; i < table.RowTotal(); i++)
 		{
@@ -299,7 +296,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnSave(source);
 		ConfigTable5 table = new ConfigTable5();
-		// The table is parsed with LoadAdTable, and the loop starts at 0, so every row is read.
+		// The loop starts at 0, so every row is read.
 		table.LoadCsvRowTable(source);
 		for (int i = 0; i < table.RowCount(); i++)
 		{
@@ -394,7 +391,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnDisconnect(source);
 		ConfigTable5 table = new ConfigTable5();
-		// The table is parsed with LoadCameraTable, and reading starts at row 1.
+		// Reading starts at row 1.
 		table.LoadCsvRowTable(source);
 		for (int i = 1; i < table.RowAmount(); i++)
 		{
@@ -464,7 +461,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 		base.OnStart(source);
 		ConfigTable5 table = new ConfigTable5();
 		table.LoadCsvRowTable(source);
-		// Every row from 0 up to RowLimit is read, unlike the loaders that start at 1.
+		// Every row from 0 up to RowMax is read, unlike the loaders that start at 1.
 		for (int i = 0; i < table.RowMax(); i++)
 		{
 			int id = table.GetCell<int>(i, "GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW");
@@ -625,7 +622,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 		base.OnConnect(source);
 		ConfigTable5 table = new ConfigTable5();
 		table.LoadCsvRowTable(source);
-		// Every row is read. The table is parsed with LoadCameraTable.
+		// Every row is read.
 		for (int i = 0; i < table.RowLength(); i++)
 		{
 			int id = table.GetCell<int>(i, "UILayer/ChapterPanel");
@@ -881,7 +878,7 @@ public class GameDataLoader : Singleton<GameDataLoader>
 	{
 		base.OnResume(source);
 		ConfigTable5 table = new ConfigTable5();
-		// The table is parsed with LoadMainSceneTable, and all rows from 0 are read.
+		// All rows from 0 are read.
 		table.LoadCsvRowTable(source);
 		for (int i = 0; i < table.RowTotal(); i++)
 		{

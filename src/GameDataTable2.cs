@@ -288,7 +288,7 @@ public class GameDataTable2 : Singleton<GameDataTable2>
   }
 
   /// <summary>
-  /// Parses through LoadAdTable and walks rows from 0 with a while loop. Each row is added through
+  /// Parses through LoadCsvRowTable and walks rows from 0 with a while loop. Each row is added through
   /// the singleton's ComparePayload, so duplicate ids follow the first-wins rule.
   /// </summary>
   public virtual void LoadClothStoreTable(string text)
@@ -337,7 +337,7 @@ public class GameDataTable2 : Singleton<GameDataTable2>
   }
 
   /// <summary>
-  /// Runs base.OnRefresh before parsing, then loads the text with LoadSkillTable.
+  /// Runs base.OnRefresh before parsing, then loads the text with LoadCsvRowTable.
   /// </summary>
   public override void OnResume(string text)
   {
@@ -403,7 +403,7 @@ public class GameDataTable2 : Singleton<GameDataTable2>
   }
 
   /// <summary>
-  /// Runs base.OnStart first, then LoadSkillTable. Rows are counted with RowLength from index 0.
+  /// Runs base.OnStart first, then LoadCsvRowTable. Rows are counted with RowLength from index 0.
   /// </summary>
   public virtual void LoadErrorEventTable(string text)
   {
@@ -462,7 +462,7 @@ public class GameDataTable2 : Singleton<GameDataTable2>
   }
 
   /// <summary>
-  /// Runs base.OnLoad, then LoadPauseTable. Rows are counted with RowQuantity from index 0, and
+  /// Runs base.OnLoad, then LoadCsvRowTable. Rows are counted with RowQuantity from index 0, and
   /// each is added through the singleton.
   /// </summary>
   public override void OnEnter(string text)
@@ -541,7 +541,7 @@ public class GameDataTable2 : Singleton<GameDataTable2>
   }
 
   /// <summary>
-  /// Runs base.OnError first, then LoadCameraTable. Rows are counted with RowNumber from 0 and
+  /// Runs base.OnError first, then LoadCsvRowTable. Rows are counted with RowNumber from 0 and
   /// added through the singleton.
   /// </summary>
   public virtual void LoadRequestUiTable(string text)
@@ -585,7 +585,7 @@ public class GameDataTable2 : Singleton<GameDataTable2>
   }
 
   /// <summary>
-  /// Runs base.OnDisconnect, then LoadPauseTable. Rows are counted with RowCount from 0.
+  /// Runs base.OnDisconnect, then LoadCsvRowTable. Rows are counted with RowCount from 0.
   /// </summary>
   public virtual void LoadRenderTextureTable(string text)
   {
@@ -619,7 +619,7 @@ public class GameDataTable2 : Singleton<GameDataTable2>
   }
 
   /// <summary>
-  /// Runs base.OnUpdate, then LoadPauseTable. Rows are counted with RowNumber from 0.
+  /// Runs base.OnUpdate, then LoadCsvRowTable. Rows are counted with RowNumber from 0.
   /// </summary>
   public virtual void LoadFxScaleTable(string text)
   {
@@ -664,7 +664,7 @@ public class GameDataTable2 : Singleton<GameDataTable2>
   }
 
   /// <summary>
-  /// Runs base.OnStart, then LoadAdTable. Rows are counted with RowQuantity from 0.
+  /// Runs base.OnStart, then LoadCsvRowTable. Rows are counted with RowQuantity from 0.
   /// </summary>
   public override void OnReset(string text)
   {
@@ -698,7 +698,7 @@ public class GameDataTable2 : Singleton<GameDataTable2>
   }
 
   /// <summary>
-  /// Runs base.OnPause, then LoadSkillTable. Rows are counted with RowNumber from 0 and added
+  /// Runs base.OnPause, then LoadCsvRowTable. Rows are counted with RowNumber from 0 and added
   /// through the singleton's ComparePayload.
   /// </summary>
   public override void OnStop(string text)

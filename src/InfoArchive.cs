@@ -25,7 +25,7 @@ public class InfoArchive
         return false;
     }
     /// <summary>
-    /// Same archive location as HasArchiveInfo, checked through a different helper. LoadArchiveInfo
+    /// Same archive location as HasArchiveInfo. LoadArchiveInfo
     /// relies on this one.
     /// </summary>
     public static bool HasArchiveInfoFile()

@@ -107,7 +107,7 @@ public class LosePanel : UIPanelBase
 
         GetModule<BattleUnit>().EnterSpecialState();
 
-        // Deactivation shows the panel yet hides pending tasks without the normal hide path.
+        // Deactivation shows the panel yet hides pending tasks.
         m_CompleteTask.GetComponent<CompleteTask>().OnGiftImageInit();
     }
 

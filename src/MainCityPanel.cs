@@ -80,7 +80,7 @@ public class MainCityPanel : UIPanelBase
         // Example: 12.5f rounds to 12 (banker's rounding), 13.5f to 14.
         int a = Mathf.RoundToInt((float)distance);
         dataManager.Scale = a;
-        // The skill bonus is paid only when a new segment is reached and a skill exists; Params
+        // The skill bonus is paid only when a new segment is reached and a skill exists; lengthRatio
         // needs at least two entries, and index 1 is the gold amount.
         if (dataManager.TryAdvanceSegment(a) && dataManager.HasSkill())
         {

@@ -98,7 +98,7 @@ public class RadioUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Cost and research text share ShowCostString, so both go to the same AppendTextStartFour
+    /// Cost and research text share ShowCostString, so both go to the same AddStringInfo
     /// display.
     /// </summary>
     public void ShowBuildingCost(int jid, string str)

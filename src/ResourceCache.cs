@@ -165,7 +165,7 @@ public class ResourceCache : ModuleBase
 	}
 
 	/// <summary>
-	/// Same as AddEntryViaSeek, except that the row comes from FindEntry and the entry is
+	/// Same as AddEntryViaSeek, except that the entry is
 	/// created enabled with a count of 0.
 	/// </summary>
 	private void AddEntryViaTryObtain(int id)

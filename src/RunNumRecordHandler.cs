@@ -143,7 +143,7 @@ public class RunNumRecordHandler : ModuleBoundBase
     /// <param name="param">总包</param>
     void ParseParamsD(string param)
     {
-        // This uses the D delimiter and reads the second field, so the string needs at least two
+        // This reads the second field, so the string needs at least two
         // parts.
         string[] parts = StringFieldParser.SplitByUnderscore(param);
         condition = new RunRecord();
@@ -167,7 +167,6 @@ public class RunNumRecordHandler : ModuleBoundBase
                 return;
             }
 
-            // The stored best for game-end records is kept apart from the run-count best.
             int best = Module.GetProgress(EntityId);
             if (data.Score > best)
             {

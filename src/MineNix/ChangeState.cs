@@ -89,10 +89,6 @@ namespace MineNix
         {
             return ChangeSeceneAsync(_seceneNum);
         }
-        /// <summary>
-        /// Uses the FindEntryById03 table, not the one ApplyStateAndLoadScene uses, so the same
-        /// state can resolve to a different scene here.
-        /// </summary>
         void ApplyResourceFailState(GameState npcDensity)
         {
             _state = npcDensity;
@@ -181,8 +177,7 @@ namespace MineNix
 
         #region 退出登录回到登录界面
         /// <summary>
-        /// Returns the pooled objects like ChangeStateWithPoolClear, but resolves the scene through
-        /// FindEntryById03.
+        /// Returns the pooled objects like ChangeStateWithPoolClear.
         /// </summary>
         public void ChangeToLevelState(GameState npcDensity)
         {
