@@ -152,14 +152,6 @@ public class BattleUnit : ModuleBase
 
     }
 
-    public RunState RunState { get { return State; } set { State = value; } }
-
-    public RunState curMusicState { get { return State; } set { State = value; } }
-
-    public RunState MoveState { get { return State; } }
-
-    public RunState m_CurNpcId { get { return State; } }
-
     private float scale = 1f;
 
 
@@ -289,7 +281,7 @@ public class BattleUnit : ModuleBase
             ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Battle_GoldBonus, MessageData);
 
             ComponentData rUpdate = new ComponentData();
-            rUpdate.Id = ManagerLocator.DataStore.GetModule<ChapterProgressManager>().GetCurrentStage();
+            rUpdate.Id = ManagerLocator.DataStore.GetModule<ChapterProgressManager>().CurrentStage;
             rUpdate.Amount = Gold;
             ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Game_BattleGoldUpdate, rUpdate);
 
@@ -300,7 +292,7 @@ public class BattleUnit : ModuleBase
 
 
 
-    public void OAIJHOEKEFB(int amount) { AddBonusGold(amount); }
+    public void OAIJHOEKEFB(int amount) { AddBattleGold(amount); }
 
     public void AddBattleGold(int amount)
 
@@ -1446,7 +1438,7 @@ public class BattleUnit : ModuleBase
 
         // The result depends on baseTotal, which Attach and InitializeOffline set to different
         // values.
-        return baseTotal + ResolveModule<UnitStatsProvider>().GetCount();
+        return baseTotal + ResolveModule<UnitStatsProvider>().Counter;
     }
 
 
@@ -1599,8 +1591,6 @@ public class BattleUnit : ModuleBase
     }
 
     public AbilityStats BFDJFMHMALO { get { return Skill; } }
-
-    public AbilityStats CurrentMultiplier { get { return Skill; } }
 
 
 
@@ -1784,7 +1774,7 @@ public class BattleUnit : ModuleBase
             ManagerBase<MessageManager>.Instance().DispatchClientMessage(GameEventId.Event_Data_RoleUpdate, MessageData);
 
             ComponentData rUpdate = new ComponentData();
-            rUpdate.Id = ManagerLocator.GetDataManager().GetModule<ChapterProgressManager>().GetCurrentStage();
+            rUpdate.Id = ManagerLocator.GetDataManager().GetModule<ChapterProgressManager>().CurrentStage;
             rUpdate.Amount = GetGold();
             ManagerBase<MessageManager>.Instance().DispatchClientMessage(GameEventId.Event_Data_RoleUpdate, rUpdate);
 
