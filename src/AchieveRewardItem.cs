@@ -35,8 +35,8 @@ public class AchieveRewardItem : MonoBehaviour
     {
         ItemRecord record = Singleton<GameConfigTable3>.Instance.GetRecordByKey(itemId);
         IconArgs args = new IconArgs();
-        args.Level = record.Value1;
-        args.Count = record.Value2;
+        args.Level = record.Name;
+        args.Count = record.Describe;
         UIManager.Instance().ShowUI(PanelType.ItemInfoTipPanel, args);
 	}
 

@@ -10,7 +10,7 @@ public class SLGGoldImage : MonoBehaviour
 
     private void OnGoldAddClicked()
     {
-        LocalizedTextLookup.GetText(111);
+        UIManager.Instance().ShowTip(LocalizedTextLookup.GetText(111));
         DataManager.Instance().GetModule<PlayerController>().AddGoldAchieveSecond(1000);
     }
 

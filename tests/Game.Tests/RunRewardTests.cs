@@ -121,12 +121,16 @@ namespace Game.Tests
         {
             RunFlowTests.StartRun();
             TakeTheBox();
-            // stageTask.csv 5000001 "distance" 500: DistanceTriggerTask counts the run's distance reports
-            // (PlayerMoveCtrl, one a tenth of a second) at or past its triggerInfo 0 m.
+            // stageTask.csv 5000001 "distance": DistanceTriggerTask takes its one step (triggerNum 1) at
+            // the first distance report (the run's best, one a tenth of a second) at or past 500 m.
             var task = Module<TaskScheduler>().Tasks[5000001];
             var stock = Module<ItemStockController>();
             int[] before = { stock.GetItemCount(4400011), stock.GetItemCount(4400012) };
-            Assert.True(Until(() => task.state == 2, 30f));
+            int Distance() => int.Parse(Host.Find(Run + "Game/Distance").GetComponent<Text>().text);
+            Assert.True(Until(() => Distance() >= 490, 60f));
+            Assert.Equal((1, 0), (task.state, task.nowNum));
+            Assert.True(Until(() => task.state == 2, 10f));
+            Assert.True(Distance() >= 500);
             DieAndGiveUp();
             Assert.True(Until(() => Shown(Lose + "CompleteTask/Over1"), 10f));
             Assert.False(Shown(Lose + "CompleteTask/Over2") || Shown(Lose + "Gift"));

@@ -15,16 +15,15 @@ namespace Game.Tests
         /// <summary>Boots, finishes the tutorial as its end screen does, and presses Start: with the
         /// tutorial done Start leads to the city (SLGState). A friend got in a run
         /// (FriendsSystem.AddNewFriend, job 9) gives the city its first empty lot.</summary>
-        static void EnterCity(int gold = 0, int cloth = 0, int tokens = 0)
+        static void EnterCity(int gold = 0, int cloth = 0)
         {
             Example.Watched.Clear();
             StartGame();
             M<NoviceGuideController>().AdvanceCurrentSession();
             M<FriendsSystem>().AddNewFriend(2000002);
-            // What runs bring in: gold, cloth (4400013) for store levels, friend tokens (4400014).
+            // What runs bring in: gold, cloth (4400013) for store levels.
             if (gold > 0) M<PlayerController>().AddGoldAchieveSecond(gold);
             if (cloth > 0) M<ItemStockController>().AddItemCount(4400013, cloth);
-            if (tokens > 0) M<ItemStockController>().AddItemCount(4400014, tokens);
             Do("press UI/StartGamePanel(Clone)/Start");
             Wait(8f);
         }
@@ -32,6 +31,7 @@ namespace Game.Tests
         static T M<T>() where T : ModuleBase => ManagerBase<DataManager>.Instance().GetModule<T>();
         static int Gold => M<PlayerController>().GetGold();
         static string Text(string path) => Host.Find(path).GetComponent<Text>().text;
+        const string Radio = "SLGMainPanel(Clone)/AllPanel/AllObj/Radio/Text";
         static int Watched(string slot) => Example.Watched.Count(s => s == slot);
 
         /// <summary>Taps the lot and pays for it; the store replaces the lot after its animations.</summary>
@@ -128,6 +128,7 @@ namespace Game.Tests
             BuildStore();
             Assert.Equal(400, Gold);
             Assert.Equal(2, M<BuildModule>().BuildObjects[2100001].state);
+            Assert.StartsWith("  新店铺开业", Text(Radio));
             Do("tap store_2100001(Clone)");
             Do("press UpPanel/LevelEffects");
             Assert.Equal("Lv.2     \t店铺收益+20", Text("UpResultPanel(Clone)/Levels/Lv2/Text"));
@@ -139,6 +140,7 @@ namespace Game.Tests
             Assert.Null(Host.Find("ItemInfoTipPanel(Clone)/Close"));
             Do("press UpPanel/LvUp");
             Assert.Equal(2, M<BuildModule>().BuildObjects[2100001].lv);
+            Assert.Contains("  店铺升级成功", Text(Radio));
             Assert.Equal(200, Gold);
             Assert.Equal(3, M<ItemStockController>().GetOwnedCount(4400013));
             Assert.Null(Host.Find("ClothStorePanel(Clone)"));
@@ -168,13 +170,26 @@ namespace Game.Tests
         [Fact]
         public void FriendIsDispatchedToAStoreRaisedInLoveAndRestedWithCoffee()
         {
-            EnterCity(gold: 1000, cloth: 10, tokens: 5);
+            EnterCity(gold: 1000, cloth: 10);
             BuildStore();
             for (int lv = 1; lv < 3; lv++)
             {
                 Do("tap store_2100001(Clone)");
                 Do("press UpPanel/LvUp");
             }
+            // A third partner met in a run reaches achievement 8000003: five friend tokens (4400014),
+            // whose details its icon shows.
+            M<FriendsSystem>().AddNewFriend(2000003);
+            Do("press SLGMainPanel(Clone)/AllPanel/AllObj/Map");
+            Do("press ChapterPanel(Clone)/Achievement");
+            var row = Host.Find("AchieveRewardPanel(Clone)/Content").GetComponentsInChildren<AchieveRewardItem>().Single(r => r.m_Text.text == "奖励：好友信物×5");
+            Assert.True(UIInput.Click(row.m_ItemObj.gameObject));
+            Assert.Equal(("好友信物", "用于提升伙伴等级"), (Text("ItemInfoTipPanel(Clone)/Name"), Text("ItemInfoTipPanel(Clone)/Des")));
+            Do("press ItemInfoTipPanel(Clone)/Close");
+            Assert.True(UIInput.Click(row.m_Btn.gameObject));
+            Do("press AchieveRewardPanel(Clone)/Quit");
+            Do("press ChapterPanel(Clone)/Back");
+            Assert.Equal(5, M<ItemStockController>().GetOwnedCount(4400014));
             Assert.Equal(1, M<BuildModule>().BuildObjects[2100001].roleCount);
             Do("tap store_2100001(Clone)");
             Do("toggle Tabs/AddTab on");
@@ -186,6 +201,7 @@ namespace Game.Tests
             Do("press RoleInfo/LoveUp");
             Assert.Equal("2", Text("RoleInfo/LoveLv"));
             Assert.Equal(gold - 100, Gold);
+            Assert.Equal(4, M<ItemStockController>().GetOwnedCount(4400014));
             // Tired after work (the store's timer sets the rest end when the work is over): a
             // coffee (4400012) clears it.
             M<FriendsSystem>().SetFatigueEnd(2000001, UnixTimeUtil.GetEpochSpanSeconds() + 3600);
