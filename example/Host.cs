@@ -6,11 +6,13 @@
 //   slider <path> <value>   set a slider
 //   type <path> <text>      type into an input field (the text replaces the field's text)
 //   tap <path>              tap a world object (the object with its Collider2D)
+//   touch <path>            the engine's report that the player's trigger meets a scene object
 //   wait <seconds>          run the game for that long
 //   show                    print the UI again
 //   quit
 // A path is an object's name or its path from a root object ("UI/StartGamePanel/StartBtn"), or the
-// end of such a path; quotes allow spaces. A scene component whose class is not in the build is
+// end of such a path; "name#N" takes the N-th active object that "name" matches, in the order show
+// prints them ("Info(Clone)#2/Start"); quotes allow spaces. A scene component whose class is not in the build is
 // left out with a note.
 using System;
 using System.Collections;
@@ -78,9 +80,15 @@ public static class Host
             Show();
             return true;
         }
-        if (args.Count < 2 || !new[] { "press", "toggle", "slider", "type", "tap" }.Contains(verb))
+        if (args.Count < 2 || !new[] { "press", "toggle", "slider", "type", "tap", "touch" }.Contains(verb))
         {
-            Console.WriteLine("commands: press <path> | toggle <path> [on|off] | slider <path> <value> | type <path> <text> | tap <path> | wait <seconds> | show | quit");
+            Console.WriteLine("commands: press <path> | toggle <path> [on|off] | slider <path> <value> | type <path> <text> | tap <path> | touch <path> | wait <seconds> | show | quit");
+            return true;
+        }
+        if (verb == "touch")
+        {
+            Touch(args[1]);
+            Show();
             return true;
         }
         var go = Find(args[1]);
@@ -135,6 +143,44 @@ public static class Host
             Frame();
         }
         finally { Physics2D.HitOverride = null; }
+    }
+
+    // The engine's report of a contact between the player's trigger and a scene object (a coin, a
+    // passer-by, a rock, a gift box): of the objects the path names, the first that touches the player
+    // now (an item's DeepY..HeightY meets the role's DeepPosition..TopPosition in y, as PlayerColider
+    // compares them; another object is within Physics2D.HitDistance of the trigger, as Raycast compares)
+    // gets OnTriggerEnter2D, then OnTriggerStay2D each frame while they touch, and OnTriggerExit2D.
+    static void Touch(string path)
+    {
+        var trigger = Find("MainPlayer/Move/Player/Event")?.GetComponent<Collider2D>();
+        var role = Find("MainPlayer")?.GetComponent<MainPlayerCtrl>()?.RoleCtrl;
+        if (trigger == null || role == null) { Console.WriteLine("no player here: no contact reported"); return; }
+        bool Touches(GameObject g)
+        {
+            var item = g.GetComponent<ScenesItemBase>();
+            var d = g.transform.position - trigger.transform.position;
+            return g.activeInHierarchy && trigger.enabled && g.GetComponent<Collider2D>()?.enabled == true && (item != null
+                ? item.DeepY < role.TopPosition.y && item.HeightY > role.DeepPosition.y
+                : Math.Abs(d.x) <= Physics2D.HitDistance && Math.Abs(d.y) <= Physics2D.HitDistance);
+        }
+        var all = Matches(path);
+        var go = all.FirstOrDefault(Touches);
+        if (go == null)
+        {
+            var ahead = all.Select(g => g.GetComponent<ScenesItemBase>()).Where(i => i != null && i.DeepY >= role.TopPosition.y).Select(i => i.DeepY - role.TopPosition.y).ToList();
+            Console.WriteLine((all.Count == 0 ? "no active object " + path : "none of the " + all.Count + " objects " + path + " touches the player now")
+                + (ahead.Count > 0 ? " (the nearest is " + ahead.Min().ToString("0.0", CultureInfo.InvariantCulture) + " ahead in y)" : "") + ": no contact reported");
+            return;
+        }
+        var other = go.GetComponent<Collider2D>();
+        Console.WriteLine("contact: " + PathOf(trigger.gameObject) + " meets " + PathOf(go));
+        Physics2D.ReportTrigger(trigger, other, TriggerPhase.Enter);
+        for (int frame = 0; frame < 300 && Touches(go); frame++)
+        {
+            Frame();
+            if (Touches(go)) Physics2D.ReportTrigger(trigger, other, TriggerPhase.Stay);
+        }
+        Physics2D.ReportTrigger(trigger, other, TriggerPhase.Exit);
     }
 
     /// <summary>Runs frames for the given game time, paced to real time as the player is.</summary>
@@ -196,14 +242,29 @@ public static class Host
 
     static string PathOf(GameObject go) => go.transform.parent == null ? go.name : PathOf(go.transform.parent.gameObject) + "/" + go.name;
 
-    /// <summary>The first active object whose path from its root is the given path or ends with it.</summary>
+    /// <summary>The first active object that the path names (Matches).</summary>
     public static GameObject Find(string path)
     {
-        var all = new List<GameObject>();
-        foreach (var root in Engine.RootObjects) Collect(root.transform, all);
-        var found = all.Where(g => PathOf(g) == path).Concat(all.Where(g => PathOf(g).EndsWith("/" + path))).ToList();
-        if (found.Count > 1) Console.WriteLine(found.Count + " objects match " + path + "; using " + PathOf(found[0]));
+        var found = Matches(path);
+        if (found.Count > 1) Console.WriteLine(found.Count + " objects match " + path + "; using " + PathOf(found[0]) + " (" + path + "#2 names the second)");
         return found.FirstOrDefault();
+    }
+
+    /// <summary>The active objects, in the order show prints them, whose path from their root (or from
+    /// the object a "#N" took) is the path, else those whose path ends with it; "name#N" takes the N-th
+    /// of those that "name" matches, and the rest of the path goes on from there.</summary>
+    static List<GameObject> Matches(string path, Transform from = null)
+    {
+        var all = new List<GameObject>();
+        foreach (var t in from == null ? Engine.RootObjects.Select(r => r.transform) : Enumerable.Range(0, from.childCount).Select(from.GetChild)) Collect(t, all);
+        string Rel(GameObject g) => from == null ? PathOf(g) : PathOf(g).Substring(PathOf(from.gameObject).Length + 1);
+        int hash = path.IndexOf('#'), end = hash < 0 ? path.Length : path.IndexOf('/', hash) < 0 ? path.Length : path.IndexOf('/', hash);
+        string head = hash < 0 ? path : path.Substring(0, hash);
+        var found = all.Where(g => Rel(g) == head).ToList();
+        if (found.Count == 0) found = all.Where(g => Rel(g).EndsWith("/" + head)).ToList();
+        if (hash < 0) return found;
+        if (!int.TryParse(path.Substring(hash + 1, end - hash - 1), out int n) || n < 1 || n > found.Count) return new List<GameObject>();
+        return end == path.Length ? new List<GameObject> { found[n - 1] } : Matches(path.Substring(end + 1), found[n - 1].transform);
     }
 
     static void Collect(Transform t, List<GameObject> all)

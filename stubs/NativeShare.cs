@@ -1,6 +1,8 @@
 // Stand-in for yasirkula's NativeShare (the phone's share sheet). Nothing leaves the program:
-// Share() records what would have been shared in NativeShare.LastShared, for a test or the host
-// to see, and reports ShareResult.Shared to the callback with the target "stand-in".
+// Share() shows the share sheet as the device would, printing the text and the files shared on the
+// host's output, records them in NativeShare.LastShared for a test, and reports ShareResult.Shared
+// to the callback with the target "stand-in".
+using System;
 using System.Collections.Generic;
 
 public class NativeShare
@@ -13,7 +15,6 @@ public class NativeShare
     public class SharedContent
     {
         public readonly List<string> Files = new List<string>();
-        public readonly List<string> MimeTypes = new List<string>();
         public string Text;
     }
 
@@ -22,8 +23,6 @@ public class NativeShare
 
     /// <summary>The content of the last Share() call, or null before the first one.</summary>
     public static SharedContent LastShared;
-    /// <summary>How many times Share() has been called.</summary>
-    public static int ShareCount;
 
     readonly SharedContent content = new SharedContent();
     ShareResultCallback callback;
@@ -32,11 +31,7 @@ public class NativeShare
 
     public NativeShare AddFile(string filePath, string mime = null)
     {
-        if (!string.IsNullOrEmpty(filePath))
-        {
-            content.Files.Add(filePath);
-            content.MimeTypes.Add(mime);
-        }
+        if (!string.IsNullOrEmpty(filePath)) content.Files.Add(filePath);
         return this;
     }
 
@@ -52,12 +47,12 @@ public class NativeShare
         return this;
     }
 
-    /// <summary>Records the content as LastShared and calls back at once with Shared.</summary>
+    /// <summary>Prints the share sheet on the host's output (the game's first scene silences
+    /// Debug.Log), records the content as LastShared and calls back at once with Shared.</summary>
     public void Share()
     {
         LastShared = content;
-        ShareCount++;
-        UnityEngine.Debug.Log("NativeShare (stand-in): shared " + content.Files.Count + " file(s), text \"" + content.Text + "\"");
+        Console.WriteLine("share sheet (NativeShare stand-in): text \"" + content.Text + "\", files: " + (content.Files.Count == 0 ? "none" : string.Join(", ", content.Files)));
         callback?.Invoke(ShareResult.Shared, Target);
     }
 }
