@@ -12,8 +12,8 @@
 //   quit
 // A path is an object's name or its path from a root object ("UI/StartGamePanel/StartBtn"), or the
 // end of such a path; "name#N" takes the N-th active object that "name" matches, in the order show
-// prints them ("Info(Clone)#2/Start"); quotes allow spaces. A scene component whose class is not in the build is
-// left out with a note.
+// prints them ("Info(Clone)#2/Start"); quotes allow spaces. A scene component whose class is not in
+// the build is left out with a note.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -258,7 +258,8 @@ public static class Host
         var all = new List<GameObject>();
         foreach (var t in from == null ? Engine.RootObjects.Select(r => r.transform) : Enumerable.Range(0, from.childCount).Select(from.GetChild)) Collect(t, all);
         string Rel(GameObject g) => from == null ? PathOf(g) : PathOf(g).Substring(PathOf(from.gameObject).Length + 1);
-        int hash = path.IndexOf('#'), end = hash < 0 ? path.Length : path.IndexOf('/', hash) < 0 ? path.Length : path.IndexOf('/', hash);
+        int hash = path.IndexOf('#'), end = hash < 0 ? -1 : path.IndexOf('/', hash);
+        if (end < 0) end = path.Length;
         string head = hash < 0 ? path : path.Substring(0, hash);
         var found = all.Where(g => Rel(g) == head).ToList();
         if (found.Count == 0) found = all.Where(g => Rel(g).EndsWith("/" + head)).ToList();
