@@ -106,19 +106,26 @@ namespace Game.Tests
         public void CostumeChangesToAnotherOwnedFriend()
         {
             EnterCity();
+            M<FriendsSystem>().AddNewFriend(2000003);
             Do("press Skin");
             // The worn costume (the first tile) offers no change button.
             Do("press ChangeSkinPanel(Clone)/Content/Item(Clone)");
             Assert.Null(Host.Find("SkinLook/Change"));
             Do("press SkinLook/Back");
-            var tiles = Host.Find("ChangeSkinPanel(Clone)/Content").transform;
-            var second = Enumerable.Range(0, tiles.childCount).Select(i => tiles.GetChild(i).gameObject).Where(g => g.activeInHierarchy).ElementAt(1);
-            Assert.True(UIInput.Click(second));
-            Wait(0.1f);
-            Assert.Equal("小美", Text("SkinLook/Name"));
+            Do("press ChangeSkinPanel(Clone)/Content/Item(Clone)#2");
+            Assert.Equal("大熊", Text("SkinLook/Name"));
             Do("press SkinLook/Change");
-            Assert.Equal(2000002, M<FriendsSystem>().CurrentSkinId);
+            Assert.Equal(2000003, M<FriendsSystem>().CurrentSkinId);
             Assert.Null(Host.Find("SkinLook/Change"));
+            // Worn in a run, its ability (equipAbility.csv 4500002, jumpRatio 1) gives a gold a jump.
+            Do("press SkinLook/Back");
+            Do("press ChangeSkinPanel(Clone)/Back");
+            Do("press SLGMainPanel(Clone)/AllPanel/AllObj/Start");
+            Assert.True(Until(() => Host.Find("MainCityPanel(Clone)/Start") != null && Host.Find("WhiteLoadPanel(Clone)") == null, 10f));
+            Do("tap MainCityPanel(Clone)/Touch/Panning");
+            Wait(1f);
+            Assert.Equal(1, M<BattleUnit>().Skill.jumpRatio);
+            Assert.True(int.Parse(Text("MainCityPanel(Clone)/Game/Distance")) > 0);
         }
 
         [Fact]
