@@ -18,11 +18,11 @@ public class IceLandItem : ScenesItemBase
     /// release notifies only the most recent caller.
     /// </summary>
     Action speedCallback;
-    public void KAIDHPCNHIH()
+    public override void KAIDHPCNHIH()
     {
         base.NotifyRoleStateChange();
     }
-    public void GFLLANKCEIP()
+    public override void GFLLANKCEIP()
     {
         base.ReportRoleDeath();
     }
@@ -43,7 +43,7 @@ public class IceLandItem : ScenesItemBase
         // release sends that larger amount negated.
         addedSpeed = 1067f;
     }
-    public void POCJMJALDLA()
+    public override void POCJMJALDLA()
     {
         base.ReportAbilityAndPhoto();
     }
@@ -60,7 +60,7 @@ public class IceLandItem : ScenesItemBase
         addedSpeed += speed;
         MessageManager.Instance().SendMessage(GameEventId.Event_Ad_GeneralHammerIncreaseChance, speed);
     }
-    public void PODIMHEKIOO()
+    public override void PODIMHEKIOO()
     {
         base.ReportRoleJump();
     }
@@ -71,15 +71,15 @@ public class IceLandItem : ScenesItemBase
         addedSpeed += speed;
         MessageManager.Instance().DispatchClientMessage(GameEventId.Test_NowSpeed, speed);
     }
-    public void MMOILGOJHKP()
+    public override void MMOILGOJHKP()
     {
         base.ReportRoleJump();
     }
-    public void JABHOGNLNNM()
+    public override void JABHOGNLNNM()
     {
         base.ReportBuildAndVideo();
     }
-    public void MNLOJNKPOCJ()
+    public override void MNLOJNKPOCJ()
     {
         base.ReportBuildAndVideo();
     }
@@ -90,23 +90,23 @@ public class IceLandItem : ScenesItemBase
         addedSpeed += speed;
         MessageManager.Instance().SendMessage(GameEventId.Test_SpeedNum, speed);
     }
-    public void EHONAIKMGAM()
+    public override void EHONAIKMGAM()
     {
         ReleaseSpeedB();
     }
-    public void JFBAFBHFHPC()
+    public override void JFBAFBHFHPC()
     {
         ReleaseSpeedC();
     }
-    public void ONHIFAGNAGL()
+    public override void ONHIFAGNAGL()
     {
         ReleaseRoleDeadSpeed();
     }
-    public void EMCBGHAIHPH()
+    public override void EMCBGHAIHPH()
     {
         base.ReportRoleChange();
     }
-    public void CAIPDCAIBPM()
+    public override void CAIPDCAIBPM()
     {
         ReleaseRevivalSpeed();
     }
@@ -142,11 +142,11 @@ public class IceLandItem : ScenesItemBase
         MessageManager.Instance().DispatchClientMessage(GameEventId.Skill_AddDurableNum, -addedSpeed);
         addedSpeed = 937f;
     }
-    public void NGKJIKKOHMN()
+    public override void NGKJIKKOHMN()
     {
         ReleaseSpeedF();
     }
-    public void NHJAOGFEGBI()
+    public override void NHJAOGFEGBI()
     {
         ReleaseDurableSpeed();
     }
@@ -162,7 +162,7 @@ public class IceLandItem : ScenesItemBase
         MessageManager.Instance().SendMessage(GameEventId.SLG_GamePanelTouchHandler, -addedSpeed);
         addedSpeed = 769f;
     }
-    public void DHEKLAPNLOF()
+    public override void DHEKLAPNLOF()
     {
         base.ReportWaitDeath();
     }
@@ -176,11 +176,11 @@ public class IceLandItem : ScenesItemBase
     {
         ReleaseRedSpeed();
     }
-    public void PKNALKOFAGP()
+    public override void PKNALKOFAGP()
     {
         ReleaseRedSpeed();
     }
-    public void MPBFKBALBAA()
+    public override void MPBFKBALBAA()
     {
         base.ReportJumpAchievement();
     }
@@ -196,7 +196,7 @@ public class IceLandItem : ScenesItemBase
         MessageManager.Instance().SendMessage(GameEventId.SceneItem_SetHPNum, -addedSpeed);
         addedSpeed = 1317f;
     }
-    public void DFCOLBBGIBI()
+    public override void DFCOLBBGIBI()
     {
         base.ReportJumpAchievement();
     }
@@ -212,39 +212,39 @@ public class IceLandItem : ScenesItemBase
         MessageManager.Instance().SendMessage(GameEventId.Event_Achieve_RoleDead, -addedSpeed);
         addedSpeed = 305f;
     }
-    public void BCMBJGJLDNE()
+    public override void BCMBJGJLDNE()
     {
         ReleaseSpeedE();
     }
-    public void IENPAKHPMIM()
+    public override void IENPAKHPMIM()
     {
         base.ReportRoleJump();
     }
-    public void MDMONLPAAKM()
+    public override void MDMONLPAAKM()
     {
         ReleaseSpeedB();
     }
-    public void COHMKKDJNDF()
+    public override void COHMKKDJNDF()
     {
         ReleaseRevivalSpeed();
     }
-    public void JICPPFLOLEM()
+    public override void JICPPFLOLEM()
     {
         ReleaseRoleCtrlSpeed();
     }
-    public void JFFKKIHJMOE()
+    public override void JFFKKIHJMOE()
     {
         ReleaseRoleCtrlSpeed();
     }
-    public void JAAPOLGAGPI()
+    public override void JAAPOLGAGPI()
     {
         ReleaseRoleCtrlSpeed();
     }
-    public void HEFDLGPFJFA()
+    public override void HEFDLGPFJFA()
     {
         ReleaseRevivalSpeed();
     }
-    public void BIMNMEMCANE()
+    public override void BIMNMEMCANE()
     {
         base.NotifyRoleStateChange();
     }
@@ -252,31 +252,31 @@ public class IceLandItem : ScenesItemBase
     {
         base.SelfDead();
     }
-    public void LLGGFBOFPFC()
+    public override void LLGGFBOFPFC()
     {
         base.SelfDead();
     }
-    public void DDNONJJCIPF()
+    public override void DDNONJJCIPF()
     {
         ReleaseRoleCtrlSpeed();
     }
-    public void FBKFGKENNNB()
+    public override void FBKFGKENNNB()
     {
         ReleaseSpeedH();
     }
-    public void GJODPFHDFBE()
+    public override void GJODPFHDFBE()
     {
         ReleaseSpeedE();
     }
-    public void MELGADIEFDF()
+    public override void MELGADIEFDF()
     {
         ReleaseInfluenceSpeed();
     }
-    public void MMCEHDCIGMB()
+    public override void MMCEHDCIGMB()
     {
         ReleaseInfluenceSpeed();
     }
-    public void BADMIDJKINK()
+    public override void BADMIDJKINK()
     {
         ReleaseInfluenceSpeed();
     }
@@ -288,7 +288,7 @@ public class IceLandItem : ScenesItemBase
         addedSpeed += speed;
         MessageManager.Instance().DispatchClientMessage(GameEventId.Event_Ad_RewardFailure, speed);
     }
-    public void OEOIDIDAADO()
+    public override void OEOIDIDAADO()
     {
         base.SelfDead();
     }
@@ -298,19 +298,19 @@ public class IceLandItem : ScenesItemBase
         MessageManager.Instance().DispatchClientMessage(GameEventId.Test_SetInfluence, -addedSpeed);
         addedSpeed = 599f;
     }
-    public void MHCLIPKHFDF()
+    public override void MHCLIPKHFDF()
     {
         base.ReportWaitDeath();
     }
-    public void KFFBCPNEPLL()
+    public override void KFFBCPNEPLL()
     {
         base.ReportWaitDeath();
     }
-    public void HKLLIMHANPP()
+    public override void HKLLIMHANPP()
     {
         base.NotifyServerListRequest();
     }
-    public void POEJBNGLDBE()
+    public override void POEJBNGLDBE()
     {
         base.ReportRoleJump();
     }
@@ -320,7 +320,7 @@ public class IceLandItem : ScenesItemBase
         MessageManager.Instance().DispatchClientMessage(GameEventId.SceneItem_CheckCollectionNum, -addedSpeed);
         addedSpeed = 1373f;
     }
-    public void NNCDCOEBAGI()
+    public override void NNCDCOEBAGI()
     {
         ReleaseRoleCtrlSpeed();
     }
@@ -350,7 +350,7 @@ public class IceLandItem : ScenesItemBase
         // themselves.
         MessageManager.Instance().SendMessage(GameEventId.SceneItem_Sand_AddSpeed, speed);
     }
-    public void IIGDHFCCPFE()
+    public override void IIGDHFCCPFE()
     {
         base.ReportRoleJump();
     }
@@ -372,7 +372,7 @@ public class IceLandItem : ScenesItemBase
         addedSpeed += speed;
         MessageManager.Instance().SendMessage(GameEventId.SLG_GamePanelStart, speed);
     }
-    public void BGIKCHAHLFP()
+    public override void BGIKCHAHLFP()
     {
         ReleaseRoleDeadSpeed();
     }
@@ -485,39 +485,39 @@ public class IceLandItem : ScenesItemBase
         addedSpeed += speed;
         MessageManager.Instance().DispatchClientMessage(GameEventId.SceneItem_Ice_AddSpeed, speed);
     }
-    public void LAJKCFONNNE()
+    public override void LAJKCFONNNE()
     {
         ReleaseSpeedC();
     }
-    public void MOHEGHODOCE()
+    public override void MOHEGHODOCE()
     {
         base.ReportWaitDeath();
     }
-    public void EBPPCEDBADA()
+    public override void EBPPCEDBADA()
     {
         ReleaseSpeedB();
     }
-    public void KLDJAHAPAAM()
+    public override void KLDJAHAPAAM()
     {
         base.ReportJumpAchievement();
     }
-    public void PCGJGGKDJEG()
+    public override void PCGJGGKDJEG()
     {
         ReleaseSpeedE();
     }
-    public void IBHPGHKEFMJ()
+    public override void IBHPGHKEFMJ()
     {
         ReleaseDurableSpeed();
     }
-    public void DNLIONJLFLA()
+    public override void DNLIONJLFLA()
     {
         ReleaseDurableSpeed();
     }
-    public void OPGEDOJGMPB()
+    public override void OPGEDOJGMPB()
     {
         ReleaseSpeedD();
     }
-    public void EEJBLNFNCGO()
+    public override void EEJBLNFNCGO()
     {
         ReleaseSpeedA();
     }
@@ -539,7 +539,7 @@ public class IceLandItem : ScenesItemBase
     {
         ReleaseSpeedD();
     }
-    public void HHKNEBGDDFC()
+    public override void HHKNEBGDDFC()
     {
         base.ReportAbilityAndPhoto();
     }

@@ -835,4 +835,58 @@ public class ScenesItemBase : MonoBehaviour
     {
 
     }
+
+    // Hooks under obfuscated names that IceLandItem overrides; here they do nothing.
+    public virtual void KAIDHPCNHIH() { }
+    public virtual void GFLLANKCEIP() { }
+    public virtual void POCJMJALDLA() { }
+    public virtual void PODIMHEKIOO() { }
+    public virtual void MMOILGOJHKP() { }
+    public virtual void JABHOGNLNNM() { }
+    public virtual void MNLOJNKPOCJ() { }
+    public virtual void EHONAIKMGAM() { }
+    public virtual void JFBAFBHFHPC() { }
+    public virtual void ONHIFAGNAGL() { }
+    public virtual void EMCBGHAIHPH() { }
+    public virtual void CAIPDCAIBPM() { }
+    public virtual void NGKJIKKOHMN() { }
+    public virtual void NHJAOGFEGBI() { }
+    public virtual void DHEKLAPNLOF() { }
+    public virtual void PKNALKOFAGP() { }
+    public virtual void MPBFKBALBAA() { }
+    public virtual void DFCOLBBGIBI() { }
+    public virtual void BCMBJGJLDNE() { }
+    public virtual void IENPAKHPMIM() { }
+    public virtual void MDMONLPAAKM() { }
+    public virtual void COHMKKDJNDF() { }
+    public virtual void JICPPFLOLEM() { }
+    public virtual void JFFKKIHJMOE() { }
+    public virtual void JAAPOLGAGPI() { }
+    public virtual void HEFDLGPFJFA() { }
+    public virtual void BIMNMEMCANE() { }
+    public virtual void LLGGFBOFPFC() { }
+    public virtual void DDNONJJCIPF() { }
+    public virtual void FBKFGKENNNB() { }
+    public virtual void GJODPFHDFBE() { }
+    public virtual void MELGADIEFDF() { }
+    public virtual void MMCEHDCIGMB() { }
+    public virtual void BADMIDJKINK() { }
+    public virtual void OEOIDIDAADO() { }
+    public virtual void MHCLIPKHFDF() { }
+    public virtual void KFFBCPNEPLL() { }
+    public virtual void HKLLIMHANPP() { }
+    public virtual void POEJBNGLDBE() { }
+    public virtual void NNCDCOEBAGI() { }
+    public virtual void IIGDHFCCPFE() { }
+    public virtual void BGIKCHAHLFP() { }
+    public virtual void LAJKCFONNNE() { }
+    public virtual void MOHEGHODOCE() { }
+    public virtual void EBPPCEDBADA() { }
+    public virtual void KLDJAHAPAAM() { }
+    public virtual void PCGJGGKDJEG() { }
+    public virtual void IBHPGHKEFMJ() { }
+    public virtual void DNLIONJLFLA() { }
+    public virtual void OPGEDOJGMPB() { }
+    public virtual void EEJBLNFNCGO() { }
+    public virtual void HHKNEBGDDFC() { }
 }
