@@ -340,14 +340,13 @@ public class BattleUnit : ModuleBase
 
 
 
-        // The product is truncated before use. For example, boost 2 and skill 1.5 give 3, so 10
-        // gold becomes 30. Boost 1.2 and skill 1.5 give 1.8, which truncates to 1, so 10 stays 10.
-        // A product below 1 truncates to 0.
+        // The gold is multiplied first and the result truncated. For example, boost 1.2 and
+        // skill 1.5 give 1.8, so 10 gold becomes 18.
         fa = fb * fc;
 
 
 
-        amount = amount * (int)fa;
+        amount = (int)(amount * fa);
 
 
 

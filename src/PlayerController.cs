@@ -158,9 +158,8 @@ public class PlayerController : ModuleBase
     public bool HasGoldSimple(int amount){if (Data.Gold>=amount){return true;}return false;}
     void OnEnergyTimer(object state)
     {
-        // Nothing is refilled while energy is at or above MaxEnergy, and EnergyTime is left
-        // untouched then. Once energy drops, the first tick may come at once if the old timestamp
-        // is already more than 360 seconds in the past.
+        // Nothing is refilled while energy is at or above MaxEnergy; the spend that takes it down
+        // from there (ConsumeEnergySmall) sets EnergyTime to now, so the first point comes 360 s later.
         int missing=Data.MaxEnergy-Data.Energy;
         // Energy refills one point per whole 360-second step since EnergyTime. Example: 800
         // seconds elapsed gives 2 ticks, EnergyTime moves forward by 720, and the 80 leftover
@@ -362,6 +361,8 @@ public class PlayerController : ModuleBase
     {
         int cost=5;
         int remaining=Data.Energy-cost;
+        // The refill clock starts when a spend takes energy down from the maximum.
+        if (Data.Energy>=Data.MaxEnergy){Data.EnergyTime=UnixTimeUtil.GetEpochSpanSeconds();CurrentInfo.energyTime=Data.EnergyTime;}
         Data.Energy=remaining;
         CurrentInfo.allEnergy=remaining;
         // The archive is updated before the event is sent, so listeners see the saved value.

@@ -116,9 +116,9 @@ public class SettlementMoneyImage : MonoBehaviour
     /// </summary>
     public void UpdateData()
     {
-        int temp = cur;
-        // Each call credits the whole current cur. So for Gold 50, ShowNumber credits 50 and a
-        // later double credits another 100.
+        int temp = cur - pre;
+        // Each call credits what the count adds. So for Gold 50, ShowNumber credits 50 and a
+        // later double another 50.
         _playerController.AddGoldFromAchieve(temp);
         Text text = m_NumberObj.GetComponent<Text>();
         Debug.Log("金币=" + cur);

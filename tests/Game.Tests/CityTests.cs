@@ -206,10 +206,10 @@ namespace Game.Tests
             // The charges of ten run starts (GameCtrl.OnGameStartRun).
             for (int i = 0; i < 10; i++) Module<PlayerController>().ConsumeEnergySmall();
             Assert.Equal("50/100", Text(Hud + "AllObj/Energy/Num"));
-            // A point is due for every 360 s since the save's last refill time, here long ago,
-            // and the refill stops at the maximum.
+            // A point is due for every whole 360 s since the refill clock, here set 800 s back.
+            Module<PlayerController>().Data.EnergyTime -= 800;
             Wait(1.1f);
-            Assert.Equal("100/100", Text(Hud + "AllObj/Energy/Num"));
+            Assert.Equal("52/100", Text(Hud + "AllObj/Energy/Num"));
         }
     }
 }

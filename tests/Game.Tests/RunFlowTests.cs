@@ -36,11 +36,12 @@ namespace Game.Tests
         public void TheCitysStartButtonStartsAStageRunForFiveEnergy()
         {
             StartRun();
-            // Charged at the first touch (the refill then tops it up, the save's refill time being long ago).
+            // Charged at the first touch; the spend from full starts the refill clock, so no point comes back yet.
             Assert.Equal(95, Module<PlayerController>().GetEnergyValue());
             Assert.Null(Host.Find(Run + "Start"));
             Assert.NotNull(Host.Find(Run + "Game/Stop"));
             Wait(3f);
+            Assert.Equal(95, Module<PlayerController>().GetEnergyValue());
             Assert.True(int.Parse(Host.Find(Run + "Game/Distance").GetComponent<Text>().text) > 10);
         }
 

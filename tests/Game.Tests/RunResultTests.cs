@@ -82,6 +82,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void DoubleOnTheSettlementRaisesTheCitysGoldByWhatItShows()
+        {
+            DieInARun();
+            // Four coins taken in the run (PlayerColider: AddBattleGold(1) a coin, 2 gold under the
+            // city's gold boost, systemAbility.csv 7000001).
+            for (int i = 0; i < 4; i++) Module<BattleUnit>().AddBattleGold(1);
+            int gold = Module<PlayerController>().GetGold();
+            Do("press " + Revival + "Close");
+            Assert.True(Until(() => Shown(Lose + "Settlement/Back/Again"), 10f));
+            string Money() => Host.Find(Lose + "Settlement/Money/Number").GetComponent<Text>().text;
+            Assert.True(Until(() => Money() == "+8", 3f));
+            Do("press " + Lose + "Settlement/Money/Double");
+            Assert.True(Until(() => Money() == "+16", 3f));
+            Assert.Equal(gold + 16, Module<PlayerController>().GetGold());
+        }
+
+        [Fact]
         public void TheSettlementsCloseGoesBackToTheCity()
         {
             GiveUp();

@@ -102,6 +102,21 @@ namespace Game.Tests
             Assert.Null(Host.Find("BackpackPanel(Clone)/Close"));
         }
 
+        /// <summary>Chooses the costume of the skin panel's given tile, named so, and starts a run in it.</summary>
+        static void WearInARun(string tile, string name)
+        {
+            Do("press Skin");
+            Do("press ChangeSkinPanel(Clone)/Content/" + tile);
+            Assert.Equal(name, Text("SkinLook/Name"));
+            Do("press SkinLook/Change");
+            Assert.Null(Host.Find("SkinLook/Change"));
+            Do("press SkinLook/Back");
+            Do("press ChangeSkinPanel(Clone)/Back");
+            Do("press SLGMainPanel(Clone)/AllPanel/AllObj/Start");
+            Assert.True(Until(() => Host.Find("MainCityPanel(Clone)/Start") != null && Host.Find("WhiteLoadPanel(Clone)") == null, 10f));
+            Do("tap MainCityPanel(Clone)/Touch/Panning");
+        }
+
         [Fact]
         public void CostumeChangesToAnotherOwnedFriend()
         {
@@ -112,20 +127,27 @@ namespace Game.Tests
             Do("press ChangeSkinPanel(Clone)/Content/Item(Clone)");
             Assert.Null(Host.Find("SkinLook/Change"));
             Do("press SkinLook/Back");
-            Do("press ChangeSkinPanel(Clone)/Content/Item(Clone)#2");
-            Assert.Equal("大熊", Text("SkinLook/Name"));
-            Do("press SkinLook/Change");
-            Assert.Equal(2000003, M<FriendsSystem>().CurrentSkinId);
-            Assert.Null(Host.Find("SkinLook/Change"));
-            // Worn in a run, its ability (equipAbility.csv 4500002, jumpRatio 1) gives a gold a jump.
-            Do("press SkinLook/Back");
             Do("press ChangeSkinPanel(Clone)/Back");
-            Do("press SLGMainPanel(Clone)/AllPanel/AllObj/Start");
-            Assert.True(Until(() => Host.Find("MainCityPanel(Clone)/Start") != null && Host.Find("WhiteLoadPanel(Clone)") == null, 10f));
-            Do("tap MainCityPanel(Clone)/Touch/Panning");
+            WearInARun("Item(Clone)#2", "大熊");
+            Assert.Equal(2000003, M<FriendsSystem>().CurrentSkinId);
+            // Worn in a run, its ability (equipAbility.csv 4500002, jumpRatio 1) gives a gold a jump.
             Wait(1f);
             Assert.Equal(1, M<BattleUnit>().Skill.jumpRatio);
             Assert.True(int.Parse(Text("MainCityPanel(Clone)/Game/Distance")) > 0);
+        }
+
+        [Fact]
+        public void CostumesGoldMultipleRaisesTheGoldARunsRewardBrings()
+        {
+            EnterCity();
+            WearInARun("Item(Clone)#2", "小美");
+            // equipAbility.csv 4500001: goldMultiple 1.2, on the city's gold boost 2 (systemAbility.csv
+            // 7000001). A finished task's 100 gold (CompleteTaskGetItem, item 4400001) goes through
+            // AddBattleGold, as every coin does.
+            var run = M<BattleUnit>();
+            int gold = run.Gold;
+            run.AddBattleGold(100);
+            Assert.Equal(gold + 240, run.Gold);
         }
 
         [Fact]
@@ -204,9 +226,13 @@ namespace Game.Tests
             Do("press RoleInfo/Despatch");
             Assert.Single(M<BuildModule>().BuildObjects[2100001].roleStartTimeDic);
             Assert.StartsWith("状态：工作中", Text("RoleInfo/State"));
+            // Love level 1 adds 1 to its income (friendsAbility.csv 5200001); the next adds 2.
+            Assert.Equal(("+51", "店铺收益+2"), (Text("RoleInfo/Income"), Text("RoleInfo/NextLoveEffect")));
             int gold = Gold;
             Do("press RoleInfo/LoveUp");
             Assert.Equal("2", Text("RoleInfo/LoveLv"));
+            Assert.Equal(53, M<FriendsSystem>().GetTotalAttribute(2000001));
+            Assert.Equal("+53", Text("RoleInfo/Income"));
             Assert.Equal(gold - 100, Gold);
             Assert.Equal(4, M<ItemStockController>().GetOwnedCount(4400014));
             // Tired after work (the store's timer sets the rest end when the work is over): a
