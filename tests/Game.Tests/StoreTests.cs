@@ -157,19 +157,22 @@ namespace Game.Tests
             BuildStore();
             Assert.Equal(400, Gold);
             Assert.Equal(2, M<BuildModule>().BuildObjects[2100001].state);
-            Assert.StartsWith("  新店铺开业", Text(Radio));
+            Assert.StartsWith("  新店铺开业伙伴叠加上限+10", Text(Radio));
             Do("tap store_2100001(Clone)");
             Do("press UpPanel/LevelEffects");
-            Assert.Equal("Lv.2     \t店铺收益+20", Text("UpResultPanel(Clone)/Levels/Lv2/Text"));
+            Assert.Equal("Lv.2     \t伙伴叠加上限+20", Text("UpResultPanel(Clone)/Levels/Lv2/Text"));
             Do("press UpResultPanel(Clone)/Back");
             // The cloth the next level takes, shown through its icon.
             Do("press UpPanel/UpItem");
             Assert.Equal("布料", Text("ItemInfoTipPanel(Clone)/Name"));
             Do("press ItemInfoTipPanel(Clone)/Close");
             Assert.Null(Host.Find("ItemInfoTipPanel(Clone)/Close"));
+            // Level 2 (row 5300002) raises the partners the run's stack holds by 20.
+            int held = M<UnitStatsProvider>().Counter;
             Do("press UpPanel/LvUp");
             Assert.Equal(2, M<BuildModule>().BuildObjects[2100001].lv);
-            Assert.Contains("  店铺升级成功", Text(Radio));
+            Assert.Equal(held + 20, M<UnitStatsProvider>().Counter);
+            Assert.Contains("  店铺升级成功伙伴叠加上限+20", Text(Radio));
             Assert.Equal(200, Gold);
             Assert.Equal(3, M<ItemStockController>().GetOwnedCount(4400013));
             Assert.Null(Host.Find("ClothStorePanel(Clone)"));
