@@ -234,7 +234,7 @@ public class AchievementManager : ModuleBase
     }
     /// <summary>
     /// The item grant happens on every call before the state check, so calling twice grants the
-    /// items twice. A first call stores 4; a later call changes any value other than 4 to 8.
+    /// items twice. Every call leaves the stored state at 2, which IsClaimed treats as claimed.
     /// </summary>
     public void SetStatusReady(int id)
     {
@@ -242,14 +242,14 @@ public class AchievementManager : ModuleBase
         this.ResolveModule<ItemStockController>().AddItemCount(grant.ItemId, grant.ItemNum);
         if (rewardStateDic.ContainsKey(id))
         {
-            if (rewardStateDic[id] != 4)
+            if (rewardStateDic[id] != 2)
             {
-                rewardStateDic[id] = 8;
+                rewardStateDic[id] = 2;
             }
         }
         else
         {
-            rewardStateDic.Add(id, 4);
+            rewardStateDic.Add(id, 2);
         }
 
         NotifyStatus();
@@ -279,8 +279,7 @@ public class AchievementManager : ModuleBase
 
     }
     /// <summary>
-    /// A first call stores 6. A later call turns any value other than 6 into 2, which makes
-    /// IsClaimed true. An id already at 6 keeps 6.
+    /// Every call leaves the stored state at 2, which IsClaimed treats as claimed.
     /// </summary>
     public void SetStatusCompleted(int id)
     {
@@ -288,21 +287,21 @@ public class AchievementManager : ModuleBase
         this.ResolveModule<ItemStockController>().AddItemCount(grant.ItemId, grant.ItemNum);
         if (rewardStateDic.ContainsKey(id))
         {
-            if (rewardStateDic[id] != 6)
+            if (rewardStateDic[id] != 2)
             {
                 rewardStateDic[id] = 2;
             }
         }
         else
         {
-            rewardStateDic.Add(id, 6);
+            rewardStateDic.Add(id, 2);
         }
         NotifyStatus();
         SaveIfRunning();
     }
     /// <summary>
-    /// A first call stores 8. A later call turns any value other than 8 into 2. The grant comes
-    /// from the animation table entry and happens every time.
+    /// Every call leaves the stored state at 2. The grant comes from the animation table entry and
+    /// happens every time.
     /// </summary>
     public void SetStatusRewardTaken(int id)
     {
@@ -310,14 +309,14 @@ public class AchievementManager : ModuleBase
         this.ResolveModule<ItemStockController>().AddItemCount(grant.ItemId, grant.ItemNum);
         if (rewardStateDic.ContainsKey(id))
         {
-            if (rewardStateDic[id] != 8)
+            if (rewardStateDic[id] != 2)
             {
                 rewardStateDic[id] = 2;
             }
         }
         else
         {
-            rewardStateDic.Add(id, 8);
+            rewardStateDic.Add(id, 2);
         }
 
         NotifyStatus();
