@@ -257,18 +257,18 @@ public class BattleUnit : ModuleBase
 
 
 
-        // The product is truncated to an int before it multiplies the amount, so fractional
-        // multipliers lose their fraction.
+        // The amount is multiplied by the product and only the result is truncated to an int, so
+        // fractional multipliers keep their effect.
         fa = fb * fc;
 
 
 
-        amount = amount * (int)fa;
+        amount = (int)(amount * fa);
 
 
 
-        // A zero result, from a zero amount or a product that truncates to 0, changes no gold and
-        // sends no events.
+        // A zero result, from a zero amount or a scaled amount that truncates to 0, changes no gold
+        // and sends no events.
         if (amount != 0)
 
         {
@@ -1755,7 +1755,7 @@ public class BattleUnit : ModuleBase
 
 
 
-        amount = amount * (int)fa;
+        amount = (int)(amount * fa);
 
 
 
