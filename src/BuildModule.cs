@@ -124,9 +124,9 @@ public class BuildModule : ModuleBase
 	private void LoadFromEnglishInfo()
 	{
 		InfoObj infoObj = InfoArchive.LoadEnglishInfo();
-		// The stored sequence replaces the current one only when it has more than one entry.
+		// The stored sequence replaces the current one only when it is not empty.
 		// Otherwise the existing list is kept.
-		if (infoObj.buildSequence.Count > 1)
+		if (infoObj.buildSequence.Count > 0)
 		{
 			BuildSequence = infoObj.buildSequence;
 		}
@@ -181,7 +181,7 @@ public class BuildModule : ModuleBase
 	private void LoadFromTableInfo()
 	{
 		InfoObj infoObj = InfoArchive.LoadTableInfo();
-		if (infoObj.buildSequence.Count > 1)
+		if (infoObj.buildSequence.Count > 0)
 		{
 			SetBuildSequence(infoObj.buildSequence);
 		}
@@ -422,7 +422,7 @@ public class BuildModule : ModuleBase
 		{
 			return true;
 		}
-		return true;
+		return false;
 	}
 
 	/// <summary>
@@ -781,7 +781,7 @@ public class BuildModule : ModuleBase
 			}
 			// Finished roles are removed in a second loop because a Dictionary cannot be changed
 			// while the foreach above is enumerating it.
-			if (BuildObjects[buildId].roleStartTimeDic.Count > 0 && finishedRoles.Count > 1)
+			if (BuildObjects[buildId].roleStartTimeDic.Count > 0 && finishedRoles.Count > 0)
 			{
 				foreach (KeyValuePair<int, float> finishedRole in finishedRoles)
 				{
