@@ -102,10 +102,11 @@ public class ChapterProgressManager: ModuleBase
 
     private void LoadProgress () {
         MineNix.InfoObj info = InfoArchive.LoadInfoWithWrite();
-        // An empty saved unlock table leaves UnlockMap unchanged rather than replacing it with an
-        // empty one.
+        // An empty saved unlock table is replaced with a new empty serializable table.
         if (info.unlockChapterDic.Count > 0)
             UnlockMap = info.unlockChapterDic;
+        else
+            UnlockMap = new DictionaryContainer.SerializableDictionary<int, List<int>>();
         PreviousChapter = info.beforeChpter;
 
         // Saved tasks win; tasks are rebuilt from the configuration only when the archive holds
@@ -113,6 +114,17 @@ public class ChapterProgressManager: ModuleBase
         if (info.stageUnlockTaskDic.Count >0) {
 
             StageTasks = info.stageUnlockTaskDic;
+            foreach (var taskPair in StageTasks)
+            {
+                if (taskPair.Value.state != 1) continue;
+                LevelTaskData taskData = Singleton<GameDataTable2>.Instance.FindTaskRow(taskPair.Key);
+                StagePanelBase panel;
+                if (ManagerBase<TypeManager>.Instance().TryGetInstance<StagePanelBase>(taskData.TriggerType ,out panel))
+                {
+                    taskPanels.Add(taskPair.Key, panel);
+                    panel.InitializeFromKey(taskPair.Key, this.OnTaskProgress);
+                }
+            }
 
         }
         else
@@ -275,7 +287,7 @@ public class ChapterProgressManager: ModuleBase
 
     private void OnTaskProgress (StageResult result) {
         // The task id travels in the result's Stars field; it must match a key added by
-        // CreateStageTasks or the lookup below throws.
+        // CreateStageTasks or LoadProgress or the lookup below throws.
         int taskId=result.Stars;
         LevelTaskData taskData = Singleton<GameDataTable2>.Instance.FindTaskRow(taskId);
         StageTasks[taskId].nowNum++;

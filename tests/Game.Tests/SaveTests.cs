@@ -59,6 +59,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AStageTaskSavedUnderWayStillCompletesAfterASecondStart()
+        {
+            StartGame();
+            StartAgain();
+            // Stage 3100102 opens on task 5100001: 300 m in stage 3100101 (stage.csv, stageTask.csv).
+            MessageManager.Instance().SendMessage(GameEventId.Event_Task_DistanceNum, new CountedRecord { Id = 3100101, Count = 300 });
+            Assert.True(Module<ChapterProgressManager>().IsRequirementMet(2, 5100001));
+            Assert.Equal(2, Saved().stageUnlockTaskDic[5100001].state);
+        }
+
+        [Fact]
         public void DailyCountersResetOnANewDayOnly()
         {
             StartGame();
