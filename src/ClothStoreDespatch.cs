@@ -198,6 +198,7 @@ public class ClothStoreDespatch : MonoBehaviour
         else
         {
             m_ItemDic[_roleId].GetComponent<ClothImageObj>().UpdateState(OnClothItemClick, _updateType);
+            m_ItemDic[_roleId].transform.SetAsLastSibling();
         }
     }
 

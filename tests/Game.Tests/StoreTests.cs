@@ -242,7 +242,8 @@ namespace Game.Tests
             // coffee (4400012) clears it.
             M<FriendsSystem>().SetFatigueEnd(2000001, UnixTimeUtil.GetEpochSpanSeconds() + 3600);
             Do("press RoleInfo/Back");
-            Do("press SetPanel/List/Item(Clone)");
+            // The list is sorted again by state: the working friend now follows the free one.
+            Do("press SetPanel/List/Item(Clone)#2");
             int coffee = M<ItemStockController>().GetOwnedCount(4400012);
             Do("press RoleInfo/ClearFatigue");
             Do("press SeleTipPanel(Clone)/Yes");
