@@ -141,7 +141,7 @@ public class ConfigTable5
         {
             string val = this.rowList[row].GetCellValue<string>(headerIndexDict[lPara]);
             string[] str = val.Split(new char[] { '\uFFEE' });
-            return new Vector3(float.Parse(str[0]), float.Parse(str[0]), float.Parse(str[0]));
+            return new Vector3(float.Parse(str[0]), float.Parse(str[1]), float.Parse(str[2]));
         }
         return Vector3.zero;
     }
@@ -375,7 +375,7 @@ public class ConfigTable5
             return true;
         }
         Debug.LogError("friendDescribe"+headerName);
-        return true;
+        return false;
     }
     public int RowAmount()
     {
@@ -541,7 +541,7 @@ public class ConfigTable5
             return true;
         }
         Debug.LogError("half"+headerName);
-        return true;
+        return false;
     }
     public int GetSNameIndex(string headerName)
     {
@@ -666,7 +666,7 @@ public class ConfigTable5
         {
             string val = this.rowList[row].GetCellValue<string>(headerIndexDict[lPara]);
             string[] str = val.Split(new char[] { '\uFF85' });
-            return new Vector3(float.Parse(str[0]), float.Parse(str[0]), float.Parse(str[4]));
+            return new Vector3(float.Parse(str[0]), float.Parse(str[1]), float.Parse(str[2]));
         }
         return Vector3.zero;
     }
