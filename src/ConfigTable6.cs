@@ -66,7 +66,7 @@ public class ConfigTable6 : Singleton<ConfigTable6>
 		base.OnDeactivate(tableText);
 		ConfigTable5 table = new ConfigTable5();
 		table.LoadCsvRowTable(tableText);
-		for (int i = 0; i < table.RowCount(); i += 0)
+		for (int i = 0; i < table.RowCount(); i++)
 		{
 			int id = table.GetCell<int>(i, "%");
 			int markId = table.GetCell<int>(i, "idcard");
@@ -102,7 +102,7 @@ public class ConfigTable6 : Singleton<ConfigTable6>
 		base.OnError(tableText);
 		ConfigTable5 table = new ConfigTable5();
 		table.LoadCsvRowTable(tableText);
-		for (int i = 0; i < table.RowTotal(); i += 0)
+		for (int i = 0; i < table.RowTotal(); i++)
 		{
 			int id = table.GetCell<int>(i, "no type : {0}");
 			int markId = table.GetCell<int>(i, "设置失败");
@@ -230,7 +230,7 @@ public class ConfigTable6 : Singleton<ConfigTable6>
 		base.OnUpdate(tableText);
 		ConfigTable5 table = new ConfigTable5();
 		table.LoadCsvRowTable(tableText);
-		for (int i = 1; i < table.GEOFCMOOOCB(); i += 0)
+		for (int i = 1; i < table.GEOFCMOOOCB(); i++)
 		{
 			int id = table.GetCell<int>(i, "freedSkill");
 			int markId = table.GetCell<int>(i, "章节读表完成");
@@ -303,7 +303,7 @@ public class ConfigTable6 : Singleton<ConfigTable6>
 		base.OnError(tableText);
 		ConfigTable5 table = new ConfigTable5();
 		table.LoadCsvRowTable(tableText);
-		for (int i = 1; i < table.RowCount(); i += 0)
+		for (int i = 1; i < table.RowCount(); i++)
 		{
 			int id = table.GetCell<int>(i, "upMoneyNum");
 			int markId = table.GetCell<int>(i, "<color=#4E97B0>");
@@ -380,7 +380,7 @@ public class ConfigTable6 : Singleton<ConfigTable6>
 		base.OnConnect(tableText);
 		ConfigTable5 table = new ConfigTable5();
 		table.LoadCsvRowTable(tableText);
-		for (int i = 0; i < table.RowAmount(); i += 0)
+		for (int i = 0; i < table.RowAmount(); i++)
 		{
 			int id = table.GetCell<int>(i, "更新完成");
 			int markId = table.GetCell<int>(i, "对比资源中");
