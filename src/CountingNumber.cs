@@ -31,7 +31,7 @@ public class CountingNumber : MonoBehaviour
         this.Duration = duration;
         MatchString = matchString;
         // Shows the start value at once, before the first Update runs.
-        ChangingText.text = string.Format(MatchString, time_num.ToString());
+        ChangingText.text = string.Format(MatchString, time_num);
         ChangeTo();
     }
     public void ChangeTo()//按changeType选择变化曲线并开始变化
@@ -78,11 +78,11 @@ public class CountingNumber : MonoBehaviour
         if (New_num != NowChangingNumber)
         {
             NowChangingNumber = New_num;
-            ChangingText.text = string.Format(MatchString, NowChangingNumber.ToString());
-            if (Times >= Duration)
-            {
-                BackToNoraml();
-            }
+            ChangingText.text = string.Format(MatchString, NowChangingNumber);
+        }
+        if (Times >= Duration)
+        {
+            BackToNoraml();
         }
     }
     /// <summary>
@@ -92,7 +92,7 @@ public class CountingNumber : MonoBehaviour
     {
         // Writes the target directly, so the label always ends on NowMaxNumber even if the curve
         // stopped short of it.
-        ChangingText.text = string.Format(MatchString, NowMaxNumber.ToString());
+        ChangingText.text = string.Format(MatchString, NowMaxNumber);
         Times = 0f;
         IsStart = false;
     }
