@@ -23,6 +23,7 @@ public class DelayDespawn : MonoBehaviour
 		this.isReset = true;
 		this.timer = Time.time;
 		this.timerDelay = _time;
+		this.callMethod = null;
 		this.tagart = _transform;
 	}
 	
