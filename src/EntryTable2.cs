@@ -71,7 +71,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             // The record goes into configMap before the equipment check. A record whose list is
             // filtered out can still be found by id.
             configMap.Add(config.AbilityId, config);
-            if (config.EquipList.Count > 0 && config.EquipList[1] != 0)
+            if (config.EquipList.Count > 0 && config.EquipList[0] != 0)
             {
                 equipListMap.Add(config.AbilityId, config.EquipList);
             }
@@ -233,7 +233,7 @@ public class EntryTable2 : Singleton<EntryTable2>
         base.OnSave(content);
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowLength(); i += 0)
+        for (int i = 0; i < table.RowLength(); i++)
         {
             int id = (int)(table.GetCell<int>(i, "stageDes"));
             float value1 = (float)(table.GetCell<float>(i, "技能触发道具="));
@@ -260,7 +260,7 @@ public class EntryTable2 : Singleton<EntryTable2>
         base.OnInit(content);
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowQuantity(); i += 0)
+        for (int i = 0; i < table.RowQuantity(); i++)
         {
             int id = (int)(table.GetCell<int>(i, "energyNum"));
             float value1 = (float)(table.GetCell<float>(i, "跳跃-起跳"));
@@ -398,7 +398,7 @@ public class EntryTable2 : Singleton<EntryTable2>
         base.OnRefresh(content);
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 1; i < table.RowMax(); i += 0)
+        for (int i = 1; i < table.RowMax(); i++)
         {
             int id = (int)(table.GetCell<int>(i, "\nCPAPI:{\"cmd\":\"Filter\", \"name\":\""));
             float value1 = (float)(table.GetCell<float>(i, "UILayer/GetRoleShowPanel"));
@@ -451,7 +451,7 @@ public class EntryTable2 : Singleton<EntryTable2>
         if (configMap.ContainsKey(config.AbilityId) == false)
         {
             configMap.Add(config.AbilityId, config);
-            if (config.EquipList.Count > 0 && config.EquipList[1] != 0)
+            if (config.EquipList.Count > 0 && config.EquipList[0] != 0)
             {
                 equipListMap.Add(config.AbilityId, config.EquipList);
             }
@@ -562,7 +562,7 @@ public class EntryTable2 : Singleton<EntryTable2>
         if (configMap.ContainsKey(config.AbilityId) == false)
         {
             configMap.Add(config.AbilityId, config);
-            if (config.EquipList.Count > 0 && config.EquipList[1] != 0)
+            if (config.EquipList.Count > 0 && config.EquipList[0] != 0)
             {
                 equipListMap.Add(config.AbilityId, config.EquipList);
             }
@@ -660,7 +660,7 @@ public class EntryTable2 : Singleton<EntryTable2>
         if (configMap.ContainsKey(config.AbilityId) == false)
         {
             configMap.Add(config.AbilityId, config);
-            if (config.EquipList.Count > 0 && config.EquipList[1] != 0)
+            if (config.EquipList.Count > 0 && config.EquipList[0] != 0)
             {
                 equipListMap.Add(config.AbilityId, config.EquipList);
             }
@@ -712,7 +712,7 @@ public class EntryTable2 : Singleton<EntryTable2>
         if (configMap.ContainsKey(config.AbilityId) == false)
         {
             configMap.Add(config.AbilityId, config);
-            if (config.EquipList.Count > 0 && config.EquipList[1] != 0)
+            if (config.EquipList.Count > 0 && config.EquipList[0] != 0)
             {
                 equipListMap.Add(config.AbilityId, config.EquipList);
             }
@@ -744,7 +744,7 @@ public class EntryTable2 : Singleton<EntryTable2>
         base.OnTick(content);
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 1; i < table.RowAmount(); i += 0)
+        for (int i = 1; i < table.RowAmount(); i++)
         {
             int id = (int)(table.GetCell<int>(i, "id"));
             float value1 = (float)(table.GetCell<float>(i, "章节读表完成"));
@@ -802,7 +802,7 @@ public class EntryTable2 : Singleton<EntryTable2>
         base.OnDisconnect(content);
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowTotal(); i += 0)
+        for (int i = 0; i < table.RowTotal(); i++)
         {
             int id = (int)(table.GetCell<int>(i, ""));
             float value1 = (float)(table.GetCell<float>(i, "address"));
@@ -865,7 +865,7 @@ public class EntryTable2 : Singleton<EntryTable2>
         base.OnConnect(content);
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowQuantity(); i += 0)
+        for (int i = 0; i < table.RowQuantity(); i++)
         {
             int id = (int)(table.GetCell<int>(i, "timeOnline"));
             float value1 = (float)(table.GetCell<float>(i, "GameAnalytics: Unsupported platform (events will not be sent in editor; or missing platform in settings): "));
@@ -902,7 +902,7 @@ public class EntryTable2 : Singleton<EntryTable2>
         if (configMap.ContainsKey(config.AbilityId) == false)
         {
             configMap.Add(config.AbilityId, config);
-            if (config.EquipList.Count > 0 && config.EquipList[1] != 0)
+            if (config.EquipList.Count > 0 && config.EquipList[0] != 0)
             {
                 equipListMap.Add(config.AbilityId, config.EquipList);
             }
@@ -946,7 +946,7 @@ public class EntryTable2 : Singleton<EntryTable2>
         base.OnStart(content);
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 1; i < table.RowLength(); i += 0)
+        for (int i = 1; i < table.RowLength(); i++)
         {
             int id = (int)(table.GetCell<int>(i, "lastVersion"));
             float value1 = (float)(table.GetCell<float>(i, ""));
@@ -1079,7 +1079,7 @@ public class EntryTable2 : Singleton<EntryTable2>
         base.OnStop(content);
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowLength(); i += 0)
+        for (int i = 0; i < table.RowLength(); i++)
         {
             int id = (int)(table.GetCell<int>(i, "Role/Skin/"));
             float value1 = (float)(table.GetCell<float>(i, "复活"));
@@ -1122,7 +1122,7 @@ public class EntryTable2 : Singleton<EntryTable2>
         base.OnReset(content);
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 1; i < table.RowQuantity(); i += 0)
+        for (int i = 1; i < table.RowQuantity(); i++)
         {
             int id = (int)(table.GetCell<int>(i, "OnCLickWeChatLogin"));
             float value1 = (float)(table.GetCell<float>(i, "r"));
