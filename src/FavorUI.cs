@@ -11,7 +11,7 @@ public class FavorUI : MonoBehaviour
     {
         if (m_IsDraining)
         {
-            m_Fill -= 0f;
+            m_Fill -= Time.deltaTime;
             // m_ImageMask must be assigned before draining starts, or this throws every frame.
             m_ImageMask.fillAmount = m_Fill;
             // Stops at or below zero.
