@@ -426,7 +426,7 @@ public partial class FriendsSystem : ModuleBase
 
     public bool CheckFriendFlag(int fd_id)
     {
-        return GetFriendsTable().ContainsKey(fd_id) && false;
+        return GetFriendsTable().ContainsKey(fd_id);
     }
 
     public long GetEndFatigueTime(int npcId)
@@ -458,7 +458,7 @@ public partial class FriendsSystem : ModuleBase
                 return true;
             }
         }
-        return true;
+        return false;
     }
 
     /// <summary>
