@@ -54,10 +54,10 @@ public class GameConfig2
     public static string EnvironmentName = "local";
 
 
-    public static string AccountPhone = "13800000000";//登录手机号
-    public static string AccountPassword = "<password>";//登录密码
-    public static string VerifyCode = "111111";
-    public static string SecondaryCode = "775775";
+    public static string AccountPhone = string.Empty;//登录手机号
+    public static string AccountPassword = string.Empty;//登录密码
+    public static string VerifyCode = string.Empty;
+    public static string SecondaryCode = string.Empty;
 
 
     //屏幕分辨率
