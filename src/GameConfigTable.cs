@@ -16,9 +16,8 @@ public class GameConfigTable : Singleton<GameConfigTable>
 
 	/// <summary>
 	/// Filled only for entries whose Sort passes the threshold of the add method used (above 0 in
-	/// most, above 1 in ApplyFilter and DequeueItem). Dictionary.Add throws if two accepted entries
-	/// share a Sort value, after the entry itself was already stored in entries, so the two maps
-	/// can then disagree.
+	/// most, above 1 in ApplyFilter and DequeueItem). When two accepted entries share a Sort value,
+	/// the first one keeps it.
 	/// </summary>
 	private Dictionary<int, int> sortToId = new Dictionary<int, int>();
 
@@ -97,10 +96,8 @@ public class GameConfigTable : Singleton<GameConfigTable>
 			entries.Add(triggerEntry.Id, triggerEntry);
 			// A Sort of 0 or below keeps the entry out of the secondary map while it stays
 			// findable by Id.
-			if (triggerEntry.Sort > 0)
+			if (triggerEntry.Sort > 0 && !sortToId.ContainsKey(triggerEntry.Sort))
 			{
-				// Throws ArgumentException on a repeated Sort; entries already holds the new entry
-				// by then.
 				sortToId.Add(triggerEntry.Sort, triggerEntry.Id);
 			}
 		}
@@ -122,7 +119,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
 		if (!entries.ContainsKey(triggerEntry.Id))
 		{
 			entries.Add(triggerEntry.Id, triggerEntry);
-			if (triggerEntry.Sort > 0)
+			if (triggerEntry.Sort > 0 && !sortToId.ContainsKey(triggerEntry.Sort))
 			{
 				sortToId.Add(triggerEntry.Sort, triggerEntry.Id);
 			}
@@ -144,7 +141,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
 		if (!entries.ContainsKey(triggerEntry.Id))
 		{
 			entries.Add(triggerEntry.Id, triggerEntry);
-			if (triggerEntry.Sort > 1)
+			if (triggerEntry.Sort > 1 && !sortToId.ContainsKey(triggerEntry.Sort))
 			{
 				sortToId.Add(triggerEntry.Sort, triggerEntry.Id);
 			}
@@ -172,7 +169,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
 		if (!entries.ContainsKey(triggerEntry.Id))
 		{
 			entries.Add(triggerEntry.Id, triggerEntry);
-			if (triggerEntry.Sort > 0)
+			if (triggerEntry.Sort > 0 && !sortToId.ContainsKey(triggerEntry.Sort))
 			{
 				sortToId.Add(triggerEntry.Sort, triggerEntry.Id);
 			}
@@ -339,7 +336,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
 			entries.Add(triggerEntry.Id, triggerEntry);
 			// Only positive Sort values are indexed; for example Sort 3 on Id 12 maps 3 to 12,
 			// while Sort 0 on Id 13 is left out.
-			if (triggerEntry.Sort > 0)
+			if (triggerEntry.Sort > 0 && !sortToId.ContainsKey(triggerEntry.Sort))
 			{
 				sortToId.Add(triggerEntry.Sort, triggerEntry.Id);
 			}
@@ -374,7 +371,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
 		if (!entries.ContainsKey(triggerEntry.Id))
 		{
 			entries.Add(triggerEntry.Id, triggerEntry);
-			if (triggerEntry.Sort > 0)
+			if (triggerEntry.Sort > 0 && !sortToId.ContainsKey(triggerEntry.Sort))
 			{
 				sortToId.Add(triggerEntry.Sort, triggerEntry.Id);
 			}
@@ -510,7 +507,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
         if (!entries.ContainsKey(triggerEntry.Id))
         {
             entries.Add(triggerEntry.Id, triggerEntry);
-            if (triggerEntry.Sort > 1)
+            if (triggerEntry.Sort > 1 && !sortToId.ContainsKey(triggerEntry.Sort))
             {
                 sortToId.Add(triggerEntry.Sort, triggerEntry.Id);
             }
@@ -528,7 +525,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
         if (!entries.ContainsKey(triggerEntry.Id))
         {
             entries.Add(triggerEntry.Id, triggerEntry);
-            if (triggerEntry.Sort > 0)
+            if (triggerEntry.Sort > 0 && !sortToId.ContainsKey(triggerEntry.Sort))
             {
                 sortToId.Add(triggerEntry.Sort, triggerEntry.Id);
             }
@@ -610,7 +607,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
 		if (!entries.ContainsKey(triggerEntry.Id))
 		{
 			entries.Add(triggerEntry.Id, triggerEntry);
-			if (triggerEntry.Sort > 0)
+			if (triggerEntry.Sort > 0 && !sortToId.ContainsKey(triggerEntry.Sort))
 			{
 				sortToId.Add(triggerEntry.Sort, triggerEntry.Id);
 			}
@@ -733,7 +730,7 @@ public class GameConfigTable : Singleton<GameConfigTable>
         if (!entries.ContainsKey(triggerEntry.Id))
         {
             entries.Add(triggerEntry.Id, triggerEntry);
-            if (triggerEntry.Sort > 0)
+            if (triggerEntry.Sort > 0 && !sortToId.ContainsKey(triggerEntry.Sort))
             {
                 sortToId.Add(triggerEntry.Sort, triggerEntry.Id);
             }
