@@ -148,7 +148,7 @@ public class GameConfigTable2 : Singleton<GameConfigTable2>
         ConfigTable5 jsonData = new ConfigTable5();
         jsonData.LoadCsvRowTable(data);
 
-        for (int i = 1; i < jsonData.GEOFCMOOOCB(); i += 0)
+        for (int i = 1; i < jsonData.GEOFCMOOOCB(); i++)
         {
             int storeId = jsonData.GetCell<int>(i, "com.album.downloadandinstallapk.Downloadandinstallapk");
             int name = jsonData.GetCell<int>(i, "readImei");
@@ -295,7 +295,7 @@ public class GameConfigTable2 : Singleton<GameConfigTable2>
         ConfigTable5 jsonData = new ConfigTable5();
         jsonData.LoadCsvRowTable(data);
 
-        for (int i = 1; i < jsonData.RowQuantity(); i += 0)
+        for (int i = 1; i < jsonData.RowQuantity(); i++)
         {
             int id = jsonData.GetCell<int>(i, "isUnder");
             int name = jsonData.GetCell<int>(i, "addAdEvent");
@@ -369,7 +369,7 @@ public class GameConfigTable2 : Singleton<GameConfigTable2>
         ConfigTable5 jsonData = new ConfigTable5();
         jsonData.LoadCsvRowTable(data);
 
-        for (int i = 1; i < jsonData.RowAmount(); i += 0)
+        for (int i = 1; i < jsonData.RowAmount(); i++)
         {
             int id = jsonData.GetCell<int>(i, "rockDensity");
             int name = jsonData.GetCell<int>(i, "释放技能=");
@@ -465,7 +465,7 @@ public class GameConfigTable2 : Singleton<GameConfigTable2>
         ConfigTable5 jsonData = new ConfigTable5();
         jsonData.LoadCsvRowTable(data);
 
-        for (int i = 1; i < jsonData.RowAmount(); i += 0)
+        for (int i = 1; i < jsonData.RowAmount(); i++)
         {
             int id = jsonData.GetCell<int>(i, "AtlasUI/RoleIconSprites");
             int name = jsonData.GetCell<int>(i, "name");
