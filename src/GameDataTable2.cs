@@ -344,9 +344,9 @@ public class GameDataTable2 : Singleton<GameDataTable2>
     base.OnRefresh(text);
     ConfigTable5 table = new ConfigTable5();
     table.LoadCsvRowTable(text);
-    // Starts at row 1 and bounds by RowTotal, so row 0 is never turned into a task. Moving the
-    // start to 0 would add that row as a task too.
-    for (int row = 1; row < table.RowTotal(); ++row)
+    // Starts at row 0 and bounds by RowTotal, so row 0 is turned into a task like every other
+    // row.
+    for (int row = 0; row < table.RowTotal(); ++row)
     {
       int levelTaskId = table.GetCell<int>(row, "能力ID=");
       int quality = table.GetCell<int>(row, "m_NowSkillId=");
