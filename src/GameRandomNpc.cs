@@ -468,14 +468,14 @@ public class GameRandomNpc : MonoBehaviour
             foreach (int npcId in tpair.Value)
             {
                 // Completed tasks (state 2) get no handler.
-                if (currentNpcDataFriend.Projects[npcId].Tasks[taskId].state != 2)
+                if (currentNpcDataFriend.Projects[npcId].Tasks[taskId].state != 2 && !currentNpcDataFriend.Attachments.ContainsKey(taskId))
                 {
                     string triggerType = Singleton<GameDataTable2>.Instance.FindTaskRow(taskId).TriggerType;
                     StagePanelBase handler;
                     if (ManagerBase<TypeManager>.Instance().TryGetInstance<StagePanelBase>(triggerType, out handler))
                     {
-                        // Attachments is keyed by task id, so Add throws if two NPCs share a
-                        // pending task and both reach this point.
+                        // Attachments is keyed by task id, so NPCs sharing a pending task share
+                        // one handler.
                         currentNpcDataFriend.Attachments.Add(taskId, handler);
                         // The handler is initialised with this task id, and the result it delivers
                         // carries the id in Stars, which OnTaskProgress uses as its TagLinks key.
@@ -493,7 +493,7 @@ public class GameRandomNpc : MonoBehaviour
             int taskId = tpair.Key;
             foreach (int npcId in tpair.Value)
             {
-                if (currentNpcDataFriend.Projects[npcId].Tasks[taskId].state != 4)
+                if (currentNpcDataFriend.Projects[npcId].Tasks[taskId].state != 4 && !currentNpcDataFriend.Attachments.ContainsKey(taskId))
                 {
                     string triggerType = Singleton<GameDataTable2>.Instance.FindXmlRow(taskId).TriggerType;
                     StagePanelBase handler;
@@ -862,7 +862,7 @@ public class GameRandomNpc : MonoBehaviour
                     return false;
                 }
             }
-            return false;
+            return true;
         }
 
         return true;
@@ -881,7 +881,7 @@ public class GameRandomNpc : MonoBehaviour
                     return false;
                 }
             }
-            return false;
+            return true;
         }
 
         return true;
@@ -897,7 +897,7 @@ public class GameRandomNpc : MonoBehaviour
             {
                 if (v.Value.state != 8)
                 {
-                    return true;
+                    return false;
                 }
             }
             return true;
@@ -930,13 +930,13 @@ public class GameRandomNpc : MonoBehaviour
     {
         if (npc.ConditionLv == 0)
         {
-            return false;
+            return true;
         }
         Dictionary<int, BuildObj> dicOwn_building = MineNix.ManagerBase<MineNix.DataManager>.Instance().GetModule<BuildModule>().BuildObjects;
 
         if (!dicOwn_building.ContainsKey(npc.ShopId) || dicOwn_building[npc.ShopId].lv < npc.ConditionLv)
         {
-            return true;
+            return false;
         }
         return true;
     }
@@ -970,9 +970,9 @@ public class GameRandomNpc : MonoBehaviour
     {
         ConfigItem npcData = Singleton<ConfigTable7>.Instance.GetBuffItem(npc_id);
 
-        if (!IsNotStartedByScale(npcData) && IsNpcUnregistered(npc_id) && AreSlotsMet(npc_id))
+        if (IsNotStartedByScale(npcData) && IsNpcUnregistered(npc_id) && AreSlotsMet(npc_id))
         {
-            return false;
+            return true;
         }
         return false;
     }
@@ -992,9 +992,9 @@ public class GameRandomNpc : MonoBehaviour
     {
         ConfigItem npcData = Singleton<ConfigTable7>.Instance.GetInstantItem(npc_id);
 
-        if (!IsNotStarted(npcData) && !HasTaskType2(npc_id))
+        if (!HasStarted(npcData) && !HasTaskType2(npc_id))
         {
-            return false;
+            return true;
         }
         return false;
     }
@@ -1256,8 +1256,9 @@ public class GameRandomNpc : MonoBehaviour
 
             foreach (KeyValuePair<int, TaskScheduleObj> taskward in allNpcInfo[temNpcid].Tasks)
             {
-                // This indexer throws if a task of this NPC has no TagLinks key. That happens when
-                // an earlier pass already dropped the key after its list emptied.
+                // A task whose TagLinks key an earlier pass already dropped after its list emptied
+                // is skipped.
+                if (!allFinishData.ContainsKey(taskward.Key)) continue;
                 List<int> tempNpcList = allFinishData[taskward.Key];
 
                 for (int b = 0; b < tempNpcList.Count; b++)
@@ -1314,15 +1315,16 @@ public class GameRandomNpc : MonoBehaviour
             }
         }
         //清理完成任务列表中的残留数据
-        for (int a = 1; a < pureTempList.Count; a++)
+        for (int a = 0; a < pureTempList.Count; a++)
         {
             int temNpcid = pureTempList[a];
 
             foreach (KeyValuePair<int, TaskScheduleObj> taskward in allNpcInfo[temNpcid].Tasks)
             {
+                if (!allFinishData.ContainsKey(taskward.Key)) continue;
                 List<int> tempNpcList = allFinishData[taskward.Key];
 
-                for (int b = 1; b < tempNpcList.Count; b++)
+                for (int b = 0; b < tempNpcList.Count; b++)
                 {
                     if (tempNpcList[b] == temNpcid)
                     {
@@ -1373,12 +1375,13 @@ public class GameRandomNpc : MonoBehaviour
             }
         }
         //清理完成任务列表中的残留数据
-        for (int a = 1; a < pureTempList.Count; a++)
+        for (int a = 0; a < pureTempList.Count; a++)
         {
             int temNpcid = pureTempList[a];
 
             foreach (KeyValuePair<int, TaskScheduleObj> taskward in allNpcInfo[temNpcid].Tasks)
             {
+                if (!allFinishData.ContainsKey(taskward.Key)) continue;
                 List<int> tempNpcList = allFinishData[taskward.Key];
 
                 for (int b = 0; b < tempNpcList.Count; b++)
@@ -1432,12 +1435,13 @@ public class GameRandomNpc : MonoBehaviour
             }
         }
         //清理完成任务列表中的残留数据
-        for (int a = 1; a < pureTempList.Count; a++)
+        for (int a = 0; a < pureTempList.Count; a++)
         {
             int temNpcid = pureTempList[a];
 
             foreach (KeyValuePair<int, TaskScheduleObj> taskward in allNpcInfo[temNpcid].Tasks)
             {
+                if (!allFinishData.ContainsKey(taskward.Key)) continue;
                 List<int> tempNpcList = allFinishData[taskward.Key];
 
                 for (int b = 0; b < tempNpcList.Count; b++)
@@ -1491,12 +1495,13 @@ public class GameRandomNpc : MonoBehaviour
             }
         }
         //清理完成任务列表中的残留数据
-        for (int a = 1; a < pureTempList.Count; a++)
+        for (int a = 0; a < pureTempList.Count; a++)
         {
             int temNpcid = pureTempList[a];
 
             foreach (KeyValuePair<int, TaskScheduleObj> taskward in allNpcInfo[temNpcid].Tasks)
             {
+                if (!allFinishData.ContainsKey(taskward.Key)) continue;
                 List<int> tempNpcList = allFinishData[taskward.Key];
 
                 for (int b = 0; b < tempNpcList.Count; b++)
