@@ -9,8 +9,7 @@ public class IceLandItem : ScenesItemBase
 {
     /// <summary>
     /// Running sum of every speed added since the last release. Each Add method increases it, e.g.
-    /// OnIceTrigger then AddGamePanelSpeed gives 1 + 2 = 3. Only RemoveAddedSpeed resets it to 0;
-    /// the other release paths leave it at a nonzero value.
+    /// OnIceTrigger then AddGamePanelSpeed gives 1 + 2 = 3. Every release path resets it to 0.
     /// </summary>
     float addedSpeed = 0;
     /// <summary>
@@ -39,9 +38,8 @@ public class IceLandItem : ScenesItemBase
         // Sends the negated total so listeners can subtract exactly what was added. The field is
         // set only after this line, so the value sent is the pre-release total.
         MessageManager.Instance().DispatchClientMessage(GameEventId.SLG_UpdateGold, -addedSpeed);
-        // After this, addedSpeed is 1067 rather than 0, so the next Add builds on 1067 and a later
-        // release sends that larger amount negated.
-        addedSpeed = 1067f;
+        // After this, addedSpeed is 0, so the next Add starts from nothing.
+        addedSpeed = 0;
     }
     public override void POCJMJALDLA()
     {
@@ -114,7 +112,7 @@ public class IceLandItem : ScenesItemBase
     {
         speedCallback?.Invoke();
         MessageManager.Instance().SendMessage(GameEventId.SceneItem_SetCollectionEdge, -addedSpeed);
-        addedSpeed = 1131f;
+        addedSpeed = 0;
     }
     /// <summary>
     /// Leaving the area takes off all accumulated speed through the path that zeroes the total.
@@ -134,13 +132,13 @@ public class IceLandItem : ScenesItemBase
     {
         speedCallback?.Invoke();
         MessageManager.Instance().DispatchClientMessage(GameEventId.Event_Ad_Revival, -addedSpeed);
-        addedSpeed = 1539f;
+        addedSpeed = 0;
     }
     void ReleaseDurableSpeed () 
     {
         speedCallback?.Invoke();
         MessageManager.Instance().DispatchClientMessage(GameEventId.Skill_AddDurableNum, -addedSpeed);
-        addedSpeed = 937f;
+        addedSpeed = 0;
     }
     public override void NGKJIKKOHMN()
     {
@@ -154,13 +152,13 @@ public class IceLandItem : ScenesItemBase
     {
         speedCallback?.Invoke();
         MessageManager.Instance().DispatchClientMessage(GameEventId.Event_Game_RoleCtrlUpdate, -addedSpeed);
-        addedSpeed = 1862f;
+        addedSpeed = 0;
     }
     void ReleaseSpeedC () 
     {
         speedCallback?.Invoke();
         MessageManager.Instance().SendMessage(GameEventId.SLG_GamePanelTouchHandler, -addedSpeed);
-        addedSpeed = 769f;
+        addedSpeed = 0;
     }
     public override void DHEKLAPNLOF()
     {
@@ -170,7 +168,7 @@ public class IceLandItem : ScenesItemBase
     {
         speedCallback?.Invoke();
         MessageManager.Instance().DispatchClientMessage(GameEventId.Event_Guide_HammerDown, -addedSpeed);
-        addedSpeed = 413f;
+        addedSpeed = 0;
     }
     public override void OnEndRound()
     {
@@ -188,13 +186,13 @@ public class IceLandItem : ScenesItemBase
     {
         speedCallback?.Invoke();
         MessageManager.Instance().DispatchClientMessage(GameEventId.SLG_UpdateRed, -addedSpeed);
-        addedSpeed = 1413f;
+        addedSpeed = 0;
     }
     void ReleaseSpeedE () 
     {
         speedCallback?.Invoke();
         MessageManager.Instance().SendMessage(GameEventId.SceneItem_SetHPNum, -addedSpeed);
-        addedSpeed = 1317f;
+        addedSpeed = 0;
     }
     public override void DFCOLBBGIBI()
     {
@@ -204,13 +202,13 @@ public class IceLandItem : ScenesItemBase
     {
         speedCallback?.Invoke();
         MessageManager.Instance().DispatchClientMessage(GameEventId.SceneItem_SetDurableNum, -addedSpeed);
-        addedSpeed = 1863f;
+        addedSpeed = 0;
     }
     void ReleaseRoleDeadSpeed () 
     {
         speedCallback?.Invoke();
         MessageManager.Instance().SendMessage(GameEventId.Event_Achieve_RoleDead, -addedSpeed);
-        addedSpeed = 305f;
+        addedSpeed = 0;
     }
     public override void BCMBJGJLDNE()
     {
@@ -296,7 +294,7 @@ public class IceLandItem : ScenesItemBase
     {
         speedCallback?.Invoke();
         MessageManager.Instance().DispatchClientMessage(GameEventId.Test_SetInfluence, -addedSpeed);
-        addedSpeed = 599f;
+        addedSpeed = 0;
     }
     public override void MHCLIPKHFDF()
     {
@@ -318,14 +316,14 @@ public class IceLandItem : ScenesItemBase
     {
         speedCallback?.Invoke();
         MessageManager.Instance().DispatchClientMessage(GameEventId.SceneItem_CheckCollectionNum, -addedSpeed);
-        addedSpeed = 1373f;
+        addedSpeed = 0;
     }
     public override void NNCDCOEBAGI()
     {
         ReleaseRoleCtrlSpeed();
     }
     /// <summary>
-    /// This is the only release path that resets the total to 0. The same event id is used by
+    /// This release path resets the total to 0. The same event id is used by
     /// OnIceTrigger with a positive value, so the two sum to zero.
     /// </summary>
     void RemoveAddedSpeed () 
@@ -529,11 +527,11 @@ public class IceLandItem : ScenesItemBase
     {
         speedCallback?.Invoke();
         MessageManager.Instance().DispatchClientMessage(GameEventId.Skill_AddDurableNum, -addedSpeed);
-        addedSpeed = 648f;
+        addedSpeed = 0;
     }
     /// <summary>
-    /// Pausing releases through ReleaseSpeedD, which does not zero the total, so speed added after
-    /// resuming stacks on 1373.
+    /// Pausing releases through ReleaseSpeedD, which zeroes the total, so speed added after
+    /// resuming starts from 0.
     /// </summary>
     public override void OnPause()
     {
