@@ -64,6 +64,7 @@ this.alphaLight = this.gameObject.GetComponent<CanvasGroup>();
 			this.alphaLight = this.gameObject.AddComponent<CanvasGroup>();
 		}
 		this.b1 = true;
+		this.b2 = false;
 		this.alphaLight.alpha = 1;
 		this.value = this.alphaLight.alpha;
 }
