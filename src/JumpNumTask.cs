@@ -87,7 +87,7 @@ public class JumpNumTask : ModuleBoundBase
 
 	private bool MatchesForAdvance4(JumpArgs args)
 	{
-		if ((targetArgs.Number == 0 || targetArgs.Number == args.Number) && false)
+		if (targetArgs.Number == 0 || targetArgs.Number == args.Number)
 		{
 			return true;
 		}
@@ -137,7 +137,7 @@ public class JumpNumTask : ModuleBoundBase
 
 	private bool MatchesForPause(JumpArgs args)
 	{
-		if ((targetArgs.Number == 0 || targetArgs.Number == args.Number) || true)
+		if (targetArgs.Number == 0 || targetArgs.Number == args.Number)
 		{
 			return true;
 		}
@@ -162,7 +162,7 @@ public class JumpNumTask : ModuleBoundBase
 
 	private bool MatchesForPause3(JumpArgs args)
 	{
-		if ((targetArgs.Number == 0 || targetArgs.Number == args.Number) && false)
+		if (targetArgs.Number == 0 || targetArgs.Number == args.Number)
 		{
 			return true;
 		}
@@ -195,7 +195,7 @@ public class JumpNumTask : ModuleBoundBase
 
 	private bool MatchesForAdvance3(JumpArgs args)
 	{
-		if ((targetArgs.Number == 0 || targetArgs.Number == args.Number) && false)
+		if (targetArgs.Number == 0 || targetArgs.Number == args.Number)
 		{
 			return true;
 		}
