@@ -27,9 +27,7 @@ namespace MineNix
                 data.SecondaryText = "签到";
                 data.MessageReceived = RewardDayShowCallBack;
                 _adSdk.LoadRewardAd(data.PrimaryText, data.SecondaryText, data.MessageReceived, null);
-                // Add throws if the slot id is already present, so this slot can be registered
-                // only once per Init.
-                _RewardAdDic.Add(data.PrimaryText, data);
+                _RewardAdDic[data.PrimaryText] = data;
             });
         }
 
@@ -85,7 +83,7 @@ namespace MineNix
                 data.SecondaryText = "挑战";
                 data.MessageReceived = RewardVideoTimeCallBack;
                 _adSdk.LoadRewardAd(data.PrimaryText, data.SecondaryText, data.MessageReceived, null);
-                _RewardAdDic.Add(data.PrimaryText, data);
+                _RewardAdDic[data.PrimaryText] = data;
             });
         }
         void RewardVideoTimeCallBack(AdResult message, string errorMsg)
@@ -126,8 +124,7 @@ namespace MineNix
                 data.SecondaryText = "增加任务";
                 data.MessageReceived = RewardAddTaskCallBack;
                 _adSdk.LoadRewardAd(data.PrimaryText, data.SecondaryText, data.MessageReceived, null);
-                // Unlike the other slots, this uses the indexer, so the entry is replaced rather
-                // than duplicated. That lets NowShowTaskAd call LoadAddTask again after a failed
+                // The indexer replaces the entry rather than duplicating it. That lets NowShowTaskAd call LoadAddTask again after a failed
                 // show without throwing.
                 _RewardAdDic[data.PrimaryText] = data;
             });
@@ -188,8 +185,8 @@ namespace MineNix
         Action<bool, string> revivalCall;
         /// <summary>
         /// The action is kept in a field and handed to the SDK with the load. Calling this again
-        /// replaces the stored action. Because line 184 uses Add, a second successful load throws
-        /// on the duplicate slot id.
+        /// replaces the stored action. The entry is set through the indexer, so a second successful
+        /// load replaces it.
         /// </summary>
         public void LoadRevivalAd(Action<bool, string> action)
         {
@@ -207,7 +204,7 @@ namespace MineNix
                 // This slot passes the caller's action to the SDK at load time. The reload on
                 // close passes null instead.
                 _adSdk.LoadRewardAd(data.PrimaryText, data.SecondaryText, data.MessageReceived, revivalCall);
-                _RewardAdDic.Add(data.PrimaryText, data);
+                _RewardAdDic[data.PrimaryText] = data;
             });
         }
 
@@ -242,7 +239,7 @@ namespace MineNix
                 data.MessageReceived = RewardNowIncomeCallBack;
                 _adSdk.LoadRewardAd(data.PrimaryText, data.SecondaryText, data.MessageReceived, null);
 
-                _RewardAdDic.Add(data.PrimaryText, data);
+                _RewardAdDic[data.PrimaryText] = data;
             });
         }
         //立刻收益广告的回调方法
@@ -289,7 +286,7 @@ namespace MineNix
                 // unless it is set elsewhere.
                 _adSdk.LoadRewardAd(data.PrimaryText, data.SecondaryText, data.MessageReceived, loadTurntableCAll);
 
-                _RewardAdDic.Add(data.PrimaryText, data);
+                _RewardAdDic[data.PrimaryText] = data;
             });
         }
 
