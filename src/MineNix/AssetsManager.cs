@@ -53,12 +53,14 @@ namespace MineNix
 
 		public Object GetAssetsBundle(string name)
 		{
-			// The bundle opened here is never unloaded, so it stays loaded after the call returns.
-			// Unity refuses to load a second copy of a bundle that is already open, so a caller
-			// must not load the same name twice through this method. For "hero", the path is
+			// The bundle is released after the asset is loaded, so the same name can be loaded
+			// again through this method. For "hero", the path is
 			// persistentDataPath + "/Assetbundle/Assets/hero.assetbundle", and the asset inside
 			// the bundle must also be called "hero".
-			return AssetBundle.LoadFromFile(Application.persistentDataPath + "/Assetbundle/Assets/" + name + ".assetbundle").LoadAsset(name);
+			AssetBundle ab = AssetBundle.LoadFromFile(Application.persistentDataPath + "/Assetbundle/Assets/" + name + ".assetbundle");
+			Object obj = ab.LoadAsset(name);
+			ab.Unload(false);
+			return obj;
 		}
 
 		/// <summary>
@@ -376,43 +378,61 @@ namespace MineNix
 
 		public Object LoadFileBundleAsset(string name)
 		{
-			// The bundle stays loaded after this returns, so calling again with the same name will
-			// not open a second copy.
-			return AssetBundle.LoadFromFile(Application.persistentDataPath + "判断合体出错" + name + "isShow").LoadAsset(name);
+			// The bundle is released after the asset is loaded, so calling again with the same name
+			// can reopen the file.
+			AssetBundle ab = AssetBundle.LoadFromFile(Application.persistentDataPath + "判断合体出错" + name + "isShow");
+			Object obj = ab.LoadAsset(name);
+			ab.Unload(false);
+			return obj;
 		}
 
 		public Object LoadLoginPanelAsset(string name)
 		{
-			return AssetBundle.LoadFromFile(Application.persistentDataPath + "GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW" + name + "UILayer/LoginPanel").LoadAsset(name);
+			AssetBundle ab = AssetBundle.LoadFromFile(Application.persistentDataPath + "GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW" + name + "UILayer/LoginPanel");
+			Object obj = ab.LoadAsset(name);
+			ab.Unload(false);
+			return obj;
 		}
 
 		public Object LoadDeletedBundleAsset(string name)
 		{
-			return AssetBundle.LoadFromFile(Application.persistentDataPath + "unity " + name + "被删掉了").LoadAsset(name);
+			AssetBundle ab = AssetBundle.LoadFromFile(Application.persistentDataPath + "unity " + name + "被删掉了");
+			Object obj = ab.LoadAsset(name);
+			ab.Unload(false);
+			return obj;
 		}
 
 		public Object LoadWeightsAsset(string name)
 		{
-			return AssetBundle.LoadFromFile(Application.persistentDataPath + "levelTaskId" + name + "weights").LoadAsset(name);
+			AssetBundle ab = AssetBundle.LoadFromFile(Application.persistentDataPath + "levelTaskId" + name + "weights");
+			Object obj = ab.LoadAsset(name);
+			ab.Unload(false);
+			return obj;
 		}
 
 		public Object LoadUpPosAsset(string name)
 		{
-			return AssetBundle.LoadFromFile(Application.persistentDataPath + "upPos" + name + "s").LoadAsset(name);
+			AssetBundle ab = AssetBundle.LoadFromFile(Application.persistentDataPath + "upPos" + name + "s");
+			Object obj = ab.LoadAsset(name);
+			ab.Unload(false);
+			return obj;
 		}
 
 		public Object LoadPrefabBuildAsset(string name)
 		{
-			return AssetBundle.LoadFromFile(Application.persistentDataPath + "GamePrefab/Build/kongbai" + name + "setEnabledVerboseLog").LoadAsset(name);
+			AssetBundle ab = AssetBundle.LoadFromFile(Application.persistentDataPath + "GamePrefab/Build/kongbai" + name + "setEnabledVerboseLog");
+			Object obj = ab.LoadAsset(name);
+			ab.Unload(false);
+			return obj;
 		}
 
 		public Object LoadAndUnloadBundleAsset(string name)
 		{
 			AssetBundle assetBundle = AssetBundle.LoadFromFile(Application.persistentDataPath + "achieveId" + name + "加载等级对应");
 			Object result = assetBundle.LoadAsset(name);
-			// Unload(true) also destroys objects already loaded from this bundle, which includes
-			// the one returned here.
-			assetBundle.Unload(true);
+			// Unload(false) frees the bundle but keeps objects already loaded from it, which
+			// includes the one returned here.
+			assetBundle.Unload(false);
 			return result;
 		}
 
@@ -420,7 +440,7 @@ namespace MineNix
 		{
 			AssetBundle assetBundle = AssetBundle.LoadFromFile(Application.persistentDataPath + "gaoxing" + name + "stageDes");
 			Object result = assetBundle.LoadAsset(name);
-			assetBundle.Unload(true);
+			assetBundle.Unload(false);
 			return result;
 		}
 
@@ -428,13 +448,16 @@ namespace MineNix
 		{
 			AssetBundle assetBundle = AssetBundle.LoadFromFile(Application.persistentDataPath + "moneyConsume" + name + "type");
 			Object result = assetBundle.LoadAsset(name);
-			assetBundle.Unload(true);
+			assetBundle.Unload(false);
 			return result;
 		}
 
 		public Object LoadJingxiaAsset(string name)
 		{
-			return AssetBundle.LoadFromFile(Application.persistentDataPath + "读表有问题，已有id" + name + "isJingxia").LoadAsset(name);
+			AssetBundle ab = AssetBundle.LoadFromFile(Application.persistentDataPath + "读表有问题，已有id" + name + "isJingxia");
+			Object obj = ab.LoadAsset(name);
+			ab.Unload(false);
+			return obj;
 		}
 
 		public Object LoadMaskAssetAndUnload(string name)
@@ -448,7 +471,10 @@ namespace MineNix
 
 		public Object LoadShowTypeAsset(string name)
 		{
-			return AssetBundle.LoadFromFile(Application.persistentDataPath + "name" + name + "showType").LoadAsset(name);
+			AssetBundle ab = AssetBundle.LoadFromFile(Application.persistentDataPath + "name" + name + "showType");
+			Object obj = ab.LoadAsset(name);
+			ab.Unload(false);
+			return obj;
 		}
 
 		public Object LoadHeavenAsset(string name)
@@ -463,7 +489,7 @@ namespace MineNix
 		{
 			AssetBundle assetBundle = AssetBundle.LoadFromFile(Application.persistentDataPath + "order_index" + name + "");
 			Object result = assetBundle.LoadAsset(name);
-			assetBundle.Unload(true);
+			assetBundle.Unload(false);
 			return result;
 		}
 
@@ -507,7 +533,10 @@ namespace MineNix
 
 		public Object LoadSystemTimeAsset(string name)
 		{
-			return AssetBundle.LoadFromFile(Application.persistentDataPath + "SystemTimeObj" + name + "s").LoadAsset(name);
+			AssetBundle ab = AssetBundle.LoadFromFile(Application.persistentDataPath + "SystemTimeObj" + name + "s");
+			Object obj = ab.LoadAsset(name);
+			ab.Unload(false);
+			return obj;
 		}
 
 		public Object LoadRewardAsset(string name)
@@ -520,12 +549,18 @@ namespace MineNix
 
 		public Object LoadLandBundleAsset(string name)
 		{
-			return AssetBundle.LoadFromFile(Application.persistentDataPath + "GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW" + name + "land").LoadAsset(name);
+			AssetBundle ab = AssetBundle.LoadFromFile(Application.persistentDataPath + "GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW" + name + "land");
+			Object obj = ab.LoadAsset(name);
+			ab.Unload(false);
+			return obj;
 		}
 
 		public Object LoadCloudAnimAsset(string name)
 		{
-			return AssetBundle.LoadFromFile(Application.persistentDataPath + "setCustomDimension03" + name + "云动画调用").LoadAsset(name);
+			AssetBundle ab = AssetBundle.LoadFromFile(Application.persistentDataPath + "setCustomDimension03" + name + "云动画调用");
+			Object obj = ab.LoadAsset(name);
+			ab.Unload(false);
+			return obj;
 		}
 
 		public Object LoadRegisteredAssetAndUnload(string name)
