@@ -43,6 +43,7 @@ namespace MineNix
             else if (needCallPress && OnPress != null)
             {
                 OnPress(this.gameObject, false);
+                needCallPress = false;
             }
             //按住计时
             if (ispressing)
@@ -66,7 +67,7 @@ namespace MineNix
         /// <param name="touchData"></param>
         void IPointerDownHandler.OnPointerDown(PointerEventData touchData)
         {
-            // All press state is reset here, and needCallPress is cleared only here.
+            // All press state is reset here; needCallPress is also cleared after the release callback runs.
             ispressing = true;
             holdingTime = 0f;
             needCallPress = false;
