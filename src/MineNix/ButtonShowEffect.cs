@@ -74,8 +74,8 @@ namespace MineNix
         }
 
         /// <summary>
-        /// Goes through RefreshVisuals, where normal means passive; SetStateTints and Status keep
-        /// normal clickable.
+        /// Goes through RefreshVisuals, where normal stays clickable, as SetStateTints and Status
+        /// keep it.
         /// </summary>
         public void SetStateVisuals(ButtonState newState)
         {
@@ -149,10 +149,10 @@ namespace MineNix
             private void ShowNormalPassive()
         {
 
-            // Unlike ShowNormalTint, the normal state here turns clicks off, so
-            // SetStateVisuals(normal) leaves a white button that ignores input.
+            // Like ShowNormalTint, the normal state here stays clickable, so
+            // SetStateVisuals(normal) leaves a white button that takes input.
             GetComponent<Image>().color = Color.white;
-            GetComponent<Image>().raycastTarget = false;
+            GetComponent<Image>().raycastTarget = true;
         }
 
         /// <summary>
