@@ -107,6 +107,12 @@ namespace MineNix
             {
                 yield return new WaitForEndOfFrame();
             }
+            if (_obj.WebRequest.isHttpError || _obj.WebRequest.isNetworkError || _obj.WebRequest.downloadHandler.data == null || _obj.WebRequest.downloadHandler.data.Length == 0)
+            {
+                Debug.Log("网络配置文件错误");
+                m_ProgressText.text = "网络差导致下载的XML文本为空";
+                yield break;
+            }
             File.WriteAllBytes(m_LocalPath + m_IndividuaWChangeAssetMd5, _obj.WebRequest.downloadHandler.data);
 
             if (!m_HasLocalXml)
@@ -371,6 +377,12 @@ namespace MineNix
                 yield break;
             }
 
+            if (_asset.WebRequest.isHttpError || _asset.WebRequest.isNetworkError || _asset.WebRequest.downloadHandler.data == null)
+            {
+                Debug.Log("Loading error:" + _asset.WebRequest.url + "\n" + _asset.WebRequest.error);
+                m_ProgressText.text = "资源下载失败：" + _assStruct.Name;
+                yield break;
+            }
             File.WriteAllBytes(_assetFile, _asset.WebRequest.downloadHandler.data);
 
             UpdateLocalRecord(_assStruct.Name, _assStruct.Md5);
@@ -467,7 +479,7 @@ namespace MineNix
         {
             XmlDocument _XmlNode = new XmlDocument();
             _XmlNode.XmlResolver = null;
-            if (_obj.WebRequest.isHttpError)
+            if (_obj.WebRequest.isHttpError || _obj.WebRequest.isNetworkError)
             {
                 Debug.Log("网络差导致下载的XML文本为空");
                 m_ProgressText.text = "网络差导致下载的XML文本为空"; ;
