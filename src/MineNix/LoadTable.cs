@@ -84,8 +84,16 @@ namespace MineNix
            
             for (int i = 0; i < _keyList.Count; i++)
             {
-                string jsonstr = SecureXmlSerializer.DecryptEcbPkcs7(_assets.GetBodyByKey(_keyList[i]).downloadHandler.text);
-                _tableMap[_keyList[i]].OnInit(jsonstr);
+                var req = _assets.GetBodyByKey(_keyList[i]);
+                if (req != null && string.IsNullOrEmpty(req.error))
+                {
+                    string jsonstr = SecureXmlSerializer.DecryptEcbPkcs7(req.downloadHandler.text);
+                    _tableMap[_keyList[i]].OnInit(jsonstr);
+                }
+                else
+                {
+                    Debug.LogError("读表失败: " + _keyList[i] + " " + (req != null ? req.error : ""));
+                }
                 if (!_tableMap.Remove(_keyList[i]))
                 {
                     Debug.LogError("没有这个key");
