@@ -179,12 +179,12 @@ namespace MineNix
                 obj = new object();
             if (serverRoutes.ContainsKey(what))
             {
-                // This loop reads the live list and re-reads Count on each pass. A callback that
-                // adds to the same id is also called in this pass, and one that removes entries
-                // shifts the indices still to come.
-                for (int i = 0; i < serverRoutes[what].Count; i++)
+                // Dispatch runs over a copy, so a callback that adds or removes entries for the
+                // same id during dispatch leaves this pass intact.
+                List<CallbackHolder> serverRoutes1 = new List<CallbackHolder>(serverRoutes[what]);
+                for (int i = 0; i < serverRoutes1.Count; i++)
                 {
-                    serverRoutes[what][i].GetCallback21().Invoke(obj);
+                    serverRoutes1[i].GetCallback21().Invoke(obj);
                 }
             }
         }
@@ -200,11 +200,11 @@ namespace MineNix
                 obj = new object();
             if (serverRoutes.ContainsKey(what))
             {
-                for (int i = 0; i < serverRoutes[what].Count; i++)
+                // This dispatches over a copy, as SendServerMsg does, through a different accessor.
+                List<CallbackHolder> serverRoutes1 = new List<CallbackHolder>(serverRoutes[what]);
+                for (int i = 0; i < serverRoutes1.Count; i++)
                 {
-                    // This uses the same live-list iteration as SendServerMsg, through a different
-                    // accessor.
-                    serverRoutes[what][i].GetCallback19().Invoke(obj);
+                    serverRoutes1[i].GetCallback19().Invoke(obj);
                 }
             }
         }
