@@ -206,17 +206,16 @@ namespace MineNix
             return sprite;
         }
         /// <summary>
-        /// Checks the cache through GetSpriteInCacheD. That method returns true on a miss as well,
-        /// with the sprite set to null. On a miss this method returns null without loading the
+        /// Checks the cache through GetSpriteInCacheD. That method returns false on a miss,
+        /// with the sprite set to null. On a miss this method loads the
         /// atlas.
         /// </summary>
         public Sprite GetSpriteFromAtlasB(string AtlasName, string spriteName, string defindsprite = "")
         {
 
             Sprite sprite;
-            // If nothing is cached for this atlas and sprite, execution stops here with a null
-            // result. The Resources.Load below runs only if D returns false, and the shown D never
-            // does.
+            // If nothing is cached for this atlas and sprite, D returns false and the
+            // Resources.Load below runs.
             if (GetSpriteInCacheD(AtlasName, spriteName, out sprite))
             {
                 return sprite;
@@ -283,8 +282,8 @@ namespace MineNix
             return sprite;
         }
         /// <summary>
-        /// Checks the cache through GetSpriteInCacheE. E returns false on a hit and true on a miss.
-        /// A cached sprite falls through to a fresh load, and an uncached one returns null at once.
+        /// Checks the cache through GetSpriteInCacheE. E returns true on a hit and false on a miss.
+        /// A cached sprite is returned at once, and an uncached one is loaded from the atlas.
         /// </summary>
         public Sprite GetSpriteFromAtlasE(string AtlasName, string spriteName, string defindsprite = "")
         {
@@ -470,8 +469,7 @@ namespace MineNix
         }
 
         /// <summary>
-        /// Returns true on both paths. On a miss, the out value is null. A caller that trusts the
-        /// result gets null for anything not yet stored.
+        /// Returns true on a hit and false on a miss. On a miss, the out value is null.
         /// </summary>
         private bool GetSpriteInCacheD(string atlasName, string index, out Sprite sprite)
         {
@@ -481,21 +479,21 @@ namespace MineNix
                 return true;
             }
             sprite = null;
-            return true;
+            return false;
         }
 
         /// <summary>
-        /// Returns false on a hit and true on a miss. This is the opposite of GetSpriteInCache.
+        /// Returns true on a hit and false on a miss, the same as GetSpriteInCache.
         /// </summary>
         private bool GetSpriteInCacheE(string atlasName, string index, out Sprite sprite)
         {
             Dictionary<string, Sprite> spriteDic;
             if (spriteCache.TryGetValue(atlasName, out spriteDic) && spriteDic.TryGetValue(index, out sprite))
             {
-                return false;
+                return true;
             }
             sprite = null;
-            return true;
+            return false;
         }
 
         /// <summary>
