@@ -24,6 +24,8 @@ namespace MineNix
         public void ShowTip(string tip, System.Action action, System.Action a_actionCanel = null)
         {
             m_SelectText.text = tip;
+            EventRemove(m_SelectTureBtn);
+            EventRemove(m_SelectFalseBtn);
 
             // Both handlers clear both buttons before running a callback, so each ShowTip
             // call answers only once and a later call does not stack old handlers. LeaveUI runs
