@@ -29,7 +29,7 @@ namespace MineNix
 					MoveDistancePerTime = (TargetPos - transform.position) / (IntervalTime / 0.02f);
 				}
 			} else {
-				transform.position += MoveDistancePerTime;
+				transform.position = Vector3.MoveTowards (transform.position, TargetPos, MoveDistancePerTime.magnitude);
 			}
 		}
 
