@@ -76,6 +76,8 @@ namespace UnityEngine
         RenderTexture() { }
         public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
         public bool Create() => true;
+        /// <summary>Frees the texture's memory; a placeholder holds none.</summary>
+        public void Release() { }
     }
 
     /// <summary>A placeholder sprite (Resources, atlases) covers a blank 64x64 texture named after it.</summary>

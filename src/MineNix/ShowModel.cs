@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -72,11 +73,27 @@ namespace MineNix
 
         private void CreateRenderTexture(RawImage uiImage, Camera camera, float width, float height)
         {
+            RenderTexture oldImageTexture = uiImage.texture as RenderTexture;
+            RenderTexture oldCameraTexture = camera.targetTexture;
             RenderTexture renderTexture = new RenderTexture((int)width, (int)height, 24);
             renderTexture.Create();
+            this.createdTextures.Add(renderTexture);
             uiImage.texture = renderTexture;
             camera.targetTexture = renderTexture;
+            this.ReleaseCreated(oldImageTexture);
+            this.ReleaseCreated(oldCameraTexture);
         }
+
+        private void ReleaseCreated(RenderTexture texture)
+        {
+            if (texture != null && this.createdTextures.Remove(texture))
+            {
+                texture.Release();
+                Object.Destroy(texture);
+            }
+        }
+
+        private readonly List<RenderTexture> createdTextures = new List<RenderTexture>();
 
         private int showIndex;
     }
