@@ -15,7 +15,12 @@ namespace MineNix
 
         void Start()
         {
-            // Runs once only, so the element won't track later movement.
+            // Runs once only; LateUpdate keeps the element tracking later movement.
+            BloodMove(testGOj, testCamera, testCanvas);
+        }
+
+        void LateUpdate()
+        {
             BloodMove(testGOj, testCamera, testCanvas);
         }
 
