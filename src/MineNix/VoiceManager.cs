@@ -78,6 +78,7 @@ namespace MineNix
         {
             // This does not stop at once: it starts the same fade-out as a track change, and with
             // an empty queue nothing new is played afterwards.
+            mVoiceSceneName = null;
             isVoicePlay = true;
         }
 
