@@ -48,9 +48,8 @@ public class MoveFavorUI : MonoBehaviour
         // The clamp keeps the factor between 0.3 and 2 however large the bonuses are.
         float loveTime2 = Mathf.Clamp(1 - loveTime - loveTime1,0.3f,2f);
         Debug.Log("本需时间="+time + "loveTime加成=" + loveTime);
-        // The factor is applied only when loveTime is non-zero, so loveTime1 alone never changes
-        // the time.
-        if (time != 0 && loveTime!=0) 
+        // The factor is applied only when loveTime or loveTime1 is non-zero.
+        if (time != 0 && (loveTime!=0 || loveTime1!=0)) 
         {
             time = time * loveTime2;
         }
