@@ -42,10 +42,9 @@ public class OpenDoor : MonoBehaviour
     
     void OpenDoor_0()
     {
-        // Translate moves in the door's own local axes, while the end test uses localPosition.
-        gameObject.transform.Translate(Vector3.left * Time.deltaTime * speed);
-        // speed / speed / 10 is a fixed 0.1 threshold; a step of Time.deltaTime * 5 longer than
-        // about 0.2 can jump past it.
+        // The door moves in localPosition straight toward the end position, as the end test uses.
+        gameObject.transform.localPosition = Vector3.MoveTowards(gameObject.transform.localPosition, endPrs, Time.deltaTime * speed);
+        // speed / speed / 10 is a fixed 0.1 threshold; MoveTowards never steps past the target.
         if (Vector3.Distance(endPrs, gameObject.transform.localPosition) < speed / speed / 10)
         {
             isOpenDoor = false;
@@ -54,7 +53,7 @@ public class OpenDoor : MonoBehaviour
     }
     void CloseDoor_0()
     {
-        gameObject.transform.Translate(Vector3.right * Time.deltaTime * speed);
+        gameObject.transform.localPosition = Vector3.MoveTowards(gameObject.transform.localPosition, startPrs, Time.deltaTime * speed);
         if (Vector3.Distance(startPrs, gameObject.transform.localPosition) < speed / speed / 10)
         {
             isCloseDoor = false;
