@@ -212,6 +212,7 @@ public class PanelTouch : MonoBehaviour
         if (TouchNowPosY * TouchMove.y < 0)
         {
             TouchNowPosY = 0;
+            touchValueNumList.Clear();
         }
 
         // When the offset is more horizontal than vertical, the sample adds nothing but is still
