@@ -59,6 +59,10 @@ public class PoolCtrl : MineNix.ManagerBase<PoolCtrl>
         {
             DesObj(item.Value);
         }
+        if (scenePool != null)
+        {
+            scenePool.DespawnAll();
+        }
     }
 
     public void DesAll()

@@ -123,6 +123,16 @@ namespace PathologicalGames
             Debug.LogWarning("SpawnPool " + poolName + ": " + (instance == null ? "null" : instance.name) + " was not spawned by this pool");
         }
 
+        /// <summary>Despawns every instance this pool has out.</summary>
+        public void DespawnAll()
+        {
+            foreach (var pp in prefabPools)
+            {
+                pp.spawned.RemoveAll(t => t == null);
+                foreach (var t in pp.spawned.ToArray()) Despawn(t);
+            }
+        }
+
         /// <summary>True while the instance is out of this pool (spawned and not despawned).</summary>
         public bool IsSpawned(Transform instance)
         {
