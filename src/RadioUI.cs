@@ -26,7 +26,7 @@ public class RadioUI : MonoBehaviour
     {
         if (gameObject.activeSelf != true)
         {
-            gameObject.SetActive(false);
+            gameObject.SetActive(true);
         }
         m_RaidoText.AddStringInfo(str);
     }
@@ -61,7 +61,7 @@ public class RadioUI : MonoBehaviour
     {
         if (gameObject.activeSelf != true)
         {
-            gameObject.SetActive(false);
+            gameObject.SetActive(true);
         }
         m_RaidoText.AddStringInfo(str);
     }
@@ -160,7 +160,7 @@ public class RadioUI : MonoBehaviour
     {
         if (gameObject.activeSelf != true)
         {
-            gameObject.SetActive(false);
+            gameObject.SetActive(true);
         }
         m_RaidoText.AddStringInfo(str);
     }
@@ -275,7 +275,7 @@ public class RadioUI : MonoBehaviour
     {
         if (gameObject.activeSelf != true)
         {
-            gameObject.SetActive(false);
+            gameObject.SetActive(true);
         }
 
         m_RaidoText.AddStringInfo(str);
@@ -285,7 +285,7 @@ public class RadioUI : MonoBehaviour
     {
         if (gameObject.activeSelf != true)
         {
-            gameObject.SetActive(false);
+            gameObject.SetActive(true);
         }
         m_RaidoText.AddStringInfo(str);
     }
@@ -294,7 +294,7 @@ public class RadioUI : MonoBehaviour
     {
         if (gameObject.activeSelf != true)
         {
-            gameObject.SetActive(false);
+            gameObject.SetActive(true);
         }
 
         m_RaidoText.AddStringInfo(str);
@@ -320,7 +320,7 @@ public class RadioUI : MonoBehaviour
     {
         if (gameObject.activeSelf != true)
         {
-            gameObject.SetActive(false);
+            gameObject.SetActive(true);
         }
         m_RaidoText.AddStringInfo(str);
     }
@@ -358,7 +358,7 @@ public class RadioUI : MonoBehaviour
     {
         if (gameObject.activeSelf != true)
         {
-            gameObject.SetActive(false);
+            gameObject.SetActive(true);
         }
 
         m_RaidoText.AddStringInfo(str);
@@ -368,7 +368,7 @@ public class RadioUI : MonoBehaviour
     {
         if (gameObject.activeSelf != true)
         {
-            gameObject.SetActive(false);
+            gameObject.SetActive(true);
         }
         m_RaidoText.AddStringInfo(str);
     }
