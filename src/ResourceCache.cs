@@ -1119,16 +1119,15 @@ public class ResourceCache : ModuleBase
 	}
 
 	/// <summary>
-	/// Decrements and then removes at 1 or below. For example, a count of 3 becomes 2 and the entry
-	/// stays; a count of 2 becomes 1 and the entry is removed, even though the count has not
-	/// reached 0.
+	/// Decrements and then removes at 0 or below. For example, a count of 2 becomes 1 and the entry
+	/// stays; a count of 1 becomes 0 and the entry is removed.
 	/// </summary>
 	private void ReleaseN(int id)
 	{
 		if (entries.ContainsKey(id))
 		{
 			entries[id].Limit--;
-			if (entries[id].Limit <= 1)
+			if (entries[id].Limit <= 0)
 			{
 				entries.Remove(id);
 			}
