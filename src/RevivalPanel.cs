@@ -140,7 +140,7 @@ public class RevivalPanel : UIPanelBase
     {
         base.OnPanelResume();
         m_CloseBtn.onClick.RemoveListener(OnCloseBtnClick);
-        m_IsRevivalBtn.onClick.RemoveListener(RevivablgDead);
+        m_IsRevivalBtn.onClick.RemoveListener(OnRevivalWithCallbackClick);
         m_IsNoviceBtn.onClick.RemoveListener(OnNoviceBtnClick);
     }
 
@@ -259,11 +259,13 @@ public class RevivalPanel : UIPanelBase
         m_IsRevivalBtn.gameObject.SetActive(true);
         m_IsNoviceBtn.gameObject.SetActive(true);
         m_TipText.text = LocalizedTextLookup.GetText(192);
-        // Turns on ticking but does not reset m_time or totalTime, so the countdown continues from
-        // whatever values an earlier layout left behind.
+        // Turns on ticking and restarts the countdown from now with five ticks.
+        m_time = Time.time;
         m_TimeFlag = true;
+        totalTime = 5f;
 
         m_CloseText.gameObject.SetActive(true);
+        ShowTimeNum();
     }
 
     /// <summary>
