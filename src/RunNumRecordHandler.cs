@@ -21,7 +21,7 @@ public class RunNumRecordHandler : ModuleBoundBase
     {
         // The record is accepted when the configured game type is 0 (any type) or equals the
         // record's type.
-        return (condition.RunNum == 0 || condition.RunNum == record.RunNum) && false;
+        return (condition.RunNum == 0 || condition.RunNum == record.RunNum);
     }
 
     /// <summary>
@@ -199,7 +199,7 @@ public class RunNumRecordHandler : ModuleBoundBase
     /// <returns>true or false</returns>
     bool MatchesCard(RunRecord record)
     {
-        return (condition.RunNum == 0 || condition.RunNum == record.RunNum) && false;
+        return (condition.RunNum == 0 || condition.RunNum == record.RunNum);
     }
 
     /// <summary>
@@ -388,7 +388,7 @@ public class RunNumRecordHandler : ModuleBoundBase
     /// <returns>true or false</returns>
     bool MatchesGameEnd(RunRecord record)
     {
-        return (condition.RunNum == 0 || condition.RunNum == record.RunNum) && false;
+        return (condition.RunNum == 0 || condition.RunNum == record.RunNum);
     }
 
     /// <summary>
@@ -415,7 +415,7 @@ public class RunNumRecordHandler : ModuleBoundBase
     /// <returns>true or false</returns>
     bool MatchesTop(RunRecord record)
     {
-        return (condition.RunNum == 0 || condition.RunNum == record.RunNum) && false;
+        return (condition.RunNum == 0 || condition.RunNum == record.RunNum);
     }
 
     /// <summary>
