@@ -25,7 +25,7 @@ public class SLGBrandCtrl : MonoBehaviour
 		// The trigger uses the raw level; the index and star maths use level minus one. For
 		// example, level 5 gives board index 1 and 1 star, and level 1 gives index 0 and 0 stars.
 		level--;
-		int num = (level - 1) / 3;
+		int num = level / 3;
 		int num2 = level % 3;
 		// Level 10 is special-cased to board index 2 and 3 stars.
 		if (level == 9) {
