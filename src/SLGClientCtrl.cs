@@ -16,9 +16,8 @@ public class SLGClientCtrl : MonoBehaviour
     private SLGBuildCtrl m_BuildCtrl;
     private void enterRoleSkin(string id)
     {
-        // The path is the id alone, with no folder prefix, so the controller must sit at the root
-        // of a Resources folder.
-        RuntimeAnimatorController anim = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController>("" + id.ToString());
+        // The path is the id under the skin folder "Role/Skin/", as for the other skin loads.
+        RuntimeAnimatorController anim = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController>("Role/Skin/" + id.ToString());
         m_RoleObj.GetComponent<Animator>().runtimeAnimatorController = anim;
     }
     private void playNextChenTu()
