@@ -158,7 +158,7 @@ public class SLGMainPanel : UIPanelBase
         {
             m_AllObj.SetActive(false);
         }
-        m_PhotoImage.transform.localScale = new Vector3(1715, PhotoState, 315);
+        m_PhotoImage.transform.localScale = new Vector3(1, PhotoState, 1);
         PhotoState = PhotoState * -1;
     }
 
@@ -289,16 +289,19 @@ public class SLGMainPanel : UIPanelBase
     public override void PauseUI()
     {
         base.OnPanelUpdated();
-        MineNix.ManagerBase<MineNix.MessageManager>.Instance().Remove(GameEventId.Event_Game_SwingAngle, OnUpBuildPanelClick);
-        MineNix.ManagerBase<MineNix.MessageManager>.Instance().Remove(GameEventId.Event_Achieve_DeliverySuccess, OnShowPhotoBtnClick);
-        MineNix.ManagerBase<MineNix.MessageManager>.Instance().RemoveClientListenerWhenShared(GameEventId.Event_Achieve_BreakRock, UpdateSystemAbility);
-        MineNix.ManagerBase<MineNix.MessageManager>.Instance().RemoveClientListenerWhenShared(GameEventId.SLG_GamePanelStart, UpdateTrueStartGameState);
+        MineNix.ManagerBase<MineNix.MessageManager>.Instance().Remove(GameEventId.Event_Game_SendBulletSuccess, OnUpBuildPanelClick);
+        MineNix.ManagerBase<MineNix.MessageManager>.Instance().Remove(GameEventId.Event_Achieve_TopRunNum, OnShowPhotoBtnClick);
+        MineNix.ManagerBase<MineNix.MessageManager>.Instance().Remove(GameEventId.Event_Achieve_BreakRock, UpdateHiddenTimeItems);
+        MineNix.ManagerBase<MineNix.MessageManager>.Instance().Remove(GameEventId.Test_SetBackNum, OnAfterGamePanel);
  
 
         m_PhotoBtn.onClick.RemoveListener(OnShowPhotoClick);
       
+        m_PhotoBtn.onClick.RemoveListener(OnResumePhotoClick);
+        m_MapBtn.onClick.RemoveListener(MapBtnClick);
         m_MapBtn.onClick.RemoveListener(OnShowMapBtn);
         m_StartGameBtn.onClick.RemoveListener(StartGameBtnClick);
+        m_TaskBtn.onClick.RemoveListener(TaskBtnClick);
         m_TaskBtn.onClick.RemoveListener(OnShowTaskBtn);
         m_SkinBtn.onClick.RemoveListener(OnDressPanelBtnClick);
         m_Backpack.onClick.RemoveListener(OnBackpackPanelBtnClick);
