@@ -73,9 +73,8 @@ public class SLGRoleWay : MonoBehaviour
         {
             if (Vector3.Distance(this.gameObject.transform.position, endPrs)>0.05f)
             {
-                // Distance is tested in world space but the step is applied to localPosition, so
-                // the two agree only when the parent sits at the origin without scale or rotation.
-                this.gameObject.transform.localPosition = Vector3.MoveTowards(this.gameObject.transform.localPosition, endPrs, Time.deltaTime* speed);
+                // Distance is tested and the step is applied in world space, matching the waypoints.
+                this.gameObject.transform.position = Vector3.MoveTowards(this.gameObject.transform.position, endPrs, Time.deltaTime* speed);
             }
             else
             {
@@ -88,7 +87,7 @@ public class SLGRoleWay : MonoBehaviour
         }
         if (isSingleMovoing)
         {
-            if (Vector3.Distance(this.gameObject.transform.position, endPrs) > 0.05f)
+            if (Vector3.Distance(this.gameObject.transform.localPosition, endPrs) > 0.05f)
             {
                 this.gameObject.transform.localPosition = Vector3.MoveTowards(this.gameObject.transform.localPosition, endPrs, Time.deltaTime * speed);
             }
