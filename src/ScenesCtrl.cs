@@ -70,9 +70,11 @@ public class ScenesCtrl : MonoBehaviour
         SetCurrentStage(3100001);
         m_RandomNpcObj.OnGoToHeaven();
         var LandIds = new List<int>();
-        foreach (var item in InfiniteRoadLands)
+        var landKeys = new List<int>(InfiniteRoadLands.Keys);
+        landKeys.Sort();
+        foreach (var key in landKeys)
         {
-            LandIds.Add(item.Value.m_ScenesLandObj.LandId);
+            LandIds.Add(InfiniteRoadLands[key].m_ScenesLandObj.LandId);
         }
         player.Thresholds = LandIds;
         FindByCurObj(null);
