@@ -66,7 +66,7 @@ public class ScenesTrackRangeItem : ScenesItemBase
 		// A dot product of zero or less means m_ObjVec's up direction no longer points toward the
 		// target, so the target counts as passed even if never reached exactly.
 		float num = Vector3.Dot(vector, vector2);
-		if (base.gameObject.transform.position == this._posWorldTarget || num <= 0f)
+		if (this.m_CtrlObj.transform.position == this._posWorldTarget || num <= 0f)
 		{
 			this._posWorldTarget = this.m_EndTarget.transform.position;
 			this.TriggerMove = false;
@@ -78,7 +78,7 @@ public class ScenesTrackRangeItem : ScenesItemBase
 	{
 		// This leg uses Time.deltaTime, while OnMove uses TimeMgr's move time.
 		this.m_CtrlObj.transform.position = Vector3.MoveTowards(this.m_CtrlObj.transform.position, this._posWorldTarget, this.m_MoveSpeed * Time.deltaTime);
-		if (Vector3.Distance(base.gameObject.transform.position, this._posWorldTarget) < 0.1f)
+		if (Vector3.Distance(this.m_CtrlObj.transform.position, this._posWorldTarget) < 0.1f)
 		{
 			this.TriggerYuanDece = false;
 			this.m_CtrlObj.GetComponent<ScenesTrackNvItem>().m_SpriteObj.GetComponent<Animator>().SetTrigger("isStand");
