@@ -42,7 +42,7 @@ public class ShowExpressionUI : MonoBehaviour
     }
     void ShowPendingExpression()
     {
-        ShowExpression(pendingId);
+        CreateDescriptionExpression(pendingId);
     }
     void ShowPending()
     {
@@ -53,7 +53,7 @@ public class ShowExpressionUI : MonoBehaviour
         if (isShowing)
         {
             pendingId = id;
-            PlayRegisterOut(ShowPending);
+            PlayRegisterOut(() => CreateItemExpression(pendingId));
         }
         else
         {
