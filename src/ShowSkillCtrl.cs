@@ -89,9 +89,9 @@ public class ShowSkillCtrl : MonoBehaviour
         }
         else
         {
-            // On a repeated Version the existing component of type T is reused rather than adding
-            // a second one.
-            val = GetComponent<T>();
+            // On a repeated Version the component already stored for that Version is reused rather
+            // than adding a second one.
+            val = m_AllSkillEffect[request.Version] as T ?? gameObject.AddComponent<T>();
             val.m_SkillDetail = request.Entry;
             val.OnStartShow(mobj);
             val.m_SkillFreedType = request.Tracker;
