@@ -284,7 +284,7 @@ public class SkillCtrl : MonoBehaviour
 
             // The extra time is added directly to the configured duration. For example, a node
             // configured for 3 seconds that receives 2 runs for 5.
-            float time = childTreeSkill.ContinuedTime + update0increment1;
+            float time = childTreeSkill.ContinuedTime == -1f ? -1f : childTreeSkill.ContinuedTime + update0increment1;
 
             // The copy carries the extended duration; the stored config record is never modified,
             // so repeated releases do not accumulate extra time.
