@@ -53,7 +53,7 @@ namespace Social {
 		
 		public void ShareTextFrameDelayed(string shareText, NativeShare.ShareResultCallback _callback)
 		{
-			StartCoroutine(ShareImmediately(shareText,_callback));
+			StartCoroutine(WaitFrameAndShare(shareText,_callback));
 		}
 		
 		private IEnumerator ShareImmediately(string shareText,NativeShare.ShareResultCallback _callback)
@@ -133,7 +133,7 @@ namespace Social {
 		
 		public void ShareAreaTextDelayed(string shareText, NativeShare.ShareResultCallback _callback, Vector4Data _four)
 		{
-			StartCoroutine(ShareImmediately(shareText,_callback,_four));
+			StartCoroutine(WaitFrameAndShare(shareText,_callback,_four));
 		}
 		
 		private IEnumerator ShareImmediately(string shareText,NativeShare.ShareResultCallback _callback,Vector4Data _four)
@@ -160,7 +160,7 @@ namespace Social {
 		
 		public void ShareTextFrameWithDelay(string shareText, NativeShare.ShareResultCallback _callback)
 		{
-			StartCoroutine(ShareImmediately(shareText,_callback));
+			StartCoroutine(WaitFrameAndShare(shareText,_callback));
 		}
 		
 		public void ShareTextDeferred(string shareText, NativeShare.ShareResultCallback _callback)
