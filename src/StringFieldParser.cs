@@ -10,7 +10,7 @@ public class StringFieldParser
 		// IndexOutOfRangeException.
 		int num = (int)Convert.ChangeType(array[0], typeof(int));
 		int num2 = (int)Convert.ChangeType(array[1], typeof(int));
-		int[] result = new int[5] { 0, num, 0, 0, 0 };
+		int[] result = new int[5] { num, 0, 0, 0, 0 };
 		result[1] = num2;
 		return result;
 	}
@@ -20,10 +20,10 @@ public class StringFieldParser
 		string[] array = value.Split(new char[1] { 'e' });
 		int num = (int)Convert.ChangeType(array[1], typeof(int));
 		int num2 = (int)Convert.ChangeType(array[0], typeof(int));
-		// Result is {0, first, 0, 0, 0, 0, 0, 0}, because the second part is overwritten. Any 'e'
-		// in the text splits it, so a field of exactly two numbers is expected.
+		// Result is {first, second, 0, 0, 0, 0, 0, 0}. Any 'e' in the text splits it, so a field of
+		// exactly two numbers is expected.
 		int[] result = new int[8] { 0, num, 0, 0, 0, 0, 0, 0 };
-		result[1] = num2;
+		result[0] = num2;
 		return result;
 	}
 
@@ -41,8 +41,8 @@ public class StringFieldParser
 	{
 		string[] array = value.Split(new char[1] { 'g' });
 		int num = (int)Convert.ChangeType(array[1], typeof(int));
-		int num2 = (int)Convert.ChangeType(array[1], typeof(int));
-		// Both slots take the second part and the first is never read. "3g8" gives {8,8,0,0,0}.
+		int num2 = (int)Convert.ChangeType(array[0], typeof(int));
+		// Result is {first, second, 0, 0, 0}. "3g8" gives {3,8,0,0,0}.
 		int[] result = new int[5] { 0, num, 0, 0, 0 };
 		result[0] = num2;
 		return result;
