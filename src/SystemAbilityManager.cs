@@ -40,9 +40,11 @@ public class SystemAbilityManager : ModuleBase
                 else if (groupTimes[boostType].abilityNum < config.AbilityValue)
                     groupTimes[boostType].abilityNum = config.AbilityValue;
             } else {
-                // A new group is built from the config row alone. The stored entry's own times are
-                // not copied into it.
+                // A new group is built from the config row, then takes the stored entry's own
+                // start and total times.
                 SystemAbilityTime beckonTime = new SystemAbilityTime(config);
+                beckonTime.startTime = keyValuePair.Value.startTime;
+                beckonTime.allTime = keyValuePair.Value.allTime;
                 groupTimes.Add(boostType, beckonTime);
             }
         }
@@ -328,6 +330,8 @@ public class SystemAbilityManager : ModuleBase
                     groupTimes[boostType].abilityNum = config.AbilityValue;
             } else {
                 SystemAbilityTime beckonTime = new SystemAbilityTime(config);
+                beckonTime.startTime = keyValuePair.Value.startTime;
+                beckonTime.allTime = keyValuePair.Value.allTime;
                 groupTimes.Add(boostType, beckonTime);
             }
         }
@@ -441,6 +445,8 @@ public class SystemAbilityManager : ModuleBase
             else
             {
                 SystemAbilityTime beckonTime = new SystemAbilityTime(config);
+                beckonTime.startTime = keyValuePair.Value.startTime;
+                beckonTime.allTime = keyValuePair.Value.allTime;
                 groupTimes.Add(boostType, beckonTime);
             }
         }
@@ -491,6 +497,8 @@ public class SystemAbilityManager : ModuleBase
             else
             {
                 SystemAbilityTime beckonTime = new SystemAbilityTime(config);
+                beckonTime.startTime = keyValuePair.Value.startTime;
+                beckonTime.allTime = keyValuePair.Value.allTime;
                 groupTimes.Add(boostType, beckonTime);
             }
         }
@@ -516,6 +524,8 @@ public class SystemAbilityManager : ModuleBase
             else
             {
                 SystemAbilityTime beckonTime = new SystemAbilityTime(config);
+                beckonTime.startTime = keyValuePair.Value.startTime;
+                beckonTime.allTime = keyValuePair.Value.allTime;
                 groupTimes.Add(boostType, beckonTime);
             }
         }
@@ -610,6 +620,8 @@ public class SystemAbilityManager : ModuleBase
             else
             {
                 SystemAbilityTime beckonTime = new SystemAbilityTime(config);
+                beckonTime.startTime = keyValuePair.Value.startTime;
+                beckonTime.allTime = keyValuePair.Value.allTime;
                 groupTimes.Add(boostType, beckonTime);
             }
         }
@@ -635,6 +647,8 @@ public class SystemAbilityManager : ModuleBase
             else
             {
                 SystemAbilityTime beckonTime = new SystemAbilityTime(config);
+                beckonTime.startTime = keyValuePair.Value.startTime;
+                beckonTime.allTime = keyValuePair.Value.allTime;
                 groupTimes.Add(boostType, beckonTime);
             }
         }
