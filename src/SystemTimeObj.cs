@@ -75,12 +75,12 @@ public class SystemTimeObj : MonoBehaviour
 
     void getTimeMesssage(object obj)
     {
-        // The countdown only decrements per tick, while the bar recomputes from the clock, so the
-        // two can drift apart.
-        m_iRemoveTime -= 1;
+        // The countdown and the bar are both recomputed from the clock on each tick, so they stay
+        // in step.
         long passTime = UnixTimeUtil.GetEpochSpanSeconds() - m_iStartTime;
 
         long leftTime = m_iAllTime - passTime;
+        m_iRemoveTime = leftTime;
         // Dividing by 1.0f forces float division; for example allTime 100 and leftTime 25 gives
         // progress 0.75.
         float progress = 1.0f - leftTime / 1.0f / m_iAllTime;
