@@ -107,13 +107,13 @@ public class TaskAddBtnSet : MonoBehaviour
         // the video checks.
         if (DataManager.Instance().GetModule<PlayerRecordService>().GetFreeTaskRemaining() > 1)
         {
-            HideFirstFree();
+            ShowFirstFree();
         }
         else
         {
             if (hasMovie)
             {
-                HideMovie();
+                ShowMovie();
             }
             else
             {
