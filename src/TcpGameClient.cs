@@ -58,6 +58,16 @@ public class TcpGameClient
             this.CloseSocket();
             return;
         }
+        try
+        {
+            m_socket.EndConnect(working);
+        }
+        catch (Exception ex)
+        {
+            Debug.Log("建立连接失败" + ex.ToString());
+            this.CloseSocket();
+            return;
+        }
         Debug.Log("与socket建立连接成功");
         mThread = new Thread(this.ReceiveLoop);
         mThread.IsBackground = true;
@@ -243,7 +253,7 @@ public class TcpGameClient
         try
         {
             //将byte数组拷到分配好的内存空间
-            Marshal.Copy(bytes, 1, buffer, size);
+            Marshal.Copy(bytes, 0, buffer, size);
             //将内存空间转换为目标结构体
             return Marshal.PtrToStructure(buffer, type);
         }
