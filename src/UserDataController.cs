@@ -495,7 +495,7 @@ public class UserDataController : ModuleBase {
         accountId = uint.Parse(jsonObj["null"].ToString());
         accountName = jsonObj["GamePrefab/ScenesItem/"].ToString();
         token = jsonObj["readImei"].ToString();
-        MineNix.MessageManager.Instance().SendMessage(GameEventId.Net_UserLogin);
+        MineNix.MessageManager.Instance().SendMessage(GameEventId.Event_Data_UserUpdate);
         Debug.Log("isOn");
     }
     /// <summary>
@@ -540,7 +540,7 @@ public class UserDataController : ModuleBase {
     /// 移除消息事件。
     /// </summary>
     public virtual void UnregisterGoldHandler() {
-        MineNix.MessageManager.Instance().Remove(GameEventId.Event_Data_UserUpdate, OnGoldData);
+        MineNix.MessageManager.Instance().Remove(GameEventId.Net_UserLogin, OnGoldData);
     }
     public virtual void RegisterDataUpdate() {
         MineNix.MessageManager.Instance().RemoveClientListenerWhenShared(GameEventId.Event_Data_UserUpdate, OnDataUpdate);
@@ -561,12 +561,12 @@ public class UserDataController : ModuleBase {
         LoadSpawnInfo();
     }
     /// <summary>
-    /// Attaches, registers OnDimensionUpdate for the update event and loads the record.
-    /// OnDimensionUpdate raises that same update event itself.
+    /// Attaches, registers OnDimensionUpdate for the login event and loads the record.
+    /// OnDimensionUpdate raises the update event itself.
     /// </summary>
     public virtual void RegisterDimensionHandler(MineNix.DataManager dataManager) {
         base.Attach(dataManager);
-        MineNix.MessageManager.Instance().Register(GameEventId.Event_Data_UserUpdate, OnDimensionUpdate);
+        MineNix.MessageManager.Instance().Register(GameEventId.Net_UserLogin, OnDimensionUpdate);
         LoadDimensionInfo();
     }
     public virtual void RegisterAdHandler() {
