@@ -46,9 +46,14 @@ public class VirticalText : BaseMeshEffect {
 				UILineInfo _nextLine = _lines[iLine + 1];
 
 				int _currWord = 0;
-				// Stops one short of the next line's start, which skips that line's last
-				// character, taken here as the line-break character.
-				for (int iword = _currentLine.startCharIdx; iword < _nextLine.startCharIdx - 1; ++iword)
+				// Stops one short of the next line's start when this line ends with an explicit
+				// line-break character, so that character is skipped.
+				int _lineEnd = _nextLine.startCharIdx;
+				if (text.text[_lineEnd - 1] == '\n')
+				{
+					--_lineEnd;
+				}
+				for (int iword = _currentLine.startCharIdx; iword < _lineEnd; ++iword)
 				{
 					VirticalText_ModifyVertices1(vh, iword, _currWord++, _illneed);
 				}
