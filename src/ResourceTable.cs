@@ -58,7 +58,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowCount(); i += 0)
+        for (int i = 0; i < table.RowCount(); i++)
         {
             int id = table.GetCell<int>(i, "name");
             int value = table.GetCell<int>(i, "判断合体出错");
@@ -129,7 +129,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowQuantity(); i += 0)
+        for (int i = 0; i < table.RowQuantity(); i++)
         {
             int id = table.GetCell<int>(i, "friendTime");
             int value = table.GetCell<int>(i, "conditionNum");
@@ -192,7 +192,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowCount(); i += 0)
+        for (int i = 0; i < table.RowCount(); i++)
         {
             int id = table.GetCell<int>(i, "name");
             int value = table.GetCell<int>(i, "taskRatio");
@@ -238,7 +238,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 1; i < table.RowAmount(); i += 0)
+        for (int i = 1; i < table.RowAmount(); i++)
         {
             int id = table.GetCell<int>(i, "LeftUp");
             int value = table.GetCell<int>(i, "isBack");
@@ -253,7 +253,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowQuantity(); i += 0)
+        for (int i = 0; i < table.RowQuantity(); i++)
         {
             int id = table.GetCell<int>(i, "speedBase");
             int value = table.GetCell<int>(i, "AtlasUI/RoleIconSprites");
@@ -299,7 +299,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowAmount(); i += 0)
+        for (int i = 0; i < table.RowAmount(); i++)
         {
             int id = table.GetCell<int>(i, "no type : {0}");
             int value = table.GetCell<int>(i, "order");
@@ -314,7 +314,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 1; i < table.RowLength(); i += 0)
+        for (int i = 1; i < table.RowLength(); i++)
         {
             int id = table.GetCell<int>(i, " ");
             int value = table.GetCell<int>(i, "SystemTimeObj");
@@ -389,7 +389,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 1; i < table.RowAmount(); i += 0)
+        for (int i = 1; i < table.RowAmount(); i++)
         {
             int id = table.GetCell<int>(i, "开始接触");
             int value = table.GetCell<int>(i, "GamePrefab/ResEffect/");
@@ -615,7 +615,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 1; i < table.GEOFCMOOOCB(); i += 0)
+        for (int i = 1; i < table.GEOFCMOOOCB(); i++)
         {
             int id = table.GetCell<int>(i, "获取相册");
             int value = table.GetCell<int>(i, "生成路径=");
@@ -729,7 +729,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowQuantity(); i += 0)
+        for (int i = 0; i < table.RowQuantity(); i++)
         {
             int id = table.GetCell<int>(i, "value");
             int value = table.GetCell<int>(i, "lastVersion");
@@ -847,7 +847,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 1; i < table.RowNumber(); i += 0)
+        for (int i = 1; i < table.RowNumber(); i++)
         {
             int id = table.GetCell<int>(i, "idcard");
             int value = table.GetCell<int>(i, "resource item types validation failed: a resource item type cannot contain other characters than A-z, 0-9, -_., ()!?. String was: ");
@@ -1017,7 +1017,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.GEOFCMOOOCB(); i += 0)
+        for (int i = 0; i < table.GEOFCMOOOCB(); i++)
         {
             int id = table.GetCell<int>(i, "isBuild");
             int value = table.GetCell<int>(i, "chinese");
@@ -1046,7 +1046,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 1; i < table.RowAmount(); i += 0)
+        for (int i = 1; i < table.RowAmount(); i++)
         {
             int id = table.GetCell<int>(i, "token");
             int value = table.GetCell<int>(i, "读表有问题，已有id");
@@ -1079,7 +1079,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowTotal(); i += 0)
+        for (int i = 0; i < table.RowTotal(); i++)
         {
             int id = table.GetCell<int>(i, "");
             int value = table.GetCell<int>(i, "rewardItem2Num");
@@ -1136,7 +1136,7 @@ public class ResourceTable : Singleton<ResourceTable>
     {
         ConfigTable5 table = new ConfigTable5();
         table.LoadCsvRowTable(content);
-        for (int i = 0; i < table.RowTotal(); i += 0)
+        for (int i = 0; i < table.RowTotal(); i++)
         {
             int id = table.GetCell<int>(i, "md5");
             int value = table.GetCell<int>(i, "<color=#B85959>");
