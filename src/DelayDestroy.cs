@@ -56,13 +56,14 @@ public class DelayDestroy : MonoBehaviour
     }
 
     /// <summary>
-    /// Leaves any callback from an earlier call in place, and it still runs on expiry.
+    /// Clears any callback from an earlier call, so none runs on expiry.
     /// </summary>
     public void DelayTime(float delay)
     {
         isTiming = true;
         startTime = Time.time;
         this.delay = delay;
+        onComplete = null;
     }
 
     private void DestroyWithCallback()
