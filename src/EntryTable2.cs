@@ -38,16 +38,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowNumber(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, "node"));
-            float value1 = (float)(table.GetCell<float>(i, "stageId"));
-            float value2 = (float)(table.GetCell<float>(i, "com.unity3d.player.UnityPlayer"));
-            float value3 = (float)(table.GetCell<float>(i, "m_MoveNum==="));
-            float value4 = (float)(table.GetCell<float>(i, "isEnd"));
-            float value5 = (float)(table.GetCell<float>(i, "FFFE58"));
-            float value6 = (float)(table.GetCell<float>(i, "加载等级对应"));
-            int intValue = (int)(table.GetCell<int>(i, "resName"));
-            float value7 = (float)(table.GetCell<float>(i, "configureAvailableCustomDimensions03"));
-            float value8 = (float)(table.GetCell<float>(i, "m_MoveNum==="));
+            int id = table.GetCell<int>(i, "node");
+            float value1 = table.GetCell<float>(i, "stageId");
+            float value2 = table.GetCell<float>(i, "com.unity3d.player.UnityPlayer");
+            float value3 = table.GetCell<float>(i, "m_MoveNum===");
+            float value4 = table.GetCell<float>(i, "isEnd");
+            float value5 = table.GetCell<float>(i, "FFFE58");
+            float value6 = table.GetCell<float>(i, "加载等级对应");
+            int intValue = table.GetCell<int>(i, "resName");
+            float value7 = table.GetCell<float>(i, "configureAvailableCustomDimensions03");
+            float value8 = table.GetCell<float>(i, "m_MoveNum===");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "初始化完成"));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             // Rows go through the singleton's ComparePayload, not a local map. The equipment
@@ -139,16 +139,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowAmount(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, "timeNum"));
-            float value1 = (float)(table.GetCell<float>(i, "pauseRatio"));
-            float value2 = (float)(table.GetCell<float>(i, ""));
-            float value3 = (float)(table.GetCell<float>(i, "系统级能力表"));
-            float value4 = (float)(table.GetCell<float>(i, "preview"));
-            float value5 = (float)(table.GetCell<float>(i, "rock2"));
-            float value6 = (float)(table.GetCell<float>(i, "Error !"));
-            int intValue = (int)(table.GetCell<int>(i, "effect"));
-            float value7 = (float)(table.GetCell<float>(i, "addResourceEvent"));
-            float value8 = (float)(table.GetCell<float>(i, "isOut"));
+            int id = table.GetCell<int>(i, "timeNum");
+            float value1 = table.GetCell<float>(i, "pauseRatio");
+            float value2 = table.GetCell<float>(i, "");
+            float value3 = table.GetCell<float>(i, "系统级能力表");
+            float value4 = table.GetCell<float>(i, "preview");
+            float value5 = table.GetCell<float>(i, "rock2");
+            float value6 = table.GetCell<float>(i, "Error !");
+            int intValue = table.GetCell<int>(i, "effect");
+            float value7 = table.GetCell<float>(i, "addResourceEvent");
+            float value8 = table.GetCell<float>(i, "isOut");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "unlockType1"));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             // The result depends on the order in which loaders run. Whichever table is loaded
@@ -190,16 +190,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowCount(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, "type"));
-            float value1 = (float)(table.GetCell<float>(i, "redDot读表完成"));
-            float value2 = (float)(table.GetCell<float>(i, "e"));
-            float value3 = (float)(table.GetCell<float>(i, "null"));
-            float value4 = (float)(table.GetCell<float>(i, "描述="));
-            float value5 = (float)(table.GetCell<float>(i, "isChange"));
-            float value6 = (float)(table.GetCell<float>(i, "/Info.xml"));
-            int intValue = (int)(table.GetCell<int>(i, "accountName"));
-            float value7 = (float)(table.GetCell<float>(i, "id"));
-            float value8 = (float)(table.GetCell<float>(i, "end"));
+            int id = table.GetCell<int>(i, "type");
+            float value1 = table.GetCell<float>(i, "redDot读表完成");
+            float value2 = table.GetCell<float>(i, "e");
+            float value3 = table.GetCell<float>(i, "null");
+            float value4 = table.GetCell<float>(i, "描述=");
+            float value5 = table.GetCell<float>(i, "isChange");
+            float value6 = table.GetCell<float>(i, "/Info.xml");
+            int intValue = table.GetCell<int>(i, "accountName");
+            float value7 = table.GetCell<float>(i, "id");
+            float value8 = table.GetCell<float>(i, "end");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "icon"));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             // The row goes through the singleton, so a row whose id an earlier table already
@@ -235,16 +235,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowLength(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, "stageDes"));
-            float value1 = (float)(table.GetCell<float>(i, "技能触发道具="));
-            float value2 = (float)(table.GetCell<float>(i, "上天成功"));
-            float value3 = (float)(table.GetCell<float>(i, "des"));
-            float value4 = (float)(table.GetCell<float>(i, "isRight"));
-            float value5 = (float)(table.GetCell<float>(i, "无此章节ID="));
-            float value6 = (float)(table.GetCell<float>(i, "Manual session handling is not enabled. \nPlease check the \"Use manual session handling\" option in the \"Advanced\" section of the Settings object."));
-            int intValue = (int)(table.GetCell<int>(i, "读表有问题，已有id"));
-            float value7 = (float)(table.GetCell<float>(i, "node"));
-            float value8 = (float)(table.GetCell<float>(i, "APPCODE YOUR_APP_CODE"));
+            int id = table.GetCell<int>(i, "stageDes");
+            float value1 = table.GetCell<float>(i, "技能触发道具=");
+            float value2 = table.GetCell<float>(i, "上天成功");
+            float value3 = table.GetCell<float>(i, "des");
+            float value4 = table.GetCell<float>(i, "isRight");
+            float value5 = table.GetCell<float>(i, "无此章节ID=");
+            float value6 = table.GetCell<float>(i, "Manual session handling is not enabled. \nPlease check the \"Use manual session handling\" option in the \"Advanced\" section of the Settings object.");
+            int intValue = table.GetCell<int>(i, "读表有问题，已有id");
+            float value7 = table.GetCell<float>(i, "node");
+            float value8 = table.GetCell<float>(i, "APPCODE YOUR_APP_CODE");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "speedUp"));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
@@ -262,16 +262,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowQuantity(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, "energyNum"));
-            float value1 = (float)(table.GetCell<float>(i, "跳跃-起跳"));
-            float value2 = (float)(table.GetCell<float>(i, ""));
-            float value3 = (float)(table.GetCell<float>(i, "voiceOne"));
-            float value4 = (float)(table.GetCell<float>(i, "+{0}"));
-            float value5 = (float)(table.GetCell<float>(i, "Error !"));
-            float value6 = (float)(table.GetCell<float>(i, "R"));
-            int intValue = (int)(table.GetCell<int>(i, "rewardItem3"));
-            float value7 = (float)(table.GetCell<float>(i, "#"));
-            float value8 = (float)(table.GetCell<float>(i, "interimList"));
+            int id = table.GetCell<int>(i, "energyNum");
+            float value1 = table.GetCell<float>(i, "跳跃-起跳");
+            float value2 = table.GetCell<float>(i, "");
+            float value3 = table.GetCell<float>(i, "voiceOne");
+            float value4 = table.GetCell<float>(i, "+{0}");
+            float value5 = table.GetCell<float>(i, "Error !");
+            float value6 = table.GetCell<float>(i, "R");
+            int intValue = table.GetCell<int>(i, "rewardItem3");
+            float value7 = table.GetCell<float>(i, "#");
+            float value8 = table.GetCell<float>(i, "interimList");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "bgmName"));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
@@ -400,16 +400,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowMax(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, "\nCPAPI:{\"cmd\":\"Filter\", \"name\":\""));
-            float value1 = (float)(table.GetCell<float>(i, "UILayer/GetRoleShowPanel"));
-            float value2 = (float)(table.GetCell<float>(i, "getPackageName"));
-            float value3 = (float)(table.GetCell<float>(i, "好友读表完成"));
-            float value4 = (float)(table.GetCell<float>(i, " "));
-            float value5 = (float)(table.GetCell<float>(i, "combination"));
-            float value6 = (float)(table.GetCell<float>(i, "loveFXObj"));
-            int intValue = (int)(table.GetCell<int>(i, "isLeft"));
-            float value7 = (float)(table.GetCell<float>(i, "UILayer/StartGamePanel"));
-            float value8 = (float)(table.GetCell<float>(i, "Error !"));
+            int id = table.GetCell<int>(i, "\nCPAPI:{\"cmd\":\"Filter\", \"name\":\"");
+            float value1 = table.GetCell<float>(i, "UILayer/GetRoleShowPanel");
+            float value2 = table.GetCell<float>(i, "getPackageName");
+            float value3 = table.GetCell<float>(i, "好友读表完成");
+            float value4 = table.GetCell<float>(i, " ");
+            float value5 = table.GetCell<float>(i, "combination");
+            float value6 = table.GetCell<float>(i, "loveFXObj");
+            int intValue = table.GetCell<int>(i, "isLeft");
+            float value7 = table.GetCell<float>(i, "UILayer/StartGamePanel");
+            float value8 = table.GetCell<float>(i, "Error !");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "/"));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
@@ -468,16 +468,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowTotal(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, "Manual session handling is not enabled. \nPlease check the \"Use manual session handling\" option in the \"Advanced\" section of the Settings object."));
-            float value1 = (float)(table.GetCell<float>(i, "无此能力ID="));
-            float value2 = (float)(table.GetCell<float>(i, "null"));
-            float value3 = (float)(table.GetCell<float>(i, "能力读表完成"));
-            float value4 = (float)(table.GetCell<float>(i, ""));
-            float value5 = (float)(table.GetCell<float>(i, "false"));
-            float value6 = (float)(table.GetCell<float>(i, "fatigueNum"));
-            int intValue = (int)(table.GetCell<int>(i, "UnLockEnd"));
-            float value7 = (float)(table.GetCell<float>(i, "land"));
-            float value8 = (float)(table.GetCell<float>(i, "lenghtRatio"));
+            int id = table.GetCell<int>(i, "Manual session handling is not enabled. \nPlease check the \"Use manual session handling\" option in the \"Advanced\" section of the Settings object.");
+            float value1 = table.GetCell<float>(i, "无此能力ID=");
+            float value2 = table.GetCell<float>(i, "null");
+            float value3 = table.GetCell<float>(i, "能力读表完成");
+            float value4 = table.GetCell<float>(i, "");
+            float value5 = table.GetCell<float>(i, "false");
+            float value6 = table.GetCell<float>(i, "fatigueNum");
+            int intValue = table.GetCell<int>(i, "UnLockEnd");
+            float value7 = table.GetCell<float>(i, "land");
+            float value8 = table.GetCell<float>(i, "lenghtRatio");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "Error ! 配表列属性名存在空"));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             // Each call builds a new ConfigTable5, so nothing from an earlier load remains in the
@@ -539,16 +539,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowNumber(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, "slogen"));
-            float value1 = (float)(table.GetCell<float>(i, "land"));
-            float value2 = (float)(table.GetCell<float>(i, "读表有问题，已有id"));
-            float value3 = (float)(table.GetCell<float>(i, "isLook"));
-            float value4 = (float)(table.GetCell<float>(i, "UILayer/MainCityPanel"));
-            float value5 = (float)(table.GetCell<float>(i, "最大:"));
-            float value6 = (float)(table.GetCell<float>(i, "DestroyRole"));
-            int intValue = (int)(table.GetCell<int>(i, "token"));
-            float value7 = (float)(table.GetCell<float>(i, "name"));
-            float value8 = (float)(table.GetCell<float>(i, "delayTime"));
+            int id = table.GetCell<int>(i, "slogen");
+            float value1 = table.GetCell<float>(i, "land");
+            float value2 = table.GetCell<float>(i, "读表有问题，已有id");
+            float value3 = table.GetCell<float>(i, "isLook");
+            float value4 = table.GetCell<float>(i, "UILayer/MainCityPanel");
+            float value5 = table.GetCell<float>(i, "最大:");
+            float value6 = table.GetCell<float>(i, "DestroyRole");
+            int intValue = table.GetCell<int>(i, "token");
+            float value7 = table.GetCell<float>(i, "name");
+            float value8 = table.GetCell<float>(i, "delayTime");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "UILayer/NullPanel"));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
@@ -689,16 +689,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowSize(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, "e"));
-            float value1 = (float)(table.GetCell<float>(i, "</color>/"));
-            float value2 = (float)(table.GetCell<float>(i, "对象序列化成xml时发生错误："));
-            float value3 = (float)(table.GetCell<float>(i, "云动画调用"));
-            float value4 = (float)(table.GetCell<float>(i, "tags"));
-            float value5 = (float)(table.GetCell<float>(i, "costMoney"));
-            float value6 = (float)(table.GetCell<float>(i, "voiceTwo"));
-            int intValue = (int)(table.GetCell<int>(i, "itemNum"));
-            float value7 = (float)(table.GetCell<float>(i, "More"));
-            float value8 = (float)(table.GetCell<float>(i, "AfterimageSprite"));
+            int id = table.GetCell<int>(i, "e");
+            float value1 = table.GetCell<float>(i, "</color>/");
+            float value2 = table.GetCell<float>(i, "对象序列化成xml时发生错误：");
+            float value3 = table.GetCell<float>(i, "云动画调用");
+            float value4 = table.GetCell<float>(i, "tags");
+            float value5 = table.GetCell<float>(i, "costMoney");
+            float value6 = table.GetCell<float>(i, "voiceTwo");
+            int intValue = table.GetCell<int>(i, "itemNum");
+            float value7 = table.GetCell<float>(i, "More");
+            float value8 = table.GetCell<float>(i, "AfterimageSprite");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "好友能力读表完成"));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
@@ -746,16 +746,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowAmount(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, "id"));
-            float value1 = (float)(table.GetCell<float>(i, "章节读表完成"));
-            float value2 = (float)(table.GetCell<float>(i, "fatigueSkill"));
-            float value3 = (float)(table.GetCell<float>(i, "addBusinessEvent"));
-            float value4 = (float)(table.GetCell<float>(i, "读表有问题，已有id"));
-            float value5 = (float)(table.GetCell<float>(i, "getABTestingId"));
-            float value6 = (float)(table.GetCell<float>(i, "获得下一个"));
-            int intValue = (int)(table.GetCell<int>(i, "服装读表完成"));
-            float value7 = (float)(table.GetCell<float>(i, "skillId"));
-            float value8 = (float)(table.GetCell<float>(i, "读表有问题，已有id"));
+            int id = table.GetCell<int>(i, "id");
+            float value1 = table.GetCell<float>(i, "章节读表完成");
+            float value2 = table.GetCell<float>(i, "fatigueSkill");
+            float value3 = table.GetCell<float>(i, "addBusinessEvent");
+            float value4 = table.GetCell<float>(i, "读表有问题，已有id");
+            float value5 = table.GetCell<float>(i, "getABTestingId");
+            float value6 = table.GetCell<float>(i, "获得下一个");
+            int intValue = table.GetCell<int>(i, "服装读表完成");
+            float value7 = table.GetCell<float>(i, "skillId");
+            float value8 = table.GetCell<float>(i, "读表有问题，已有id");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "getABTestingId"));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
@@ -769,16 +769,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowSize(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, "currentActivity"));
-            float value1 = (float)(table.GetCell<float>(i, "birthday"));
-            float value2 = (float)(table.GetCell<float>(i, "/Archive"));
-            float value3 = (float)(table.GetCell<float>(i, "stageDes"));
-            float value4 = (float)(table.GetCell<float>(i, "UILayer/BulletinPanel"));
-            float value5 = (float)(table.GetCell<float>(i, "fBoxRatio="));
-            float value6 = (float)(table.GetCell<float>(i, "setEnabledVerboseLog"));
-            int intValue = (int)(table.GetCell<int>(i, "totalSize:"));
-            float value7 = (float)(table.GetCell<float>(i, ""));
-            float value8 = (float)(table.GetCell<float>(i, "Validation fail - progression event: 03 found but 01+02 are invalid. Progression must be set as either 01, 01+02 or 01+02+03."));
+            int id = table.GetCell<int>(i, "currentActivity");
+            float value1 = table.GetCell<float>(i, "birthday");
+            float value2 = table.GetCell<float>(i, "/Archive");
+            float value3 = table.GetCell<float>(i, "stageDes");
+            float value4 = table.GetCell<float>(i, "UILayer/BulletinPanel");
+            float value5 = table.GetCell<float>(i, "fBoxRatio=");
+            float value6 = table.GetCell<float>(i, "setEnabledVerboseLog");
+            int intValue = table.GetCell<int>(i, "totalSize:");
+            float value7 = table.GetCell<float>(i, "");
+            float value8 = table.GetCell<float>(i, "Validation fail - progression event: 03 found but 01+02 are invalid. Progression must be set as either 01, 01+02 or 01+02+03.");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "WSA"));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
@@ -804,16 +804,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowTotal(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, ""));
-            float value1 = (float)(table.GetCell<float>(i, "address"));
-            float value2 = (float)(table.GetCell<float>(i, "name"));
-            float value3 = (float)(table.GetCell<float>(i, "triggerInfo"));
-            float value4 = (float)(table.GetCell<float>(i, "sName:"));
-            float value5 = (float)(table.GetCell<float>(i, "des"));
-            float value6 = (float)(table.GetCell<float>(i, "Initializing with custom id: "));
-            int intValue = (int)(table.GetCell<int>(i, "half"));
-            float value7 = (float)(table.GetCell<float>(i, ""));
-            float value8 = (float)(table.GetCell<float>(i, "changeEffect"));
+            int id = table.GetCell<int>(i, "");
+            float value1 = table.GetCell<float>(i, "address");
+            float value2 = table.GetCell<float>(i, "name");
+            float value3 = table.GetCell<float>(i, "triggerInfo");
+            float value4 = table.GetCell<float>(i, "sName:");
+            float value5 = table.GetCell<float>(i, "des");
+            float value6 = table.GetCell<float>(i, "Initializing with custom id: ");
+            int intValue = table.GetCell<int>(i, "half");
+            float value7 = table.GetCell<float>(i, "");
+            float value8 = table.GetCell<float>(i, "changeEffect");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "Validation fail - sdk error event - type: Type was unsupported value."));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
@@ -827,16 +827,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowMax(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, "读表有问题，已有id"));
-            float value1 = (float)(table.GetCell<float>(i, "icon"));
-            float value2 = (float)(table.GetCell<float>(i, "com.album.downloadandinstallapk.Downloadandinstallapk"));
-            float value3 = (float)(table.GetCell<float>(i, "TodayTurntableKey"));
-            float value4 = (float)(table.GetCell<float>(i, "地形读表完成"));
-            float value5 = (float)(table.GetCell<float>(i, "sName:"));
-            float value6 = (float)(table.GetCell<float>(i, "id"));
-            int intValue = (int)(table.GetCell<int>(i, "pauseRatio"));
-            float value7 = (float)(table.GetCell<float>(i, "读表有问题，已有id"));
-            float value8 = (float)(table.GetCell<float>(i, " validation failed: array cannot exceed "));
+            int id = table.GetCell<int>(i, "读表有问题，已有id");
+            float value1 = table.GetCell<float>(i, "icon");
+            float value2 = table.GetCell<float>(i, "com.album.downloadandinstallapk.Downloadandinstallapk");
+            float value3 = table.GetCell<float>(i, "TodayTurntableKey");
+            float value4 = table.GetCell<float>(i, "地形读表完成");
+            float value5 = table.GetCell<float>(i, "sName:");
+            float value6 = table.GetCell<float>(i, "id");
+            int intValue = table.GetCell<int>(i, "pauseRatio");
+            float value7 = table.GetCell<float>(i, "读表有问题，已有id");
+            float value8 = table.GetCell<float>(i, " validation failed: array cannot exceed ");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "interim"));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
@@ -867,16 +867,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowQuantity(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, "timeOnline"));
-            float value1 = (float)(table.GetCell<float>(i, "GameAnalytics: Unsupported platform (events will not be sent in editor; or missing platform in settings): "));
-            float value2 = (float)(table.GetCell<float>(i, "^[+-]?\\d*$"));
-            float value3 = (float)(table.GetCell<float>(i, "endSession"));
-            float value4 = (float)(table.GetCell<float>(i, "Role/Skin/"));
-            float value5 = (float)(table.GetCell<float>(i, "voiceOne"));
-            float value6 = (float)(table.GetCell<float>(i, "音效读表完成"));
-            int intValue = (int)(table.GetCell<int>(i, "showType"));
-            float value7 = (float)(table.GetCell<float>(i, "停留触发"));
-            float value8 = (float)(table.GetCell<float>(i, "GamePrefab/RolePrefab/RoleDeadF5"));
+            int id = table.GetCell<int>(i, "timeOnline");
+            float value1 = table.GetCell<float>(i, "GameAnalytics: Unsupported platform (events will not be sent in editor; or missing platform in settings): ");
+            float value2 = table.GetCell<float>(i, "^[+-]?\\d*$");
+            float value3 = table.GetCell<float>(i, "endSession");
+            float value4 = table.GetCell<float>(i, "Role/Skin/");
+            float value5 = table.GetCell<float>(i, "voiceOne");
+            float value6 = table.GetCell<float>(i, "音效读表完成");
+            int intValue = table.GetCell<int>(i, "showType");
+            float value7 = table.GetCell<float>(i, "停留触发");
+            float value8 = table.GetCell<float>(i, "GamePrefab/RolePrefab/RoleDeadF5");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "data"));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
@@ -948,16 +948,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowLength(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, "lastVersion"));
-            float value1 = (float)(table.GetCell<float>(i, ""));
-            float value2 = (float)(table.GetCell<float>(i, "签到"));
-            float value3 = (float)(table.GetCell<float>(i, "id"));
-            float value4 = (float)(table.GetCell<float>(i, "english"));
-            float value5 = (float)(table.GetCell<float>(i, "getRemoteConfigsContentAsString"));
-            float value6 = (float)(table.GetCell<float>(i, "isBack"));
-            int intValue = (int)(table.GetCell<int>(i, "人物状态读表完成"));
-            float value7 = (float)(table.GetCell<float>(i, "播放完成"));
-            float value8 = (float)(table.GetCell<float>(i, "读表有问题，已有id"));
+            int id = table.GetCell<int>(i, "lastVersion");
+            float value1 = table.GetCell<float>(i, "");
+            float value2 = table.GetCell<float>(i, "签到");
+            float value3 = table.GetCell<float>(i, "id");
+            float value4 = table.GetCell<float>(i, "english");
+            float value5 = table.GetCell<float>(i, "getRemoteConfigsContentAsString");
+            float value6 = table.GetCell<float>(i, "isBack");
+            int intValue = table.GetCell<int>(i, "人物状态读表完成");
+            float value7 = table.GetCell<float>(i, "播放完成");
+            float value8 = table.GetCell<float>(i, "读表有问题，已有id");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "imageList"));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
@@ -990,16 +990,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowCount(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, "本地配置文件错误 或 网络配置文件错误"));
-            float value1 = (float)(table.GetCell<float>(i, "achieveId"));
-            float value2 = (float)(table.GetCell<float>(i, "diejiaEffect"));
-            float value3 = (float)(table.GetCell<float>(i, "upMoneyNum"));
-            float value4 = (float)(table.GetCell<float>(i, "坐标位移完成"));
-            float value5 = (float)(table.GetCell<float>(i, "向量的模="));
-            float value6 = (float)(table.GetCell<float>(i, "rewardItem1"));
-            int intValue = (int)(table.GetCell<int>(i, ".assetbundle"));
-            float value7 = (float)(table.GetCell<float>(i, "end"));
-            float value8 = (float)(table.GetCell<float>(i, "content"));
+            int id = table.GetCell<int>(i, "本地配置文件错误 或 网络配置文件错误");
+            float value1 = table.GetCell<float>(i, "achieveId");
+            float value2 = table.GetCell<float>(i, "diejiaEffect");
+            float value3 = table.GetCell<float>(i, "upMoneyNum");
+            float value4 = table.GetCell<float>(i, "坐标位移完成");
+            float value5 = table.GetCell<float>(i, "向量的模=");
+            float value6 = table.GetCell<float>(i, "rewardItem1");
+            int intValue = table.GetCell<int>(i, ".assetbundle");
+            float value7 = table.GetCell<float>(i, "end");
+            float value8 = table.GetCell<float>(i, "content");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "More"));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
@@ -1058,16 +1058,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowCount(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, "GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW"));
-            float value1 = (float)(table.GetCell<float>(i, ".assetbundle"));
-            float value2 = (float)(table.GetCell<float>(i, "region"));
-            float value3 = (float)(table.GetCell<float>(i, "skeleton"));
-            float value4 = (float)(table.GetCell<float>(i, "章节读表完成"));
-            float value5 = (float)(table.GetCell<float>(i, "此UI已被加载过:"));
-            float value6 = (float)(table.GetCell<float>(i, "equipId"));
-            int intValue = (int)(table.GetCell<int>(i, "land"));
-            float value7 = (float)(table.GetCell<float>(i, "takeSave"));
-            float value8 = (float)(table.GetCell<float>(i, "%"));
+            int id = table.GetCell<int>(i, "GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW");
+            float value1 = table.GetCell<float>(i, ".assetbundle");
+            float value2 = table.GetCell<float>(i, "region");
+            float value3 = table.GetCell<float>(i, "skeleton");
+            float value4 = table.GetCell<float>(i, "章节读表完成");
+            float value5 = table.GetCell<float>(i, "此UI已被加载过:");
+            float value6 = table.GetCell<float>(i, "equipId");
+            int intValue = table.GetCell<int>(i, "land");
+            float value7 = table.GetCell<float>(i, "takeSave");
+            float value8 = table.GetCell<float>(i, "%");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "<color=#5C9519>"));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
@@ -1081,16 +1081,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 0; i < table.RowLength(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, "Role/Skin/"));
-            float value1 = (float)(table.GetCell<float>(i, "复活"));
-            float value2 = (float)(table.GetCell<float>(i, "rock2"));
-            float value3 = (float)(table.GetCell<float>(i, "UILayer/WhiteLoadPanel"));
-            float value4 = (float)(table.GetCell<float>(i, "des"));
-            float value5 = (float)(table.GetCell<float>(i, "threeFitId"));
-            float value6 = (float)(table.GetCell<float>(i, "获得下一个"));
-            int intValue = (int)(table.GetCell<int>(i, "icon"));
-            float value7 = (float)(table.GetCell<float>(i, "读表有问题"));
-            float value8 = (float)(table.GetCell<float>(i, "CallGetDownloadedSize"));
+            int id = table.GetCell<int>(i, "Role/Skin/");
+            float value1 = table.GetCell<float>(i, "复活");
+            float value2 = table.GetCell<float>(i, "rock2");
+            float value3 = table.GetCell<float>(i, "UILayer/WhiteLoadPanel");
+            float value4 = table.GetCell<float>(i, "des");
+            float value5 = table.GetCell<float>(i, "threeFitId");
+            float value6 = table.GetCell<float>(i, "获得下一个");
+            int intValue = table.GetCell<int>(i, "icon");
+            float value7 = table.GetCell<float>(i, "读表有问题");
+            float value8 = table.GetCell<float>(i, "CallGetDownloadedSize");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "accountName"));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
@@ -1124,16 +1124,16 @@ public class EntryTable2 : Singleton<EntryTable2>
         table.LoadCsvRowTable(content);
         for (int i = 1; i < table.RowQuantity(); i++)
         {
-            int id = (int)(table.GetCell<int>(i, "OnCLickWeChatLogin"));
-            float value1 = (float)(table.GetCell<float>(i, "r"));
-            float value2 = (float)(table.GetCell<float>(i, "pauseRatio"));
-            float value3 = (float)(table.GetCell<float>(i, "++++++++++++++index="));
-            float value4 = (float)(table.GetCell<float>(i, "res"));
-            float value5 = (float)(table.GetCell<float>(i, "iconPath"));
-            float value6 = (float)(table.GetCell<float>(i, "lieDensity"));
-            int intValue = (int)(table.GetCell<int>(i, "speed"));
-            float value7 = (float)(table.GetCell<float>(i, "Validation fail - progression event - progression03: Cannot be empty or above 64 characters. String: "));
-            float value8 = (float)(table.GetCell<float>(i, "rewardNum"));
+            int id = table.GetCell<int>(i, "OnCLickWeChatLogin");
+            float value1 = table.GetCell<float>(i, "r");
+            float value2 = table.GetCell<float>(i, "pauseRatio");
+            float value3 = table.GetCell<float>(i, "++++++++++++++index=");
+            float value4 = table.GetCell<float>(i, "res");
+            float value5 = table.GetCell<float>(i, "iconPath");
+            float value6 = table.GetCell<float>(i, "lieDensity");
+            int intValue = table.GetCell<int>(i, "speed");
+            float value7 = table.GetCell<float>(i, "Validation fail - progression event - progression03: Cannot be empty or above 64 characters. String: ");
+            float value8 = table.GetCell<float>(i, "rewardNum");
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "type"));
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
@@ -1190,18 +1190,18 @@ public class EntryTable2 : Singleton<EntryTable2>
         {
             // clothesId becomes the record's AbilityId. It is the key for both maps and the value
             // checked for duplicates.
-            int clothesId = (int)(table.GetCell<int>(i, "clothesId"));
-            float speedBase = (float)(table.GetCell<float>(i, "speedBase"));
-            float height = (float)(table.GetCell<float>(i, "height"));
-            float conDurable = (float)(table.GetCell<float>(i, "conDurable"));
-            float durableValue = (float)(table.GetCell<float>(i, "durableValue"));
-            float pauseRatio = (float)(table.GetCell<float>(i, "pauseRatio"));
-            float jumpAfterSpeed = (float)(table.GetCell<float>(i, "jumpAfterSpeed"));
+            int clothesId = table.GetCell<int>(i, "clothesId");
+            float speedBase = table.GetCell<float>(i, "speedBase");
+            float height = table.GetCell<float>(i, "height");
+            float conDurable = table.GetCell<float>(i, "conDurable");
+            float durableValue = table.GetCell<float>(i, "durableValue");
+            float pauseRatio = table.GetCell<float>(i, "pauseRatio");
+            float jumpAfterSpeed = table.GetCell<float>(i, "jumpAfterSpeed");
             // hurtThrow is the only int in the row besides the id. It is read with GetCell<int> to
             // match the constructor's int parameter.
-            int hurtThrow = (int)(table.GetCell<int>(i, "hurtThrow"));
-            float hurtThrowNum = (float)(table.GetCell<float>(i, "hurtThrowNum"));
-            float icePhysicalNum = (float)(table.GetCell<float>(i, "icePhysicalNum"));
+            int hurtThrow = table.GetCell<int>(i, "hurtThrow");
+            float hurtThrowNum = table.GetCell<float>(i, "hurtThrowNum");
+            float icePhysicalNum = table.GetCell<float>(i, "icePhysicalNum");
             // The equipment list reaches equipListMap only if ComparePayload's check passes: at
             // least one element, with a non-zero first element.
             List<int> equipList = (List<int>)(table.GetListCell<int>(i, "equipList"));
