@@ -17,7 +17,7 @@ public class SLGClientCtrl : MonoBehaviour
     private void enterRoleSkin(string id)
     {
         // The path is the id under the skin folder "Role/Skin/", as for the other skin loads.
-        RuntimeAnimatorController anim = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController>("Role/Skin/" + id.ToString());
+        RuntimeAnimatorController anim = Resources.Load<RuntimeAnimatorController>("Role/Skin/" + id.ToString());
         m_RoleObj.GetComponent<Animator>().runtimeAnimatorController = anim;
     }
     private void playNextChenTu()
@@ -168,43 +168,43 @@ public class SLGClientCtrl : MonoBehaviour
     {
         // Skins resolve under the Resources folder "Role/Skin/". A missing id yields a null
         // controller, which leaves the Animator without animations.
-        RuntimeAnimatorController anim = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController>("Role/Skin/" + id.ToString());
+        RuntimeAnimatorController anim = Resources.Load<RuntimeAnimatorController>("Role/Skin/" + id.ToString());
         m_RoleObj.GetComponent<Animator>().runtimeAnimatorController = anim;
     }
 
     private void enterIdThing2(string id)
     {
-        RuntimeAnimatorController anim = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController>("Role/Skin/" + id.ToString());
+        RuntimeAnimatorController anim = Resources.Load<RuntimeAnimatorController>("Role/Skin/" + id.ToString());
         m_RoleObj.GetComponent<Animator>().runtimeAnimatorController = anim;
     }
 
     private void enterTaskRatioSkin(string id)
     {
-        RuntimeAnimatorController anim = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController>("taskRatio" + id.ToString());
+        RuntimeAnimatorController anim = Resources.Load<RuntimeAnimatorController>("taskRatio" + id.ToString());
         m_RoleObj.GetComponent<Animator>().runtimeAnimatorController = anim;
     }
 
     private void enterErrorSkin(string id)
     {
-        RuntimeAnimatorController anim = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController>("addErrorEvent" + id.ToString());
+        RuntimeAnimatorController anim = Resources.Load<RuntimeAnimatorController>("addErrorEvent" + id.ToString());
         m_RoleObj.GetComponent<Animator>().runtimeAnimatorController = anim;
     }
 
     private void enterDriftSandSkin(string id)
     {
-        RuntimeAnimatorController anim = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController>("driftSand" + id.ToString());
+        RuntimeAnimatorController anim = Resources.Load<RuntimeAnimatorController>("driftSand" + id.ToString());
         m_RoleObj.GetComponent<Animator>().runtimeAnimatorController = anim;
     }
 
     private void enterVariantSkin(string id)
     {
-        RuntimeAnimatorController anim = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController>("getABTestingVariantId" + id.ToString());
+        RuntimeAnimatorController anim = Resources.Load<RuntimeAnimatorController>("getABTestingVariantId" + id.ToString());
         m_RoleObj.GetComponent<Animator>().runtimeAnimatorController = anim;
     }
 
     private void enterNotBuildSkin(string id)
     {
-        RuntimeAnimatorController anim = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController>("NotBuild" + id.ToString());
+        RuntimeAnimatorController anim = Resources.Load<RuntimeAnimatorController>("NotBuild" + id.ToString());
         m_RoleObj.GetComponent<Animator>().runtimeAnimatorController = anim;
     }
 
