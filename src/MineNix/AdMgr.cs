@@ -22,7 +22,6 @@ namespace MineNix
                 if (!isOpen)
                     return;
                 MessageEnvelope data = new MessageEnvelope();
-                data = new MessageEnvelope();
                 data.PrimaryText = "YOUR_SIGN_IN_AD_SLOT_ID";
                 data.SecondaryText = "签到";
                 data.MessageReceived = RewardDayShowCallBack;
@@ -78,7 +77,6 @@ namespace MineNix
                 if (!isOpen)
                     return;
                 MessageEnvelope data = new MessageEnvelope();
-                data = new MessageEnvelope();
                 data.PrimaryText = "YOUR_CHALLENGE_AD_SLOT_ID";
                 data.SecondaryText = "挑战";
                 data.MessageReceived = RewardVideoTimeCallBack;
@@ -119,7 +117,6 @@ namespace MineNix
                     return;
                 Debug.Log("Load===增加任务");
                 MessageEnvelope data = new MessageEnvelope();
-                data = new MessageEnvelope();
                 data.PrimaryText = "YOUR_ADD_TASK_AD_SLOT_ID";
                 data.SecondaryText = "增加任务";
                 data.MessageReceived = RewardAddTaskCallBack;
@@ -197,7 +194,6 @@ namespace MineNix
                 if (!isOpen)
                     return;
                 MessageEnvelope data = new MessageEnvelope();
-                data = new MessageEnvelope();
                 data.PrimaryText = "YOUR_REVIVAL_AD_SLOT_ID";
                 data.SecondaryText = "复活";
                 data.MessageReceived = RewardRevivalCallBack;
@@ -233,7 +229,6 @@ namespace MineNix
                     return;
                 }
                 MessageEnvelope data = new MessageEnvelope();
-                data = new MessageEnvelope();
                 data.PrimaryText = "YOUR_NOW_INCOME_AD_SLOT_ID";
                 data.SecondaryText = "立刻收益";
                 data.MessageReceived = RewardNowIncomeCallBack;
@@ -277,7 +272,6 @@ namespace MineNix
                     return;
                 }
                 MessageEnvelope data = new MessageEnvelope();
-                data = new MessageEnvelope();
                 data.PrimaryText = "YOUR_TURNTABLE_AD_SLOT_ID";
                 data.SecondaryText = "轮盘";
                 data.MessageReceived = RewardIsTBCallBack;
