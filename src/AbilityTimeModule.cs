@@ -39,7 +39,7 @@ public class AbilityTimeModule : ModuleBase
                     // allTime 30, a new SpendTime 20 and now 160: allTime becomes 50, elapsed is
                     // 60, and since 50 <= 60 the type is dropped.
                     abilityTimes[boostType].allTime += config.SpendTime;
-                    long elapsed = UnixTimeUtil.GetNowEpochTicks() - abilityTimes[boostType].startTime;
+                    long elapsed = UnixTimeUtil.GetNowPosixSeconds() - abilityTimes[boostType].startTime;
                     if (abilityTimes[boostType].allTime <= elapsed)
                     {
                         // Once a type is removed, a later entry of that type goes down the else

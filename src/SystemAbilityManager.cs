@@ -488,7 +488,7 @@ public class SystemAbilityManager : ModuleBase
                 groupTimes[boostType].allTime += config.SpendTime;
                 // The group is dropped once the time elapsed since its start reaches the extended
                 // allTime.
-                long abilityTime = UnixTimeUtil.GetNowEpochTicks() - groupTimes[boostType].startTime;
+                long abilityTime = UnixTimeUtil.GetNowPosixSeconds() - groupTimes[boostType].startTime;
                 if (groupTimes[boostType].allTime <= abilityTime)
                     groupTimes.Remove(boostType);
                 else if (groupTimes[boostType].abilityNum < config.AbilityValue)

@@ -99,7 +99,7 @@ public class UnixTimeUtil
         return DateToEpochSeconds(global::System.DateTime.Now);
     }
 
-    public static long GetEpochTicksNow()
+    public static long GetEpochSecondsNow()
     {
         return DateToEpochSeconds(global::System.DateTime.Now);
     }
@@ -504,7 +504,7 @@ public class UnixTimeUtil
         return global::UnityEngine.Mathf.FloorToInt(seconds / 3600f);
     }
 
-    public static long GetNowEpochTicks()
+    public static long GetNowPosixSeconds()
     {
         return ToPosixSeconds(global::System.DateTime.Now);
     }
