@@ -73,7 +73,7 @@ namespace Game.Tests
         public void StartAfterTheTutorialEntersTheCity()
         {
             StartWithNotices();
-            // The end of the tutorial run (EndNovice, issue 4) marks the tutorial done this way.
+            // The end of the tutorial run (EndNovice) marks the tutorial done this way.
             ManagerLocator.DataStore.GetModule<NoviceGuideController>().AdvanceCurrentSession();
             Do("press BulletinPanel(Clone)/Close");
             Do("press UI/StartGamePanel(Clone)/Start");
