@@ -48,7 +48,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, "resName");
             float value7 = table.GetCell<float>(i, "configureAvailableCustomDimensions03");
             float value8 = table.GetCell<float>(i, "m_MoveNum===");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "初始化完成"));
+            List<int> equipList = table.GetListCell<int>(i, "初始化完成");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             // Rows go through the singleton's ComparePayload, not a local map. The equipment
             // filter and duplicate check applied are therefore always the ones in ComparePayload:
@@ -149,7 +149,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, "effect");
             float value7 = table.GetCell<float>(i, "addResourceEvent");
             float value8 = table.GetCell<float>(i, "isOut");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "unlockType1"));
+            List<int> equipList = table.GetListCell<int>(i, "unlockType1");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             // The result depends on the order in which loaders run. Whichever table is loaded
             // first claims each shared id.
@@ -200,7 +200,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, "accountName");
             float value7 = table.GetCell<float>(i, "id");
             float value8 = table.GetCell<float>(i, "end");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "icon"));
+            List<int> equipList = table.GetListCell<int>(i, "icon");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             // The row goes through the singleton, so a row whose id an earlier table already
             // supplied is dropped here with an error log.
@@ -245,7 +245,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, "读表有问题，已有id");
             float value7 = table.GetCell<float>(i, "node");
             float value8 = table.GetCell<float>(i, "APPCODE YOUR_APP_CODE");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "speedUp"));
+            List<int> equipList = table.GetListCell<int>(i, "speedUp");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
         }
@@ -272,7 +272,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, "rewardItem3");
             float value7 = table.GetCell<float>(i, "#");
             float value8 = table.GetCell<float>(i, "interimList");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "bgmName"));
+            List<int> equipList = table.GetListCell<int>(i, "bgmName");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
         }
@@ -410,7 +410,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, "isLeft");
             float value7 = table.GetCell<float>(i, "UILayer/StartGamePanel");
             float value8 = table.GetCell<float>(i, "Error !");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "/"));
+            List<int> equipList = table.GetListCell<int>(i, "/");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
         }
@@ -478,7 +478,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, "UnLockEnd");
             float value7 = table.GetCell<float>(i, "land");
             float value8 = table.GetCell<float>(i, "lenghtRatio");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "Error ! 配表列属性名存在空"));
+            List<int> equipList = table.GetListCell<int>(i, "Error ! 配表列属性名存在空");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             // Each call builds a new ConfigTable5, so nothing from an earlier load remains in the
             // table. Earlier records stay in configMap, though, and still block reused ids.
@@ -549,7 +549,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, "token");
             float value7 = table.GetCell<float>(i, "name");
             float value8 = table.GetCell<float>(i, "delayTime");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "UILayer/NullPanel"));
+            List<int> equipList = table.GetListCell<int>(i, "UILayer/NullPanel");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
         }
@@ -699,7 +699,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, "itemNum");
             float value7 = table.GetCell<float>(i, "More");
             float value8 = table.GetCell<float>(i, "AfterimageSprite");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "好友能力读表完成"));
+            List<int> equipList = table.GetListCell<int>(i, "好友能力读表完成");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
         }
@@ -756,7 +756,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, "服装读表完成");
             float value7 = table.GetCell<float>(i, "skillId");
             float value8 = table.GetCell<float>(i, "读表有问题，已有id");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "getABTestingId"));
+            List<int> equipList = table.GetListCell<int>(i, "getABTestingId");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
         }
@@ -779,7 +779,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, "totalSize:");
             float value7 = table.GetCell<float>(i, "");
             float value8 = table.GetCell<float>(i, "Validation fail - progression event: 03 found but 01+02 are invalid. Progression must be set as either 01, 01+02 or 01+02+03.");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "WSA"));
+            List<int> equipList = table.GetListCell<int>(i, "WSA");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
         }
@@ -814,7 +814,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, "half");
             float value7 = table.GetCell<float>(i, "");
             float value8 = table.GetCell<float>(i, "changeEffect");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "Validation fail - sdk error event - type: Type was unsupported value."));
+            List<int> equipList = table.GetListCell<int>(i, "Validation fail - sdk error event - type: Type was unsupported value.");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
         }
@@ -837,7 +837,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, "pauseRatio");
             float value7 = table.GetCell<float>(i, "读表有问题，已有id");
             float value8 = table.GetCell<float>(i, " validation failed: array cannot exceed ");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "interim"));
+            List<int> equipList = table.GetListCell<int>(i, "interim");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
         }
@@ -877,7 +877,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, "showType");
             float value7 = table.GetCell<float>(i, "停留触发");
             float value8 = table.GetCell<float>(i, "GamePrefab/RolePrefab/RoleDeadF5");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "data"));
+            List<int> equipList = table.GetListCell<int>(i, "data");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
         }
@@ -958,7 +958,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, "人物状态读表完成");
             float value7 = table.GetCell<float>(i, "播放完成");
             float value8 = table.GetCell<float>(i, "读表有问题，已有id");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "imageList"));
+            List<int> equipList = table.GetListCell<int>(i, "imageList");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
         }
@@ -1000,7 +1000,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, ".assetbundle");
             float value7 = table.GetCell<float>(i, "end");
             float value8 = table.GetCell<float>(i, "content");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "More"));
+            List<int> equipList = table.GetListCell<int>(i, "More");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
         }
@@ -1068,7 +1068,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, "land");
             float value7 = table.GetCell<float>(i, "takeSave");
             float value8 = table.GetCell<float>(i, "%");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "<color=#5C9519>"));
+            List<int> equipList = table.GetListCell<int>(i, "<color=#5C9519>");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
         }
@@ -1091,7 +1091,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, "icon");
             float value7 = table.GetCell<float>(i, "读表有问题");
             float value8 = table.GetCell<float>(i, "CallGetDownloadedSize");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "accountName"));
+            List<int> equipList = table.GetListCell<int>(i, "accountName");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
         }
@@ -1134,7 +1134,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             int intValue = table.GetCell<int>(i, "speed");
             float value7 = table.GetCell<float>(i, "Validation fail - progression event - progression03: Cannot be empty or above 64 characters. String: ");
             float value8 = table.GetCell<float>(i, "rewardNum");
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "type"));
+            List<int> equipList = table.GetListCell<int>(i, "type");
             AbilityConfig config = new AbilityConfig(id, value1, value2, value3, value4, value5, value6, intValue, value7, value8, equipList);
             Instance.ComparePayload(config);
         }
@@ -1204,7 +1204,7 @@ public class EntryTable2 : Singleton<EntryTable2>
             float icePhysicalNum = table.GetCell<float>(i, "icePhysicalNum");
             // The equipment list reaches equipListMap only if ComparePayload's check passes: at
             // least one element, with a non-zero first element.
-            List<int> equipList = (List<int>)(table.GetListCell<int>(i, "equipList"));
+            List<int> equipList = table.GetListCell<int>(i, "equipList");
             AbilityConfig config = new AbilityConfig(clothesId, speedBase, height, conDurable, durableValue, pauseRatio, jumpAfterSpeed, hurtThrow, hurtThrowNum, icePhysicalNum, equipList);
             // Rows are added one at a time. A repeated clothesId later in this table, or one
             // already loaded from another table, is logged and skipped, not overwritten.

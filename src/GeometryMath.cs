@@ -230,7 +230,7 @@ public class GeometryMath {
 		float range = max - min;
 		// Mathf.Round rounds halves to the nearest even whole number, so a ratio of 12.5 becomes
 		// 12 and 13.5 becomes 14.
-		return (float)Mathf.Round(((value - min) / range) * 100);
+		return Mathf.Round(((value - min) / range) * 100);
 	}
 
 	public static Vector3 PerpendicularFoot (Vector3 origin, Vector3 point, Vector3 direction) {

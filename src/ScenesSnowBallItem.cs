@@ -18,7 +18,7 @@ public class ScenesSnowBallItem : ScenesItemBase
 		base.NotifyServerListRequest();
 		// The "as" cast gives null if the loaded asset is not a GameObject, and the next line
 		// would then throw.
-		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadNamedGameObject("GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW")) as GameObject;
+		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadNamedGameObject("GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW"));
 		gameObject.transform.SetParent(base.transform);
 		// A zero local position centres the effect on the snowball after parenting.
 		gameObject.transform.localPosition = Vector3.zero;
@@ -36,7 +36,7 @@ public class ScenesSnowBallItem : ScenesItemBase
 	public void EnterSnowState()
 	{
 		base.ReportAbilityAndPhoto();
-		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadNamedGameObject("/painful2Web/version/get.do")) as GameObject;
+		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadNamedGameObject("/painful2Web/version/get.do"));
 		gameObject.transform.SetParent(base.transform);
 		gameObject.transform.localPosition = Vector3.zero;
 		gameObject.AddComponent<DelayDestroy>().DelayTime(effectDuration);
@@ -52,7 +52,7 @@ public class ScenesSnowBallItem : ScenesItemBase
 		// The base handling runs before the local visuals, so anything the base class toggles is
 		// overridden by the settings below.
 		base.SelfDead();
-		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadEffectObject("SnowBallEffect")) as GameObject;
+		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadEffectObject("SnowBallEffect"));
 		// The effect is parented to the snowball, so if the snowball is destroyed first, the
 		// effect goes with it before its delay runs out.
 		gameObject.transform.SetParent(base.transform);
@@ -70,7 +70,7 @@ public class ScenesSnowBallItem : ScenesItemBase
 	public override void ReportBuildAndVideo()
 	{
 		base.ReportBuildAndVideo();
-		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadNamedGameObject("taskId")) as GameObject;
+		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadNamedGameObject("taskId"));
 		gameObject.transform.SetParent(base.transform);
 		gameObject.transform.localPosition = Vector3.zero;
 		gameObject.AddComponent<DelayDestroy>().DelayTime(effectDuration);
@@ -86,7 +86,7 @@ public class ScenesSnowBallItem : ScenesItemBase
 	public void EnterAnalyticsState()
 	{
 		base.ReportBuildAndVideo();
-		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadEffectObject("GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW")) as GameObject;
+		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadEffectObject("GameAnalytics: REMEMBER THE SDK NEEDS TO BE MANUALLY INITIALIZED NOW"));
 		gameObject.transform.SetParent(base.transform);
 		gameObject.transform.localPosition = Vector3.zero;
 		gameObject.AddComponent<DelayDestroy>().DelayTime(effectDuration);
@@ -100,7 +100,7 @@ public class ScenesSnowBallItem : ScenesItemBase
 	public void EnterMissingTaskState()
 	{
 		base.ReportRoleChange();
-		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadEffectObject("无此任务=")) as GameObject;
+		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadEffectObject("无此任务="));
 		gameObject.transform.SetParent(base.transform);
 		gameObject.transform.localPosition = Vector3.zero;
 		gameObject.AddComponent<DelayDestroy>().DelayTime(effectDuration);
@@ -114,7 +114,7 @@ public class ScenesSnowBallItem : ScenesItemBase
 	public void EnterMoneyState()
 	{
 		base.ReportWaitDeath();
-		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadValueObject("moneyNum")) as GameObject;
+		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadValueObject("moneyNum"));
 		gameObject.transform.SetParent(base.transform);
 		gameObject.transform.localPosition = Vector3.zero;
 		gameObject.AddComponent<DelayDestroy>().DelayTime(effectDuration);
@@ -128,7 +128,7 @@ public class ScenesSnowBallItem : ScenesItemBase
 	public void EnterMovingState()
 	{
 		base.NotifyStatusUpdate();
-		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadNamedGameObject("")) as GameObject;
+		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadNamedGameObject(""));
 		gameObject.transform.SetParent(base.transform);
 		gameObject.transform.localPosition = Vector3.zero;
 		gameObject.AddComponent<DelayDestroy>().DelayTime(effectDuration);
@@ -152,7 +152,7 @@ public class ScenesSnowBallItem : ScenesItemBase
 	public void EnterSloganState()
 	{
 		base.ReportRoleChange();
-		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadNamedGameObject("slogen")) as GameObject;
+		GameObject gameObject = UnityEngine.Object.Instantiate(ResourceLoadHelper.LoadNamedGameObject("slogen"));
 		gameObject.transform.SetParent(base.transform);
 		gameObject.transform.localPosition = Vector3.zero;
 		gameObject.AddComponent<DelayDestroy>().DelayTime(effectDuration);

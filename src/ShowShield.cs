@@ -12,7 +12,7 @@ public class ShowShield : ShowEffectBase
         base.OnStartShow(target);
         if (inst == null)
         {
-            GameObject item = GameObject.Instantiate(ResManager.Instance().LoadRes<GameObject>("GamePrefab/ResBuff/wudidun")) as GameObject;
+            GameObject item = GameObject.Instantiate(ResManager.Instance().LoadRes<GameObject>("GamePrefab/ResBuff/wudidun"));
             item.transform.SetParent(target.transform);
             item.transform.localPosition = Vector3.zero;
             inst = item;

@@ -21,7 +21,7 @@ public class ShowXiShou : ShowEffectBase
         // instantiates and attaches it.
         if (null == effectObj)
         {
-            GameObject go = (GameObject)UnityEngine.Object.Instantiate((GameObject)ManagerBase<ResManager>.Instance().LoadRes<GameObject>("GamePrefab/ResBuff/XiShou"));
+            GameObject go = UnityEngine.Object.Instantiate(ManagerBase<ResManager>.Instance().LoadRes<GameObject>("GamePrefab/ResBuff/XiShou"));
             go.transform.SetParent(rootObj.transform);
             go.transform.localPosition = Vector3.zero;
             effectObj = go;

@@ -59,7 +59,7 @@ public class StagePoint : MonoBehaviour
             if (instStagePoint == null)
             {
                 int typeid = Singleton<ConfigTable9>.Instance.GetStage(m_MyStageId).StageRoleId;
-                instStagePoint = GameObject.Instantiate(ManagerBase<ResManager>.Instance().LoadRes<GameObject>("UIPrefab/ChapterPre/Role")) as GameObject;
+                instStagePoint = GameObject.Instantiate(ManagerBase<ResManager>.Instance().LoadRes<GameObject>("UIPrefab/ChapterPre/Role"));
                 // Passing false keeps the prefab's local layout instead of its world position.
                 instStagePoint.transform.SetParent(this.transform, false);
                 instStagePoint.GetComponent<ChapterRoleInfo>().OnChangeImage(typeid);
