@@ -27,9 +27,7 @@ public class AbilityCtrl : MonoBehaviour
         }
 
         m_iCHANGE_DOWM_ABILITY = nAbilityId;
-        var temp2 = Singleton<EntryTable2>.Instance.FindEntryAbility(m_iCHANGE_DOWM_ABILITY);
-        
-        this.CurrentAbility = temp2;
+        this.CurrentAbility = Singleton<EntryTable2>.Instance.FindEntryAbility(m_iCHANGE_DOWM_ABILITY);
         
         // Both flags are cleared first so a switch never carries a flag over from the previous
         // ability.

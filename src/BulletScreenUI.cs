@@ -36,8 +36,7 @@ public class BulletScreenUI : MonoBehaviour
     /// </summary>
     public void OnStartBullet()
     {
-        bool isOpen = false;
-        isOpen = MineNix.ManagerBase<MineNix.DataManager>.Instance().GetModule<GameSettingsController>().ActiveSettings.isBulletScreen;
+        bool isOpen = MineNix.ManagerBase<MineNix.DataManager>.Instance().GetModule<GameSettingsController>().ActiveSettings.isBulletScreen;
         this.gameObject.SetActive(isOpen);
         if (isOpen)
         {

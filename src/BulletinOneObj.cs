@@ -9,7 +9,6 @@ public class BulletinOneObj : MonoBehaviour {
     public void InfoInit(string title, string des) {
         m_TitleText.text = title;
         // U+00A0 stops Text from wrapping between words; null des throws here.
-        string testDes = des.Replace(" ", "\u00A0");
-        m_DesText.text = testDes;
+        m_DesText.text = des.Replace(" ", "\u00A0");
     }
 }

@@ -93,8 +93,7 @@ public class ChangeBackColor : MonoBehaviour
         // InitColor must run before any set, get or event call, since they all use m_Camera.
         m_Camera = gameObject.GetComponent<Camera>();
         int land = ManagerLocator.DataStore.GetModule<ChapterProgressManager>().CurrentStage;
-        Color go = Singleton<ConfigTable9>.Instance.GetStage(land).StartColor;
-        m_Camera.backgroundColor = go;
+        m_Camera.backgroundColor = Singleton<ConfigTable9>.Instance.GetStage(land).StartColor;
         m_ShouldChange = false;
         newColor = Color.clear;
     }

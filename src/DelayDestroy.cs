@@ -71,14 +71,12 @@ public class DelayDestroy : MonoBehaviour
         isTiming = false;
         // The callback runs before Destroy, while this object still exists.
         onComplete?.Invoke();
-        GameObject self = base.gameObject;
-        Destroy(self);
+        Destroy(gameObject);
     }
 
     private void DestroyOutOfRange()
     {
         isTrackingDistance = false;
-        GameObject self = base.gameObject;
-        Destroy(self);
+        Destroy(gameObject);
     }
 }

@@ -260,8 +260,7 @@ public class GameLandCtrl : MonoBehaviour
         List<int> usedNpcId = new List<int>();
         List<IdValuePair> npcList = m_ScenesCtrl.m_RandomNpcObj.GetNpcWeightList();
         int scenesdensity = Singleton<GameDataTable>.Instance.LookupNpcDensity(CurrentLevel);
-        List<GameObject> copyNpcPos = new List<GameObject>();
-        copyNpcPos = ExtractRandomGameObjects(scenesdensity, m_NpcPos);
+        List<GameObject> copyNpcPos = ExtractRandomGameObjects(scenesdensity, m_NpcPos);
         for (int i = 0; i < copyNpcPos.Count; i++)
         {
             int npcId;

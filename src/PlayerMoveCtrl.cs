@@ -257,8 +257,7 @@ public class PlayerMoveCtrl : MonoBehaviour
     private void PlayerPosMove()
     {
 
-        Vector3 pos = Vector3.zero;
-        pos = (m_VecObj.transform.position - transform.position);
+        Vector3 pos = m_VecObj.transform.position - transform.position;
 
         // The reverse move pushes opposite to the marker at a fixed factor of 16, and Distance
         // drops by the same factor.
@@ -381,8 +380,7 @@ public class PlayerMoveCtrl : MonoBehaviour
 
     private void UpdatePlayerPos()
     {
-        Vector3 pos = Vector3.zero;
-        pos = (m_VecObj.transform.position - transform.position);
+        Vector3 pos = m_VecObj.transform.position - transform.position;
         vec = pos * ManagerBase<TimeMgr>.Instance().GetObjMoveTime() * MoveSpeed;
         player.transform.Translate(vec);
 

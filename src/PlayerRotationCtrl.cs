@@ -46,8 +46,6 @@ public class PlayerRotationCtrl : MoveCtrlBase
             // This eases 30% of the way to level per call, e.g. 10 → 7 → 4.9.
             m_sResultAngle = Mathf.Lerp(m_sResultAngle, 0, 0.3f);
 
-            m_sDeltaAngle = 0.05f;
-
             m_sDeltaAngle = 0.01f;
 
             if ((m_sResultAngle - m_sDeltaAngle) <= 0)

@@ -46,8 +46,7 @@ public class SLGBrandCtrl : MonoBehaviour
 	private void AddSortingOrder(int sortingOffset) {
 		SpriteRenderer component = m_Sprite.GetComponent<SpriteRenderer>();
 		component.sortingOrder += sortingOffset;
-		GameObject[] array = m_ObjArray;
-		foreach (GameObject gameObject in array) {
+		foreach (GameObject gameObject in m_ObjArray) {
 			SpriteRenderer component2 = gameObject.GetComponent<SpriteRenderer>();
 			component2.sortingOrder += sortingOffset;
 		}

@@ -91,7 +91,7 @@ public class SecureXmlSerializer
 
 	public static object DeserializeFromStringEta(Type type, string xml)
 	{
-		object result = new object();
+		object result;
 		try
 		{
 			XmlSerializer xmlSerializer = new XmlSerializer(type);

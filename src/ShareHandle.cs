@@ -11,9 +11,7 @@ public class ShareHandle : MonoBehaviour
 		// gives a negative offset.
 		int num = (Screen.width - width) / 2;
 		int num2 = (Screen.height - height) / 2;
-		int width2 = width;
-		int height2 = height;
-		return new Vector4Data(num, num2, width2, height2);
+		return new Vector4Data(num, num2, width, height);
 	}
 
 	private static Rect GetScreenRect(RectTransform target, Camera camera, bool roundToPixels = false)
