@@ -96,8 +96,8 @@ public class BtnTouch : MonoBehaviour
     }
     private void JumpDown(BaseEventData eventData)
     {
-        // Controller value 0 sends a jump; any other value sends the lock event.
-        if ((int)ManagerLocator.DataStore.GetModule<BattleUnit>().Controller == 0)
+        // Controller run sends a jump; any other value sends the lock event.
+        if (ManagerLocator.DataStore.GetModule<BattleUnit>().Controller == PlayerState.run)
         {
             MessageManager.Instance().SendMessage(GameEventId.Event_Game_Jump);
         }

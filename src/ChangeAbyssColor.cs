@@ -60,9 +60,9 @@ public class ChangeAbyssColor : MonoBehaviour
 
 	private void Update()
 	{
-		// The fade advances only while TimeMgr state is 0, so it holds its place while the game is
-		// not running.
-		if (isChanging && ManagerBase<TimeMgr>.Instance().State == 0)
+		// The fade advances only while TimeMgr state is gameStart, so it holds its place while the
+		// game is not running.
+		if (isChanging && ManagerBase<TimeMgr>.Instance().State == GameStateEvent.gameStart)
 		{
 			progress += Time.deltaTime * speed;
 			UpdateColorLerp();

@@ -258,7 +258,7 @@ public class MainPlayerCtrl : MonoBehaviour
       Debug.Log("等待换人完成");
       return;
     }
-    if (PlayerState == PlayerState.topAfter && (int)m_CommonDataModule.State != 0)
+    if (PlayerState == PlayerState.topAfter && m_CommonDataModule.State != RunState.stop)
     {
       m_ReadyRole = m_JumpRing.GetComponent<JumpRingColider>().GetTargeRole();//替换角色
       if (m_ReadyRole != null)

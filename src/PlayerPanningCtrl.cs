@@ -21,9 +21,9 @@ public class PlayerPanningCtrl : MoveCtrlBase {
 		m_PanningSpeed = MineNix.ManagerBase<MineNix.DataManager>.Instance().GetModule<GameSettingsController>().ActiveSettings.m_PanningSpeedNum;
 	}
 	private void OnGameRun(object runValue) {
-		// Panning only happens while the move controller's state is 0; any other state skips the
+		// Panning only happens while the move controller's state is run; any other state skips the
 		// whole step.
-		if((int)m_MoveCtrl.CurrentState != 0) {
+		if(m_MoveCtrl.CurrentState != PlayerState.run) {
 			return;
 		}
 		float a = (float)runValue;

@@ -167,8 +167,8 @@ public class ScenesCtrl : MonoBehaviour
 
     void Update()
     {
-        // Only advances the road while the time state is 0 and the pool holds scene tiles.
-        if (InfiniteRoadLands != null && InfiniteRoadLands.Count != 0 && (int)ManagerBase<TimeMgr>.Instance().State == 0 && PoolCtrlObj.IsHavePoolScenes())
+        // Only advances the road while the time state is gameStart and the pool holds scene tiles.
+        if (InfiniteRoadLands != null && InfiniteRoadLands.Count != 0 && ManagerBase<TimeMgr>.Instance().State == GameStateEvent.gameStart && PoolCtrlObj.IsHavePoolScenes())
         {
             RebuildLink3();
             RoleBornPosition();

@@ -95,7 +95,7 @@ namespace MineNix {
             byte[] postBytes = System.Text.Encoding.UTF8.GetBytes(param1);
             Dictionary<string, string> dic = new Dictionary<string, string>();
             dic.Add("Content-Type", "application/x-www-form-urlencoded");
-            string url = "http://" + GameConfig2.ServerHost + ":" + 8091 + _server;
+            string url = "http://" + GameConfig2.ServerHost + ":" + GameConfig2.ServerPort + _server;
             WWW www = new WWW(url, postBytes, dic);
             yield return www;
             if (!string.IsNullOrEmpty(www.error))
@@ -111,7 +111,7 @@ namespace MineNix {
         }  
         private IEnumerator getWWW(string _server, Action<string> _reLogin)
         {
-            string url = "http://" + GameConfig2.ServerHost + ":" + 8091 + _server;
+            string url = "http://" + GameConfig2.ServerHost + ":" + GameConfig2.ServerPort + _server;
             Debug.Log("HttpSend==" + url);
             UnityWebRequest request = UnityWebRequest.Get(url);
             yield return request.SendWebRequest();
