@@ -28,7 +28,7 @@ public class TcpGameClient
     private Thread mThread;
     private const int MSG_BUFFER = 64 * 1024;
     public const int LengthFieldSize = 4;
-    public const int ChecksumSize = 4;
+    public const int MsgIdFieldSize = 4;
     public const int HeaderSize = 8;
 
     public byte[] ReadChunk = new byte[10 * 1024];
@@ -120,7 +120,7 @@ public class TcpGameClient
                 int avalidLen = ptrlen;
                 // Fewer than 8 buffered bytes cannot hold a header, so the loop waits for more
                 // data.
-                if (avalidLen < 4 + 4)
+                if (avalidLen < HeaderSize)
                 {
                     continue;
                 }
@@ -142,7 +142,7 @@ public class TcpGameClient
                     else
                     {
                         avalidLen = (int)(ptrlen - msgBuffer.Position);
-                        if (avalidLen < 4 + 4)
+                        if (avalidLen < HeaderSize)
                             fullPacket = true;
                     }
                 
@@ -273,7 +273,7 @@ public class TcpGameClient
     public void SendPacket(byte[] data, int msgId)
     {
         byte[] buffer = new byte[MSG_BUFFER];
-        byte[] tempHead = new byte[8]; //包头
+        byte[] tempHead = new byte[HeaderSize]; //包头
 
         // The stream wraps a fixed 64 KB array, so data larger than 64 KB minus the 8 header bytes
         // cannot be written.
@@ -291,11 +291,11 @@ public class TcpGameClient
         index = BinaryCodec.WriteInt32ToBufferFull(tempHead, id, index);
 
         stream.Seek(0, System.IO.SeekOrigin.Begin);
-        stream.Write(tempHead, 0, 8);
+        stream.Write(tempHead, 0, HeaderSize);
         stream.Write(data, 0, data.Length);
 
         // Only the header and body are sent, not the whole 64 KB buffer.
-        m_socket.Send(stream.ToArray(), data.Length + 8, System.Net.Sockets.SocketFlags.None);
+        m_socket.Send(stream.ToArray(), data.Length + HeaderSize, System.Net.Sockets.SocketFlags.None);
 
     }
 
@@ -303,26 +303,25 @@ public class TcpGameClient
     /// Packet layout: a 4-byte big-endian length, then a 4-byte big-endian id, then the body. The
     /// length counts the id plus the body, so the whole packet is length + 4 bytes. For a 10-byte
     /// body, the length is 14 and the packet is 18 bytes. The caller must ensure 8 bytes are
-    /// available from Position before calling. Here msgId holds the length field and uid holds the
-    /// message id.
+    /// available from Position before calling.
     /// </summary>
     public bool TryReadPacket(System.IO.MemoryStream stream)
     {
         byte[] sockData = stream.ToArray();
         int Start = (int)(stream.Position);
-        int msgId = System.Net.IPAddress.NetworkToHostOrder(BinaryCodec.ReadInt32FromBuffer(sockData, Start));
-        int uid = System.Net.IPAddress.NetworkToHostOrder(BinaryCodec.ReadInt32FromBuffer(sockData, Start + 4));
+        int packetLen = System.Net.IPAddress.NetworkToHostOrder(BinaryCodec.ReadInt32FromBuffer(sockData, Start));
+        int msgId = System.Net.IPAddress.NetworkToHostOrder(BinaryCodec.ReadInt32FromBuffer(sockData, Start + LengthFieldSize));
         // A length under 4 cannot even cover the id field, so the stream is treated as corrupt.
         // The exception ends the receive loop.
-        if (msgId < 4)
+        if (packetLen < MsgIdFieldSize)
         {
-            throw new InvalidDataException("包长度无效:" + msgId);
+            throw new InvalidDataException("包长度无效:" + packetLen);
         }
-        int len = msgId - 4;
+        int len = packetLen - MsgIdFieldSize;
         // Position is moved before the completeness check. On a false return the caller restores
         // it to the saved start.
-        stream.Seek(Start + 8, SeekOrigin.Begin);
-        if (sockData == null || sockData.Length < (long)Start + msgId + 4)
+        stream.Seek(Start + HeaderSize, SeekOrigin.Begin);
+        if (sockData == null || sockData.Length < (long)Start + packetLen + LengthFieldSize)
         {
             return false;
         }
@@ -330,13 +329,13 @@ public class TcpGameClient
         try
         {
             tmpBuffer.Position = 0;
-            tmpBuffer.Write(sockData, (Start + 8), len);
+            tmpBuffer.Write(sockData, (Start + HeaderSize), len);
             // The temp buffer is reused, so it is truncated to this body's length.
             tmpBuffer.SetLength(len);
             tmpBuffer.Position = 0;
 
-            stream.Seek(Start + msgId + 4, SeekOrigin.Begin);
-            ForwardToNetReceive(tmpBuffer.ToArray(), uid);
+            stream.Seek(Start + packetLen + LengthFieldSize, SeekOrigin.Begin);
+            ForwardToNetReceive(tmpBuffer.ToArray(), msgId);
 
         }
         catch (Exception ex)
