@@ -43,7 +43,7 @@ public partial class FriendsSystem : ModuleBase
 
     public int GetFriendCount()
     {
-        return m_NpcWalkerIds.Count;
+        return m_Friends.Count;
     }
 
     /// <summary>
@@ -55,8 +55,8 @@ public partial class FriendsSystem : ModuleBase
         // old map would list each partner id twice after a reload.
         m_dicNpcSeriesIds = new Dictionary<int, List<int>>();
         InfoObj infoObj = InfoArchive.LoadInfoWithWrite();
-        m_NpcWalkerIds = infoObj.friendsDic;
-        foreach (var item in m_NpcWalkerIds)
+        m_Friends = infoObj.friendsDic;
+        foreach (var item in m_Friends)
         {
             AddToSeries(item.Key); ;
             // Level bonuses are not saved. Replaying levels 1..lv re-applies each level's bonus
@@ -106,7 +106,7 @@ public partial class FriendsSystem : ModuleBase
             m_addFriendsData.friendsId = fd_id;
             // Dictionary.Add throws on a duplicate key. The IsFriend check above is what keeps a
             // second unlock from reaching here.
-            m_NpcWalkerIds.Add(fd_id, m_addFriendsData);
+            m_Friends.Add(fd_id, m_addFriendsData);
 
             // Only the level-1 bonus is applied here. Each later level's bonus is added one at a
             // time by UpgradeNpcFriend.
@@ -140,13 +140,13 @@ public partial class FriendsSystem : ModuleBase
 
     public void UpgradeNpcFriend(int npcId)
     {
-        if (m_NpcWalkerIds.ContainsKey(npcId))
+        if (m_Friends.ContainsKey(npcId))
         {
             // The level is raised before the bonus call so RaiseLevelAttribute reads the new
             // level's entry. Level n uses element n-1, so the level must stay within the config
             // array's length.
-            m_NpcWalkerIds[npcId].lv++;
-            RaiseLevelAttribute(npcId, m_NpcWalkerIds[npcId].lv);
+            m_Friends[npcId].lv++;
+            RaiseLevelAttribute(npcId, m_Friends[npcId].lv);
 
             //通知任务升级NPC
             TypedObjectPair messageParameter = new TypedObjectPair(AchievementKind.NpcUpLv2, npcId);
@@ -163,7 +163,7 @@ public partial class FriendsSystem : ModuleBase
 
     public int CountFriends()
     {
-        return m_NpcWalkerIds.Count;
+        return m_Friends.Count;
     }
 
     public void SetFatigueEndTime(int npcId, long time)
@@ -222,7 +222,7 @@ public partial class FriendsSystem : ModuleBase
         // Copied into a serializable dictionary for the XML save. The FriendsObj instances
         // themselves are placed in it unchanged, so both tables refer to the same objects.
         DictionaryContainer.SerializableDictionary<int, FriendsObj> friendsDic = new DictionaryContainer.SerializableDictionary<int, FriendsObj>();
-        foreach (KeyValuePair<int, FriendsObj> item in m_NpcWalkerIds)
+        foreach (KeyValuePair<int, FriendsObj> item in m_Friends)
         {
             friendsDic.Add(item.Key, item.Value);
         }
@@ -281,7 +281,7 @@ public partial class FriendsSystem : ModuleBase
     {
         long timeNow = UnixTimeUtil.GetLocalTimestamp();
         long fatigueEndTime = 1;
-        foreach (var item in m_NpcWalkerIds)
+        foreach (var item in m_Friends)
         {
             fatigueEndTime = GetEndFatigueTime(item.Key);
             // Entries holding 0 are skipped. Only a field of each stored object changes, so
@@ -297,7 +297,7 @@ public partial class FriendsSystem : ModuleBase
     {
         long timeNow = UnixTimeUtil.GetNowAsEpochStamp();
         long fatigueEndTime = 1;
-        foreach (var item in m_NpcWalkerIds)
+        foreach (var item in m_Friends)
         {
             fatigueEndTime = GetFriendEndTime(item.Key);
             if (fatigueEndTime != 0 && fatigueEndTime <= timeNow)
@@ -312,7 +312,7 @@ public partial class FriendsSystem : ModuleBase
     {
         long timeNow = UnixTimeUtil.GetEpochSpanSeconds();
         long fatigueEndTime = 0;
-        foreach (var item in m_NpcWalkerIds)
+        foreach (var item in m_Friends)
         {
             fatigueEndTime = GetFatigueEndTime(item.Key);
             if (fatigueEndTime != 0 && fatigueEndTime <= timeNow)
@@ -416,7 +416,7 @@ public partial class FriendsSystem : ModuleBase
     {
         // A partner counts as unlocked exactly when it has an entry in the table. Levels and
         // timers play no part in this check.
-        if (m_NpcWalkerIds.ContainsKey(fd_id))
+        if (m_Friends.ContainsKey(fd_id))
         {
             return true;
         }
@@ -431,11 +431,11 @@ public partial class FriendsSystem : ModuleBase
 
     public long GetEndFatigueTime(int npcId)
     {
-        return m_NpcWalkerIds[npcId].endFatigueTime;
+        return m_Friends[npcId].endFatigueTime;
     }
     public long GetFatigueEndTime(int npcId)
     {
-        return m_NpcWalkerIds[npcId].endFatigueTime;
+        return m_Friends[npcId].endFatigueTime;
     }
 
     public long GetFriendEndTime(int npcId)

@@ -8,20 +8,20 @@ public partial class FriendsSystem : ModuleBase
     /// <summary>
     /// key是伙伴id
     /// </summary>
-    Dictionary<int, FriendsObj> m_NpcWalkerIds;
+    Dictionary<int, FriendsObj> m_Friends;
     /// <summary>
     /// Keyed by partner id. The setter replaces the whole table object, so later saves serialize
     /// whatever table was assigned last.
     /// </summary>
     public Dictionary<int, FriendsObj> Friends
     {
-        get { return m_NpcWalkerIds; }
-        set { m_NpcWalkerIds = value; }
+        get { return m_Friends; }
+        set { m_Friends = value; }
     }
 
     public Dictionary<int, FriendsObj> GetFriendsTable()
     {
-        return m_NpcWalkerIds;
+        return m_Friends;
     }
 
 

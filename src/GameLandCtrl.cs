@@ -7,7 +7,7 @@ public class GameLandCtrl : MonoBehaviour
     #region 字段声明
 
     private int m_LandLevel;
-    private int m_LandExp;
+    private int m_LandIndex;
     public List<GameObject> m_ItemOrderList;
     public List<GameObject> m_ItemStateList;
     public GameObject m_GoldPosFather;
@@ -226,15 +226,12 @@ public class GameLandCtrl : MonoBehaviour
         return result;
     }
 
-    /// <summary>
-    /// Reads and writes m_LandExp despite the name.
-    /// </summary>
     public int LandIndex
     {
         get
-        { return m_LandExp; }
+        { return m_LandIndex; }
         set
-        { m_LandExp = value; }
+        { m_LandIndex = value; }
     }
     public List<GameObject> GoldObjects
     { get

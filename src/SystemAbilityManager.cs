@@ -638,7 +638,7 @@ public class SystemAbilityManager : ModuleBase
             if (groupTimes.ContainsKey(boostType))
             {
                 groupTimes[boostType].allTime += config.SpendTime;
-                long abilityTime = UnixTimeUtil.GetNowToEpochHr() - groupTimes[boostType].startTime;
+                long abilityTime = UnixTimeUtil.GetNowToEpochSeconds() - groupTimes[boostType].startTime;
                 if (groupTimes[boostType].allTime <= abilityTime)
                     groupTimes.Remove(boostType);
                 else if (groupTimes[boostType].abilityNum < config.AbilityValue)

@@ -348,7 +348,7 @@ public class UnixTimeUtil
         return global::System.DateTime.Now - Epoch;
     }
 
-    public static long GetNowToEpochHr()
+    public static long GetNowToEpochSeconds()
     {
         return ToEpochSecondsUtc(global::System.DateTime.Now);
     }

@@ -47,7 +47,7 @@ namespace MineNix
         /// <summary>
         /// 面板层级间隔
         /// </summary>
-        private const int mMaxUINum = 10;
+        private const int mPanelOrderStep = 10;
         #endregion
         #region 初始化
         #region loading界面
@@ -156,9 +156,9 @@ namespace MineNix
                         // Undoes the step of 10 that ShowUI adds for each Window. The counter is
                         // not lowered at 10 or below, so it never drops under 10 this way. A
                         // Load-kind pop leaves the counter unchanged.
-                        if (mPaneOrder > 10)
+                        if (mPaneOrder > mPanelOrderStep)
                         {
-                            mPaneOrder -= 10;
+                            mPaneOrder -= mPanelOrderStep;
                         }
 
                     }
@@ -200,7 +200,7 @@ namespace MineNix
             {
                 // Each Window is drawn 10 above the current top. For example, orders 0, 10, 20 for
                 // a Normal panel followed by two Windows.
-                OpenPanel(panelType, uiData, mPaneOrder + mMaxUINum, data);
+                OpenPanel(panelType, uiData, mPaneOrder + mPanelOrderStep, data);
             }
             // Sent for every type whose config exists, even when no branch above matched its kind.
             MessageManager.Instance().SendMessage(GameEventId.Event_Mgr_ShowUI, panelType);
