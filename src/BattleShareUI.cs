@@ -16,15 +16,15 @@ public class BattleShareUI : MonoBehaviour
     /// </summary>
     public void ShareUIInit(int orderId)
     {
-        var curScene = Singleton<ConfigTable7>.Instance.GetCostume(orderId);
+        var costume = Singleton<ConfigTable7>.Instance.GetCostume(orderId);
         // The costume must be fetched first, since its ShopId selects the store whose KindName
         // fills the shop-type label.
-        var curStore = Singleton<GameConfigTable2>.Instance.FindStoreById(curScene.ShopId);
+        var curStore = Singleton<GameConfigTable2>.Instance.FindStoreById(costume.ShopId);
 
-        m_SlognText.text = LocalizedTextLookup.GetText(curScene.Slogan);
+        m_SlognText.text = LocalizedTextLookup.GetText(costume.Slogan);
         m_OrderText.text = ResourceLoadHelper.ResolveSceneCode(orderId);
         m_NPCImage.sprite = ResourceLoadHelper.LoadRoleIconSpriteByIndex(orderId);
-        m_NPCNameText.text = LocalizedTextLookup.GetText(curScene.Name);
+        m_NPCNameText.text = LocalizedTextLookup.GetText(costume.Name);
         m_ClothesStoreTypeText.text = LocalizedTextLookup.GetText(curStore.KindName);
     }
 }

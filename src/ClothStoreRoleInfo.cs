@@ -134,7 +134,7 @@ public class ClothStoreRoleInfo : MonoBehaviour
     public void UpdateRoleState()
     {
         var content = "";
-        var stateId = Singleton<ConfigTable7>.Instance.GetCostume(roleId).ShopId;
+        var shopId = Singleton<ConfigTable7>.Instance.GetCostume(roleId).ShopId;
 
         // Free only when neither a dispatch start time nor a rest end time is set; any nonzero
         // value counts as busy.
@@ -156,7 +156,7 @@ public class ClothStoreRoleInfo : MonoBehaviour
                 m_FatigueBtn.gameObject.SetActive(false);
 
                 content = LocalizedTextLookup.GetText(15213);
-                distance = DataManager.Instance().GetModule<BuildModule>().GetRoleFinishTime(stateId, roleId) - serverTime;
+                distance = DataManager.Instance().GetModule<BuildModule>().GetRoleFinishTime(shopId, roleId) - serverTime;
             }
             // Checked after the dispatch branch, so if both times are nonzero the rest label, rest
             // button and rest countdown win.

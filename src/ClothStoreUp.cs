@@ -95,16 +95,16 @@ public class ClothStoreUp : MonoBehaviour
             m_MoneyNumText.text = "" + m_NowStoreData.CostList[dropLevel];
             // AbilityList is offset by one from the cost lists: entry 0 belongs to level 0, so the
             // description shown is the ability gained at dropLevel + 1.
-            int itemId = m_NowStoreData.AbilityList[dropLevel + 1];
+            int abilityId = m_NowStoreData.AbilityList[dropLevel + 1];
 
-            str = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(itemId).Description);
+            str = LocalizedTextLookup.GetText(Singleton<AbilityTable3>.Instance.FindBuildingAbility(abilityId).Description);
 
-            int maxSlot = m_NowStoreData.CostItemList[dropLevel];
-            int step = MineNix.ManagerBase<MineNix.DataManager>.Instance().GetModule<ItemStockController>().GetOwnedCount(maxSlot);
+            int costItemId = m_NowStoreData.CostItemList[dropLevel];
+            int ownedCount = MineNix.ManagerBase<MineNix.DataManager>.Instance().GetModule<ItemStockController>().GetOwnedCount(costItemId);
             int count = m_NowStoreData.CostItemNumList[dropLevel];
 
             // Shows owned versus required count of the upgrade item, e.g. "4/10".
-            m_GifthBtn.SetItemInfo(maxSlot, step + "/" + count);
+            m_GifthBtn.SetItemInfo(costItemId, ownedCount + "/" + count);
         }
         m_StoreLvText.text = "" + dropLevel;
 

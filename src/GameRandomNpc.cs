@@ -1026,9 +1026,9 @@ public class GameRandomNpc : MonoBehaviour
     /// </summary>
     private bool HasStarted(ConfigItem npc)
     {
-        float TimeStamp = MineNix.ManagerBase<MineNix.DataManager>.Instance().GetModule<BattleUnit>().Scale;
+        float scale = MineNix.ManagerBase<MineNix.DataManager>.Instance().GetModule<BattleUnit>().Scale;
 
-        if (npc.ConditionNum <= TimeStamp)
+        if (npc.ConditionNum <= scale)
         {
             return true;
         }
@@ -1038,9 +1038,9 @@ public class GameRandomNpc : MonoBehaviour
 
     private bool HasStartedByScale(ConfigItem npc)
     {
-        float TimeStamp = MineNix.ManagerBase<MineNix.DataManager>.Instance().GetModule<BattleUnit>().GetScale();
+        float scale = MineNix.ManagerBase<MineNix.DataManager>.Instance().GetModule<BattleUnit>().GetScale();
 
-        if (npc.ConditionNum <= TimeStamp)
+        if (npc.ConditionNum <= scale)
         {
             return true;
         }
@@ -1049,9 +1049,9 @@ public class GameRandomNpc : MonoBehaviour
 
     private bool IsNotStarted(ConfigItem npc)
     {
-        float TimeStamp = MineNix.ManagerBase<MineNix.DataManager>.Instance().GetModule<BattleUnit>().Scale;
+        float scale = MineNix.ManagerBase<MineNix.DataManager>.Instance().GetModule<BattleUnit>().Scale;
 
-        if (npc.ConditionNum <= TimeStamp)
+        if (npc.ConditionNum <= scale)
         {
             return true;
         }
@@ -1060,9 +1060,9 @@ public class GameRandomNpc : MonoBehaviour
 
     private bool IsNotStartedByScale(ConfigItem npc)
     {
-        float TimeStamp = MineNix.ManagerBase<MineNix.DataManager>.Instance().GetModule<BattleUnit>().GetScale();
+        float scale = MineNix.ManagerBase<MineNix.DataManager>.Instance().GetModule<BattleUnit>().GetScale();
 
-        if (npc.ConditionNum <= TimeStamp)
+        if (npc.ConditionNum <= scale)
         {
             return false;
         }
