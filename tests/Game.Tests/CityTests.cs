@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The city's jobs (flow.md section 5: 6, 7, 15, 25, 26, 28, 29), each from the start.</summary>
+    /// <summary>The city's jobs, each from the start.</summary>
     public class CityTests : Player
     {
         const string Hud = "SLGMainPanel(Clone)/AllPanel/";

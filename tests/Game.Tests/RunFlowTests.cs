@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>A stage run from the city (job 5), pausing it (10) and the settings (11), each from the start.</summary>
+    /// <summary>A stage run from the city, pausing it and the settings, each from the start.</summary>
     public class RunFlowTests : Player
     {
         const string Run = "MainCityPanel(Clone)/";

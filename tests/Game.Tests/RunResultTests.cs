@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>A death after the tutorial: revive through an ad (job 12), give up to the results (13).</summary>
+    /// <summary>A death after the tutorial: revive through an ad, give up to the results.</summary>
     public class RunResultTests : Player
     {
         const string Run = "MainCityPanel(Clone)/";

@@ -9,8 +9,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The gift box after a run (job 13), and bullet comments: the day's count used up, and
-    /// the comments of the run's chapter shown during the run (14).</summary>
+    /// <summary>The gift box after a run, and bullet comments: the day's count used up, and
+    /// the comments of the run's chapter shown during the run.</summary>
     public class RunRewardTests : Player
     {
         const string Run = "MainCityPanel(Clone)/";

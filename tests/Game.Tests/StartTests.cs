@@ -13,7 +13,7 @@ namespace Game.Tests
     {
         const string Page = "BulletinPanel(Clone)/Scroll/View/Content/Info(Clone)";
 
-        // Job 1: the loading screen shows while the tables load, then hides; the start screen follows.
+        // The loading screen shows while the tables load, then hides; the start screen follows.
         [Fact]
         public void LaunchShowsTheLoadingScreenThenTheStartScreen()
         {
@@ -25,7 +25,7 @@ namespace Game.Tests
             Assert.Null(Host.Find("UI/LoadingPanel(Clone)"));
         }
 
-        // Job 2: the server's notices for this version (1.0.0), one page each in order; the next
+        // The server's notices for this version (1.0.0), one page each in order; the next
         // button turns the page; close.
         [Fact]
         public void StartScreenShowsTheServersNoticesAndClosesThem()
@@ -54,7 +54,7 @@ namespace Game.Tests
             finally { Application.version = "1.0.0"; }
         }
 
-        // Job 3 on a fresh save: Start begins the tutorial run behind the white loading screen.
+        // On a fresh save, Start begins the tutorial run behind the white loading screen.
         [Fact]
         public void StartOnAFreshSaveEntersTheTutorialRun()
         {
@@ -68,7 +68,7 @@ namespace Game.Tests
             Assert.Null(Host.Find("UI/WhiteLoadPanel(Clone)"));
         }
 
-        // Job 3 once the tutorial is done: Start goes to the city behind the loading screen.
+        // Once the tutorial is done, Start goes to the city behind the loading screen.
         [Fact]
         public void StartAfterTheTutorialEntersTheCity()
         {

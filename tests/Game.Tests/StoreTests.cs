@@ -14,7 +14,7 @@ namespace Game.Tests
     {
         /// <summary>Boots, finishes the tutorial as its end screen does, and presses Start: with the
         /// tutorial done Start leads to the city (SLGState). A friend got in a run
-        /// (FriendsSystem.AddNewFriend, job 9) gives the city its first empty lot.</summary>
+        /// (FriendsSystem.AddNewFriend) gives the city its first empty lot.</summary>
         static void EnterCity(int gold = 0, int cloth = 0)
         {
             Example.Watched.Clear();

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The tutorial run to its end (job 4): three roles of one store merge, the end screen's quit enters the city.</summary>
+    /// <summary>The tutorial run to its end: three roles of one store merge, the end screen's quit enters the city.</summary>
     public class TutorialTests : Player
     {
         const string Run = "MainCityPanel(Clone)/";
