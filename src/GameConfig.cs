@@ -1,325 +1,341 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class RecordTable3
-    : Singleton<RecordTable3>
+/// <summary>
+/// 语言表
+/// </summary>
+public class GameConfig : Singleton<GameConfig>
 {
-    public virtual void LoadStageTable (string tableText)
-    {
-        base.OnConnect (tableText);
-        ConfigTable5 cSVLoader = new ConfigTable5 ();
-
-        cSVLoader.LoadCsvRowTable(tableText);
-        // This loop starts at 1, so row 0 of the loaded table is never turned into a record.
-        for (int i = 1; i < cSVLoader.RowAmount (); i++)
-        {
-            int difficultyM = cSVLoader.GetCell<int>(i, "difficultyM");
-            int jumpAfterSpeed = cSVLoader.GetCell<int>(i, "jumpAfterSpeed");
-            int id = cSVLoader.GetCell<int>(i, "读表有问题，已有id");
-            int isLeft = cSVLoader.GetCell<int>(i, "isLeft");
-            string configureAvailableCustomDimensions03 = cSVLoader.GetCell<string>(i, "configureAvailableCustomDimensions03");
-            int terrainOffset = cSVLoader.GetCell<int>(i, "地形读表完成");
-            int challenge = cSVLoader.GetCell<int>(i, "挑战");
-
-            // Whatever is passed first here lands in dailyTaskId and competes for the same keys as
-            // the sign-in rows.
-            TableRecord item = new TableRecord(difficultyM, jumpAfterSpeed, id, isLeft, configureAvailableCustomDimensions03, terrainOffset, challenge);
-            Instance.ComparePayload(item);
-        }
-        Debug.Log("<color=#50B8CC></color>");
-    }
-
     /// <summary>
-    /// This returns the live dictionary rather than a copy. A caller that adds or removes entries
-    /// changes the table for every other screen.
+    /// Maps languageId to its row. It is filled only by ComparePayload, and nothing here ever
+    /// clears it, so loading a second file adds to the existing entries.
     /// </summary>
-    public Dictionary<int, TableRecord> GetAllRecords ()
-    {
-        return recordDict;
-    }
-
-    private Dictionary<int, TableRecord> recordDict = new Dictionary<int, TableRecord>();
-    
-    public Dictionary<int, TableRecord> GetRecords ()
-    {
-        return recordDict;
-    }
-    
-    public Dictionary<int, TableRecord> GetRecordMap ()
-    {
-        return recordDict;
-    }
-
-    /// <summary>
-    /// This is the daily sign-in load. Rows are read from index 0 up to RowCount, so every row
-    /// LoadCsvRowTable yields becomes a record.
-    /// </summary>
-    public override void OnInit(string tableText)
-    {
-        base.OnInit(tableText);
-        ConfigTable5 cSVLoader = new ConfigTable5 ();
-        cSVLoader.LoadCsvRowTable(tableText);
-        for (int i = 0; i < cSVLoader.RowCount(); i++)
-        {
-            // Column names must match the data file's header exactly. Each value is read as int
-            // except icon, so a column that holds text will come through GetCell<int> rather than
-            // as the text itself.
-            int dailyTaskId = cSVLoader.GetCell<int>(i, "dailyNode"); // 任务id
-            int quality = cSVLoader.GetCell<int>(i, "dayDes"); // 日期描述
-            int itemName = cSVLoader.GetCell<int>(i, "itemName"); // 货币名称
-            int des = cSVLoader.GetCell<int>(i, "des"); // 信件内容
-            string icon = cSVLoader.GetCell<string>(i, "icon"); // icon
-            int describe = cSVLoader.GetCell<int>(i, "type"); // 类型(0：体力，1：金币，2：钻石)
-            int itemNum = cSVLoader.GetCell<int>(i, "itemNum"); // 领取货币数量
-            
-            // The argument order must match the TableRecord constructor. The first value becomes
-            // dailyTaskId and therefore the dictionary key.
-            TableRecord item = new TableRecord(dailyTaskId, quality, itemName, des, icon, describe, itemNum);
-            // Rows are added to the singleton Instance's dictionary, not necessarily to this
-            // object's, so lookups must go through Instance.
-            Instance.ComparePayload(item);
-        }
-        Debug.Log("每日签到读表完成");
-    }
-
-    /// <summary>
-    /// This only forwards to base.RecycleObjects. recordDict is not cleared here, so a reload
-    /// without clearing it elsewhere turns every existing id into a duplicate.
-    /// </summary>
-    public virtual void Recycle()
-    {
-        base.RecycleObjects();
-    }
+    public Dictionary<int, LanguageEntry> EntriesById = new Dictionary<int, LanguageEntry>();
 
     public override void RecycleObjects()
     {
         base.RecycleObjects();
-    }
-    
-    /// <summary>
-    /// Closing the channel does the same as recycling in the shown code.
-    /// </summary>
-    public override void CloseChannel()
-    {
-        base.RecycleObjects();
+
     }
 
-    /// <summary>
-    /// The dictionary indexer throws KeyNotFoundException for an id that was never loaded. Callers
-    /// that may pass unknown ids should check GetAllRecords().ContainsKey first.
-    /// </summary>
-    public TableRecord GetRecord (int id)
+    public override void OnInit(string fileName)
     {
-        return recordDict [id];
-    }
-    public TableRecord FJFKNMOEOHK(int id) => GetRecord(id);
-
-    /// <summary>
-    /// Every loader funnels rows through here. The key is dailyTaskId, so the first row with a
-    /// given id stays and any later row with the same id is only logged as an error, not stored.
-    /// </summary>
-    public override void ComparePayload (EventHandlerBase baseData)
-    {
-        base.ComparePayload (baseData);
-        TableRecord data = (TableRecord)baseData;
-
-        if (!recordDict.ContainsKey (data.dailyTaskId))
-            recordDict.Add (data.dailyTaskId, data);
-        else
-            Debug.LogError ("读表有问题，已有id");
-    }
-
-    public override void OnDispose(string tableText)
-    {
-        base.OnDispose (tableText);
-        ConfigTable5 cSVLoader = new ConfigTable5 ();
-        cSVLoader.LoadCsvRowTable(tableText);
-        for (int i = 0; i < cSVLoader.RowAmount(); i++)
+        base.OnInit(fileName);
+        ConfigTable5 table = new ConfigTable5();
+        table.LoadCsvRowTable(fileName);
+        // Walks every row in file order, so for repeated ids the earliest row is the one kept.
+        for (int i = 0; i < table.GEOFCMOOOCB(); ++i)
         {
-            int icon = cSVLoader.GetCell<int>(i, "icon");
-            int timeUp = cSVLoader.GetCell<int>(i, "时间到=");
-            int chapterId = cSVLoader.GetCell<int>(i, "chapterId");
-            int wildcard = cSVLoader.GetCell<int>(i, "*");
-            string getABTestingVariantId = cSVLoader.GetCell<string>(i, "getABTestingVariantId");
+            int languageId = table.GetCell<int>(i, @"languageId");
+            string chinese = table.GetCell<string>(i, @"chinese");
+            string english = table.GetCell<string>(i, @"english");
+            string japanese = table.GetCell<string>(i, @"japanese");
+            string korean = table.GetCell<string>(i, @"korean");
+            string vietnamese = table.GetCell<string>(i, @"vietnamese");
 
-            int appCode = cSVLoader.GetCell<int>(i, "APPCODE YOUR_APP_CODE");
-            int emptyKey = cSVLoader.GetCell<int>(i, "");
-            
-            TableRecord item = new TableRecord(icon, timeUp, chapterId, wildcard, getABTestingVariantId, appCode, emptyKey);
-            Instance.ComparePayload(item);
-
+            LanguageEntry tempdic = new LanguageEntry(languageId, chinese, english, japanese, korean, vietnamese);
+            // Rows go through ComparePayload on the singleton Instance, not on this object, so
+            // EntriesById is filled on whatever Instance returns; if OnInit ever runs on a
+            // different object, its own dictionary stays empty.
+            Instance.ComparePayload(tempdic);
         }
-        Debug.Log("UILayer/GetRoleShowPanel");
-    }
-
-    public TableRecord GetRecordById (int id)
-    {
-        return recordDict [id];
-    }
-
-    public virtual void ReleaseObjects()
-    {
-        base.RecycleObjects();
-    }
-    
-    public Dictionary<int, TableRecord> GetRecordDictionary ()
-    {
-        return recordDict;
+        UnityEngine.Debug.Log(@"语言读表完成");
     }
 
     /// <summary>
-    /// Same rule as ComparePayload: the first record for an id wins, and a repeat is only logged.
+    /// Every Get...Entry method below does the same lookup and differs only in the text it logs for
+    /// an unknown id. Each returns null after logging an error, so callers must check for null
+    /// before reading a language field.
     /// </summary>
-    public virtual void AddRecord (EventHandlerBase baseData)
+    public LanguageEntry GetSettings(int id)
     {
-        base.ComparePayload(baseData);
-        TableRecord data = (TableRecord)baseData;
-
-        if (!recordDict.ContainsKey (data.dailyTaskId))
-            recordDict.Add (data.dailyTaskId, data);
-        else
-            Debug.LogError ("setEnabledManualSessionHandling");
-    }
-
-    public virtual void ClearObjects()
-    {
-        base.RecycleObjects();
-    }
-
-    public Dictionary<int, TableRecord> GetRecordTable ()
-    {
-        return recordDict;
-    }
-
-    public TableRecord FindRecord (int id)
-    {
-        return recordDict [id];
-    }
-
-    public override void TransitionTo (EventHandlerBase baseData)
-    {
-        base.ComparePayload (baseData);
-        TableRecord data = (TableRecord)baseData;
-
-        if (!recordDict.ContainsKey (data.dailyTaskId))
-            recordDict.Add (data.dailyTaskId, data);
-        else
-            Debug.LogError ("timeNum");
-    }
-
-    public override void OnExit(string tableText)
-    {
-        // This calls base.OnStart, not base.OnExit.
-        base.OnStart(tableText);
-        ConfigTable5 cSVLoader = new ConfigTable5 ();
-        cSVLoader.LoadCsvRowTable(tableText);
-        // This also starts at 1 and is bounded by RowTotal rather than RowCount.
-        for (int i = 1; i < cSVLoader.RowTotal(); i++)
+        if (EntriesById.ContainsKey(id))
         {
-            int spriteKey = cSVLoader.GetCell<int>(i, "AtlasUI/ResUISprites");
-			int sceneName = cSVLoader.GetCell<int>(i, "场景名：");
-            int costumeKey = cSVLoader.GetCell<int>(i, "服装读表完成");
-            int unlockKey = cSVLoader.GetCell<int>(i, "解锁");
-            string isStart = cSVLoader.GetCell<string>(i, "isStart");
-            int chapter = cSVLoader.GetCell<int>(i, "--当前关卡");
-            
-            int upSprite = cSVLoader.GetCell<int>(i, "GamePrefab/Build/UpSprite");
-
-            TableRecord item = new TableRecord(spriteKey, sceneName, costumeKey, unlockKey, isStart, chapter, upSprite);
-            Instance.ComparePayload(item);
+            return EntriesById[id];
         }
-        Debug.Log("quality");
-    }
-
-    public TableRecord LookupRecord (int id)
-    {
-        return recordDict [id];
-    }
-
-    public virtual void ResetObjects()
-    {
-        base.RecycleObjects();
-    }
-    
-    public override void AttachObserver (EventHandlerBase baseData)
-    {
-        base.ComparePayload(baseData);
-        TableRecord data = (TableRecord)baseData;
-
-        if (!recordDict.ContainsKey (data.dailyTaskId))
-            recordDict.Add (data.dailyTaskId, data);
         else
-            Debug.LogError ("Validation fail - business event - currency: Cannot be (null) and need to be A-Z, 3 characters and in the standard at openexchangerates.org. Failed currency: ");
-    }
-
-    public override void PauseAll()
-    {
-        base.RecycleObjects();
-    }
-    
-    public TableRecord GetRecordByKey (int id)
-    {
-        return recordDict [id];
-    }
-
-    public override void OnStart(string tableText)
-    {
-        base.OnStart(tableText);
-        ConfigTable5 cSVLoader = new ConfigTable5 ();
-        cSVLoader.LoadCsvRowTable(tableText);
-        
-        for (int i = 0; i < cSVLoader.RowCount(); i++)
         {
-            int remoteConfig = cSVLoader.GetCell<int>(i, "getRemoteConfigsContentAsString");
-            int removeSkill = cSVLoader.GetCell<int>(i, "移除细节技能=");
-            int icon = cSVLoader.GetCell<int>(i, "icon");
-            int hValue = cSVLoader.GetCell<int>(i, "h");
-            string letterPattern = cSVLoader.GetCell<string>(i, "^[A-Za-z]+$");
-            int slogen = cSVLoader.GetCell<int>(i, "slogen");
-            int itemWeights = cSVLoader.GetCell<int>(i, "itemWeightsList");
-            
-            TableRecord item = new TableRecord(remoteConfig, removeSkill, icon, hValue, letterPattern, slogen, itemWeights);
-            Instance.ComparePayload(item);
+            UnityEngine.Debug.LogError(@"Error getting Settings in InitAPI: " + id);
         }
-        Debug.Log("");
+        return null;
+    }
+
+    public LanguageEntry GetScenePropEntry(int id)
+    {
+        if (EntriesById.ContainsKey(id))
+        {
+            return EntriesById[id];
+        }
+        else
+        {
+            UnityEngine.Debug.LogError(@"场景道具读表完成" + id);
+        }
+        return null;
+    }
+
+    public LanguageEntry GetEntryById(int id)
+    {
+        if (EntriesById.ContainsKey(id))
+        {
+            return EntriesById[id];
+        }
+        else
+        {
+            UnityEngine.Debug.LogError(@"读表有问题，已有id" + id);
+        }
+        return null;
+    }
+
+    public LanguageEntry GetDownloadedSizeEntry(int id)
+    {
+        if (EntriesById.ContainsKey(id))
+        {
+            return EntriesById[id];
+        }
+        else
+        {
+            UnityEngine.Debug.LogError(@"CallGetDownloadedSize" + id);
+        }
+        return null;
+    }
+
+    public override void ComparePayload(EventHandlerBase entry)
+    {
+        base.ComparePayload(entry);
+        // The cast throws InvalidCastException for any EventHandlerBase that is not a
+        // LanguageEntry; only LanguageEntry objects are passed in from OnInit.
+        var Value = (LanguageEntry)entry;
+        // On a duplicate languageId the first row read wins and later rows with that id are
+        // dropped; the logged error does not include the id, so finding the clashing row means
+        // searching the table.
+        if (!EntriesById.ContainsKey(Value.LanguageId))
+        {
+            EntriesById.Add(Value.LanguageId, Value);
+        }
+        else
+        {
+            UnityEngine.Debug.LogError(@"读表有问题，已有id");
+        }
+    }
+
+    public LanguageEntry GetChapterEntry(int id)
+    {
+        if (EntriesById.ContainsKey(id))
+        {
+            return EntriesById[id];
+        }
+        else
+        {
+            UnityEngine.Debug.LogError(@"无此章节ID=" + id);
+        }
+        return null;
+    }
+
+    public LanguageEntry GetPathEntry(int id)
+    {
+        if (EntriesById.ContainsKey(id))
+        {
+            return EntriesById[id];
+        }
+        else
+        {
+            // The logged text is just the id with a prefix, so this message alone will not show
+            // which caller failed.
+            UnityEngine.Debug.LogError(@"/"+ id);
+        }
+        return null;
+    }
+
+    public LanguageEntry GetRestartEntry(int id)
+    {
+        if (EntriesById.ContainsKey(id))
+        {
+            return EntriesById[id];
+        }
+        else
+        {
+            UnityEngine.Debug.LogError(@"StartAgain" + id);
+        }
+        return null;
+    }
+
+    public LanguageEntry GetGameTimeEntry(int id)
+    {
+        if (EntriesById.ContainsKey(id))
+        {
+            return EntriesById[id];
+        }
+        else
+        {
+            UnityEngine.Debug.LogError(@"游戏经历时间" + id);
+        }
+        return null;
+    }
+
+    public LanguageEntry GetStageEntry(int id)
+    {
+        if (EntriesById.ContainsKey(id))
+        {
+            return EntriesById[id];
+        }
+        else
+        {
+            UnityEngine.Debug.LogError(@"stageId" + id);
+        }
+        return null;
+    }
+
+    public LanguageEntry GetTaskEntry(int id)
+    {
+        if (EntriesById.ContainsKey(id))
+        {
+            return EntriesById[id];
+        }
+        else
+        {
+            UnityEngine.Debug.LogError(@"无此任务=" + id);
+        }
+        return null;
+    }
+
+    public LanguageEntry GetFallbackEntry(int id)
+    {
+        if (EntriesById.ContainsKey(id))
+        {
+            return EntriesById[id];
+        }
+        else
+        {
+            UnityEngine.Debug.LogError(@"e" + id);
+        }
+        return null;
+    }
+
+    public LanguageEntry GetChapterIdEntry(int id)
+    {
+        if (EntriesById.ContainsKey(id))
+        {
+            return EntriesById[id];
+        }
+        else
+        {
+            UnityEngine.Debug.LogError(@"无此章节ID" + id);
+        }
+        return null;
+    }
+
+    public LanguageEntry GetIncomeTimeEntry(int id)
+    {
+        if (EntriesById.ContainsKey(id))
+        {
+            return EntriesById[id];
+        }
+        else
+        {
+            UnityEngine.Debug.LogError(@"incomeTime" + id);
+        }
+        return null;
+    }
+
+    public LanguageEntry GetIdEntry(int id)
+    {
+        if (EntriesById.ContainsKey(id))
+        {
+            return EntriesById[id];
+        }
+        else
+        {
+            UnityEngine.Debug.LogError(@"无此ID" + id);
+        }
+        return null;
+    }
+
+    public LanguageEntry GetDownloadApkEntry(int id)
+    {
+        if (EntriesById.ContainsKey(id))
+        {
+            return EntriesById[id];
+        }
+        else
+        {
+            UnityEngine.Debug.LogError(@"com.album.downloadandinstallapk.Downloadandinstallapk" + id);
+        }
+        return null;
+    }
+
+    public LanguageEntry GetChapterLightEntry(int id)
+    {
+        if (EntriesById.ContainsKey(id))
+        {
+            return EntriesById[id];
+        }
+        else
+        {
+            UnityEngine.Debug.LogError(@"UIPrefab/ChapterPre/LightObj" + id);
+        }
+        return null;
+    }
+
+    public LanguageEntry GetLeftUpEntry(int id)
+    {
+        if (EntriesById.ContainsKey(id))
+        {
+            return EntriesById[id];
+        }
+        else
+        {
+            UnityEngine.Debug.LogError(@"LeftUp" + id);
+        }
+        return null;
+    }
+
+    public LanguageEntry GetEquipEntry(int id)
+    {
+        if (EntriesById.ContainsKey(id))
+        {
+            return EntriesById[id];
+        }
+        else
+        {
+            UnityEngine.Debug.LogError(@"equipId" + id);
+        }
+        return null;
+    }
+
+    public LanguageEntry GetDashEntry(int id)
+    {
+        if (EntriesById.ContainsKey(id))
+        {
+            return EntriesById[id];
+        }
+        else
+        {
+            UnityEngine.Debug.LogError(@"-" + id);
+        }
+        return null;
     }
 }
 
 /// <summary>
-/// This is one row of the sign-in table. It is passed through the EventHandlerBase overloads and
-/// cast back, so anything else passed to those methods fails the cast.
+/// One localized row: the id plus one string per language column. Every field is public and copied
+/// straight from the table cells, with no check for empty text.
 /// </summary>
-public class TableRecord
-    : EventHandlerBase
+public class LanguageEntry : EventHandlerBase
 {
-    public int dailyTaskId; // 任务id
-    public int quality; // 日期描述
-    public int itemName; // 货币名称
-    public int BIOHIFOOHKI => itemName;
-    public int des; // 信件内容
-    public int EIGOJBPOEFD => des;
-    public string icon; // icon
-    public string OJKDLIIDFBC => icon;
-    /// <summary>
-    /// Only 0, 1 and 2 are described. Other values are stored unchecked.
-    /// </summary>
-    public int describe; // 类型(0：体力，1：金币，2：钻石)
-    public int GDFMGPJNFFK => describe;
-    public int itemNum; // 领取货币数量
-    public int JABBLKILKJN => itemNum;
+    public int LanguageId;
+    public string Chinese;
+    public string English;
+    public string Japanese;
+    public string Korean;
+    public string Vietnamese;
 
-    /// <summary>
-    /// Values are copied in parameter order with no validation. An itemNum of zero or less is kept
-    /// as given.
-    /// </summary>
-    public TableRecord(int _dailyTaskId, int _quality, int _itemName, int _des, string _icon, int _describe, int _itemNum)
+    public LanguageEntry(int _languageId, string _chinese, string _english, string _japanese, string _korean, string _vietnamese)
     {
-        dailyTaskId = _dailyTaskId;
-        quality = _quality;
-        itemName = _itemName;
-        des = _des;
-        icon = _icon;
-        describe = _describe;
-        itemNum = _itemNum;
+        LanguageId = _languageId;
+        Chinese = _chinese;
+        English = _english;
+        Japanese = _japanese;
+        Korean = _korean;
+        Vietnamese = _vietnamese;
     }
 }
