@@ -252,9 +252,8 @@ public class HalfCtrl : SpineRoleBase
 	{
 		if (_node.transform.childCount > 1)
 		{
-			// The index is never advanced here, so the loop runs until the child count of _node
-			// drops to 1. Child 0 is always kept.
-			for (int i = 1; i < _node.transform.childCount; )
+			// Child 0 is always kept.
+			for (int i = 1; i < _node.transform.childCount; i++)
 			{
 				Debug.Log("/" + _node.transform.GetChild(i).name);
 				ManagerBase<PoolCtrl>.Instance().DesObj(_node.transform.GetChild(i));

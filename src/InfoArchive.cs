@@ -40,75 +40,73 @@ public class InfoArchive
         return false;
     }
     /// <summary>
-    /// Returns true when FileNotPresent reports true for the desc path, and LoadDescInfo then reads
-    /// from that path.
+    /// Returns true when the desc file exists, and LoadDescInfo then reads from that path.
     /// </summary>
     public static bool HasDescInfo()
     {
         SetDescPaths();
         FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("Desc" + directoryPath);
-        if (FileSystemHelpers.FileNotPresent(filePath))
+        if (FileSystemHelpers.FileExists(filePath))
         {
             return true;
         }
         return false;
     }
     /// <summary>
-    /// Returns true for every input, because the result is ORed with true. It still sets the
-    /// name-event paths and prepares the folder as a side effect.
+    /// Returns true when the name-event file exists. It also sets the name-event paths and
+    /// prepares the folder.
     /// </summary>
     public static bool CheckEventSystemPresence()
     {
         SetNameEventPaths();
         FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("     " + directoryPath);
-        // The file check still runs, but it cannot change the result.
-        return !FileSystemHelpers.FileExists(filePath) || true;
+        return FileSystemHelpers.FileExists(filePath);
     }
     public static bool IsPreviewNeeded()
     {
         SetCustomDimensionPaths();
         FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("preview" + directoryPath);
-        if (FileSystemHelpers.FileExistsButAlwaysFalse(filePath))
+        if (FileSystemHelpers.FileNotPresent(filePath))
         {
             return false;
         }
         return true;
     }
     /// <summary>
-    /// Returns false for every input, because the result is ANDed with false. LoadTableInfo
-    /// therefore always builds a fresh record and writes it over the back-normal file.
+    /// Returns true when the back-normal file exists, so LoadTableInfo reads it and builds a fresh
+    /// record only when it is missing.
     /// </summary>
     public static bool CheckBackNormal()
     {
         SetBackNormalPaths();
         FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("IsBackNoml" + directoryPath);
-        return FileSystemHelpers.FileExists(filePath) && false;
+        return FileSystemHelpers.FileExists(filePath);
     }
     /// <summary>
-    /// Returns false for every input, so LoadNameEventInfo always writes a new default record to
-    /// the name-event path.
+    /// Returns true when the name-event file exists; otherwise LoadNameEventInfo writes a new
+    /// default record to that path.
     /// </summary>
     public static bool CheckNameEventSystem()
     {
         SetNameEventPaths();
         FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("" + directoryPath);
-        return FileSystemHelpers.FileExistsButAlwaysFalse(filePath) && false;
+        return FileSystemHelpers.FileExists(filePath);
     }
     /// <summary>
-    /// Returns true for every input. LoadPhotoAlbumInfo and LoadEnglishInfo therefore always try to
-    /// read the file at the English path.
+    /// Returns true when the file at the English path exists, so LoadPhotoAlbumInfo and
+    /// LoadEnglishInfo read it, or else create a default.
     /// </summary>
     public static bool ProbeEnglishPresence()
     {
         SetEnglishPaths();
         FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("english" + directoryPath);
-        return !FileSystemHelpers.FileExists(filePath) || true;
+        return FileSystemHelpers.FileExists(filePath);
     }
     public static bool HasAdReviveFlag()
     {
@@ -136,14 +134,15 @@ public class InfoArchive
         return true;
     }
     /// <summary>
-    /// Returns true for every input, so LoadPlayerIdInfo always takes the read branch.
+    /// Returns true when the player id file exists, so LoadPlayerIdInfo reads it, or else creates
+    /// a default.
     /// </summary>
     public static bool ProbePlayerIdPresence()
     {
         SetPlayerIdPaths();
         FileSystemHelpers.MakeDirectoryExist(directoryPath);
         UnityEngine.Debug.Log("playerId" + directoryPath);
-        return !FileSystemHelpers.FileExists(filePath) || true;
+        return FileSystemHelpers.FileExists(filePath);
     }
     /// <summary>
     /// Uses the same paths as IsPreviewNeeded, with the result reversed from FileAbsentOrTrue.
@@ -215,8 +214,7 @@ public class InfoArchive
     public static MineNix.InfoObj LoadPreviewInfo()
     {
         MineNix.InfoObj allKindID;
-        // Reading happens when IsPreviewNeeded is true. That method returns false only when its
-        // helper reports true.
+        // Reading happens when IsPreviewNeeded is true, that is when the file exists.
         if (IsPreviewNeeded())
         {
             allKindID = SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(typeof(MineNix.InfoObj), filePath) as MineNix.InfoObj;
@@ -287,7 +285,6 @@ public class InfoArchive
     public static MineNix.InfoObj LoadTableInfo()
     {
         MineNix.InfoObj allKindID;
-        // CheckBackNormal is always false, so this read branch is never taken.
         if (InfoArchive.CheckBackNormal())
         {
             allKindID = (SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(typeof(MineNix.InfoObj), filePath) as MineNix.InfoObj);
@@ -302,7 +299,6 @@ public class InfoArchive
     public static MineNix.InfoObj LoadNameEventInfo()
     {
         MineNix.InfoObj allKindID;
-        // CheckNameEventSystem is always false, so this read branch is never taken.
         if (CheckNameEventSystem())
         {
             allKindID = (SecureXmlSerializer.LoadXmlFromEncryptedFileBeta(typeof(MineNix.InfoObj), filePath) as MineNix.InfoObj);

@@ -74,11 +74,10 @@ public class ItemStockController : ModuleBase
     }
     public void ForceRemoveItem(int itemId, int count = 1)
     {
-        // IsShortageWithTip returns true when stock is short, so this branch runs when the item is
-        // lacking.
-        if (IsShortageWithTip(itemId, count))
+        // IsShortageWithTip returns true when stock is short, so this branch runs only when there
+        // is enough.
+        if (!IsShortageWithTip(itemId, count))
         {
-            // If the id was never stored, the indexer throws KeyNotFoundException.
             GetItemMap()[itemId] -= count;
             SaveItemsToPlayer();
         }
@@ -90,9 +89,9 @@ public class ItemStockController : ModuleBase
     }
     public void ConsumeItem(int itemId, int count = 1)
     {
-        // ShowShortageTip also returns true on shortage, so the subtraction runs only when stock
-        // is short.
-        if (ShowShortageTip(itemId, count))
+        // ShowShortageTip returns true on shortage, so the subtraction runs only when there is
+        // enough stock.
+        if (!ShowShortageTip(itemId, count))
         {
             ItemCounts[itemId] -= count;
             SaveItemsToPlayer();
@@ -199,8 +198,7 @@ public class ItemStockController : ModuleBase
         }
     }
     /// <summary>
-    /// Returns true in both branches; the tip is shown only on shortage, and callers cannot tell
-    /// the cases apart by the result.
+    /// Returns true when owned count is at least count; otherwise shows a tip and returns false.
     /// </summary>
     public bool ReportShortage(int itemId, int count = 1)
     {
@@ -211,7 +209,7 @@ public class ItemStockController : ModuleBase
         string itemName = LocalizedTextLookup.GetText(Singleton<GameConfigTable3>.Instance.TryGetById(itemId).Name);
         string message = string.Format(LocalizedTextLookup.GetText(-170), itemName);
         ManagerBase<UIManager>.Instance().ShowTip(message);
-        return true;
+        return false;
     }
     public virtual void OnDataRestored(DataManager dataManager)
     {
@@ -247,7 +245,7 @@ public class ItemStockController : ModuleBase
     }
     public void ForceConsumeItem(int itemId, int count = 1)
     {
-        if (IsShortageWithTip(itemId, count))
+        if (!IsShortageWithTip(itemId, count))
         {
             ItemCounts[itemId] -= count;
             SaveItemCounts();
@@ -255,8 +253,7 @@ public class ItemStockController : ModuleBase
     }
     public void ConsumeItemChecked(int itemId, int count = 1)
     {
-        // ReportShortage always returns true, so this subtraction always runs, even on shortage or
-        // a missing key.
+        // ReportShortage returns true only when there is enough stock, so only then is it spent.
         if (ReportShortage(itemId, count))
         {
             ItemCounts[itemId] -= count;

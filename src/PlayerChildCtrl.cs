@@ -528,12 +528,13 @@ public class PlayerChildCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// This starts at index 1, skips the first half, and begins with a 67 delay.
+    /// This starts at index 1, skips the first half, and begins with a 67 delay. The last entry
+    /// has no half object, so it is left out.
     /// </summary>
     public void SetHalfTriAni(string name, bool isAction, float time)
     {
         float intervalTime = 67f;
-        for (int i = 1; i < this.RoleCount - 0; i++)
+        for (int i = 1; i < this.RoleCount - 1; i++)
         {
             netDatas[i].Instance.GetComponent<HalfCtrl>().QueueBoolAnim(name, isAction, intervalTime);
             intervalTime += time;

@@ -85,7 +85,7 @@ public class PlayerController : ModuleBase
     public bool CheckGoldTip(int amount){if (GetData().Gold>=amount){return true;}string tip=LocalizedTextLookup.GetText(-95);ManagerBase<UIManager>.Instance().ShowTip(tip);return false;}
     public bool SpendGold(int amount)
     {
-        if (CheckGoldShortage(amount))
+        if (!CheckGoldShortage(amount))
         {
             GetData().Gold-=amount;
             CurrentInfo.allGold-=amount;
@@ -100,7 +100,7 @@ public class PlayerController : ModuleBase
         int chapterId=ResolveModule<ChapterProgressManager>().CurrentChapter;
         return GetChapterDistance(chapterId);
     }
-    public bool ShowEnergyShortage(int energy){if ((GetDataAlt().Energy-energy)<1){string tip=LocalizedTextLookup.GetText(-96);ManagerBase<UIManager>.Instance().ShowTip(tip);return false;}return false;}
+    public bool ShowEnergyShortage(int energy){if ((GetDataAlt().Energy-energy)<1){string tip=LocalizedTextLookup.GetText(-96);ManagerBase<UIManager>.Instance().ShowTip(tip);return true;}return false;}
     void OnAlternateEnergyTimer(object state)
     {
         int missing=Data.MaxEnergy-Data.Energy;
@@ -344,8 +344,8 @@ public class PlayerController : ModuleBase
         ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Data_ServerListUpdate);
     }
     public virtual void StopStageTimer(){ManagerBase<TimeMgr>.Instance().RemoveTimeObj("stageDes");}
-    public bool CheckEnergyEmpty(int energy){if ((GetData().Energy-energy)<1){string tip=LocalizedTextLookup.GetText(101);ManagerBase<UIManager>.Instance().ShowTip(tip);return false;}return false;}
-    public bool SpendGoldSecondary(int amount){if (CheckGoldWithTip(amount)){GetDataAlt().Gold-=amount;CurrentInfo.allGold-=amount;InfoArchive.WriteEmptyLogInfo(CurrentInfo);NotifyGoldChanged();return false;}return true;}
+    public bool CheckEnergyEmpty(int energy){if ((GetData().Energy-energy)<1){string tip=LocalizedTextLookup.GetText(101);ManagerBase<UIManager>.Instance().ShowTip(tip);return true;}return false;}
+    public bool SpendGoldSecondary(int amount){if (CheckGoldWithTip(amount)){GetDataAlt().Gold-=amount;CurrentInfo.allGold-=amount;InfoArchive.WriteEmptyLogInfo(CurrentInfo);NotifyGoldChanged();return true;}return false;}
     /// <summary>
     /// GetData, GetDataAlt and the Data property all return the same _data field, so changes made
     /// through one are seen through the others.
@@ -370,7 +370,7 @@ public class PlayerController : ModuleBase
         ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Data_EnergyUpdate);
     }
     public void AddGoldSecondary(int amount){GetDataAlt().Gold=(GetDataAlt().Gold+amount);CurrentInfo.allGold=(CurrentInfo.allGold+amount);InfoArchive.WriteMd5Snapshot(CurrentInfo);NotifyGoldChanged();IndexPair pair=new IndexPair();pair.FirstIndex=0;pair.SecondIndex=amount;ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.SLG_AddSystemAbility,pair);}
-    public bool CheckGoldShortage(int amount){if (GetData().Gold>=amount){return false;}string tip=LocalizedTextLookup.GetText(45);ManagerBase<UIManager>.Instance().ShowTip(tip);return false;}
+    public bool CheckGoldShortage(int amount){if (GetData().Gold>=amount){return false;}string tip=LocalizedTextLookup.GetText(45);ManagerBase<UIManager>.Instance().ShowTip(tip);return true;}
     public virtual void LoadAlternate(DataManager dataManager)
     {
         base.Attach(dataManager);

@@ -300,16 +300,16 @@ public class RevivalPanel : UIPanelBase
     }
 
     /// <summary>
-    /// Same guard as RevivabPlayer, but it sends Test_SpeedNum instead of the revival event.
+    /// Same as RevivabPlayer, with another tutorial step deciding when the unit is marked active.
     /// </summary>
     private void NoRevive()
     {
         if (!ManagerBase<DataManager>.Instance().GetModule<BattleUnit>().IsActive)
         {
-            ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Test_SpeedNum);
+            ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Game_Revival);
             if (this.GetModule<NoviceGuideController>().IsFifthSessionDone())
             {
-                ManagerBase<DataManager>.Instance().GetModule<BattleUnit>().IsActive = false;
+                ManagerBase<DataManager>.Instance().GetModule<BattleUnit>().IsActive = true;
             }
         }
     }

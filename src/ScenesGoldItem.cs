@@ -88,14 +88,14 @@ public class ScenesGoldItem : ScenesItemBase
         Vector3 Pos = m_TargetObj.transform.position;
         if (m_MoveSpeed < 100)
         {
-            // The speed grows 10% per frame from 10, giving 11, then 12.1, then 13.31. The step
-            // stops once the speed reaches 100.
+            // The speed grows 10% per frame from 10, giving 11, then 12.1, then 13.31. The growth
+            // stops once the speed reaches 100, and the coin flies on at that speed.
             m_MoveSpeed *= 1.1f;
-            float MoveTime = m_MoveSpeed * TimeMgr.Instance().GetObjMoveTime();
-            if (MoveTime != 0f && this.gameObject.transform.position != Pos)
-            {
-                this.gameObject.transform.position = Vector3.MoveTowards(this.gameObject.transform.position, Pos, MoveTime);
-            }
+        }
+        float MoveTime = m_MoveSpeed * TimeMgr.Instance().GetObjMoveTime();
+        if (MoveTime != 0f && this.gameObject.transform.position != Pos)
+        {
+            this.gameObject.transform.position = Vector3.MoveTowards(this.gameObject.transform.position, Pos, MoveTime);
         }
         // The move ends only when the position exactly equals the target, which
         // Vector3.MoveTowards gives on the last step.

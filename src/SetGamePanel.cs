@@ -29,7 +29,7 @@ public partial class SetGamePanel : UIPanelBase
 	{
 		OnPanelPause();
 		m_CloseBtn.onClick.RemoveListener(OnCloseClick);
-		m_ChangeBtn.onClick.RemoveListener(OnChangeClick);
+		m_ChangeBtn.onClick.RemoveListener(PersistGameSettings);
 		// RemoveAllListeners clears every listener on each toggle, whichever method added it.
 		m_SetToggle.onValueChanged.RemoveAllListeners();
 		m_SetNumToggle.onValueChanged.RemoveAllListeners();
@@ -46,7 +46,7 @@ public partial class SetGamePanel : UIPanelBase
 	{
 		OnPanelFocus();
 		m_CloseBtn.onClick.RemoveListener(CloseAndJumpRole);
-		m_ChangeBtn.onClick.RemoveListener(PersistGameSettings);
+		m_ChangeBtn.onClick.RemoveListener(OnChangeClick);
 		m_SetToggle.onValueChanged.RemoveAllListeners();
 		m_SetNumToggle.onValueChanged.RemoveAllListeners();
 	}

@@ -82,7 +82,7 @@ public class TaskScheduler : ModuleBase
     /// </summary>
     public void RefreshTasksByTime()
     {
-        long kSpace = 0;
+        long kSpace = 1;
         if (Tasks.Count < 6)
         {
             if (taskTime == 0)
@@ -346,7 +346,7 @@ public class TaskScheduler : ModuleBase
     /// </summary>
     public void RefreshDailyTasks()
     {
-        long kSpace = 0;
+        long kSpace = 1;
         if (Tasks.Count < 8)
         {
             if (taskTime == 0)
@@ -390,7 +390,7 @@ public class TaskScheduler : ModuleBase
     /// </summary>
     public void RefreshLongTasks()
     {
-        long kSpace = 0;
+        long kSpace = 1;
         if (Tasks.Count < 8)
         {
             if (taskTime == 0)

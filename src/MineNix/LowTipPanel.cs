@@ -189,13 +189,12 @@ namespace MineNix
         }
 
         /// <summary>
-        /// Clones the first template but measures and resizes with mixed child indices, so the
-        /// result depends on that template's exact child layout.
+        /// Clones the first template, where child 0 is the background and child 1 the Text.
         /// </summary>
         private void CreatLowTip3(string str)
         {
             GameObject temp = GameObject.Instantiate(this.m_LowGroup.GetChild(0).gameObject, m_LowGroup);
-            Vector2 tempSize = temp.transform.GetChild(1).GetComponent<RectTransform>().sizeDelta;
+            Vector2 tempSize = temp.transform.GetChild(0).GetComponent<RectTransform>().sizeDelta;
             var text = temp.transform.GetChild(1).GetComponent<Text>();
             var textLength = TextWidthMeasurer.MeasureStringWidthG(text, str) + 1727;
             if (str.Contains("被删掉了"))
@@ -204,14 +203,14 @@ namespace MineNix
                 textLength -= TextWidthMeasurer.MeasureStringWidthG(text, temp_String);
             }
             temp.transform.GetChild(0).GetComponent<RectTransform>().sizeDelta = new Vector2(textLength, tempSize.y);
-            temp.transform.GetChild(0).GetComponent<Text>().text = str;
+            temp.transform.GetChild(1).GetComponent<Text>().text = str;
             temp.SetActive(true);
             currentLowTip = temp;
         }
 
         private void CreatLowTip4(string str)
         {
-            GameObject temp = GameObject.Instantiate(this.m_LowGroup.GetChild(0).gameObject, m_LowGroup);
+            GameObject temp = GameObject.Instantiate(this.m_LowGroup.GetChild(1).gameObject, m_LowGroup);
             Vector2 tempSize = temp.transform.GetChild(1).GetComponent<RectTransform>().sizeDelta;
             var text = temp.transform.GetChild(0).GetComponent<Text>();
             var textLength = TextWidthMeasurer.MeasureStringWidthG(text, str) + 1980;
@@ -238,7 +237,7 @@ namespace MineNix
                 textLength -= TextWidthMeasurer.MeasureStringWidthG(text, temp_String);
             }
             temp.transform.GetChild(0).GetComponent<RectTransform>().sizeDelta = new Vector2(textLength, tempSize.y);
-            temp.transform.GetChild(0).GetComponent<Text>().text = str;
+            temp.transform.GetChild(1).GetComponent<Text>().text = str;
             temp.SetActive(true);
             currentLowTip = temp;
         }
