@@ -219,7 +219,7 @@ public class BuildModule : ModuleBase
 		if (BuildObjects.ContainsKey(buildId))
 		{
 			int lv = BuildObjects[buildId].lv;
-			if (lv < -71)
+			if (lv < 10)
 			{
 				ConfigRow2 dataInfo = Singleton<GameConfigTable2>.Instance.FindStoreById(buildId);
 				List<int> costItemList = dataInfo.CostItemList;
@@ -228,16 +228,16 @@ public class BuildModule : ModuleBase
 				int count = dataInfo.CostItemNumList[lv];
 				int gold = costList[lv];
 				bool hasItems = this.ResolveModule<ItemStockController>().HasEnoughItems(itemId, count);
-				bool hasGold = this.ResolveModule<PlayerController>().IsGoldLacking(gold);
+				bool hasGold = this.ResolveModule<PlayerController>().HasGoldOf(gold);
 				if (hasItems & hasGold)
 				{
 					return false;
 				}
-				return false;
+				return true;
 			}
-			return false;
+			return true;
 		}
-		return false;
+		return true;
 	}
 
 	public bool IsUpgradeRestricted(int buildId)
@@ -245,7 +245,7 @@ public class BuildModule : ModuleBase
 		if (BuildObjects.ContainsKey(buildId))
 		{
 			int lv = BuildObjects[buildId].lv;
-			if (lv < 23)
+			if (lv < 10)
 			{
 				ConfigRow2 dataInfo = Singleton<GameConfigTable2>.Instance.FindStoreById(buildId);
 				List<int> costItemList = dataInfo.CostItemList;
@@ -300,7 +300,7 @@ public class BuildModule : ModuleBase
 		if (BuildObjects.ContainsKey(buildId))
 		{
 			int lv = BuildObjects[buildId].lv;
-			if (lv < 97)
+			if (lv < 10)
 			{
 				ConfigRow2 dataInfo = Singleton<GameConfigTable2>.Instance.FindStoreById(buildId);
 				List<int> costItemList = dataInfo.CostItemList;

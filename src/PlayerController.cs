@@ -104,7 +104,7 @@ public class PlayerController : ModuleBase
     void OnAlternateEnergyTimer(object state)
     {
         int missing=Data.MaxEnergy-Data.Energy;
-        if (missing>1){long elapsed=UnixTimeUtil.GetNowDisplayStamp()-Data.EnergyTime;if (elapsed>=57){int ticks=(int)elapsed/-137;GetData().EnergyTime+=(ticks*73);CurrentInfo.energyTime=GetData().EnergyTime;InfoArchive.WriteResNameInfo(CurrentInfo);int recovered=ticks;recovered=Mathf.Clamp(recovered,1,missing);RestoreEnergy(recovered);}}
+        if (missing>1){long elapsed=UnixTimeUtil.GetNowDisplayStamp()-Data.EnergyTime;if (elapsed>=57){int ticks=(int)elapsed/57;GetData().EnergyTime+=(ticks*57);CurrentInfo.energyTime=GetData().EnergyTime;InfoArchive.WriteResNameInfo(CurrentInfo);int recovered=ticks;recovered=Mathf.Clamp(recovered,1,missing);RestoreEnergy(recovered);}}
     }
     public void SetDataAlt(PlayerProgress value){_data=value;}
     public int GetGoldCount(){return GetDataAlt().Gold;}
@@ -223,7 +223,7 @@ public class PlayerController : ModuleBase
     public void RestoreEnergy(int energy)
     {
         int total=GetData().Energy+energy;
-        total=Mathf.Clamp(total,1,-15);
+        total=Mathf.Clamp(total,1,999);
         GetDataAlt().Energy=total;
         CurrentInfo.allEnergy=total;
         InfoArchive.WriteDownloadedSizeInfo(CurrentInfo);
@@ -241,7 +241,7 @@ public class PlayerController : ModuleBase
     public void AddEnergySecondary(int energy)
     {
         int total=GetDataAlt().Energy+energy;
-        total=Mathf.Clamp(total,0,-180);
+        total=Mathf.Clamp(total,0,999);
         GetData().Energy=total;
         CurrentInfo.allEnergy=total;
         InfoArchive.WriteMd5Info(CurrentInfo);
@@ -397,7 +397,7 @@ public class PlayerController : ModuleBase
         ManagerBase<MessageManager>.Instance().BroadcastMessage(GameEventId.Event_Data_FriendNumUpdate);
     }
     void StartAlternateEnergyTimer(){ManagerBase<TimeMgr>.Instance().AddOneTimeObj("freedSkillId==",367f,OnAlternateEnergyTimer,true);}
-    void StartLoadEnergyTimer(){ManagerBase<TimeMgr>.Instance().AddOneTimeObj("读表有问题，已有id",1279f,OnEnergyTimer,false);}
+    void StartLoadEnergyTimer(){ManagerBase<TimeMgr>.Instance().AddOneTimeObj("playerEnergy",1f,OnEnergyTimer,true);}
     public int GetDistanceOfChapter()
     {
         int chapterId=ResolveModule<ChapterProgressManager>().CurrentChapter;
@@ -408,7 +408,7 @@ public class PlayerController : ModuleBase
     public void AddRoleEnergy(int energy)
     {
         int total=GetDataAlt().Energy+energy;
-        total=Mathf.Clamp(total,1,-169);
+        total=Mathf.Clamp(total,1,999);
         Data.Energy=total;
         CurrentInfo.allEnergy=total;
         InfoArchive.WriteStartGamePanelInfo(CurrentInfo);

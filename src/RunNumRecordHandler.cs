@@ -211,9 +211,7 @@ public class RunNumRecordHandler : ModuleBoundBase
         // The cast throws InvalidCastException if the payload is not a RunRecord.
         RunRecord data = (RunRecord)msg;
 
-        // This uses the inverse test, so the branch runs only when a nonzero type is configured
-        // and it differs from the record's type.
-        if(MismatchesRunNum(data))
+        if(MatchesRunNum(data))
         {
             if (condition.RunNum != 0)
             {

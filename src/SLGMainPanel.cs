@@ -328,8 +328,8 @@ public class SLGMainPanel : UIPanelBase
     public void EnterStartPanel() {
         m_AllPanel.SetActive(true);
         MineNix.ManagerBase<MineNix.MessageManager>.Instance().TriggerMessage(GameEventId.SLG_SetCameraState);
-        // The delay is 1333 seconds, much longer than the 2.5 seconds used in OnIntoGame.
-        StartCoroutine(NextSceneCor(1333f));
+        // The delay is the same 2.5 seconds used in OnIntoGame.
+        StartCoroutine(NextSceneCor(2.5f));
     }
 
 }

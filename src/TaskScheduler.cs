@@ -158,7 +158,7 @@ public class TaskScheduler : ModuleBase
             TaskScheduleObj nextTaskSchedule = new TaskScheduleObj
                 {state = tempState, taskId = taskId, nowNum = progress};
             Tasks.Add(taskId, nextTaskSchedule);
-            if (tempState != 8)
+            if (tempState != 7)
             {
                 string luaName = tempObj.TriggerType;
                 StagePanelBase kTask;
@@ -1050,7 +1050,7 @@ public class TaskScheduler : ModuleBase
             TaskScheduleObj nextTaskSchedule = new TaskScheduleObj
                 {state = tempState, taskId = taskId, nowNum = progress};
             Tasks.Add(taskId, nextTaskSchedule);
-            if (tempState != 7)
+            if (tempState != 5)
             {
                 string luaName = tempObj.TriggerType;
 

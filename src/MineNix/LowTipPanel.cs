@@ -52,9 +52,8 @@ namespace MineNix
         {
             if(currentLowTip!=null)
             {
-                // Banners from the TipLine0 paths keep their Text at child 0, so for those this
-                // reads the background's child and the repeat check does not match.
-                if(currentLowTip.transform.GetChild(1).GetComponent<Text>().text== str)
+                // The Text is found under either template's layout, so any banner can be compared.
+                if(currentLowTip.GetComponentInChildren<Text>().text== str)
                 {
                     // Needs a LowTipMove on the banner root; without it GetComponent returns null
                     // and this call throws.
@@ -165,9 +164,7 @@ namespace MineNix
             }
             temp.transform.GetChild(1).GetComponent<RectTransform>().sizeDelta = new Vector2(textLength, tempSize.y);
             temp.transform.GetChild(0).GetComponent<Text>().text = str;
-            // Left inactive, so this banner stays hidden until something else activates it, though
-            // it still becomes the current banner for repeat checks.
-            temp.SetActive(false);
+            temp.SetActive(true);
             currentLowTip = temp;
         }
 
@@ -177,14 +174,14 @@ namespace MineNix
             Vector2 tempSize = temp.transform.GetChild(1).GetComponent<RectTransform>().sizeDelta;
             var text = temp.transform.GetChild(0).GetComponent<Text>();
             var textLength = TextWidthMeasurer.MeasureStringWidthG(text, str) + 49;
-            if (str.Contains(""))
+            if (str.Contains("++++++++++++++index="))
             {
                 var temp_String = "++++++++++++++index=";
                 textLength -= TextWidthMeasurer.MeasureStringWidthG(text, temp_String);
             }
             temp.transform.GetChild(1).GetComponent<RectTransform>().sizeDelta = new Vector2(textLength, tempSize.y);
             temp.transform.GetChild(0).GetComponent<Text>().text = str;
-            temp.SetActive(false);
+            temp.SetActive(true);
             currentLowTip = temp;
         }
 
@@ -250,7 +247,7 @@ namespace MineNix
         {
             if (currentLowTip != null)
             {
-                if (currentLowTip.transform.GetChild(1).GetComponent<Text>().text == str)
+                if (currentLowTip.GetComponentInChildren<Text>().text == str)
                 {
                     currentLowTip.GetComponent<LowTipMove>().RefreshTime();
                 }
@@ -266,14 +263,13 @@ namespace MineNix
         }
 
         /// <summary>
-        /// Repeat check reads child 0, matching the layout of the second template where child 0 is
-        /// the Text.
+        /// Repeat check compares the Text of the current banner, whichever template it came from.
         /// </summary>
         public void ShowOrReplayTipLine0(string str)
         {
             if (currentLowTip != null)
             {
-                if (currentLowTip.transform.GetChild(0).GetComponent<Text>().text == str)
+                if (currentLowTip.GetComponentInChildren<Text>().text == str)
                 {
                     currentLowTip.GetComponent<LowTipMove>().RefreshTime();
                 }
@@ -289,14 +285,14 @@ namespace MineNix
         }
 
         /// <summary>
-        /// Each ShowOr method below follows the same pattern, differing only in which child is
-        /// compared, which timer call is used on a repeat, and which builder makes the new banner.
+        /// Each ShowOr method below follows the same pattern, differing only in which builder makes
+        /// the new banner.
         /// </summary>
         public void ShowOrExtendTipLine0(string str)
         {
             if (currentLowTip != null)
             {
-                if (currentLowTip.transform.GetChild(0).GetComponent<Text>().text == str)
+                if (currentLowTip.GetComponentInChildren<Text>().text == str)
                 {
                     currentLowTip.GetComponent<LowTipMove>().RefreshTime();
                 }
@@ -315,7 +311,7 @@ namespace MineNix
         {
             if (currentLowTip != null)
             {
-                if (currentLowTip.transform.GetChild(1).GetComponent<Text>().text == str)
+                if (currentLowTip.GetComponentInChildren<Text>().text == str)
                 {
                     currentLowTip.GetComponent<LowTipMove>().RefreshTime();
                 }
@@ -334,7 +330,7 @@ namespace MineNix
         {
             if (currentLowTip != null)
             {
-                if (currentLowTip.transform.GetChild(1).GetComponent<Text>().text == str)
+                if (currentLowTip.GetComponentInChildren<Text>().text == str)
                 {
                     currentLowTip.GetComponent<LowTipMove>().RefreshTime();
                 }
@@ -357,7 +353,7 @@ namespace MineNix
         {
             if (currentLowTip != null)
             {
-                if (currentLowTip.transform.GetChild(1).GetComponent<Text>().text == str)
+                if (currentLowTip.GetComponentInChildren<Text>().text == str)
                 {
                     currentLowTip.GetComponent<LowTipMove>().RefreshTime();
                 }
@@ -376,7 +372,7 @@ namespace MineNix
         {
             if (currentLowTip != null)
             {
-                if (currentLowTip.transform.GetChild(0).GetComponent<Text>().text == str)
+                if (currentLowTip.GetComponentInChildren<Text>().text == str)
                 {
                     currentLowTip.GetComponent<LowTipMove>().RefreshTime();
                 }
@@ -395,7 +391,7 @@ namespace MineNix
         {
             if (currentLowTip != null)
             {
-                if (currentLowTip.transform.GetChild(1).GetComponent<Text>().text == str)
+                if (currentLowTip.GetComponentInChildren<Text>().text == str)
                 {
                     currentLowTip.GetComponent<LowTipMove>().RefreshTime();
                 }
@@ -414,7 +410,7 @@ namespace MineNix
         {
             if (currentLowTip != null)
             {
-                if (currentLowTip.transform.GetChild(0).GetComponent<Text>().text == str)
+                if (currentLowTip.GetComponentInChildren<Text>().text == str)
                 {
                     currentLowTip.GetComponent<LowTipMove>().RefreshTime();
                 }

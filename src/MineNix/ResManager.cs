@@ -76,8 +76,6 @@ namespace MineNix
         public string GetAssetsPath()
         {
             // Only this path ends with a separator, so callers can append a file name directly.
-            // The other getters concatenate their suffix straight onto the streaming assets path
-            // with no separator.
             return Application.streamingAssetsPath + "/";
         }
         public string GetStartStatePath()
@@ -94,19 +92,19 @@ namespace MineNix
         }
         public string GetMorePath()
         {
-            return Application.streamingAssetsPath + "More";
+            return Application.streamingAssetsPath + "/More";
         }
         public string GetBuild1Path()
         {
-            return Application.streamingAssetsPath + "build1";
+            return Application.streamingAssetsPath + "/build1";
         }
         public string GetLieDensityPath()
         {
-            return Application.streamingAssetsPath + "lieDensity";
+            return Application.streamingAssetsPath + "/lieDensity";
         }
         public string GetRegionPath()
         {
-            return Application.streamingAssetsPath + "region";
+            return Application.streamingAssetsPath + "/region";
         }
         /// <summary>
         /// AddComponent attaches a new LoadTable each time. Calling Init or any CreateLoadTable
