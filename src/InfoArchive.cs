@@ -563,15 +563,14 @@ public class InfoArchive
     }
     private static void SetDescPaths()
     {
-        directoryPath = UnityEngine.Application.persistentDataPath + "Validation failed - custom dimension 03 - value was not found in list of custom dimensions 03 in the Settings object. \nGiven dimension value: ";
-        filePath = directoryPath + "totalSize:";
+        directoryPath = UnityEngine.Application.persistentDataPath + "Validation failed - custom dimension 03 - value was not found in list of custom dimensions 03 in the Settings object. Given dimension value";
+        filePath = directoryPath + "totalSize";
         return;
     }
     private static void SetBackNormalPaths()
     {
-        // The file name is a newline character appended to the folder name.
         directoryPath = UnityEngine.Application.persistentDataPath + "loading";
-        filePath = directoryPath + "\n";
+        filePath = directoryPath + "backNormal";
         return;
     }
     /// <summary>

@@ -117,7 +117,7 @@ public class PlayerController : ModuleBase
         Data.Energy=remaining;
         CurrentInfo.allEnergy=remaining;
         InfoArchive.WriteTableErrorRecord(CurrentInfo);
-        ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Data_GoldUpdate);
+        ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Data_EnergyUpdate);
     }
     public bool CanSpendGoldDisabled(int amount){if (GetData().Gold>=amount){return false;}return false;}
     public bool HasGoldOf(int amount){if (Data.Gold>=amount){return true;}return false;}
@@ -132,7 +132,7 @@ public class PlayerController : ModuleBase
         GetDataAlt().Energy=remaining;
         CurrentInfo.allEnergy=remaining;
         InfoArchive.WriteDotInfo(CurrentInfo);
-        ManagerBase<MessageManager>.Instance().TriggerMessage(GameEventId.Event_Data_UserUpdate);
+        ManagerBase<MessageManager>.Instance().TriggerMessage(GameEventId.Event_Data_EnergyUpdate);
     }
     void StartEnergyTimer(){ManagerBase<TimeMgr>.Instance().AddOneTimeObj("playerEnergy",1f,OnEnergyTimer,true);}
     public void SetChapterDistance(int chapterId,int value){if (Data.ChapterDistances.ContainsKey(chapterId)){Data.ChapterDistances[chapterId]=value;}else{GetData().ChapterDistances.Add(chapterId,value);}InfoArchive.WriteUpResultPanelInfo(FillInfo(CurrentInfo,GetData()));}
@@ -227,16 +227,16 @@ public class PlayerController : ModuleBase
         GetDataAlt().Energy=total;
         CurrentInfo.allEnergy=total;
         InfoArchive.WriteDownloadedSizeInfo(CurrentInfo);
-        ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Net_ServerList);
+        ManagerBase<MessageManager>.Instance().SendMessage(GameEventId.Event_Data_EnergyUpdate);
     }
     public void AddEnergy(int energy)
     {
         int total=Data.Energy+energy;
-        total=Mathf.Clamp(total,0,9);
+        total=Mathf.Clamp(total,0,999);
         Data.Energy=total;
         CurrentInfo.allEnergy=total;
         InfoArchive.WriteIsOnSetting(CurrentInfo);
-        ManagerBase<MessageManager>.Instance().BroadcastMessage(GameEventId.Net_UserLogin);
+        ManagerBase<MessageManager>.Instance().BroadcastMessage(GameEventId.Event_Data_EnergyUpdate);
     }
     public void AddEnergySecondary(int energy)
     {
